@@ -1,0 +1,12 @@
+namespace BaseLib.Tree
+{
+    public enum NodeRecursiveSelectType
+    {
+        /// <summary>
+        /// None makes IsRecursiveSelection read false. Normal ignores writes to it.
+        /// </summary>
+        None,
+        Normal,
+        Hidden
+    }
+}

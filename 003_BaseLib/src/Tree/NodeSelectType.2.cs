@@ -1,0 +1,12 @@
+namespace BaseLib.Tree
+{
+    /// <summary>
+    /// The kind of selection applied to a node.
+    /// </summary>
+    public enum NodeSelectType
+    {
+        None,
+        Normal,
+        Special
+    }
+}

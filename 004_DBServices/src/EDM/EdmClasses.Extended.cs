@@ -1,0 +1,4 @@
+namespace DBServices.EDM 
+{ 
+    public partial class pms_MaterialCatalogue : IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo { }
+}

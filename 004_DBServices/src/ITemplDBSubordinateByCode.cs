@@ -1,0 +1,29 @@
+using System;
+using System.Linq.Expressions;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity;
+using System.Data.SqlClient;
+using DBServices.UsualEntity;
+using DBServices.PMS;
+using DBServices.HSEQ;
+using System.Transactions;
+using DBServices.JCS;
+using DBServices.EDM;
+using DBServices.MRV;
+using DBServices.Services;
+
+namespace DBServices
+{
+    /// <summary>
+    /// Ties an entity to a template by code and version, with its own context.
+    /// </summary>
+    public interface ITemplDBSubordinateByCode
+    {
+        /// <summary>
+        /// Both parts are nullable, so an entity can exist without a template link.
+        /// </summary>
+        Int32? templdb_Code { get; set; }
+        Int32? templdb_Version { get; set; }
+        MainContext GetContext();
+    }
+}

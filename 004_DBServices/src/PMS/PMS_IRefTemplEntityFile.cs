@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using DBServices.UsualEntity;
+using System.Data.Entity;
+using DBServices.Dynamica;
+
+namespace DBServices.PMS
+{
+    /// <summary>
+    /// Callback that writes change information onto an entity.
+    /// </summary>
+    public delegate void SetChangeInfoForEntity(PMS_IChangingEntityExpansion entity);
+    /// <summary>
+    /// By default it updates only when needed; pass false to force the update.
+    /// </summary>
+    public delegate void UpdateChangeInfoForEntity(PMS_IChangingEntityExpansion entity, Boolean updateOnlyIfRequired = true);
+
+    /// <summary>
+    /// Template for documentation references; the delete methods choose between removing dependents
+    /// and unlinking them.
+    /// </summary>
+    public interface PMS_IRefTemplEntityFile : PMS_IRefFile, PMS_IChangingEntityExpansion
+    {
+        #region Editing methods
+
+        /// <summary>
+        /// Имеются ли расшифровки документации, использующие данный шаблон расшифровки.
+        /// </summary>
+        Boolean IsExistRefFilesUsedThisTRefFile();
+
+        /// <summary>
+        /// Получить список расшифровок документации, использующих данный шаблон расшифровки.
+        /// </summary>
+        List<PMS_IRefEntityFile> GetRefFilesUsedThisTRefFile(Boolean inCommonContext);
+
+        /// <summary>
+        /// Удалить запись вместе со всеми расшифровками документации, использующими данный шаблон файла.
+        /// </summary>
+        void DeleteWithRefFile(List<PMS_IRefEntityFile> refFiles);
+
+        /// <summary>
+        /// Удалить шаблон файла и разорвать ссылки шаблонизируемых документов.
+        /// </summary>
+        void DeleteAndReleaseRefFilesFromTempl(UpdateChangeInfoForEntity updateChangeInfoForEntity);
+
+        /// <summary>
+        /// Добавить шаблон документации вместе с ПО.
+        /// </summary>
+        void AddWithFileWithCatalogRefs(SetChangeInfoForEntity setChangeInfoMethod);
+
+        /// <summary>
+        /// Добавить существующий файл и запись в библиотеку с заполнением фактических ПО.
+        /// Данный метод также добавляет запись файла расшифровки документации в проект.
+        /// Данный метод также обновляет состояния записей шаблонизируемой документации:
+        /// 'Изменения', 'Полные изменения' и 'Последнее состояние'.
+        /// </summary>
+        void AddWithExistedFileFromLibWithCatalogRefs(UpdateChangeInfoForEntity updateChangeInfoForFile, SetChangeInfoForEntity setChangeInfoMethod);
+        #endregion
+    }
+}

@@ -1,0 +1,10 @@
+using DBServices.UsualEntity;
+using DBServices.Dynamica;
+
+namespace DBServices.Services
+{
+    /// <summary>
+    /// Статус проверки записи.
+    /// </summary>
+    public enum CheckedState { None, CheckForAdding, CheckForDeleting }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace HSEQModule.Views.Inspections.Panels
+{
+    public partial class InspectionLimitEditPanel : System.Windows.Controls.UserControl
+    {
+        /// <summary>
+        /// Inherits its host's DataContext unless the XAML sets one.
+        /// </summary>
+        public InspectionLimitEditPanel()
+        {
+            InitializeComponent();
+        }
+    }
+}

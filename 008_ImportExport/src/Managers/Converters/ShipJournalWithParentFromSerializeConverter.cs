@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+using DBServices;
+using DBServices.DB;
+using DBServices.Managers;
+using DBServices.ExportImportManagers;
+using DBServices.EiWrapper;
+
+using ImportExport.SerializableEntities;
+using ImportExport.Managers.Import;
+using BaseLib;
+using DBServices.EI.Import;
+using DBServices.PMS.Records;
+
+namespace ImportExport.Managers.Converters
+{
+    public abstract class ShipJournalWithParentFromSerializeConverter<SerializeE, DbE> : ShipJournalFromSerializeConverter<SerializeE, DbE>
+        where SerializeE : ChangedEnt
+        where DbE : IChangingEntity
+    {
+        public ShipJournalWithParentFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs arg)
+            :
+            base(package, dbImportManager, arg)
+        { }
+
+        /// <summary>
+        /// Builds one entity per item with FormAddedEntity(item, true) and drops null results, so
+        /// the output keeps input order but can be shorter. An empty list gives an empty list.
+        /// </summary>
+        internal List<DbE> ConvertAddedList(List<SerializeE> list)
+        {
+            List<DbE> entitiesListForConvert = new List<DbE>();
+
+            foreach (SerializeE item in list)
+            {
+                DbE addedEntity = FormAddedEntity(item, true);
+                if (addedEntity != null)
+                    entitiesListForConvert.Add(addedEntity);
+            }
+            return entitiesListForConvert;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace ImportExport.SerializableEntities
+{
+    using DataExchangeLibraries.ObjectSpecifications;
+
+    /// <summary>
+    /// Exchange record of a fuel type with its emission factor.
+    /// </summary>
+    public class SerializableMRV_FuelType : DualChanged
+    {
+        public string Name { get; set; }
+        public string ShortName { get; set; }
+
+        public decimal EmissionFactor { get; set; }
+
+        public bool IsActive { get; set; }
+
+    }
+}

@@ -1,0 +1,12 @@
+namespace ImportExport.UI
+{
+    /// <summary>
+    /// Manual is 0 and so is the default value.
+    /// </summary>
+    public enum DataChangeMode 
+    { 
+        Manual,
+        Notification,
+        Auto
+    }
+}

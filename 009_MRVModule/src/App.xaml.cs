@@ -1,0 +1,6 @@
+namespace MRVModule
+{
+    public partial class App : System.Windows.Application
+    {
+    }
+}

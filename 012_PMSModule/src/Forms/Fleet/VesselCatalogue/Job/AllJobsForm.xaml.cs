@@ -1,0 +1,31 @@
+using System.Windows;
+using System.Windows.Controls;
+using BaseLib.ViewModelBase;
+using DBServices;
+using DBServices.EDM;
+using DBServices.PMS.EDM;
+using PMSModule.ModelShells.Fleet;
+using PMSModule.ViewModels;
+using PMSModule.ViewModels.Fleet.VesselCatalogue;
+using PMSModule.ViewModels.Fleet.VesselCatalogue.Job;
+using ShipModule.ViewModel;
+using UIMessager.Services.Message;
+
+namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
+{
+    /// <summary>
+    /// Interaction logic for AllJobsForm.xaml
+    /// </summary>
+    public partial class AllJobsForm : Window
+    {
+        #region Construction
+        /// <summary>
+        /// Only builds the XAML tree; the window's content comes from markup.
+        /// </summary>
+        public AllJobsForm()
+        {
+            InitializeComponent();
+        }
+        #endregion
+    }
+}

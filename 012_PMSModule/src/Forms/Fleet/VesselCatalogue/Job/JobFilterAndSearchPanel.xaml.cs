@@ -1,0 +1,61 @@
+using System.Resources.Extensions;
+using System.Windows;
+using System.Windows.Controls;
+using BaseLib.Services;
+using BaseLib.ViewModelBase;
+using DBServices;
+using DBServices.DmsModule;
+using DBServices.EDM;
+using DBServices.EDMV;
+using DBServices.PMS.EDM;
+using DBServices.PMS.EDM.PMSModule;
+using FilterColumnDataCollection;
+using FilterColumnDataCollection.Services;
+using MasterListCells;
+using MasterListCellsBase;
+using MasterListView.Codes;
+using PMSModule.ModelShells.Fleet;
+using PMSModule.ViewModels;
+using PMSModule.ViewModels.Fleet.VesselCatalogue;
+using PMSModule.ViewModels.Fleet.VesselCatalogue.Job;
+using Resources;
+using ShipModule.ViewModel;
+using Shared.Services;
+using UIMessager.Services.Message;
+using static PMSModule.ModelShells.Fleet.VesselCatalogue;
+
+namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
+{
+    /// <summary>
+    /// Interaction logic for JobFilterAndSearchPanel.xaml
+    /// </summary>
+    public partial class JobFilterAndSearchPanel : UserControl
+    {
+        #region Properties
+
+        #endregion
+
+        #region Dependency
+
+        #endregion
+
+        #region Custom Events
+
+        #endregion
+
+        #region Construction
+        /// <summary>
+        /// Only builds the XAML tree. Filtering and search come from the markup and its bindings,
+        /// so this constructor needs no change when they do.
+        /// </summary>
+        public JobFilterAndSearchPanel()
+        {
+            InitializeComponent();
+        }
+
+        #region Support Methods
+
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+using PMSModule.UIEntities;
+using PMSModule.ViewModel.Fleet.VesselCatalog.Job.Planning;
+using System.Windows;
+using System.Windows.Controls;
+namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning
+{
+    public partial class DayPanel : UserControl
+    {
+        /// <summary>
+        /// The code-behind only loads its XAML and adds no logic.
+        /// </summary>
+        public DayPanel()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using PMSModule.Forms.Requisitions.ReferenceBooks.ViewModels;
+using System.Windows;
+
+namespace PMSModule.Forms.Requisitions.ReferenceBooks
+{
+    /// <summary>
+    /// Interaction logic for Types.xaml
+    /// </summary>
+    public partial class Types : Window
+    {
+        public Types()
+        {
+            // Loads the markup; this window adds no code-behind logic.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System.Windows;
+using System.Windows.Controls;
+using BaseLib;
+using DBServices;
+using DBServices.Profile;
+using DBServices.UsualEntity;
+using ImportExport.PMSTemplate;
+using PMSModule.Forms.Fleet.VesselCatalogue;
+using PortableClasses.Lib;
+using PortableClasses.Lib.EntityWrapper;
+using Shared;
+using System.Collections.ObjectModel;
+using DBServices.File;
+using PortableClasses.Lib.EntityWrapper.Sparepart;
+using DBServices.PMS;
+using DBServices.HSEQ;
+using DBServices.Security;
+using DBServices.Sparepart;
+using ReportsHelper.PMSReports.Guidance;
+using System.Windows.Xps.Serialization;
+using ImportExport.PMSTransfer;
+using PMS_ImportExport.Human;
+using PortableClasses;
+using PMSModule.Forms.Human.Personnal;
+using PMSModule.Forms.Fleet.VesselCatalogue.ItemCreator;
+
+namespace PMSModule.Forms.SpareLibrary
+{
+    /// <summary>
+    /// Логика взаимодействия для SpareTabVesselCataloguePanel.xaml
+    /// </summary>
+    public partial class SpareTabVesselCataloguePanel : UserControl
+    {
+        
+        public static DependencyProperty IsConstructorModeProperty = DependencyProperty.Register(
+            "IsConstructorMode", typeof(bool), typeof(SpareTabVesselCataloguePanel), new FrameworkPropertyMetadata(false));
+
+        public bool IsConstructorMode
+        {
+            get { return (bool) GetValue(IsConstructorModeProperty); }
+            set { SetValue(IsConstructorModeProperty, value); }
+        }
+
+        private ObservableCollection<Ship> ShipList
+        {
+            get { return (ObservableCollection<Ship>)cmbShip.ItemsSource; }
+            set { cmbShip.ItemsSource = value; }
+        }
+
+        public SpareTabVesselCataloguePanel()
+        {
+            InitializeComponent();
+        }
+
+        public bool Load()
+        {
+            return LoadVessels();
+        }
+
+
+        bool LoadVessels()
+        {
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SHIP_DEFAULTMODULE ||
+                AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SHORE_DEFAULT_MODULE)
+            {
+                ShipList= ShipManager.GetShipList();
+                // In the ship-list modules Load reports only whether the list arrived. The
+                // catalogue tree is filled later, when a ship is picked.
+                return ShipList != null;
+            }
+            else
+            {
+                // Other modules hide the picker and show the current ship at once, so the tree
+                // load result becomes Load's result.
+                cmbShip.Visibility=Visibility.Collapsed;
+                VesselCatPanel.CurrentShip = Shared.Module.CurrentShip;
+                return VesselCatPanel.LoadTree(null);
+            }
+
+        }
+
+        private void cmbShip_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // This clears the previous ship's search before the new ship's tree is loaded.
+            VesselCatPanel.ClearSearchPanel();
+            // SelectedIndex is -1 when nothing is picked, for example after ItemsSource is
+            // replaced, so the catalogue gets a null ship instead of a failed cast.
+            VesselCatPanel.CurrentShip = (cmbShip.SelectedIndex>-1)?(Ship)cmbShip.SelectedItem:null;
+            VesselCatPanel.LoadTree(null);
+        }
+
+        public bool IsShipSelected(int shipId)
+        {
+            // The index check stops the cast from running when nothing is selected.
+            return cmbShip.SelectedIndex > -1 && ((Ship)cmbShip.SelectedItem).Id == shipId;
+        }
+
+        public PMS_Object_Spare GetObjectForselectedSpare()
+        {
+           return SparesViewingInSelectedObject.SelectObjectSpareRef;
+        }
+
+    }
+}
