@@ -9,7 +9,7 @@ namespace DBServices.EDM
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    public class C_Context : ObjectContext
+    public partial class C_Context : ObjectContext
     {
 
         #region Constructors

@@ -9,7 +9,7 @@ namespace DBServices.EDM
     /// it loads or adds until SaveChanges or disposal. ObjectContext is not thread-safe, so use
     /// each instance from one thread at a time.
     /// </summary>
-    public class MainContext : ObjectContext
+    public partial class MainContext : ObjectContext
     {
         private ObjectSet<C_Responsible> _C_Responsibles;
         private ObjectSet<iaa_AnswerCompany> _iaa_AnswerCompanies;
