@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Shapes;
 using System.IO;
+using BaseLib.Project_features;
 
 namespace BaseLib
 {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace BaseLib.Tree
@@ -5,6 +6,7 @@ namespace BaseLib.Tree
     /// <summary>
     /// One expanded node by Id; ExpandedNodes holds its expanded children, forming a tree.
     /// </summary>
+    [Serializable]
     public class ExpandNodeInfo
     {
         public int Id { get; set; }

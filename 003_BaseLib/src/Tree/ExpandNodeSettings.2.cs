@@ -19,14 +19,4 @@ namespace BaseLib.Tree
             NodeTitle = title;
         }
     }
-
-    [Serializable]
-    public class ExpandNodeInfo
-    {
-        public int Id { get; set; }
-        /// <summary>
-        /// Null when none of this node's children is expanded.
-        /// </summary>
-        public List<ExpandNodeInfo> ExpandedNodes { get; set; }
-    }      
 }

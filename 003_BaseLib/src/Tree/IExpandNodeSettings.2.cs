@@ -5,10 +5,8 @@ namespace BaseLib.Tree
     /// <summary>
     /// The saved expand state of tree nodes and the current selection.
     /// </summary>
-    public interface IExpandNodeSettings
+    public partial interface IExpandNodeSettings
     {
-        List<ExpandNodeInfo> Nodes { get; set; }
-        int? SelectedNodeId { get; set; }
         /// <summary>
         /// The returned value reports whether the save succeeded.
         /// </summary>

@@ -1,5 +1,8 @@
 namespace BaseLib.Tree
 {
+    /// <summary>
+    /// Whether a selection applies to the node alone or also to its children.
+    /// </summary>
     public enum NodeRecursiveSelectType
     {
         /// <summary>
@@ -7,6 +10,13 @@ namespace BaseLib.Tree
         /// </summary>
         None,
         Normal,
-        Hidden
+        Hidden,
+        Recursive,
+        // The kinds the template and vessel catalogue trees choose by their mode.
+        Exclude,
+        Always,
+        InOneChildSequence,
+        NoRecursive,
+        AllRecursive
     }
 }

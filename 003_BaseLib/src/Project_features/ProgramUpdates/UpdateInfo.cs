@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
-using BaseLib.TEMP_FILE_MANAGER;
 using System.IO;
 using System.Xml.Serialization;
 
@@ -47,7 +46,7 @@ namespace BaseLib.Project_features.ProgramUpdates
 
         public static UpdateInfo GetUpdateInfo(string path)
         {
-            MemoryStream ms = ZipManager.GetFileFromArchive(path, UpdateInfoName,crypt:true);
+            MemoryStream ms = ZipManager.GetFileFromArchive(path, UpdateInfoName,searchByOnlyName:true);
             if (ms == null)
                 return null;
             return DeserializeUpdateInfo(ms);
@@ -57,7 +56,7 @@ namespace BaseLib.Project_features.ProgramUpdates
         {
             try
             {
-                MemoryStream msi = ZipManager.GetFileFromArchive(updatesPath, MsiFileName,crypt:true);
+                MemoryStream msi = ZipManager.GetFileFromArchive(updatesPath, MsiFileName,searchByOnlyName:true);
                 if (msi == null)
                 {
                     AppManager.WriteLog(String.Format("Can't find msi file {0} at archive {1}!", MsiFileName, updatesPath));
@@ -87,7 +86,7 @@ namespace BaseLib.Project_features.ProgramUpdates
         /// </summary>
         public static bool CreatePackage(string pathToMSI,UpdateInfo info,string path)
         {
-            var tm = new TEMP_MARINER(Path.Combine("UpdatesSolbenia", Path.GetRandomFileName()));
+            var tm = new TEMP_MARINER(Path.Combine("UpdatesSolbenia", Path.GetRandomFileName()), true);
             MemoryStream infoStream = null;
             MemoryStream hashStream = null;
 
@@ -103,7 +102,7 @@ namespace BaseLib.Project_features.ProgramUpdates
                 FileManager.CreateFileFromStream(Path.Combine(tm.DirName, HashFileName), hashStream);
                 File.Copy(pathToMSI, Path.Combine(tm.DirName, MsiFileName));
 
-                ZipManager.CreateArchiveFromDir(tm.DirName, path);
+                ZipManager.CreateArchiveFromDir(tm.DirName, path, false);
                 return true;
             }
             finally
