@@ -8,10 +8,10 @@ namespace Resources
         public static ResourceManager ResManager { get { return _resManager; } }
         public static StyleSettings.StyleSettings StyleSettings = new StyleSettings.StyleSettings();
         /// <summary>
-        /// The resources are looked up in the assembly that contains MainWindow, under the name
+        /// The resources are looked up in this assembly, under the name
         /// Resources.Properties.Resources.
         /// </summary>
-        private static ResourceManager _resManager = new ResourceManager("Resources.Properties.Resources", typeof(MainWindow).Assembly);
+        private static ResourceManager _resManager = new ResourceManager("Resources.Properties.Resources", typeof(Module).Assembly);
 
     }
 

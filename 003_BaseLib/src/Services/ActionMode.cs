@@ -28,6 +28,10 @@ namespace BaseLib.Services
         /// <summary>
         /// режим создания пустого списка
         /// </summary>
-        Empty
+        Empty,
+        // The names most callers use for the same modes.
+        Add = Adding,
+        Edit = Editing,
+        View = Viewing
     }
 }
