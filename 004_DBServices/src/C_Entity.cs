@@ -1,5 +1,4 @@
 using BaseLib;
-using BaseLib.Entity;
 using DBServices.EDM;
 using System.Data.Objects.DataClasses;
 using System.Linq.Expressions;

@@ -44,6 +44,7 @@ namespace DBServices
             ConnectionStr = (IsCompact ? (compactHandler != null ? compactHandler(LogicName) : null) : (handler != null ? handler(LogicName) : null)); //Возвращает Null, если контроллеры не задали какую либо строку инициализации соединения с БД
             foreach (var edm in EDMList)
                 edm.Initialize(ConnectionStr, IsCompact);
+            Module.Settings.Register(this);
         }
 
         private void SetEDMList()

@@ -3,10 +3,7 @@ using System.Data.Entity;
 using System.Linq.Expressions;
 
 
-using DBServices.Dynamica;
 using DBServices.UsualEntity;
-using DBServices.HSEQ;
-using DBServices.MRV;
 
 
 

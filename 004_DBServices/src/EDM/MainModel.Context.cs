@@ -79,10 +79,7 @@ namespace DBServices.EDM
         private ObjectSet<iaa_Access> _iaa_Accesses;
         private ObjectSet<C_ChangeInfo> _C_ChangeInfos;
         private ObjectSet<ch_Mode> _ch_Modes;
-        private ObjectSet<ch_Convention> _ch_Conventions;
-        private ObjectSet<ch_ConventionUsedRecord> _ch_ConventionUsedRecords;
         private ObjectSet<ch_ModeUsedInDay> _ch_ModeUsedInDays;
-        private ObjectSet<ch_HoursJournalRecord> _ch_HoursJournalRecords;
         private ObjectSet<ch_PersonGraph> _ch_PersonGraphs;
         private ObjectSet<ch_PersonTerm> _ch_PersonTerms;
         private ObjectSet<ch_RankGraph> _ch_RankGraphs;
@@ -90,11 +87,6 @@ namespace DBServices.EDM
         private ObjectSet<pms_FileLib> _pms_FileLibs;
         private ObjectSet<pms_FileLibInfo> _pms_FileLibInfos;
         private ObjectSet<pms_JobPeriod_OldCopy> _pms_JobPeriod_OldCopies;
-        private ObjectSet<dms_Document> _dms_Documents;
-        private ObjectSet<dms_DocumentTitle> _dms_DocumentTitles;
-        private ObjectSet<dms_File> _dms_Files;
-        private ObjectSet<dms_FileInfo> _dms_FileInfos;
-        private ObjectSet<dms_Partition> _dms_Partitions;
         private ObjectSet<pms_TGroup> _pms_TGroups;
         private ObjectSet<pms_RequisitionDepartment> _pms_RequisitionDepartments;
         private ObjectSet<pms_RequisitionType> _pms_RequisitionTypes;
@@ -112,18 +104,10 @@ namespace DBServices.EDM
         private ObjectSet<pms_File> _pms_Files;
         private ObjectSet<pms_FileInfo> _pms_FileInfos;
         private ObjectSet<pms_Requisition_File> _pms_Requisition_Files;
-        private ObjectSet<dms_smsChangeDocument> _dms_smsChangeDocuments;
-        private ObjectSet<dms_smsDocument> _dms_smsDocuments;
-        private ObjectSet<dms_smsDocument_File> _dms_smsDocument_Files;
-        private ObjectSet<dms_smsPartition> _dms_smsPartitions;
         private ObjectSet<pms_JobOrderItem_File> _pms_JobOrderItem_Files;
         private ObjectSet<pms_SpareOrderItem_File> _pms_SpareOrderItem_Files;
-        private ObjectSet<dms_Document_File> _dms_Document_Files;
-        private ObjectSet<dms_DocumentTitle_File> _dms_DocumentTitle_Files;
         private ObjectSet<pms_CompanySetting_LogoFile> _pms_CompanySetting_LogoFiles;
-        private ObjectSet<dms_FileDataExportInfo> _dms_FileDataExportInfos;
         private ObjectSet<pms_FileDataExportInfo> _pms_FileDataExportInfos;
-        private ObjectSet<dms_smsDocument_Ship_NotVisible> _dms_smsDocument_Ship_NotVisibles;
 
         /// <summary>
         /// "name=MainContext" makes the framework read the connection string of that name from the
@@ -505,25 +489,13 @@ namespace DBServices.EDM
             get { return _ch_Modes  ?? (_ch_Modes = CreateObjectSet<ch_Mode>("ch_Modes")); }
         }
 
-        internal ObjectSet<ch_Convention> ch_Conventions
-        {
-            get { return _ch_Conventions  ?? (_ch_Conventions = CreateObjectSet<ch_Convention>("ch_Conventions")); }
-        }
 
-        internal ObjectSet<ch_ConventionUsedRecord> ch_ConventionUsedRecords
-        {
-            get { return _ch_ConventionUsedRecords  ?? (_ch_ConventionUsedRecords = CreateObjectSet<ch_ConventionUsedRecord>("ch_ConventionUsedRecords")); }
-        }
 
         internal ObjectSet<ch_ModeUsedInDay> ch_ModeUsedInDays
         {
             get { return _ch_ModeUsedInDays  ?? (_ch_ModeUsedInDays = CreateObjectSet<ch_ModeUsedInDay>("ch_ModeUsedInDays")); }
         }
 
-        internal ObjectSet<ch_HoursJournalRecord> ch_HoursJournalRecords
-        {
-            get { return _ch_HoursJournalRecords  ?? (_ch_HoursJournalRecords = CreateObjectSet<ch_HoursJournalRecord>("ch_HoursJournalRecords")); }
-        }
 
         internal ObjectSet<ch_PersonGraph> ch_PersonGraphs
         {
@@ -564,30 +536,10 @@ namespace DBServices.EDM
             get { return _pms_JobPeriod_OldCopies  ?? (_pms_JobPeriod_OldCopies = CreateObjectSet<pms_JobPeriod_OldCopy>("pms_JobPeriod_OldCopies")); }
         }
 
-        internal ObjectSet<dms_Document> dms_Documents
-        {
-            get { return _dms_Documents  ?? (_dms_Documents = CreateObjectSet<dms_Document>("dms_Documents")); }
-        }
 
-        internal ObjectSet<dms_DocumentTitle> dms_DocumentTitles
-        {
-            get { return _dms_DocumentTitles  ?? (_dms_DocumentTitles = CreateObjectSet<dms_DocumentTitle>("dms_DocumentTitles")); }
-        }
 
-        internal ObjectSet<dms_File> dms_Files
-        {
-            get { return _dms_Files  ?? (_dms_Files = CreateObjectSet<dms_File>("dms_Files")); }
-        }
 
-        internal ObjectSet<dms_FileInfo> dms_FileInfos
-        {
-            get { return _dms_FileInfos  ?? (_dms_FileInfos = CreateObjectSet<dms_FileInfo>("dms_FileInfos")); }
-        }
 
-        internal ObjectSet<dms_Partition> dms_Partitions
-        {
-            get { return _dms_Partitions  ?? (_dms_Partitions = CreateObjectSet<dms_Partition>("dms_Partitions")); }
-        }
 
         /// <summary>
         /// The sets from here down are public.
@@ -677,25 +629,9 @@ namespace DBServices.EDM
             get { return _pms_Requisition_Files  ?? (_pms_Requisition_Files = CreateObjectSet<pms_Requisition_File>("pms_Requisition_Files")); }
         }
 
-        public ObjectSet<dms_smsChangeDocument> dms_smsChangeDocuments
-        {
-            get { return _dms_smsChangeDocuments  ?? (_dms_smsChangeDocuments = CreateObjectSet<dms_smsChangeDocument>("dms_smsChangeDocuments")); }
-        }
 
-        public ObjectSet<dms_smsDocument> dms_smsDocuments
-        {
-            get { return _dms_smsDocuments  ?? (_dms_smsDocuments = CreateObjectSet<dms_smsDocument>("dms_smsDocuments")); }
-        }
 
-        public ObjectSet<dms_smsDocument_File> dms_smsDocument_Files
-        {
-            get { return _dms_smsDocument_Files  ?? (_dms_smsDocument_Files = CreateObjectSet<dms_smsDocument_File>("dms_smsDocument_Files")); }
-        }
 
-        public ObjectSet<dms_smsPartition> dms_smsPartitions
-        {
-            get { return _dms_smsPartitions  ?? (_dms_smsPartitions = CreateObjectSet<dms_smsPartition>("dms_smsPartitions")); }
-        }
 
         public ObjectSet<pms_JobOrderItem_File> pms_JobOrderItem_Files
         {
@@ -707,35 +643,19 @@ namespace DBServices.EDM
             get { return _pms_SpareOrderItem_Files  ?? (_pms_SpareOrderItem_Files = CreateObjectSet<pms_SpareOrderItem_File>("pms_SpareOrderItem_Files")); }
         }
 
-        public ObjectSet<dms_Document_File> dms_Document_Files
-        {
-            get { return _dms_Document_Files  ?? (_dms_Document_Files = CreateObjectSet<dms_Document_File>("dms_Document_Files")); }
-        }
 
-        public ObjectSet<dms_DocumentTitle_File> dms_DocumentTitle_Files
-        {
-            get { return _dms_DocumentTitle_Files  ?? (_dms_DocumentTitle_Files = CreateObjectSet<dms_DocumentTitle_File>("dms_DocumentTitle_Files")); }
-        }
 
         public ObjectSet<pms_CompanySetting_LogoFile> pms_CompanySetting_LogoFiles
         {
             get { return _pms_CompanySetting_LogoFiles  ?? (_pms_CompanySetting_LogoFiles = CreateObjectSet<pms_CompanySetting_LogoFile>("pms_CompanySetting_LogoFiles")); }
         }
 
-        public ObjectSet<dms_FileDataExportInfo> dms_FileDataExportInfos
-        {
-            get { return _dms_FileDataExportInfos  ?? (_dms_FileDataExportInfos = CreateObjectSet<dms_FileDataExportInfo>("dms_FileDataExportInfos")); }
-        }
 
         public ObjectSet<pms_FileDataExportInfo> pms_FileDataExportInfos
         {
             get { return _pms_FileDataExportInfos  ?? (_pms_FileDataExportInfos = CreateObjectSet<pms_FileDataExportInfo>("pms_FileDataExportInfos")); }
         }
 
-        public ObjectSet<dms_smsDocument_Ship_NotVisible> dms_smsDocument_Ship_NotVisibles
-        {
-            get { return _dms_smsDocument_Ship_NotVisibles  ?? (_dms_smsDocument_Ship_NotVisibles = CreateObjectSet<dms_smsDocument_Ship_NotVisible>("dms_smsDocument_Ship_NotVisibles")); }
-        }
 
         /// <summary>
         /// The AddTo methods only attach the entity in the Added state under the named entity set.
@@ -1084,25 +1004,13 @@ namespace DBServices.EDM
             base.AddObject("ch_Modes", ch_Mode);
         }
     
-        public void AddToch_Conventions(ch_Convention ch_Convention)
-        {
-            base.AddObject("ch_Conventions", ch_Convention);
-        }
     
-        public void AddToch_ConventionUsedRecords(ch_ConventionUsedRecord ch_ConventionUsedRecord)
-        {
-            base.AddObject("ch_ConventionUsedRecords", ch_ConventionUsedRecord);
-        }
     
         public void AddToch_ModeUsedInDays(ch_ModeUsedInDay ch_ModeUsedInDay)
         {
             base.AddObject("ch_ModeUsedInDays", ch_ModeUsedInDay);
         }
     
-        public void AddToch_HoursJournalRecords(ch_HoursJournalRecord ch_HoursJournalRecord)
-        {
-            base.AddObject("ch_HoursJournalRecords", ch_HoursJournalRecord);
-        }
     
         public void AddToch_PersonGraphs(ch_PersonGraph ch_PersonGraph)
         {
@@ -1139,30 +1047,10 @@ namespace DBServices.EDM
             base.AddObject("pms_JobPeriod_OldCopies", pms_JobPeriod_OldCopy);
         }
     
-        public void AddTodms_Documents(dms_Document dms_Document)
-        {
-            base.AddObject("dms_Documents", dms_Document);
-        }
     
-        public void AddTodms_DocumentTitles(dms_DocumentTitle dms_DocumentTitle)
-        {
-            base.AddObject("dms_DocumentTitles", dms_DocumentTitle);
-        }
     
-        public void AddTodms_Files(dms_File dms_File)
-        {
-            base.AddObject("dms_Files", dms_File);
-        }
     
-        public void AddTodms_FileInfos(dms_FileInfo dms_FileInfo)
-        {
-            base.AddObject("dms_FileInfos", dms_FileInfo);
-        }
     
-        public void AddTodms_Partitions(dms_Partition dms_Partition)
-        {
-            base.AddObject("dms_Partitions", dms_Partition);
-        }
     
         public void AddTopms_TGroups(pms_TGroup pms_TGroup)
         {
@@ -1249,25 +1137,9 @@ namespace DBServices.EDM
             base.AddObject("pms_Requisition_Files", pms_Requisition_File);
         }
     
-        public void AddTodms_smsChangeDocuments(dms_smsChangeDocument dms_smsChangeDocument)
-        {
-            base.AddObject("dms_smsChangeDocuments", dms_smsChangeDocument);
-        }
     
-        public void AddTodms_smsDocuments(dms_smsDocument dms_smsDocument)
-        {
-            base.AddObject("dms_smsDocuments", dms_smsDocument);
-        }
     
-        public void AddTodms_smsDocument_Files(dms_smsDocument_File dms_smsDocument_File)
-        {
-            base.AddObject("dms_smsDocument_Files", dms_smsDocument_File);
-        }
     
-        public void AddTodms_smsPartitions(dms_smsPartition dms_smsPartition)
-        {
-            base.AddObject("dms_smsPartitions", dms_smsPartition);
-        }
     
         public void AddTopms_JobOrderItem_Files(pms_JobOrderItem_File pms_JobOrderItem_File)
         {
@@ -1279,35 +1151,19 @@ namespace DBServices.EDM
             base.AddObject("pms_SpareOrderItem_Files", pms_SpareOrderItem_File);
         }
     
-        public void AddTodms_Document_Files(dms_Document_File dms_Document_File)
-        {
-            base.AddObject("dms_Document_Files", dms_Document_File);
-        }
     
-        public void AddTodms_DocumentTitle_Files(dms_DocumentTitle_File dms_DocumentTitle_File)
-        {
-            base.AddObject("dms_DocumentTitle_Files", dms_DocumentTitle_File);
-        }
     
         public void AddTopms_CompanySetting_LogoFiles(pms_CompanySetting_LogoFile pms_CompanySetting_LogoFile)
         {
             base.AddObject("pms_CompanySetting_LogoFiles", pms_CompanySetting_LogoFile);
         }
     
-        public void AddTodms_FileDataExportInfos(dms_FileDataExportInfo dms_FileDataExportInfo)
-        {
-            base.AddObject("dms_FileDataExportInfos", dms_FileDataExportInfo);
-        }
     
         public void AddTopms_FileDataExportInfos(pms_FileDataExportInfo pms_FileDataExportInfo)
         {
             base.AddObject("pms_FileDataExportInfos", pms_FileDataExportInfo);
         }
     
-        public void AddTodms_smsDocument_Ship_NotVisibles(dms_smsDocument_Ship_NotVisible dms_smsDocument_Ship_NotVisible)
-        {
-            base.AddObject("dms_smsDocument_Ship_NotVisibles", dms_smsDocument_Ship_NotVisible);
-        }
     
         /// <summary>
         /// Runs the GetJobStatus stored procedure. The status argument is an output parameter that

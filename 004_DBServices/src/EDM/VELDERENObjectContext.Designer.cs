@@ -10,7 +10,7 @@ namespace DBServices.EDM
     [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ShipManager", Name="C_Person")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class C_Person : global::System.Data.Objects.DataClasses.EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
+    public partial class C_Person : global::System.Data.Objects.DataClasses.EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
         #region Фабричные методы
         
@@ -377,24 +377,6 @@ namespace DBServices.EDM
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Xml.Serialization.SoapIgnore()]
-        [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Xml.Serialization.XmlIgnore()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ShipManager", "FK_ch_HoursJournalRecord__Person", "ch_HoursJournalRecord")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<ch_HoursJournalRecord> ch_HoursJournalRecord
-        {
-            get
-            {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<ch_HoursJournalRecord>("ShipManager.FK_ch_HoursJournalRecord__Person", "ch_HoursJournalRecord");
-            }
-            set
-            {
-                if ((value != null))
-                {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<ch_HoursJournalRecord>("ShipManager.FK_ch_HoursJournalRecord__Person", "ch_HoursJournalRecord", value);
-                }
-            }
-        }
     
         /// <summary>
         /// No Metadata Documentation available.

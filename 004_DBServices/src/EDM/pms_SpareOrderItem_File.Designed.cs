@@ -12,7 +12,7 @@ namespace DBServices.EDM {
     [EdmEntityTypeAttribute(NamespaceName="ShipManager", Name="pms_SpareOrderItem_File")]
     [Serializable()]
     [DataContractAttribute(IsReference=true)]
-    public class pms_SpareOrderItem_File : EntityObject, IC_RefFileInfo {
+    public partial class pms_SpareOrderItem_File : EntityObject, IC_RefFileInfo {
         #region Factory Method
         /// <summary>
         /// Create a new pms_SpareOrderItem_File object.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using BaseLib;
-using DBServices.Base_Entity.ChEntities._ChangeInfo;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 

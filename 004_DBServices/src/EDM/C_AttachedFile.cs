@@ -1,0 +1,83 @@
+using System;
+using System.ComponentModel;
+using System.Data.Metadata.Edm;
+using System.Data.Objects.DataClasses;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace DBServices.EDM
+{
+    [Serializable]
+    [DataContract(IsReference = true)]
+    [EdmEntityType(NamespaceName = "UsualEntity", Name = "C_AttachedFile")]
+    public partial class C_AttachedFile : EntityObject, IC_FileData
+    {
+        private int _Id;
+        private Guid _IdUniq;
+        private byte[] _Data;
+
+        public static C_AttachedFile CreateC_AttachedFile(int id, Guid idUniq)
+        {
+            C_AttachedFile entity = new C_AttachedFile();
+            entity.Id = id;
+            entity.IdUniq = idUniq;
+            return entity;
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
+        [DataMember]
+        public int Id
+        {
+            get { return _Id; }
+            set
+            {
+                if (_Id != value)
+                {
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("Id");
+                }
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
+        [DataMember]
+        public Guid IdUniq
+        {
+            get { return _IdUniq; }
+            set
+            {
+                ReportPropertyChanging("IdUniq");
+                _IdUniq = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdUniq");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public byte[] Data
+        {
+            get { return _Data; }
+            set
+            {
+                ReportPropertyChanging("Data");
+                _Data = StructuralObject.SetValidValue(value, true);
+                ReportPropertyChanged("Data");
+            }
+        }
+
+        [EdmRelationshipNavigationProperty("UsualEntity", "FK__AttachedFileInfo__AttachedFile", "C_AttachedFileInfo")]
+        [XmlIgnore]
+        [SoapIgnore]
+        [DataMember]
+        public EntityCollection<C_AttachedFileInfo> C_AttachedFileInfos
+        {
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<C_AttachedFileInfo>("UsualEntity.FK__AttachedFileInfo__AttachedFile", "C_AttachedFileInfo"); }
+            set
+            {
+                if (value != null)
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<C_AttachedFileInfo>("UsualEntity.FK__AttachedFileInfo__AttachedFile", "C_AttachedFileInfo", value);
+            }
+        }
+    }
+}
