@@ -9,7 +9,7 @@ namespace BaseLib
     /// </summary>
     public class CommonProgrammInfo
     {
-        public enum TypeModule { None, Company, Ship, Terminal, AutoShip, AutoCompany, Independent }
+        public enum TypeModule { None, Company, Ship, Terminal, AutoShip, AutoCompany, Independent, Fleet, HSEQ }
 
         public enum ProjectName { PMS, SMS, HSEQ, MRV, IAA, CrewHours, QMarine, ADE_Exch }
 
@@ -38,9 +38,9 @@ namespace BaseLib
         public bool Module_IsCompany { get { return Module == TypeModule.Company; } }
         public bool Module_IsShip { get { return Module == TypeModule.Ship; } }
         /// <summary>
-        /// The company module and its automatic variant work on the company side.
+        /// The company and fleet modules and the automatic company variant work on the shore side.
         /// </summary>
-        public bool Module_IsTypeCompany { get { return Module == TypeModule.Company || Module == TypeModule.AutoCompany; } }
+        public bool Module_IsTypeCompany { get { return Module == TypeModule.Company || Module == TypeModule.Fleet || Module == TypeModule.AutoCompany; } }
         /// <summary>
         /// The ship module and its automatic variant work on the ship side.
         /// </summary>
