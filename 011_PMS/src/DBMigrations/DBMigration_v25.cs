@@ -1,5 +1,4 @@
 using DBSettings.Updating.Migration;
-using System.Data.Entity.Migrations;
 
 namespace PMS.DBMigrations
 {

@@ -1,7 +1,6 @@
-using BaseLib.AppManager;
+using static BaseLib.AppManager;
 using DBSettings.Updating.Migration;
 using HSEQModule;
-using HSEQModule.UI.Documents;
 using ImportExport.Managers.CorrectBugs;
 using MRVModule.UI.Directories;
 using MRVModule.ViewModels.Services;

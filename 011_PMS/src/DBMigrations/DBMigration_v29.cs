@@ -1,8 +1,5 @@
-using System.Data.Entity.Migrations;
 using System.Data.SqlClient;
 using DBSettings;
-using Shared.Model;
-using Shared.Services.ExportImport;
 
 namespace PMS.DBMigrations
 {
