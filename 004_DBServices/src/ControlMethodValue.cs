@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using DBServices.EDM;
-using DBServices.Dynamica;
 
 namespace DBServices
 {

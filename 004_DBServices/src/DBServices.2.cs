@@ -651,7 +651,7 @@ namespace DBServices.EI.EntityLoaders.ILoaders
         List<ChEntity> GetForExportToCompany(EIArgs args, EI.Export.Exporters.ExportPagenator pagenator);
         bool IsDataForExportToCompanyExisted(EIArgs args);
         bool IsDataForExportToShipExisted(EIArgs args);
-        List<UsualEntity.ChangeInfoRecord> CollectChangeInfoOfExportedEntity(ChEntity exportedEntity);
+        List<DBServices.UsualEntity.ChangeInfoRecord> CollectChangeInfoOfExportedEntity(ChEntity exportedEntity);
         ChEntity GetEntityById(int id, bool loadWithReferences);
         ChEntity GetEntityByIDOuter(int idOuter, EIArgs args, bool loadWithReferences);
         /// <summary>
@@ -663,9 +663,9 @@ namespace DBServices.EI.EntityLoaders.ILoaders
         /// Import add and save take the whole data set and the package it came from. This lets the
         /// package be linked to what is written.
         /// </summary>
-        void AddByImport(EI.Import.ImportDataSet<ChEntity> dataSet, UsualEntity.ExportImportPackage package);
-        void SaveByImport(EI.Import.ImportDataSet<ChEntity> dataSet, UsualEntity.ExportImportPackage package);
-        void ExecuteRemoveCommands(List<UsualEntity.RemoveCommand> cmdList, EIArgs args, UsualEntity.ExportImportPackage package);
+        void AddByImport(EI.Import.ImportDataSet<ChEntity> dataSet, DBServices.UsualEntity.ExportImportPackage package);
+        void SaveByImport(EI.Import.ImportDataSet<ChEntity> dataSet, DBServices.UsualEntity.ExportImportPackage package);
+        void ExecuteRemoveCommands(List<DBServices.UsualEntity.RemoveCommand> cmdList, EIArgs args, DBServices.UsualEntity.ExportImportPackage package);
     }
 }
 namespace DBServices.EI.EntityLoaders.ILoaders.FileData

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using DBServices.UsualEntity;
 using System.Data.Entity;
-using DBServices.Dynamica;
 using DBServices.EDM;
 
 

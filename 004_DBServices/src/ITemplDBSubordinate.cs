@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using System.Data.Entity.Core.EntityClient;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using DBServices.UsualEntity;
 using DBServices.PMS;
-using DBServices.HSEQ;
 using System.Transactions;
-using DBServices.JCS;
 using DBServices.EDM;
-using DBServices.MRV;
 using DBServices.Services;
 
 namespace DBServices

@@ -5,7 +5,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using DBServices.UsualEntity;
-using HCEi.DomainLogic;
 
 namespace DBServices
 {

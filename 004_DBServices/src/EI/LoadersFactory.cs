@@ -5,18 +5,11 @@ using DBServices.PMS.Requisition;
 using DBServices.EI.EntityLoaders.PMS;
 using DBServices.EI.EntityLoaders.UsualEntity;
 using DBServices.PMS.Job;
-using DBServices.DMS.DocumentTitle;
-using DBServices.DMS;
-using DBServices.EI.EntityLoaders.DMS;
 using DBServices.PMS.FileInfo;
-using DBServices.DMS.SoftVersion;
 using DBServices.EI.EntityLoaders.PMS.LogRecord;
 using DBServices.UsualEntity;
 using DBServices.EDM;
-using DBServices.DMS.SmsDocument;
-using DBServices.DMS.SmsDocument.Document;
 using DBServices.Files;
-using DBServices.Files.StandardFiles;
 
 namespace DBServices.EI
 {

@@ -1,6 +1,5 @@
 namespace DBServices.PMS
 {
-    using DBServices.Common;
 
     public static class OldCopyManager
     {

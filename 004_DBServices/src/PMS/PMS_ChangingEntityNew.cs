@@ -4,7 +4,6 @@ using DBServices.UsualEntity;
 using DBServices;
 using DBServices.EDM;
 using System.Collections.ObjectModel;
-using DBServices.Logging;
 
 
 namespace DBServices.PMS

@@ -1,12 +1,9 @@
 using System;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
-using Digillect;
 using DBServices.UsualEntity;
-using Digillect.Mvvm;
 using System.Linq.Expressions;
 using DBServices.EDM;
-using HCEi.DomainLogic;
 
 namespace DBServices.PMS
 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using DBServices;
 using DBServices.EDM;
 using DBServices.UsualEntity;
-using DBServices.EI.Remover;
 using DBServices.Files;
 
 namespace DBServices.PMS

@@ -3,8 +3,6 @@ using System.Data.Objects.DataClasses;
 using DBServices.Files;
 using DBServices.EDM;
 using BaseLib;
-using DBServices.SpareCommon.Entities.RefEntities;
-using DBServices.Documents.FileInfoWatcher;
 using DBServices.PMS.FileInfo;
 
 namespace DBServices.PMS

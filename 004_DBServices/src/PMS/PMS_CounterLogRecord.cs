@@ -8,7 +8,6 @@ using System.ComponentModel;
 using DBServices.UsualEntity;
 using System.Linq.Expressions;
 using DBServices.EDM;
-using HCEi.DomainLogic;
 
 namespace DBServices.PMS
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DBServices.EDM;
-using DBServices.PMS.PMS_Entities_Templates;
 using System.Data.Objects.DataClasses;
 
 namespace DBServices.PMS

@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using DBServices.UsualEntity;
 using System.Data.Entity;
-using DBServices.Dynamica;
 
 namespace DBServices.PMS
 {
@@ -21,12 +20,12 @@ namespace DBServices.PMS
         /// <summary>
         /// Включить в шаблонную документацию шаблонизируемую документацию.
         /// </summary>
-        void IncludeToTemplate(ITEntity tOwner, UpdateChangeInfoForEntity updateChangeInfoForEntity, SetChangeInfoForEntity setChangeInfoForEntity);
+        void IncludeToTemplate(ITEntity tOwner, PMS_ChangingEntity.UpdateChangeInfoForEntity updateChangeInfoForEntity, PMS_ChangingEntity.SetChangeInfoForEntity setChangeInfoForEntity);
 
         /// <summary>
         /// Добавить существующий файл и запись в библиотеку.
         /// </summary>
-        void AddWithExistedFileFromLib(UpdateChangeInfoForEntity updateChangeInfoForFile);
+        void AddWithExistedFileFromLib(PMS_ChangingEntity.UpdateChangeInfoForEntity updateChangeInfoForFile);
 
         /// <summary>
         /// Добавить файл записи.

@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using DBServices.UsualEntity;
 using System.Data.Entity;
-using DBServices.Dynamica;
 
 namespace DBServices.PMS
 {
@@ -30,7 +29,7 @@ namespace DBServices.PMS
         /// <summary>
         /// Включить в шаблонную документацию шаблонизируемую документацию.
         /// </summary>
-        void IncludeToTemplate(ITEntity tOwner, UpdateChangeInfoForEntity updateChangeInfoForEntity, SetChangeInfoForEntity setChangeInfoForEntity);
+        void IncludeToTemplate(ITEntity tOwner, PMS_ChangingEntity.UpdateChangeInfoForEntity updateChangeInfoForEntity, PMS_ChangingEntity.SetChangeInfoForEntity setChangeInfoForEntity);
 
         /// <summary>
         /// Добавить запись вместе с запасной частью.
@@ -40,7 +39,7 @@ namespace DBServices.PMS
         /// <summary>
         /// Добавить существующий элемент.
         /// </summary>
-        void AddWithExistedSpareFromLib(UpdateChangeInfoForEntity updateChangeInfoForFile);
+        void AddWithExistedSpareFromLib(PMS_ChangingEntity.UpdateChangeInfoForEntity updateChangeInfoForFile);
 
         #endregion
     }

@@ -3,19 +3,9 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using DBServices.UsualEntity;
 using System.Data.Entity;
-using DBServices.Dynamica;
 
 namespace DBServices.PMS
 {
-    /// <summary>
-    /// Callback that writes change information onto an entity.
-    /// </summary>
-    public delegate void SetChangeInfoForEntity(PMS_IChangingEntityExpansion entity);
-    /// <summary>
-    /// By default it updates only when needed; pass false to force the update.
-    /// </summary>
-    public delegate void UpdateChangeInfoForEntity(PMS_IChangingEntityExpansion entity, Boolean updateOnlyIfRequired = true);
-
     /// <summary>
     /// Template for documentation references; the delete methods choose between removing dependents
     /// and unlinking them.
@@ -42,12 +32,12 @@ namespace DBServices.PMS
         /// <summary>
         /// Удалить шаблон файла и разорвать ссылки шаблонизируемых документов.
         /// </summary>
-        void DeleteAndReleaseRefFilesFromTempl(UpdateChangeInfoForEntity updateChangeInfoForEntity);
+        void DeleteAndReleaseRefFilesFromTempl(PMS_ChangingEntity.UpdateChangeInfoForEntity updateChangeInfoForEntity);
 
         /// <summary>
         /// Добавить шаблон документации вместе с ПО.
         /// </summary>
-        void AddWithFileWithCatalogRefs(SetChangeInfoForEntity setChangeInfoMethod);
+        void AddWithFileWithCatalogRefs(PMS_ChangingEntity.SetChangeInfoForEntity setChangeInfoMethod);
 
         /// <summary>
         /// Добавить существующий файл и запись в библиотеку с заполнением фактических ПО.
@@ -55,7 +45,7 @@ namespace DBServices.PMS
         /// Данный метод также обновляет состояния записей шаблонизируемой документации:
         /// 'Изменения', 'Полные изменения' и 'Последнее состояние'.
         /// </summary>
-        void AddWithExistedFileFromLibWithCatalogRefs(UpdateChangeInfoForEntity updateChangeInfoForFile, SetChangeInfoForEntity setChangeInfoMethod);
+        void AddWithExistedFileFromLibWithCatalogRefs(PMS_ChangingEntity.UpdateChangeInfoForEntity updateChangeInfoForFile, PMS_ChangingEntity.SetChangeInfoForEntity setChangeInfoMethod);
         #endregion
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using DBServices.UsualEntity;
 using System.Data.Entity;
-using DBServices.Dynamica;
 
 namespace DBServices.PMS
 {
@@ -32,12 +31,12 @@ namespace DBServices.PMS
         /// <summary>
         /// Удалить шаблон файла и разорвать ссылки шаблонизируемых ЗИП.
         /// </summary>
-        void DeleteAndFreeRefSparesFromTempl(UpdateChangeInfoForEntity updateChangeInfoForEntity);
+        void DeleteAndFreeRefSparesFromTempl(PMS_ChangingEntity.UpdateChangeInfoForEntity updateChangeInfoForEntity);
 
         /// <summary>
         /// Добавить шаблон документации вместе с ПО.
         /// </summary>
-        void AddWithSpareWithCatalogRefs(SetChangeInfoForEntity setChangeInfoMethod);
+        void AddWithSpareWithCatalogRefs(PMS_ChangingEntity.SetChangeInfoForEntity setChangeInfoMethod);
 
         /// <summary>
         /// Добавить существующий файл и запись в библиотеку с заполнением фактических ПО.
@@ -45,7 +44,7 @@ namespace DBServices.PMS
         /// Данный метод также обновляет состояния записей шаблонизируемой документации:
         /// 'Изменения', 'Полные изменения' и 'Последнее состояние'.
         /// </summary>
-        void AddWithExistedSpareFromLibWithCatalogRefs(UpdateChangeInfoForEntity updateChangeInfoForFile, SetChangeInfoForEntity setChangeInfoMethod);
+        void AddWithExistedSpareFromLibWithCatalogRefs(PMS_ChangingEntity.UpdateChangeInfoForEntity updateChangeInfoForFile, PMS_ChangingEntity.SetChangeInfoForEntity setChangeInfoMethod);
         #endregion
     }
 }

@@ -1,5 +1,4 @@
 using System.Linq;
-using BaseLib.Entity;
 using DBServices.UsualEntity;
 
 namespace DBServices.PMS

@@ -10,7 +10,6 @@ using DBServices.PMS;
 using System.ComponentModel;
 using System.Transactions;
 using System.Data.Objects;
-using DBServices.PMS.Enums.PMS_Job;
 
 namespace DBServices.PMS
 {

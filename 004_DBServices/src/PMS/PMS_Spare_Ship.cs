@@ -8,7 +8,6 @@ using System.Data.Objects.DataClasses;
 using System.Linq.Expressions;
 using BaseLib;
 using DBServices.EDM;
-using DBServices.EDM.StoredProcedures;
 using DBServices.PMS.Requisition;
 using DBServices.UsualEntity;
 using System.Linq;

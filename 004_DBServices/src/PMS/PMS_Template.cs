@@ -10,7 +10,6 @@ namespace DBServices.PMS
 
     using BaseLib.Tree;
 
-    using DBServices.Common;
     using DBServices.EDM;
     using DBServices.Services;
     using DBServices.UsualEntity;

@@ -1,5 +1,4 @@
 using DBServices.UsualEntity;
-using DBServices.Dynamica;
 
 namespace DBServices.Services
 {

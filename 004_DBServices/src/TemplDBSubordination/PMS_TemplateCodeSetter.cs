@@ -65,7 +65,7 @@ namespace DBServices.TemplDBSubordination
         /// Returns true only when SaveChanges wrote at least one row, and false when the item holds
         /// no context.
         /// </summary>
-        public static bool SaveEntity<Entity>(Entity item) where Entity : TemplDBSubordination.ITemplDBSubordinateByCode
+        public static bool SaveEntity<Entity>(Entity item) where Entity : ITemplDBSubordinateByCode
         {
             var context = item.GetContext();
             if (context != null)

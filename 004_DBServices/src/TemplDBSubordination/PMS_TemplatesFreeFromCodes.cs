@@ -38,7 +38,7 @@ namespace DBServices.TemplDBSubordination
         /// <summary>
         /// Проверяет удовлетворяет ли объект условиям для отсоединения его от кода во внешней базе
         /// </summary>
-        public static void CheckFreeEntityFromCode<Entity>(Entity entity) where Entity : TemplDBSubordination.ITemplDBSubordinateByCode
+        public static void CheckFreeEntityFromCode<Entity>(Entity entity) where Entity : ITemplDBSubordinateByCode
         {
             // Marking as checked means keeping the code and clearing the version.
             // GetTemplatesCheckedAsFreeFromCode finds templates by exactly this state.
@@ -50,7 +50,7 @@ namespace DBServices.TemplDBSubordination
         /// <summary>
         /// Отсоединяет объект от кода во внешней базе
         /// </summary>
-        public static void FreeEntityFromCode<Entity>(Entity entity) where Entity : TemplDBSubordination.ITemplDBSubordinateByCode
+        public static void FreeEntityFromCode<Entity>(Entity entity) where Entity : ITemplDBSubordinateByCode
         {
             entity.templdb_Code = null;
             entity.templdb_Version = null;

@@ -1,6 +1,4 @@
-using DBServices.CrewHours;
 using DBServices.EDM;
-using DBServices.UsualEntity.Enums;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

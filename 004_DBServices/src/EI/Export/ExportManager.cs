@@ -4,8 +4,6 @@ using System.Data.Objects;
 using DBServices;
 using DBServices.UsualEntity;
 using DBServices.Files;
-using DBServices.EI.EntityLoaders.ForExport;
-using DBServices.EI.Factories;
 using DBServices.EI.Export.Exporters;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;
 using DBServices.EI.Export.Exporters.FileData;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using BaseLib;
-using Microsoft.Practices.Unity;
 using DBServices.EDM;
 using DBServices.Files;
 using DBServices.UsualEntity;

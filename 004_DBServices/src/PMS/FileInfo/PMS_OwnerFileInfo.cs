@@ -7,7 +7,6 @@ using DBServices.EDM;
 using System.Data.Objects.DataClasses;
 using DBServices.Files;
 using DBServices;
-using DBServices.Logging;
 
 
 namespace DBServices.PMS.FileInfo

@@ -6,13 +6,11 @@ using System.IO;
 using System.Transactions;
 using DBServices.EDM;
 
-using DBServices.SubordinateEntity;
 using DBServices.PMS.Job;
 using DBServices.UsualEntity;
 using DBServices.PMS;
 using DBServices.PMS.Requisition;
 using DBServices.PMS.FileInfo;
-using DBServices.PMS.FormStatistic;
 
 namespace DBServices.PMS.Job
 {

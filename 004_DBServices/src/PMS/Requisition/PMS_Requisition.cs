@@ -8,7 +8,6 @@ using BaseLib;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 using System.Transactions;
-using DBServices.PMS.Spare;
 namespace DBServices.PMS.Requisition
 {
     /// <summary>

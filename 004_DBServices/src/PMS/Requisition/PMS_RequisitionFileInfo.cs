@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.Linq;
-using BI = BaseLib.Integrity;
-using BM = BaseLib.Misc;
 using T = System.Transactions;
 using DBServices.EDM;
 using DBServices.PMS.FileInfo;
-using EntityType = BaseLib.EntityType;
 using BN = System.Globalization.NumberStyles;
 
 namespace DBServices.PMS.Requisition

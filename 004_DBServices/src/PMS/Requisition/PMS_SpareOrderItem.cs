@@ -7,8 +7,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using DBServices.EDM;
 using DBServices.PMS.FileInfo;
-using DBServices.PMS.Maintenance;
-using DBServices.PMS.Store;
 
 #endregion
 

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Data.Objects;
 using DBServices.UsualEntity;
 using DBServices.PMS;
-using DBServices.PMS.Initialization;
 using DBServices.EDM;
 using DBServices.EI.EntityLoaders.ILoaders;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using EntityObject = System.Data.Objects.DataClasses.EntityObject;
 using DBServices.EI.EntityLoaders.PMS;
 using DBServices.PMS;
-using DBServices.DMS.FileInfo;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;
 using DBServices.PMS.FileInfo;

@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using DBServices.EDM;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.PMS;
-using RALRIRIA.BaseLib;
 
 namespace DBServices.EI.EntityLoaders.PMS
 {
@@ -96,7 +95,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         /// When running as the PMS module, the library file's change info is also recorded, so it
         /// gets marked as exported together with the ship row.
         /// </summary>
-        public override List<UsualEntity.ChangeInfoRecord> CollectChangeInfoOfExportedEntity(PMS_FileInfo_Ship exportedEntity)
+        public override List<DBServices.UsualEntity.ChangeInfoRecord> CollectChangeInfoOfExportedEntity(PMS_FileInfo_Ship exportedEntity)
         {
             var res = base.CollectChangeInfoOfExportedEntity(exportedEntity);
 

@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using DBServices.UsualEntity;
 using DBServices.PMS;
-using DBServices.PMS.Initialization;
 using DBServices.EDM;
 using DBServices.EI.EntityLoaders.ILoaders;
 using System.Data.Objects;
 using System.Transactions;
-using DBServices.EI.EntityLoaders.ILoaders.Culture;
-using DBServices.Culture;
 using System.Linq.Expressions;
 
 namespace DBServices.EI.EntityLoaders.PMS

@@ -5,11 +5,8 @@ using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.PMS.Job;
 using DBServices.EDM;
 using DBServices.UsualEntity;
-using DBServices.PMS.Job.PMJr;
 using System.Linq.Expressions;
 using System.Data.Objects;
-using DBServices.BalanceEntities;
-using DBServices.Budget;
 using DBServices.PMS.Requisition;
 
 namespace DBServices.EI.EntityLoaders.PMS

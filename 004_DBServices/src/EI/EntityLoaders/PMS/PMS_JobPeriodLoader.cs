@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using DBServices.EDM;
 using BaseLib;
-using Tasks;
 using System.Linq.Expressions;
 using System.Windows;
 using DBServices.PMS;
 using DBServices.UsualEntity;
 using DBServices.EI;
 using DBServices.EI.EntityLoaders.ILoaders;
-using DBServices.Tasks.Commands;
-using DBServices.Tasks.Executors;
 using DBServices.EI.EntityLoaders;
 using System.Data.Objects;
 

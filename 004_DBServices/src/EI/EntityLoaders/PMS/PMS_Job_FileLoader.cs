@@ -3,18 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using DBServices.UsualEntity;
 using DBServices.PMS;
-using DBServices.PMS.Initialization;
 using DBServices.EDM;
-using DBServices.EDM.View;
 using System.Data.EntityClient;
 using System.Data.Objects;
-using DBServices.TDS.Initialization;
 using System.Transactions;
 using BaseLib;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.Files;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;
-using DBServices.DMS.FileInfo;
 using System.Linq.Expressions;
 
 namespace DBServices.EI.EntityLoaders.PMS

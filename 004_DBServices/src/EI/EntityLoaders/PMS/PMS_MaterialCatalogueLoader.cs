@@ -3,14 +3,10 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 
-using DBServices.SubordinateEntity;
 using DBServices.PMS;
-using DBServices.DMS;
 using DBServices.EDM;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.EI.EntityLoaders.PMS;
-using DBServices.EI.EntityLoaders.PMS.Requisition;
-using DBServices.EI.EntityLoaders.SubordinateEntity;
 using DBServices.UsualEntity;
 
 

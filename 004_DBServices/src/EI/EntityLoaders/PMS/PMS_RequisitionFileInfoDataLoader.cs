@@ -5,14 +5,10 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 
-using DBServices.SubordinateEntity;
 using DBServices.PMS;
-using DBServices.DMS;
 using DBServices.EDM;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.EI.EntityLoaders.PMS;
-using DBServices.EI.EntityLoaders.PMS.Requisition;
-using DBServices.EI.EntityLoaders.SubordinateEntity;
 using DBServices.PMS.Requisition;
 using DBServices.PMS.FileInfo;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DBServices.UsualEntity;
 using BaseLib;
-using Microsoft.Practices.Unity;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.Files;
 using DBServices.EI.Export;

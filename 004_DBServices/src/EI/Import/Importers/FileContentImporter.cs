@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DBServices.UsualEntity;
 using System.Transactions;
 using DBServices.UsualEntity.Ship;
-using DBServices.Files.Interfaces;
 using System.Data.Objects;
 
 namespace DBServices.EI.Import.Importers

@@ -5,8 +5,6 @@ using System.Linq.Expressions;
 using DBServices.UsualEntity;
 using DBServices.EDM;
 using DBServices.Files;
-using DBServices.DMS.FileInfo;
-using DBServices.EDM.View;
 
 namespace DBServices.EI.EntityLoaders.ILoaders.FileData
 {

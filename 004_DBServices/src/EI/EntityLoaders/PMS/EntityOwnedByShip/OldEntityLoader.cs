@@ -3,7 +3,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using DBServices.EDM;
 using DBServices.PMS.Requisition;
-using RALRIRIA.BaseLib.Transport;
 
 namespace DBServices.EI.EntityLoaders.PMS.EntityOwnedByShip
 {
