@@ -20,7 +20,7 @@ namespace DBServices.EDM
     [Serializable]
     [DataContract(IsReference = true)]
     [EdmEntityType(NamespaceName = "ShipManager", Name = "pms_CounterType")]
-    public class pms_CounterType : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
+    public partial class pms_CounterType : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
         private int _Id;
         private string _Name;

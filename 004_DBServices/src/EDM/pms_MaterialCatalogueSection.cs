@@ -19,7 +19,7 @@ namespace DBServices.EDM
         private int _IdMaterialCatalogue;
         private int? _IdParent;
         private string _Name;
-        private string _Number;
+        private string _Ref1C;
         private int? _IDOuter;
         private int _IdChangeInfo;
 
@@ -90,14 +90,14 @@ namespace DBServices.EDM
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
         [DataMember]
-        public string Number
+        public string Ref1C
         {
-            get { return _Number; }
+            get { return _Ref1C; }
             set
             {
-                ReportPropertyChanging("Number");
-                _Number = StructuralObject.SetValidValue(value, true);
-                ReportPropertyChanged("Number");
+                ReportPropertyChanging("Ref1C");
+                _Ref1C = StructuralObject.SetValidValue(value, true);
+                ReportPropertyChanged("Ref1C");
             }
         }
 

@@ -194,6 +194,16 @@ namespace DBServices.PMS
             CheckForDelete(context);
         }
 
+        /// <summary>
+        /// Adds the remove command for its ship when the other side has the entity, then deletes it.
+        /// </summary>
+        internal void DeleteAndCreateRemoveCommandInTransact(ref List<UsedContext> listUsedContext)
+        {
+            int? idShip = this is PMS_IIsOwnedByShip ? ((PMS_IIsOwnedByShip)this).IdShip : null;
+            RemoveCommandManager.AddRemovingCommandIfRequiredInTransact(this, false, idShip, ref listUsedContext);
+            DeleteInTransact(ref listUsedContext);
+        }
+
         #endregion
     }
 
