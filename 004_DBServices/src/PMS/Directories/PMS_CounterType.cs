@@ -33,6 +33,9 @@ namespace DBServices.PMS
             set { _entity.SpecialUnit = (int?)value; RaisePropertyChanged(() => SpecialUnit); }
         }
 
+        /// <summary>Счетчик особой единицы (часы и минуты): его показания целые в старших единицах</summary>
+        public bool IsSpecial { get { return SpecialUnit.HasValue; } }
+
         public int? templdb_Code { get { return _entity.templdb_Code; } set { _entity.templdb_Code = value; } }
         public int? templdb_Version { get { return _entity.templdb_Version; } set { _entity.templdb_Version = value; } }
 
