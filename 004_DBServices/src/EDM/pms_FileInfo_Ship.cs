@@ -14,27 +14,20 @@ namespace DBServices.EDM
     [Serializable]
     [DataContract(IsReference = true)]
     [EdmEntityType(NamespaceName = "ShipManager", Name = "pms_FileInfo_Ship")]
-    public partial class pms_FileInfo_Ship : EntityObject, IC_FileInfoWithChangeInfoAndIDOuter, IC_FileInfoWithChangeInfo, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo, IC_FileInfo, IC_FileInfoWithChangeInfoFileData
+    public partial class pms_FileInfo_Ship : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
         private int _Id;
         private int? _IdShip;
         private int _IdFileInfo;
-        private string _FileName;
-        private string _Description;
-        private int? _FileSize;
-        private string _FileExtension;
-        private int _IdFile;
         private int? _IDOuter;
         private int _IdChangeInfo;
         private int _IdChangeInfoFileData;
 
-        public static pms_FileInfo_Ship Createpms_FileInfo_Ship(int id, int idFileInfo, string fileName, int idFile, int idChangeInfo, int idChangeInfoFileData)
+        public static pms_FileInfo_Ship Createpms_FileInfo_Ship(int id, int idFileInfo, int idChangeInfo, int idChangeInfoFileData)
         {
             pms_FileInfo_Ship entity = new pms_FileInfo_Ship();
             entity.Id = id;
             entity.IdFileInfo = idFileInfo;
-            entity.FileName = fileName;
-            entity.IdFile = idFile;
             entity.IdChangeInfo = idChangeInfo;
             entity.IdChangeInfoFileData = idChangeInfoFileData;
             return entity;
@@ -79,71 +72,6 @@ namespace DBServices.EDM
                 ReportPropertyChanging("IdFileInfo");
                 _IdFileInfo = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IdFileInfo");
-            }
-        }
-
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        [DataMember]
-        public string FileName
-        {
-            get { return _FileName; }
-            set
-            {
-                ReportPropertyChanging("FileName");
-                _FileName = StructuralObject.SetValidValue(value, false);
-                ReportPropertyChanged("FileName");
-            }
-        }
-
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        [DataMember]
-        public string Description
-        {
-            get { return _Description; }
-            set
-            {
-                ReportPropertyChanging("Description");
-                _Description = StructuralObject.SetValidValue(value, true);
-                ReportPropertyChanged("Description");
-            }
-        }
-
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        [DataMember]
-        public int? FileSize
-        {
-            get { return _FileSize; }
-            set
-            {
-                ReportPropertyChanging("FileSize");
-                _FileSize = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("FileSize");
-            }
-        }
-
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        [DataMember]
-        public string FileExtension
-        {
-            get { return _FileExtension; }
-            set
-            {
-                ReportPropertyChanging("FileExtension");
-                _FileExtension = StructuralObject.SetValidValue(value, true);
-                ReportPropertyChanged("FileExtension");
-            }
-        }
-
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        [DataMember]
-        public int IdFile
-        {
-            get { return _IdFile; }
-            set
-            {
-                ReportPropertyChanging("IdFile");
-                _IdFile = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("IdFile");
             }
         }
 

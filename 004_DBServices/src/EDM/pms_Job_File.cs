@@ -19,17 +19,17 @@ namespace DBServices.EDM
     {
         private int _Id;
         private int _IdJob;
-        private int _IdFileInfo;
+        private int _IdShipFileInfo;
         private int? _IdTJob_File;
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Job_File Createpms_Job_File(int id, int idJob, int idFileInfo, int idChangeInfo)
+        public static pms_Job_File Createpms_Job_File(int id, int idJob, int idShipFileInfo, int idChangeInfo)
         {
             pms_Job_File entity = new pms_Job_File();
             entity.Id = id;
             entity.IdJob = idJob;
-            entity.IdFileInfo = idFileInfo;
+            entity.IdShipFileInfo = idShipFileInfo;
             entity.IdChangeInfo = idChangeInfo;
             return entity;
         }
@@ -65,14 +65,14 @@ namespace DBServices.EDM
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
-        public int IdFileInfo
+        public int IdShipFileInfo
         {
-            get { return _IdFileInfo; }
+            get { return _IdShipFileInfo; }
             set
             {
-                ReportPropertyChanging("IdFileInfo");
-                _IdFileInfo = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("IdFileInfo");
+                ReportPropertyChanging("IdShipFileInfo");
+                _IdShipFileInfo = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdShipFileInfo");
             }
         }
 

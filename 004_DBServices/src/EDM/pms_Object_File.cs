@@ -19,17 +19,17 @@ namespace DBServices.EDM
     {
         private int _Id;
         private int _IdObject;
-        private int _IdFileInfo;
+        private int _IdShipFileInfo;
         private int? _IdTObject_File;
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Object_File Createpms_Object_File(int id, int idObject, int idFileInfo, int idChangeInfo)
+        public static pms_Object_File Createpms_Object_File(int id, int idObject, int idShipFileInfo, int idChangeInfo)
         {
             pms_Object_File entity = new pms_Object_File();
             entity.Id = id;
             entity.IdObject = idObject;
-            entity.IdFileInfo = idFileInfo;
+            entity.IdShipFileInfo = idShipFileInfo;
             entity.IdChangeInfo = idChangeInfo;
             return entity;
         }
@@ -65,14 +65,14 @@ namespace DBServices.EDM
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
-        public int IdFileInfo
+        public int IdShipFileInfo
         {
-            get { return _IdFileInfo; }
+            get { return _IdShipFileInfo; }
             set
             {
-                ReportPropertyChanging("IdFileInfo");
-                _IdFileInfo = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("IdFileInfo");
+                ReportPropertyChanging("IdShipFileInfo");
+                _IdShipFileInfo = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdShipFileInfo");
             }
         }
 

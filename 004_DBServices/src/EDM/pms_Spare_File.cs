@@ -19,17 +19,17 @@ namespace DBServices.EDM
     {
         private int _Id;
         private int _IdSpare;
-        private int _IdFileInfo;
+        private int _IdShipFileInfo;
         private int? _IdSpareLib_File;
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Spare_File Createpms_Spare_File(int id, int idSpare, int idFileInfo, int idChangeInfo)
+        public static pms_Spare_File Createpms_Spare_File(int id, int idSpare, int idShipFileInfo, int idChangeInfo)
         {
             pms_Spare_File entity = new pms_Spare_File();
             entity.Id = id;
             entity.IdSpare = idSpare;
-            entity.IdFileInfo = idFileInfo;
+            entity.IdShipFileInfo = idShipFileInfo;
             entity.IdChangeInfo = idChangeInfo;
             return entity;
         }
@@ -65,14 +65,14 @@ namespace DBServices.EDM
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
-        public int IdFileInfo
+        public int IdShipFileInfo
         {
-            get { return _IdFileInfo; }
+            get { return _IdShipFileInfo; }
             set
             {
-                ReportPropertyChanging("IdFileInfo");
-                _IdFileInfo = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("IdFileInfo");
+                ReportPropertyChanging("IdShipFileInfo");
+                _IdShipFileInfo = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdShipFileInfo");
             }
         }
 
