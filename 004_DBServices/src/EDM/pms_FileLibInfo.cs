@@ -24,6 +24,8 @@ namespace DBServices.EDM
         private int _IdFile;
         private int _IdChangeInfo;
         private int _IdChangeInfoFileData;
+        private int? _IDLib;
+        private string _Ref1C;
 
         public static pms_FileLibInfo Createpms_FileLibInfo(int id, string fileName, int idFile, int idChangeInfo, int idChangeInfoFileData)
         {
@@ -140,6 +142,32 @@ namespace DBServices.EDM
                 ReportPropertyChanging("IdChangeInfoFileData");
                 _IdChangeInfoFileData = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IdChangeInfoFileData");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public int? IDLib
+        {
+            get { return _IDLib; }
+            set
+            {
+                ReportPropertyChanging("IDLib");
+                _IDLib = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IDLib");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public string Ref1C
+        {
+            get { return _Ref1C; }
+            set
+            {
+                ReportPropertyChanging("Ref1C");
+                _Ref1C = StructuralObject.SetValidValue(value, true);
+                ReportPropertyChanged("Ref1C");
             }
         }
 
