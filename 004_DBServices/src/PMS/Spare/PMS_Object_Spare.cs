@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Objects;
+using System.Linq;
+using DBServices.EDM;
+using DBServices.UsualEntity;
+
+namespace DBServices.PMS
+{
+    /// <summary>
+    /// Потребная запасная часть объекта.
+    /// </summary>
+    public class PMS_Object_Spare : PMS_Entity_Spare, PMS_IRequiredAcceptByCompanyInFact
+    {
+        internal static string EntitySetName { get { return "pms_Object_Spares"; } }
+        internal static string EntityName { get { return "pms_Object_Spare"; } }
+
+        private pms_Object_Spare _entity
+        {
+            get { return (pms_Object_Spare)_entityObj; }
+            set { _entityObj = value; }
+        }
+
+        public override int IdSpareOwner
+        {
+            get { return _entity.IdObject; }
+            set { _entity.IdObject = value; RaisePropertyChanged(() => IdSpareOwner); }
+        }
+
+        public override int IdSpare
+        {
+            get { return _entity.IdSpare; }
+            set { _entity.IdSpare = value; RaisePropertyChanged(() => IdSpare); }
+        }
+
+        public override int? IdTEntity_Spare
+        {
+            get { return _entity.IdTObject_Spare; }
+            set { _entity.IdTObject_Spare = value; RaisePropertyChanged(() => IdTEntity_Spare); RaisePropertyChanged(() => IsUseTemplate); }
+        }
+
+        public override decimal? RequiredNumberBySelf
+        {
+            get { return _entity.RequiredNumber; }
+            set { _entity.RequiredNumber = value; RaisePropertyChanged(() => RequiredNumberBySelf); RaisePropertyChanged(() => RequiredNumber); }
+        }
+
+        public override decimal? RequiredNumber_OldCopy
+        {
+            get { return _entity.RequiredNumber_OldCopy; }
+            set { _entity.RequiredNumber_OldCopy = value; RaisePropertyChanged(() => RequiredNumber_OldCopy); }
+        }
+
+        public override int? IdShip { get { return Owner != null ? ((PMS_Object)Owner).IdShip : (Spare != null ? Spare.IdShip : null); } set { } }
+
+        protected override pms_Spare_Ship LoadedSpare
+        {
+            get { return _entity.pms_Spare_ShipReference.IsLoaded ? _entity.pms_Spare_Ship : null; }
+        }
+
+        protected override PMS_ChangingEntity LoadedOwner
+        {
+            get { return _entity.pms_ObjectReference.IsLoaded && _entity.pms_Object != null ? new PMS_Object(_entity.pms_Object) : null; }
+        }
+
+        protected override PMS_TEntity_Spare LoadedTEntity_Spare
+        {
+            get { return _entity.pms_TObject_SpareReference.IsLoaded && _entity.pms_TObject_Spare != null ? new PMS_TObject_Spare(_entity.pms_TObject_Spare) : null; }
+        }
+
+        public override EntityTypeVariant EntityType { get { return EntityTypeVariant.Object_Spare; } }
+
+        internal override ChangingEntitySpecificity Specificity
+        {
+            get { return new ChangingEntitySpecificity(ChangingEntitySpecificity.Manager.Both, ChangingEntitySpecificity.ExportImportType.TwoWay, true); }
+        }
+
+        public PMS_Object_Spare() : base(EntitySetName) { _entity = new pms_Object_Spare(); }
+        public PMS_Object_Spare(int id) : base(EntitySetName, id) { }
+        internal PMS_Object_Spare(pms_Object_Spare entity) : base(EntitySetName, entity) { }
+        internal PMS_Object_Spare(pms_Object_Spare entity, MainContext context) : base(EntitySetName, entity, context) { }
+
+        protected override void createContextAndEntity(int id)
+        {
+            _context = CreateCurrentContext();
+            _entity = FullInfo(_context.pms_Object_Spares).Single(item => item.Id == id);
+        }
+
+        public override T SelfConstructor<T>()
+        {
+            return new PMS_Object_Spare() as T;
+        }
+
+        internal override Entity<MainContext> CreateSelfImitator()
+        {
+            PMS_Object_Spare imitator = (PMS_Object_Spare)base.CreateSelfImitator();
+            imitator.IdSpareOwner = IdSpareOwner;
+            imitator.IdSpare = IdSpare;
+            return imitator;
+        }
+
+        static ObjectQuery<pms_Object_Spare> FullInfo(ObjectQuery<pms_Object_Spare> query)
+        {
+            return query.Include(ChangeInfoRecord.EntityName)
+                .Include(PMS_Spare_Ship.EntityName + "." + PMS_SpareLib.EntityName)
+                .Include(PMS_TObject_Spare.EntityName);
+        }
+
+        static List<PMS_Object_Spare> Load(IQueryable<pms_Object_Spare> query, MainContext context)
+        {
+            return query.ToList().Select(item => context != null ? new PMS_Object_Spare(item, context) : new PMS_Object_Spare(item)).ToList();
+        }
+
+        /// <summary>
+        /// Запасные части объекта; onlyWithConfirmStates - without those waiting for acceptance;
+        /// with inCommonContext they stay in the given (or a new) context.
+        /// </summary>
+        public static List<PMS_Object_Spare> GetAllForObject(PMS_Object owner, bool withSpareLibInfo, bool inCommonContext, bool onlyWithConfirmStates, MainContext context = null)
+        {
+            MainContext ctx = context ?? CreateCurrentContext();
+            try
+            {
+                int id = owner.Id;
+                IQueryable<pms_Object_Spare> query = (withSpareLibInfo ? FullInfo(ctx.pms_Object_Spares) : ctx.pms_Object_Spares.Include(ChangeInfoRecord.EntityName)
+                    .Include(PMS_Spare_Ship.EntityName)).Where(item => item.IdObject == id);
+                if (onlyWithConfirmStates)
+                {
+                    int waiting = (int)UsualEntity.EntityState.Waiting;
+                    query = query.Where(item => item.C_ChangeInfo.State != waiting);
+                }
+                return Load(query, inCommonContext ? ctx : null);
+            }
+            finally
+            {
+                if (context == null && !inCommonContext) ctx.Dispose();
+            }
+        }
+
+        /// <summary>Ссылки на запасную часть судна</summary>
+        public static List<PMS_Object_Spare> GetAllForSpare(PMS_Spare_Ship spare)
+        {
+            MainContext context = CreateCurrentContext();
+            int id = spare.Id;
+            return Load(FullInfo(context.pms_Object_Spares).Where(item => item.IdSpare == id), context);
+        }
+
+        /// <summary>Ссылки, созданные по шаблону</summary>
+        public static List<PMS_Object_Spare> GetOnlyTemplForObject(PMS_Object owner)
+        {
+            MainContext context = CreateCurrentContext();
+            int id = owner.Id;
+            return Load(FullInfo(context.pms_Object_Spares).Where(item => item.IdObject == id && item.IdTObject_Spare != null), context);
+        }
+
+        /// <summary>Потребные запасные части на судне, ожидающие принятия компанией</summary>
+        public static List<PMS_Object_Spare> GetWaitingForShip(int? idShip, EntityItem<PMS_Partition> partition, List<int> availablePartitions)
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                int waiting = (int)UsualEntity.EntityState.Waiting;
+                IQueryable<pms_Object_Spare> query = FullInfo(context.pms_Object_Spares).Include("pms_Object")
+                    .Where(item => item.C_ChangeInfo.State == waiting && item.pms_Object.IdShip == idShip);
+                query = WhereInPartitions(query, partition, availablePartitions);
+                return Load(query, null);
+            }
+        }
+
+        public static int GetCountOfWaitingForShip(int? idShip, List<int> availablePartitions)
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                int waiting = (int)UsualEntity.EntityState.Waiting;
+                IQueryable<pms_Object_Spare> query = context.pms_Object_Spares.Where(item => item.C_ChangeInfo.State == waiting && item.pms_Object.IdShip == idShip);
+                return WhereInPartitions(query, null, availablePartitions).Count();
+            }
+        }
+
+        static IQueryable<pms_Object_Spare> WhereInPartitions(IQueryable<pms_Object_Spare> query, EntityItem<PMS_Partition> partition, List<int> availablePartitions)
+        {
+            if (partition != null && partition.Type == TypeItem.Specific)
+            {
+                int idPartition = partition.IdItem;
+                query = query.Where(item => item.pms_Object.IdPartition == idPartition);
+            }
+            if (availablePartitions != null)
+                query = query.Where(item => item.pms_Object.IdPartition == null || availablePartitions.Contains(item.pms_Object.IdPartition.Value));
+            return query;
+        }
+
+    }
+}
