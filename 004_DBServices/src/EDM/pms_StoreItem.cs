@@ -19,24 +19,26 @@ namespace DBServices.EDM
     public partial class pms_StoreItem : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
         private int _Id;
-        private int _IdSpare;
+        private int? _IdSpare;
         private int _IdSpareLib;
         private int? _IdStoreSection;
         private int? _IdStoreLocation;
         private decimal _Number;
-        private decimal? _MinNumber;
+        private decimal? _NumberMin;
+        private decimal? _NumberMinAdditionaly;
         private string _Note;
+        private bool _IsActive;
         private int? _IdShip;
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_StoreItem Createpms_StoreItem(int id, int idSpare, int idSpareLib, decimal number, int idChangeInfo)
+        public static pms_StoreItem Createpms_StoreItem(int id, int idSpareLib, decimal number, bool isActive, int idChangeInfo)
         {
             pms_StoreItem entity = new pms_StoreItem();
             entity.Id = id;
-            entity.IdSpare = idSpare;
             entity.IdSpareLib = idSpareLib;
             entity.Number = number;
+            entity.IsActive = isActive;
             entity.IdChangeInfo = idChangeInfo;
             return entity;
         }
@@ -57,9 +59,9 @@ namespace DBServices.EDM
             }
         }
 
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
         [DataMember]
-        public int IdSpare
+        public int? IdSpare
         {
             get { return _IdSpare; }
             set
@@ -124,14 +126,27 @@ namespace DBServices.EDM
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
         [DataMember]
-        public decimal? MinNumber
+        public decimal? NumberMin
         {
-            get { return _MinNumber; }
+            get { return _NumberMin; }
             set
             {
-                ReportPropertyChanging("MinNumber");
-                _MinNumber = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("MinNumber");
+                ReportPropertyChanging("NumberMin");
+                _NumberMin = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("NumberMin");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public decimal? NumberMinAdditionaly
+        {
+            get { return _NumberMinAdditionaly; }
+            set
+            {
+                ReportPropertyChanging("NumberMinAdditionaly");
+                _NumberMinAdditionaly = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("NumberMinAdditionaly");
             }
         }
 
@@ -145,6 +160,19 @@ namespace DBServices.EDM
                 ReportPropertyChanging("Note");
                 _Note = StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Note");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
+        [DataMember]
+        public bool IsActive
+        {
+            get { return _IsActive; }
+            set
+            {
+                ReportPropertyChanging("IsActive");
+                _IsActive = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IsActive");
             }
         }
 
