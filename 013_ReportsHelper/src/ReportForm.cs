@@ -24,6 +24,8 @@ namespace ReportsHelper
             // Generation waits for Loaded so that the viewer set by a derived class already
             // exists.
             this.Loaded += report_Loaded;
+            // The report's templates bind to its data.
+            SetBinding(DataContextProperty, new System.Windows.Data.Binding("ReportData") { Source = this });
         }
 
         protected virtual void report_Loaded(object sender, RoutedEventArgs e)

@@ -86,6 +86,9 @@ namespace ReportsHelper
 
         public TReportViewer()
         {
+            this.Document = new FlowDocument();
+            // The reader's print command prints the report's pages with their headers and footers.
+            this.CommandBindings.Add(new System.Windows.Input.CommandBinding(System.Windows.Input.ApplicationCommands.Print, (s, e) => Print()));
             this.Loaded += FlowDocument_Loaded;                        
         }
 

@@ -1,0 +1,8 @@
+namespace ReportsHelper
+{
+    public enum PageOrientation
+    {
+        Vertical,
+        Horizontal
+    }
+}
