@@ -13,5 +13,10 @@ namespace UIMessager.Forms
             InitializeComponent();
             txtMessage.Text = message;
         }
+
+        private void Ok_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
     }
 }
