@@ -89,6 +89,12 @@ namespace ReportsHelper
             this.Document = new FlowDocument();
             // The reader's print command prints the report's pages with their headers and footers.
             this.CommandBindings.Add(new System.Windows.Input.CommandBinding(System.Windows.Input.ApplicationCommands.Print, (s, e) => Print()));
+            // Save as writes the report in the format of the chosen file: PDF, XPS, XAML, or RTF where
+            // the report may go to Word. The context menu offers both commands.
+            this.CommandBindings.Add(new System.Windows.Input.CommandBinding(System.Windows.Input.ApplicationCommands.SaveAs, (s, e) => SaveAs()));
+            this.ContextMenu = new ContextMenu();
+            this.ContextMenu.Items.Add(new MenuItem { Command = System.Windows.Input.ApplicationCommands.Print });
+            this.ContextMenu.Items.Add(new MenuItem { Command = System.Windows.Input.ApplicationCommands.SaveAs });
             this.Loaded += FlowDocument_Loaded;                        
         }
 
@@ -185,6 +191,21 @@ namespace ReportsHelper
                 ReportPaginator paginator = new ReportPaginator(Document, Definition, this.PageCount);
 
                 dlg.PrintDocument(paginator, "Report printing...");
+            }
+        }
+        #endregion
+        #region SaveAs() -> сохранение отчета в выбранном формате
+        internal void SaveAs()
+        {
+            var dlg = new Microsoft.Win32.SaveFileDialog { Filter = "PDF|*.pdf|XPS|*.xps|XAML|*.xaml" + (CanExportToWorld ? "|RTF|*.rtf" : "") };
+            if (dlg.ShowDialog() != true)
+                return;
+            switch (Path.GetExtension(dlg.FileName).ToLowerInvariant())
+            {
+                case ".xps": SaveAsXPS(dlg.FileName); break;
+                case ".xaml": SaveAsXAML(dlg.FileName); break;
+                case ".rtf": SaveAsRTF(dlg.FileName); break;
+                default: SaveAsPDF(dlg.FileName); break;
             }
         }
         #endregion
