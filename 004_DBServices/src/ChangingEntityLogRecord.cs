@@ -86,6 +86,15 @@ namespace DBServices
 
         #endregion
 
+        /// <summary>
+        /// Журнальная запись не имеет ID на другой стороне: всегда null, присваивание не сохраняется.
+        /// </summary>
+        public override int? IDOuter
+        {
+            get { return null; }
+            set { }
+        }
+
         #endregion
 
         #region Конструкторы

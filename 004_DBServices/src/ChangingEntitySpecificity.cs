@@ -5,7 +5,7 @@
 
 namespace DBServices
 {
-    struct ChangingEntitySpecificity
+    public struct ChangingEntitySpecificity
     {
         private Manager _ManagedBy;
         public bool IsOwnedByParticularShip;

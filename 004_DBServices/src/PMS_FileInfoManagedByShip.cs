@@ -58,7 +58,7 @@ namespace DBServices
     /// pms_FileManagedByShip.
     /// </summary>
     public class PMS_FileInfoManagedByShip : PMS_ChangingEntity<pms_FileInfoManagedByShip>, PMS_IFileInfo<pms_FileInfoManagedByShip, pms_FileManagedByShip>,
-        PMS_IIsOwnedByShip, PMS_INotRequiredAcceptByCompany, PMS_ICanExportToCompany, Files.IChangingEntityFileInfo
+        PMS_IIsOwnedByShip, PMS_INotRequiredAcceptByCompany, PMS_ICanExportToCompany, Files.IChangingEntityFileInfo, IChangingEntityFileInfo<pms_FileInfoManagedByShip>
     {
         internal static string EntitySetName { get { return "pms_FileInfoManagedByShips"; } }
         internal static string EntityName { get { return "pms_FileInfoManagedByShip"; } }

@@ -281,6 +281,18 @@ namespace DBServices
             return result;
         }
 
+        /// <summary>
+        /// Adds the object in its own context and saves it at once with the given options (inside
+        /// the caller's transaction, if any); the context stays with the object.
+        /// </summary>
+        public void Add(SaveOptions options)
+        {
+            TContext context = EnsureContext();
+            context.AddObject(EntitySetName, _entityObj);
+            context.SaveChanges(options);
+            ResetPropertiesValuesChanged();
+        }
+
         public bool Save(SaveOptions options)
         {
             TContext context = EnsureContext();

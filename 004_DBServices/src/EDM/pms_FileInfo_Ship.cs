@@ -14,7 +14,7 @@ namespace DBServices.EDM
     [Serializable]
     [DataContract(IsReference = true)]
     [EdmEntityType(NamespaceName = "ShipManager", Name = "pms_FileInfo_Ship")]
-    public partial class pms_FileInfo_Ship : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
+    public partial class pms_FileInfo_Ship : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo, IC_FileInfoWithChangeInfoFileData
     {
         private int _Id;
         private int? _IdShip;

@@ -21,15 +21,25 @@ namespace DBServices.EDM
         private int _IdJobHistoryRecord;
         private int? _IdCounter;
         private int? _IdCounterType;
-        private decimal _Value;
+        private decimal? _CounterValue;
+        private DateTime? _DateValue;
+        private decimal? _Period;
+        private int? _Period_year;
+        private int? _Period_month;
+        private int? _Period_day;
+        private decimal? _CounterValue_OnEnter;
+        private DateTime? _DateValue_OnEnter;
+        private decimal? _CounterValue_Plan;
+        private DateTime? _DateValue_Plan;
+        private decimal? _CounterValue_PostponedTo;
+        private DateTime? _DateValue_PostponedTo;
         private int _IdChangeInfo;
 
-        public static pms_JobHistoryCounterRecord Createpms_JobHistoryCounterRecord(int id, int idJobHistoryRecord, decimal value, int idChangeInfo)
+        public static pms_JobHistoryCounterRecord Createpms_JobHistoryCounterRecord(int id, int idJobHistoryRecord, int idChangeInfo)
         {
             pms_JobHistoryCounterRecord entity = new pms_JobHistoryCounterRecord();
             entity.Id = id;
             entity.IdJobHistoryRecord = idJobHistoryRecord;
-            entity.Value = value;
             entity.IdChangeInfo = idChangeInfo;
             return entity;
         }
@@ -89,16 +99,159 @@ namespace DBServices.EDM
             }
         }
 
-        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
         [DataMember]
-        public decimal Value
+        public decimal? CounterValue
         {
-            get { return _Value; }
+            get { return _CounterValue; }
             set
             {
-                ReportPropertyChanging("Value");
-                _Value = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("Value");
+                ReportPropertyChanging("CounterValue");
+                _CounterValue = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("CounterValue");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public DateTime? DateValue
+        {
+            get { return _DateValue; }
+            set
+            {
+                ReportPropertyChanging("DateValue");
+                _DateValue = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("DateValue");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public decimal? Period
+        {
+            get { return _Period; }
+            set
+            {
+                ReportPropertyChanging("Period");
+                _Period = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("Period");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public int? Period_year
+        {
+            get { return _Period_year; }
+            set
+            {
+                ReportPropertyChanging("Period_year");
+                _Period_year = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("Period_year");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public int? Period_month
+        {
+            get { return _Period_month; }
+            set
+            {
+                ReportPropertyChanging("Period_month");
+                _Period_month = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("Period_month");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public int? Period_day
+        {
+            get { return _Period_day; }
+            set
+            {
+                ReportPropertyChanging("Period_day");
+                _Period_day = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("Period_day");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public decimal? CounterValue_OnEnter
+        {
+            get { return _CounterValue_OnEnter; }
+            set
+            {
+                ReportPropertyChanging("CounterValue_OnEnter");
+                _CounterValue_OnEnter = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("CounterValue_OnEnter");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public DateTime? DateValue_OnEnter
+        {
+            get { return _DateValue_OnEnter; }
+            set
+            {
+                ReportPropertyChanging("DateValue_OnEnter");
+                _DateValue_OnEnter = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("DateValue_OnEnter");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public decimal? CounterValue_Plan
+        {
+            get { return _CounterValue_Plan; }
+            set
+            {
+                ReportPropertyChanging("CounterValue_Plan");
+                _CounterValue_Plan = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("CounterValue_Plan");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public DateTime? DateValue_Plan
+        {
+            get { return _DateValue_Plan; }
+            set
+            {
+                ReportPropertyChanging("DateValue_Plan");
+                _DateValue_Plan = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("DateValue_Plan");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public decimal? CounterValue_PostponedTo
+        {
+            get { return _CounterValue_PostponedTo; }
+            set
+            {
+                ReportPropertyChanging("CounterValue_PostponedTo");
+                _CounterValue_PostponedTo = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("CounterValue_PostponedTo");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public DateTime? DateValue_PostponedTo
+        {
+            get { return _DateValue_PostponedTo; }
+            set
+            {
+                ReportPropertyChanging("DateValue_PostponedTo");
+                _DateValue_PostponedTo = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("DateValue_PostponedTo");
             }
         }
 

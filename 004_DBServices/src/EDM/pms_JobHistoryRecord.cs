@@ -5,7 +5,7 @@ using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
-[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord__Person", "C_Person", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.C_Person), "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), true)]
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord__Person", "C_Person", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_Person), "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord_pms_ChangeInfo1", "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), "C_ChangeInfo", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_ChangeInfo), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord_pms_Job", "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), "pms_Job", RelationshipMultiplicity.One, typeof(DBServices.EDM.pms_Job), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord_pms_JobPlan", "pms_JobPlan", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.pms_JobPlan), "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), true)]
@@ -19,23 +19,24 @@ namespace DBServices.EDM
     {
         private int _Id;
         private int _IdJob;
-        private DateTime _Date;
-        private int _Type;
-        private string _Note;
-        private int? _IdPerson;
+        private DateTime _ExecuteDate;
+        private int _RecordType;
+        private string _ControlState;
+        private string _JobDoneInfo;
+        private int? _IdResponsible;
         private int? _IdJobPlan;
         private int? _IdJobHistoryRecordPreviousPostponed;
-        private DateTime? _PostponedTillDate;
+        private bool? _IsNotOnTime_Do;
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_JobHistoryRecord Createpms_JobHistoryRecord(int id, int idJob, DateTime date, int type, int idChangeInfo)
+        public static pms_JobHistoryRecord Createpms_JobHistoryRecord(int id, int idJob, DateTime executeDate, int recordType, int idChangeInfo)
         {
             pms_JobHistoryRecord entity = new pms_JobHistoryRecord();
             entity.Id = id;
             entity.IdJob = idJob;
-            entity.Date = date;
-            entity.Type = type;
+            entity.ExecuteDate = executeDate;
+            entity.RecordType = recordType;
             entity.IdChangeInfo = idChangeInfo;
             return entity;
         }
@@ -71,53 +72,66 @@ namespace DBServices.EDM
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
-        public DateTime Date
+        public DateTime ExecuteDate
         {
-            get { return _Date; }
+            get { return _ExecuteDate; }
             set
             {
-                ReportPropertyChanging("Date");
-                _Date = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("Date");
+                ReportPropertyChanging("ExecuteDate");
+                _ExecuteDate = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("ExecuteDate");
             }
         }
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
         [DataMember]
-        public int Type
+        public int RecordType
         {
-            get { return _Type; }
+            get { return _RecordType; }
             set
             {
-                ReportPropertyChanging("Type");
-                _Type = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("Type");
+                ReportPropertyChanging("RecordType");
+                _RecordType = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("RecordType");
             }
         }
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
         [DataMember]
-        public string Note
+        public string ControlState
         {
-            get { return _Note; }
+            get { return _ControlState; }
             set
             {
-                ReportPropertyChanging("Note");
-                _Note = StructuralObject.SetValidValue(value, true);
-                ReportPropertyChanged("Note");
+                ReportPropertyChanging("ControlState");
+                _ControlState = StructuralObject.SetValidValue(value, true);
+                ReportPropertyChanged("ControlState");
             }
         }
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
         [DataMember]
-        public int? IdPerson
+        public string JobDoneInfo
         {
-            get { return _IdPerson; }
+            get { return _JobDoneInfo; }
             set
             {
-                ReportPropertyChanging("IdPerson");
-                _IdPerson = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("IdPerson");
+                ReportPropertyChanging("JobDoneInfo");
+                _JobDoneInfo = StructuralObject.SetValidValue(value, true);
+                ReportPropertyChanged("JobDoneInfo");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public int? IdResponsible
+        {
+            get { return _IdResponsible; }
+            set
+            {
+                ReportPropertyChanging("IdResponsible");
+                _IdResponsible = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdResponsible");
             }
         }
 
@@ -149,14 +163,14 @@ namespace DBServices.EDM
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
         [DataMember]
-        public DateTime? PostponedTillDate
+        public bool? IsNotOnTime_Do
         {
-            get { return _PostponedTillDate; }
+            get { return _IsNotOnTime_Do; }
             set
             {
-                ReportPropertyChanging("PostponedTillDate");
-                _PostponedTillDate = StructuralObject.SetValidValue(value);
-                ReportPropertyChanged("PostponedTillDate");
+                ReportPropertyChanging("IsNotOnTime_Do");
+                _IsNotOnTime_Do = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IsNotOnTime_Do");
             }
         }
 

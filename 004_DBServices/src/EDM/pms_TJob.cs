@@ -5,6 +5,7 @@ using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_TJob__Rank", "C_Rank", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_Rank), "pms_TJob", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_TJob), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_TJob_pms_ChangeInfo1", "pms_TJob", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_TJob), "C_ChangeInfo", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_ChangeInfo), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_TJob_pms_JobType", "pms_JobType", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.pms_JobType), "pms_TJob", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_TJob), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_TJob_pms_TObject", "pms_TObject", RelationshipMultiplicity.One, typeof(DBServices.EDM.pms_TObject), "pms_TJob", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_TJob), true)]
@@ -29,6 +30,8 @@ namespace DBServices.EDM
         private bool _IsOneTime;
         private bool _IsSupervised;
         private int _IdChangeInfo;
+        private bool? _IsInMonitoring;
+        private string _ShortNameForMonitoring;
 
         public static pms_TJob Createpms_TJob(int id, int idTObject, bool isOneTime, bool isSupervised, int idChangeInfo)
         {
@@ -213,6 +216,32 @@ namespace DBServices.EDM
             }
         }
 
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public bool? IsInMonitoring
+        {
+            get { return _IsInMonitoring; }
+            set
+            {
+                ReportPropertyChanging("IsInMonitoring");
+                _IsInMonitoring = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IsInMonitoring");
+            }
+        }
+
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public string ShortNameForMonitoring
+        {
+            get { return _ShortNameForMonitoring; }
+            set
+            {
+                ReportPropertyChanging("ShortNameForMonitoring");
+                _ShortNameForMonitoring = StructuralObject.SetValidValue(value, true);
+                ReportPropertyChanged("ShortNameForMonitoring");
+            }
+        }
+
         [EdmRelationshipNavigationProperty("ShipManager", "FK_pms_TJob_pms_ChangeInfo1", "C_ChangeInfo")]
         [XmlIgnore]
         [SoapIgnore]
@@ -276,6 +305,28 @@ namespace DBServices.EDM
             {
                 if (value != null)
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<pms_JobType>("ShipManager.FK_pms_TJob_pms_JobType", "pms_JobType", value);
+            }
+        }
+
+        [EdmRelationshipNavigationProperty("ShipManager", "FK_pms_TJob__Rank", "C_Rank")]
+        [XmlIgnore]
+        [SoapIgnore]
+        [DataMember]
+        public C_Rank C_Rank
+        {
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Rank>("ShipManager.FK_pms_TJob__Rank", "C_Rank").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Rank>("ShipManager.FK_pms_TJob__Rank", "C_Rank").Value = value; }
+        }
+
+        [Browsable(false)]
+        [DataMember]
+        public EntityReference<C_Rank> C_RankReference
+        {
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Rank>("ShipManager.FK_pms_TJob__Rank", "C_Rank"); }
+            set
+            {
+                if (value != null)
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_Rank>("ShipManager.FK_pms_TJob__Rank", "C_Rank", value);
             }
         }
 

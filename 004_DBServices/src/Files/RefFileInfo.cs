@@ -101,7 +101,7 @@ namespace DBServices.Files
         /// </summary>
         internal override MainEntity GetNewMainEntityObject() 
         {
-            RefFileInfo<IC_RefFileInfoEntity> res = new RefFileInfo<IC_RefFileInfoEntity>(_entityObjSetName);
+            RefFileInfo<IC_RefFileInfoEntity> res = new RefFileInfo<IC_RefFileInfoEntity>(EntitySetName);
             return res;
         }
         #endregion

@@ -74,6 +74,27 @@ namespace DBServices.PMS
 
         public ObservableCollection<PMS_ProposeItem> ProposeItemOnModify { get { return _ProposeItemOnModify; } set { _ProposeItemOnModify = value; } }
 
+        /// <summary>
+        /// Read from the PMS marker interfaces unless a class states it: an entity the ship makes
+        /// and the company accepts, or one both sides send, is managed by both and goes both ways; one
+        /// only the ship sends is the ship's, one only the company sends (directories, templates) the
+        /// company's.
+        /// </summary>
+        internal override ChangingEntitySpecificity Specificity
+        {
+            get
+            {
+                bool toCompany = this is PMS_ICanExportToCompany || this is PMS_IRequiredAcceptByCompanyInFact;
+                bool toShip = this is PMS_ICanExportToShip || this is PMS_IRequiredAcceptByCompanyInFact;
+                bool ownedByShip = this is PMS_IIsOwnedByShip;
+                if (toCompany && toShip)
+                    return new ChangingEntitySpecificity(ChangingEntitySpecificity.Manager.Both, ChangingEntitySpecificity.ExportImportType.TwoWay, ownedByShip);
+                if (toCompany)
+                    return new ChangingEntitySpecificity(ChangingEntitySpecificity.Manager.Ship, ChangingEntitySpecificity.ExportImportType.OneWay, ownedByShip);
+                return new ChangingEntitySpecificity(ChangingEntitySpecificity.Manager.Company, ChangingEntitySpecificity.ExportImportType.OneWay, ownedByShip);
+            }
+        }
+
         #endregion
 
         #region Записи об изменениях
@@ -211,7 +232,7 @@ namespace DBServices.PMS
     /// Изменяемая сущность PMS над объектом Entity Framework типа IC_Entity.
     /// </summary>
     [Serializable]
-    public abstract class PMS_ChangingEntity<IC_Entity> : PMS_ChangingEntity
+    public abstract class PMS_ChangingEntity<IC_Entity> : PMS_ChangingEntity, IChangingEntity<IC_Entity>
         where IC_Entity : EntityObject, IC_EntityWithChangeInfo
     {
         [NonSerialized]

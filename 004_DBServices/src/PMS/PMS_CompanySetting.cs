@@ -110,9 +110,9 @@ namespace DBServices.PMS
             {
                 return new ChangingEntitySpecificity
                 (
-                    manager: ChangingEntitySpecificity.Manager.Company,
-                    exportImport: ChangingEntitySpecificity.ExportImportType.OneWay,
-                    isOwnedByCompany: false
+                    ChangingEntitySpecificity.Manager.Company,
+                    ChangingEntitySpecificity.ExportImportType.OneWay,
+                    false
                 );
             }
         }

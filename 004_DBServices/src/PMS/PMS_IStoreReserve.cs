@@ -3,7 +3,7 @@ using DBServices.UsualEntity;
 
 namespace DBServices.PMS
 {
-    public abstract class PMS_IStoreReserve : MainEntity, PMS_IIsOwnedByShip
+    public abstract class PMS_IStoreReserve : MainEntity, PMS_IIsOwnedByShip, IStoreReserve
     {
         public abstract int IdStoreItem { get; set; }
         public abstract int? IdShip { get; set; }
@@ -97,11 +97,11 @@ namespace DBServices.PMS
 				var valueFromSpareRes =
 				(from s in context.pms_StoreReserves
 				 where s.IdStoreItem == storeItem.Id
-				 select s.Number).Sum() ?? 0;
+				 select (decimal?)s.Number).Sum() ?? 0;
 				var valueFromJobPlanRes =
 				(from s in context.pms_StoreReserveForJobPlans
 				 where s.IdStoreItem == storeItem.Id
-				 select s.Number).Sum() ?? 0;
+				 select (decimal?)s.Number).Sum() ?? 0;
 				// The total covers both reserve tables: spare reserves and job plan reserves. With
 				// 3 in one and 2 in the other, it returns 5.
 				return valueFromSpareRes + valueFromJobPlanRes;
@@ -122,7 +122,7 @@ namespace DBServices.PMS
 					spareRes = spareRes.Where(s => s.IdShip == null);
 				else if (!ship.IsEmpty)
 					spareRes = spareRes.Where(s => s.IdShip == ship.Id);
-				var valueFromSpareRes = spareRes.Sum(r => r.Number) ?? 0;
+				var valueFromSpareRes = spareRes.Sum(r => (decimal?)r.Number) ?? 0;
 				// если ship == null, то нужны только резервы на спэр. Это ограничение больше обусловлено
 				// формой просмотра резервов. (Резервы для работ пока нет.)
 				if (ship == null)
@@ -132,7 +132,7 @@ namespace DBServices.PMS
 				var jobPlanRes = context.pms_StoreReserveForJobPlans.Where(s => s.IdStoreItem == storeItem.Id);
 				if (!ship.IsEmpty)
 					jobPlanRes = jobPlanRes.Where(s => s.IdShip == ship.Id);
-				var valueFromJobPlanRes = jobPlanRes.Sum(r => r.Number) ?? 0;
+				var valueFromJobPlanRes = jobPlanRes.Sum(r => (decimal?)r.Number) ?? 0;
 				return valueFromSpareRes + valueFromJobPlanRes;
 			}
 		}

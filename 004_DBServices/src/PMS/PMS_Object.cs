@@ -1,6 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
-using BaseLib.AppManager;
+using static BaseLib.AppManager;
 using BaseLib.Tree;
 using DBServices.EDM;
 using DBServices.UsualEntity;
@@ -824,7 +824,7 @@ namespace DBServices.PMS
 
                 // Here "confirmed" means the ChangeInfo state is Delete or Modify; objects in
                 // every other state are left out.
-                records = from item in records where item.C_ChangeInfo.State == (int)EntityState.Delete || item.C_ChangeInfo.State == (int)EntityState.Modify select item;
+                records = from item in records where item.C_ChangeInfo.State != (int)EntityState.Waiting select item;
                 if (shipId != null) records = from item in records where item.IdShip == shipId select item;
                 if (partitions != null) records = from item in records where (item.IdPartition == null || partitions.Contains((int)item.IdPartition)) select item;
 
@@ -894,8 +894,8 @@ namespace DBServices.PMS
             using (var context = MainEntity.CreateCurrentContext())
             {
                 var objSpares = from os in context.pms_Object_Spares
-                                where os.C_ChangeInfo.State == (int)EntityState.Delete || os.C_ChangeInfo.State == (int)EntityState.Modify
-                                where os.pms_Spare_Ship.IdSpareLib == spareLibId && ((os.pms_Object.C_ChangeInfo.State == (int)EntityState.Delete || os.pms_Object.C_ChangeInfo.State == (int)EntityState.Modify))
+                                where os.C_ChangeInfo.State != (int)EntityState.Waiting
+                                where os.pms_Spare_Ship.IdSpareLib == spareLibId && (os.pms_Object.C_ChangeInfo.State != (int)EntityState.Waiting)
                                 select os;
                 if (shipId != null) objSpares = from item in objSpares where item.pms_Object.IdShip == shipId select item;
                 // Distinct removes the duplicates that come from an object holding the same spare
@@ -972,7 +972,7 @@ namespace DBServices.PMS
             if (Context == null) Context = MainEntity.CreateCurrentContext();
             
             var objord = from item in Context.pms_Objects.Include(ChangeInfoRecord.EntityName) where item.IdParent == Id && item.IdTObject == null select item;
-            objord = from item in objord where item.C_ChangeInfo.State == (int)EntityState.Delete || item.C_ChangeInfo.State == (int)EntityState.Modify select item;
+            objord = from item in objord where item.C_ChangeInfo.State != (int)EntityState.Waiting select item;
             foreach (pms_Object item in objord)
                 if (inCommonContext) resObjs.Add(new PMS_Object(item, Context));
                 else resObjs.Add(new PMS_Object(item));
@@ -986,7 +986,7 @@ namespace DBServices.PMS
             using (var context = MainEntity.CreateCurrentContext())
             {
                 var objord = from item in context.pms_Objects where item.IdParent == objParentId && item.IdTObject == null select item;
-                objord = from item in objord where item.C_ChangeInfo.State == (int)EntityState.Delete || item.C_ChangeInfo.State == (int)EntityState.Modify select item;
+                objord = from item in objord where item.C_ChangeInfo.State != (int)EntityState.Waiting select item;
                 resObjs = objord.Select(item => item.Id).ToList();
             }
             return resObjs;
@@ -1145,7 +1145,7 @@ namespace DBServices.PMS
                 // module every use counts as visible.
                 if (CommonInfo.Module_IsTypeCompany)
                 {
-                    List<Ship> visibleShips = Ship.GetAll().Where(i => !i.IsHidden).ToList();
+                    List<Ship> visibleShips = Ship.GetAll(false).Where(i => !i.IsHidden).ToList();
                     usedByVissibleShips = (visibleShips.Count() == 0 ? false : visibleShips.Where(ship => shipIds.Contains(ship.Id)).Any());
                 }
                 else usedByVissibleShips = true;

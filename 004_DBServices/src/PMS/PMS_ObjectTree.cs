@@ -143,7 +143,7 @@ namespace DBServices.PMS
             {
                 // Partition nodes use the negated partition id as their ID, so saved expansion
                 // entries for partitions are negative.
-                res = expandedInfo.IsExpand(PartitionNode.ID, ref childrenExpandedNodes);
+                res = expandedInfo.IsExpand(PartitionNode.ID, out childrenExpandedNodes);
                 // For the placeholder partition, any saved positive ids are treated as objects
                 // without a partition, so it opens and passes them down.
                 if( !res && item.Id == 0)
@@ -206,7 +206,7 @@ namespace DBServices.PMS
             foreach (var item in RootNodes)
             {
                 // Each root node is always opened one level, whatever the argument.
-                item.Expand(expand: true, recursively: false);
+                item.Expand(expand: true, Recursively: false);
                 foreach (PMS_ObjectNode node in item.Nodes)
                     node.ExpandSubTemplNodesRecursivelyDown(expand);
             }
@@ -219,7 +219,7 @@ namespace DBServices.PMS
             ObservableCollection<PMS_Partition> parts = new ObservableCollection<PMS_Partition>();
             //если не указан фильтр на подразделения, либо в списке есть подразделения, то берем множество подразделений из справочника или тех, которые присутствуют в каталоге для указанного судна
             if (partitions == null || partitions.Count > 0)
-                parts = isManagableMode ? PMS_Partition.GetAll(partitions) : PMS_Partition.GetUsedInCatalogForShip(ship.ID, partitions);
+                parts = new ObservableCollection<PMS_Partition>(isManagableMode ? PMS_Partition.GetAll(partitions) : PMS_Partition.GetUsedInCatalogForShip(ship.ID, partitions));
             PMS_ObjectTree res = new PMS_ObjectTree(ship, isManagableMode, isShowImg, canCheck, objs, parts, expandedNodes);
             return res;
         }

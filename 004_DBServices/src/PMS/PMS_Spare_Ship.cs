@@ -96,7 +96,7 @@ namespace DBServices.PMS
                 {
                     // In the PMS module the store item hangs off the catalogue spare, elsewhere
                     // off this ship spare, so the source list depends on the running module.
-                    var listStoreItems = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS
+                    var listStoreItems = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship
                         ? _entity.pms_SpareLib.pms_StoreItems
                         : _entity.pms_StoreItems;
                     if (listStoreItems != null && listStoreItems.Count > 0)
@@ -313,7 +313,7 @@ namespace DBServices.PMS
 
             var listQuery = curContext.pms_Spare_Ships.Include(ChangeInfoRecord.EntityName).Where(item => item.IdSpareLib == spare.Id);
             if (onlyWithWaitingState)
-                listQuery = listQuery.Where(item => item.C_ChangeInfo.State == (int) ChangeInfoState.Waiting);
+                listQuery = listQuery.Where(item => item.C_ChangeInfo.State == (int)DBServices.UsualEntity.EntityState.Waiting);
             foreach (var ship_Spare in listQuery)
             {
                 // Tests the caller's argument, not curContext, so entities are bound only to a
@@ -358,8 +358,8 @@ namespace DBServices.PMS
                 if (withNotComfirmState)
                     listQuery = listQuery.Where(
                         item =>
-                            item.C_ChangeInfo.State == (int) ChangeInfoState.Waiting ||
-                            item.C_ChangeInfo.State == (int) ChangeInfoState.EditWaiting);
+                            item.C_ChangeInfo.State == (int)DBServices.UsualEntity.EntityState.Waiting ||
+                            item.C_ChangeInfo.State == (int)DBServices.UsualEntity.EntityState.Waiting);
                 if (withOutLinks)
                     listQuery = listQuery.Where(item => !item.pms_Job_Spares.Any() && !item.pms_Object_Spares.Any());
                 foreach (var ship_Spare in listQuery)
@@ -376,8 +376,8 @@ namespace DBServices.PMS
                 if (withNotComfirmState)
                     queryList = queryList.Where(
                         item =>
-                            item.C_ChangeInfo.State == (int)ChangeInfoState.Waiting ||
-                            item.C_ChangeInfo.State == (int) ChangeInfoState.EditWaiting);
+                            item.C_ChangeInfo.State == (int)DBServices.UsualEntity.EntityState.Waiting ||
+                            item.C_ChangeInfo.State == (int)DBServices.UsualEntity.EntityState.Waiting);
                 if (withOutLinks)
                     queryList = queryList.Where(item => !item.pms_Job_Spares.Any() && !item.pms_Object_Spares.Any());
                 var entity = queryList.FirstOrDefault();

@@ -10,7 +10,7 @@ using DBServices.UsualEntity;
 
 namespace DBServices.PMS
 {
-    public class PMS_TObject : PMS_TEntity
+    public partial class PMS_TObject : PMS_TEntity
     {
         private EDM.pms_TObject _entity { get { return (EDM.pms_TObject)_entityObj; } set { _entityObj = value; } }
         internal static string EntitySetName { get { return "pms_TObjects"; } }

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 using DBServices;
+using DBServices.PMS;
 using BaseLib;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
@@ -499,7 +500,7 @@ namespace DBServices.UsualEntity
     /// Checks and deletes rows that refer to users, ranks, ships and persons, depending on which
     /// projects are installed.
     /// </summary>
-    internal static class UsualEntityManager
+    internal static partial class UsualEntityManager
     {
         public static bool HasReference(User user)
         {
@@ -565,23 +566,6 @@ namespace DBServices.UsualEntity
                 var fileList = DBServices.PMS.PMS_FileInfo_Ship.GetAllForShip(ship.Id);
                 foreach (var item in fileList)
                     item.DeleteInTransact(ref listUsedContext);
-            }
-        }
-
-        /// <summary>
-        /// Removes the person's terms and hours journal records, but only when CrewHours is
-        /// installed.
-        /// </summary>
-        internal static void DeleteReferenceInTransact(Person person, ref List<UsedContext> listUsedContext)
-        {
-            if (AppManager.CommonInfo.HasProject(CommonProgrammInfo.ProjectName.CrewHours))
-            {
-                var termList = DBServices.CrewHours.CH_PersonTerm.GetAllForPerson(person.Id);
-                foreach (var item in termList)
-                    item.DeleteInTransact(ref listUsedContext);
-
-                var recordList = DBServices.CrewHours.CH_HoursJournalRecord.GetAllForPerson(person.Id).ToList();
-                new MainEntityManager<DBServices.CrewHours.CH_HoursJournalRecord>().DeleteEntityListInTransact(recordList, ref listUsedContext);
             }
         }
 

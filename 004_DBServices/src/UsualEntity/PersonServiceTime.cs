@@ -75,7 +75,7 @@ namespace DBServices.UsualEntity
             return res;
         }
 
-        public override ChangingEntitySpecificity Specificity
+        internal override ChangingEntitySpecificity Specificity
         {
             get
             {

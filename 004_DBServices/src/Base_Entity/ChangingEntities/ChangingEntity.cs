@@ -243,12 +243,37 @@ namespace DBServices
         #region Команды удаления
 
         /// <summary>
-        /// Creates the remove command of this entity for the ship (null: the company) dated cmdDate.
+        /// Команда удаления сущности, созданная CreateRemovingCommand; it is stored when the entity
+        /// is deleted (or by the caller), in the same transaction.
+        /// </summary>
+        public RemoveCommand RemoveCommand { get; private set; }
+
+        /// <summary>
+        /// Creates the remove command of this entity for the ship (null: the company) dated cmdDate;
+        /// it is kept in RemoveCommand until the entity is deleted.
         /// </summary>
         public void CreateRemovingCommand(int? idShip, DateTime cmdDate, bool isReject)
         {
-            RemoveCommand cmd = RemoveCommandManager.CreateRemovingCommandForEntity(this, idShip, isReject, cmdDate);
-            cmd.Add();
+            RemoveCommand = RemoveCommandManager.CreateRemovingCommandForEntity(this, idShip, isReject, cmdDate);
+        }
+
+        void addRemoveCommandInTransact(ref List<UsedContext> listUsedContext)
+        {
+            if (RemoveCommand == null) return;
+            ChangingEntityManager.AddRemoveCommandInTransact(RemoveCommand, ref listUsedContext);
+            RemoveCommand = null;
+        }
+
+        internal override void DeleteInTransact(ref List<UsedContext> listUsedContext)
+        {
+            addRemoveCommandInTransact(ref listUsedContext);
+            base.DeleteInTransact(ref listUsedContext);
+        }
+
+        internal override void DeleteWithImitatorInTransact(ref List<UsedContext> listUsedContext)
+        {
+            addRemoveCommandInTransact(ref listUsedContext);
+            base.DeleteWithImitatorInTransact(ref listUsedContext);
         }
 
         #endregion
@@ -258,7 +283,7 @@ namespace DBServices
     /// Изменяемая сущность над объектом Entity Framework типа IC_Entity.
     /// </summary>
     [Serializable]
-    public abstract class ChangingEntity<IC_Entity> : ChangingEntity
+    public abstract class ChangingEntity<IC_Entity> : ChangingEntity, IChangingEntity<IC_Entity>
         where IC_Entity : EntityObject, IC_EntityWithChangeInfo
     {
         [NonSerialized]

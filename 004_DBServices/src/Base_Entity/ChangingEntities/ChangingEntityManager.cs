@@ -32,7 +32,7 @@ namespace DBServices
         }
 
         /// <summary>Gives a new entity its new change-info record</summary>
-        public static void SetChangeInfoForNewEntity(ChangingEntity entity)
+        public static void SetChangeInfoForNewEntity(IChangingEntity entity)
         {
             entity.ChangeInfo = CreateChangeInfoForEntity(entity);
         }

@@ -11,7 +11,7 @@ namespace DBServices.EI.Services
 {
     class ExportFileDataService<ChEntity, IC_Entity> : ExportService<ChEntity, IC_Entity>
         where ChEntity : IChangingEntityFileInfo<IC_Entity>
-        where IC_Entity : class, IC_FileInfoWithChangeInfo
+        where IC_Entity : class, IC_LogRecordWithChangeInfo, IC_FileInfoWithChangeInfoFileData
     {
         public ExportFileDataService(bool useCommonCondition,
                                      GetIC_EntitiesMethod getDataForExport,

@@ -31,6 +31,19 @@ namespace DBServices.PMS
         public int? Value_inMonths { get { return _getMonths(); } set { _setMonths(value); } }
         public int? Value_inDays { get { return _getDays(); } set { _setDays(value); } }
 
+        /// <summary>All three parts set to 0</summary>
+        public void SetZero()
+        {
+            SetDateValues(0, 0, 0);
+        }
+
+        public void SetDateValues(int? years, int? months, int? days)
+        {
+            Value_inYears = years;
+            Value_inMonths = months;
+            Value_inDays = days;
+        }
+
         /// <summary>True when no part is set</summary>
         public bool IsEmpty { get { return !Value_inYears.HasValue && !Value_inMonths.HasValue && !Value_inDays.HasValue; } }
 
@@ -56,5 +69,19 @@ namespace DBServices.PMS
             if (span.Value_inYears.HasValue) date = date.AddYears(-span.Value_inYears.Value);
             return date;
         }
+    }
+
+    /// <summary>Календарная периодичность работы (годы, месяцы, дни)</summary>
+    public class PMS_JobDatePeriod : DateSpan
+    {
+        public PMS_JobDatePeriod(Func<int?> getYears, Action<int?> setYears, Func<int?> getMonths, Action<int?> setMonths, Func<int?> getDays, Action<int?> setDays)
+            : base(getYears, setYears, getMonths, setMonths, getDays, setDays) { }
+    }
+
+    /// <summary>Календарное упреждение оповещения о работе (годы, месяцы, дни)</summary>
+    public class PMS_JobDateNotification : DateSpan
+    {
+        public PMS_JobDateNotification(Func<int?> getYears, Action<int?> setYears, Func<int?> getMonths, Action<int?> setMonths, Func<int?> getDays, Action<int?> setDays)
+            : base(getYears, setYears, getMonths, setMonths, getDays, setDays) { }
     }
 }

@@ -193,14 +193,24 @@ namespace DBServices.PMS
         {
             ExecuteInTransaction(list =>
             {
-                PMS_TEntity_File tRef = PMS_TEntity_File.CreateForTOwner(tOwner, IdFileLib);
-                setChangeInfoForEntity(tRef);
-                tRef.AddInTransact(ref list);
                 if (GetContext() == null) AttachEntityToNewContext();
-                IdTEntity_File = tRef.Id;
-                updateChangeInfoForEntity(this, true);
+                CreateTRefFileForTOwnerBaseOnCurrentRefInTransact(tOwner, updateChangeInfoForEntity, setChangeInfoForEntity, ref list);
                 SaveInTransact(ref list);
             });
+        }
+
+        /// <summary>
+        /// The template link of tOwner to the same library file; this link is bound to it (and is
+        /// saved by the caller).
+        /// </summary>
+        internal PMS_TEntity_File CreateTRefFileForTOwnerBaseOnCurrentRefInTransact(ITEntity tOwner, UpdateChangeInfoForEntity updateChangeInfoForEntity, SetChangeInfoForEntity setChangeInfoForEntity, ref List<UsedContext> listUsedContext)
+        {
+            PMS_TEntity_File tRef = PMS_TEntity_File.CreateForTOwner(tOwner, IdFileLib);
+            setChangeInfoForEntity(tRef);
+            tRef.AddInTransact(ref listUsedContext);
+            IdTEntity_File = tRef.Id;
+            updateChangeInfoForEntity(this, true);
+            return tRef;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace DBServices.PMS
     /// Файл библиотеки на судне: ссылка судна на файл библиотеки компании со своей записью об
     /// изменениях и записью об изменениях данных (когда данные файла передавались судну).
     /// </summary>
-    public class PMS_FileInfo_Ship : PMS_ChangingEntity<pms_FileInfo_Ship>, PMS_IIsOwnedByShip, IChangingEntityFileInfo
+    public class PMS_FileInfo_Ship : PMS_ChangingEntity<pms_FileInfo_Ship>, PMS_IIsOwnedByShip, IChangingEntityFileInfo, IChangingEntityFileInfo<pms_FileInfo_Ship>
     {
         internal static string EntitySetName { get { return "pms_FileInfo_Ships"; } }
         internal static string EntityName { get { return "pms_FileInfo_Ship"; } }

@@ -10,7 +10,7 @@ namespace DBServices.PMS
     /// <summary>
     /// Файл работы: ссылка работы на файл судна.
     /// </summary>
-    public class PMS_Job_File : PMS_Entity_File
+    public class PMS_Job_File : PMS_Entity_File, IChangingEntity<pms_Job_File>
     {
         internal static string EntitySetName { get { return "pms_Job_Files"; } }
         internal static string EntityName { get { return "pms_Job_File"; } }

@@ -10,7 +10,7 @@ namespace DBServices.PMS
     /// <summary>
     /// Файл объекта: ссылка объекта на файл судна.
     /// </summary>
-    public class PMS_Object_File : PMS_Entity_File
+    public class PMS_Object_File : PMS_Entity_File, IChangingEntity<pms_Object_File>
     {
         internal static string EntitySetName { get { return "pms_Object_Files"; } }
         internal static string EntityName { get { return "pms_Object_File"; } }

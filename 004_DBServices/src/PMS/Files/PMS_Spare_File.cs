@@ -10,7 +10,7 @@ namespace DBServices.PMS
     /// <summary>
     /// Файл запасной части судна: ссылка запасной части судна на файл судна.
     /// </summary>
-    public class PMS_Spare_File : PMS_Entity_File
+    public class PMS_Spare_File : PMS_Entity_File, IChangingEntity<pms_Spare_File>
     {
         internal static string EntitySetName { get { return "pms_Spare_Files"; } }
         internal static string EntityName { get { return "pms_Spare_File"; } }

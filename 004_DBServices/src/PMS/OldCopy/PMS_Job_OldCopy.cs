@@ -9,9 +9,9 @@ namespace DBServices.PMS
     /// Старая копия работы: значения, которые были до изменения последним загруженным пакетом
     /// (null - значение не менялось; a text that was empty is kept as "", a number that was empty as -1).
     /// </summary>
-    public class PMS_Job_OldCopy : MainEntity, PMS_IEntityOldCopy
+    public class PMS_Job_OldCopy : PMS_EntityOldCopy
     {
-        internal static string EntitySetName { get { return "pms_Job_OldCopys"; } }
+        internal static string EntitySetName { get { return "pms_Job_OldCopies"; } }
         internal static string EntityName { get { return "pms_Job_OldCopy"; } }
 
         private pms_Job_OldCopy _entity { get { return (pms_Job_OldCopy)_entityObj; } set { _entityObj = value; } }
@@ -32,12 +32,13 @@ namespace DBServices.PMS
 
         public PMS_Job_OldCopy() : base(EntitySetName) { _entity = new pms_Job_OldCopy(); }
         internal PMS_Job_OldCopy(pms_Job_OldCopy entity) : base(EntitySetName, entity) { }
-        internal PMS_Job_OldCopy(PMS_Job owner) : this() { Owner = owner; _entity.IdJob = owner.Id; }
+        internal PMS_Job_OldCopy(pms_Job_OldCopy entity, PMS_Job owner) : base(EntitySetName, entity) { Owner = owner; }
+        public PMS_Job_OldCopy(PMS_Job owner) : this() { Owner = owner; _entity.IdJob = owner.Id; }
 
         protected override void createContextAndEntity(int id)
         {
             _context = CreateCurrentContext();
-            _entity = _context.pms_Job_OldCopys.Single(item => item.Id == id);
+            _entity = _context.pms_Job_OldCopies.Single(item => item.Id == id);
         }
 
         internal override MainEntity GetNewMainEntityObject() { return new PMS_Job_OldCopy(); }
@@ -48,7 +49,7 @@ namespace DBServices.PMS
             using (MainContext context = CreateCurrentContext())
             {
                 int id = owner.Id;
-                pms_Job_OldCopy entity = context.pms_Job_OldCopys.FirstOrDefault(item => item.IdJob == id);
+                pms_Job_OldCopy entity = context.pms_Job_OldCopies.FirstOrDefault(item => item.IdJob == id);
                 return entity != null ? new PMS_Job_OldCopy(entity) { Owner = owner } : new PMS_Job_OldCopy(owner);
             }
         }
@@ -147,8 +148,7 @@ namespace DBServices.PMS
 
         #endregion
 
-        /// <summary>Forgets all old values (the entity is as the last package left it)</summary>
-        public void Clear()
+        public override void Clear()
         {
             Description = null;
             InstructionRef = null;
@@ -162,13 +162,5 @@ namespace DBServices.PMS
             IsSupervised = null;
         }
 
-        /// <summary>A new copy is added, a stored one is saved, in the transaction</summary>
-        internal override void AddInTransact(ref List<UsedContext> listUsedContext)
-        {
-            if (Id == 0) base.AddInTransact(ref listUsedContext);
-            else SaveInTransact(ref listUsedContext);
-        }
-
-        void PMS_IEntityOldCopy.AddInTransact(ref List<UsedContext> listUsedContext) { AddInTransact(ref listUsedContext); }
     }
 }

@@ -9,9 +9,9 @@ namespace DBServices.PMS
     /// Старая копия объекта: значения, которые были до изменения последним загруженным пакетом
     /// (null - значение не менялось; a text that was empty is kept as "", a number that was empty as -1).
     /// </summary>
-    public class PMS_Object_OldCopy : MainEntity, PMS_IEntityOldCopy
+    public class PMS_Object_OldCopy : PMS_EntityOldCopy
     {
-        internal static string EntitySetName { get { return "pms_Object_OldCopys"; } }
+        internal static string EntitySetName { get { return "pms_Object_OldCopies"; } }
         internal static string EntityName { get { return "pms_Object_OldCopy"; } }
 
         private pms_Object_OldCopy _entity { get { return (pms_Object_OldCopy)_entityObj; } set { _entityObj = value; } }
@@ -30,12 +30,13 @@ namespace DBServices.PMS
 
         public PMS_Object_OldCopy() : base(EntitySetName) { _entity = new pms_Object_OldCopy(); }
         internal PMS_Object_OldCopy(pms_Object_OldCopy entity) : base(EntitySetName, entity) { }
-        internal PMS_Object_OldCopy(PMS_Object owner) : this() { Owner = owner; _entity.IdObject = owner.Id; }
+        internal PMS_Object_OldCopy(pms_Object_OldCopy entity, PMS_Object owner) : base(EntitySetName, entity) { Owner = owner; }
+        public PMS_Object_OldCopy(PMS_Object owner) : this() { Owner = owner; _entity.IdObject = owner.Id; }
 
         protected override void createContextAndEntity(int id)
         {
             _context = CreateCurrentContext();
-            _entity = _context.pms_Object_OldCopys.Single(item => item.Id == id);
+            _entity = _context.pms_Object_OldCopies.Single(item => item.Id == id);
         }
 
         internal override MainEntity GetNewMainEntityObject() { return new PMS_Object_OldCopy(); }
@@ -46,7 +47,7 @@ namespace DBServices.PMS
             using (MainContext context = CreateCurrentContext())
             {
                 int id = owner.Id;
-                pms_Object_OldCopy entity = context.pms_Object_OldCopys.FirstOrDefault(item => item.IdObject == id);
+                pms_Object_OldCopy entity = context.pms_Object_OldCopies.FirstOrDefault(item => item.IdObject == id);
                 return entity != null ? new PMS_Object_OldCopy(entity) { Owner = owner } : new PMS_Object_OldCopy(owner);
             }
         }
@@ -127,8 +128,7 @@ namespace DBServices.PMS
 
         #endregion
 
-        /// <summary>Forgets all old values (the entity is as the last package left it)</summary>
-        public void Clear()
+        public override void Clear()
         {
             Name = null;
             Producer = null;
@@ -140,13 +140,5 @@ namespace DBServices.PMS
             ProductionYear = null;
         }
 
-        /// <summary>A new copy is added, a stored one is saved, in the transaction</summary>
-        internal override void AddInTransact(ref List<UsedContext> listUsedContext)
-        {
-            if (Id == 0) base.AddInTransact(ref listUsedContext);
-            else SaveInTransact(ref listUsedContext);
-        }
-
-        void PMS_IEntityOldCopy.AddInTransact(ref List<UsedContext> listUsedContext) { AddInTransact(ref listUsedContext); }
     }
 }

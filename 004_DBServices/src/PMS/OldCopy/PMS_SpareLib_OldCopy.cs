@@ -9,9 +9,9 @@ namespace DBServices.PMS
     /// Старая копия запасной части библиотеки: значения, которые были до изменения последним загруженным пакетом
     /// (null - значение не менялось; a text that was empty is kept as "", a number that was empty as -1).
     /// </summary>
-    public class PMS_SpareLib_OldCopy : MainEntity, PMS_IEntityOldCopy
+    public class PMS_SpareLib_OldCopy : PMS_EntityOldCopy
     {
-        internal static string EntitySetName { get { return "pms_SpareLib_OldCopys"; } }
+        internal static string EntitySetName { get { return "pms_SpareLib_OldCopies"; } }
         internal static string EntityName { get { return "pms_SpareLib_OldCopy"; } }
 
         private pms_SpareLib_OldCopy _entity { get { return (pms_SpareLib_OldCopy)_entityObj; } set { _entityObj = value; } }
@@ -28,12 +28,12 @@ namespace DBServices.PMS
 
         public PMS_SpareLib_OldCopy() : base(EntitySetName) { _entity = new pms_SpareLib_OldCopy(); }
         internal PMS_SpareLib_OldCopy(pms_SpareLib_OldCopy entity) : base(EntitySetName, entity) { }
-        internal PMS_SpareLib_OldCopy(PMS_SpareLib owner) : this() { Owner = owner; _entity.IdSpareLib = owner.Id; }
+        public PMS_SpareLib_OldCopy(PMS_SpareLib owner) : this() { Owner = owner; _entity.IdSpareLib = owner.Id; }
 
         protected override void createContextAndEntity(int id)
         {
             _context = CreateCurrentContext();
-            _entity = _context.pms_SpareLib_OldCopys.Single(item => item.Id == id);
+            _entity = _context.pms_SpareLib_OldCopies.Single(item => item.Id == id);
         }
 
         internal override MainEntity GetNewMainEntityObject() { return new PMS_SpareLib_OldCopy(); }
@@ -44,7 +44,7 @@ namespace DBServices.PMS
             using (MainContext context = CreateCurrentContext())
             {
                 int id = owner.Id;
-                pms_SpareLib_OldCopy entity = context.pms_SpareLib_OldCopys.FirstOrDefault(item => item.IdSpareLib == id);
+                pms_SpareLib_OldCopy entity = context.pms_SpareLib_OldCopies.FirstOrDefault(item => item.IdSpareLib == id);
                 return entity != null ? new PMS_SpareLib_OldCopy(entity) { Owner = owner } : new PMS_SpareLib_OldCopy(owner);
             }
         }
@@ -107,8 +107,7 @@ namespace DBServices.PMS
 
         #endregion
 
-        /// <summary>Forgets all old values (the entity is as the last package left it)</summary>
-        public void Clear()
+        public override void Clear()
         {
             CatalogueNumber = null;
             Name = null;
@@ -118,13 +117,5 @@ namespace DBServices.PMS
             IdMaterialCatalogSection = null;
         }
 
-        /// <summary>A new copy is added, a stored one is saved, in the transaction</summary>
-        internal override void AddInTransact(ref List<UsedContext> listUsedContext)
-        {
-            if (Id == 0) base.AddInTransact(ref listUsedContext);
-            else SaveInTransact(ref listUsedContext);
-        }
-
-        void PMS_IEntityOldCopy.AddInTransact(ref List<UsedContext> listUsedContext) { AddInTransact(ref listUsedContext); }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BaseLib;
 using DBServices.EDM;
+using DBServices.UsualEntity;
 
 namespace DBServices.PMS.Requisition
 {
@@ -302,7 +303,7 @@ namespace DBServices.PMS.Requisition
                           // null even if history exists.
                           Item = i,
                           JobPlan = i.pms_JobPlans.FirstOrDefault(),
-                          DateClosed = (i.Status == (int)OrderItemStatus.Executed) ? (DateTime?)i.pms_JobPlans.SelectMany(p => p.pms_JobHistoryRecords).Select(r => r.ExecuteDate).FirstOrDefault() : (DateTime?)null,
+                          DateClosed = (i.Status == (int)OrderItemStatus.Closed) ? (DateTime?)i.pms_JobPlans.SelectMany(p => p.pms_JobHistoryRecords).Select(r => r.ExecuteDate).FirstOrDefault() : (DateTime?)null,
                           Job = i.pms_Job,
                           TJob = i.pms_Job.pms_TJob,
                           JobType = i.pms_Job.pms_TJob.pms_JobType,

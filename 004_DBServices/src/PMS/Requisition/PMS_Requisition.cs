@@ -792,10 +792,10 @@ namespace DBServices.PMS.Requisition
                                                                 type = i.pms_RequisitionType,
                                                                 destination = i.pms_RequisitionDestination,
                                                                 allItemsCount = i.pms_SpareOrderItems.Count,
-                                                                confirmedItemsCount = needCountConfirmedItem ? i.pms_SpareOrderItems.Where(j => j.Status == (int)OrderItemStatus.Pending || j.Status == (int)OrderItemStatus.Confirmed || j.Status == (int)OrderItemStatus.Delivered).Count() : 0,
+                                                                confirmedItemsCount = needCountConfirmedItem ? i.pms_SpareOrderItems.Where(j => j.Status == (int)OrderItemStatus.Delivery || j.Status == (int)OrderItemStatus.Confirmed || j.Status == (int)OrderItemStatus.Closed).Count() : 0,
                                                                 rejectedItemsCount = needCountRejectedItem ? i.pms_SpareOrderItems.Where(j => j.Status == (int)OrderItemStatus.Rejected).Count() : 0,
-                                                                deliveriedItemsCount = needCountDeliveryItem ? i.pms_SpareOrderItems.Where(j => j.Status == (int)OrderItemStatus.Confirmed || j.Status == (int)OrderItemStatus.Delivered).Count() : 0,
-                                                                closedItemsCount = needCountClosedItem ? i.pms_SpareOrderItems.Where(j => j.Status == (int)OrderItemStatus.Delivered).Count() : 0,
+                                                                deliveriedItemsCount = needCountDeliveryItem ? i.pms_SpareOrderItems.Where(j => j.Status == (int)OrderItemStatus.Confirmed || j.Status == (int)OrderItemStatus.Closed).Count() : 0,
+                                                                closedItemsCount = needCountClosedItem ? i.pms_SpareOrderItems.Where(j => j.Status == (int)OrderItemStatus.Closed).Count() : 0,
                                                                 hasChanges = needCountHasChanges ? (i.C_ChangeInfo.IsOldCopyNonEmpty || i.pms_SpareOrderItems.Where(j => j.C_ChangeInfo.IsOldCopyNonEmpty).Count() > 0 || i.pms_Requisition_Files.Where(f => f.pms_FileInfo.C_ChangeInfo.IsOldCopyNonEmpty).Count() > 0 || i.pms_SpareOrderItems.SelectMany(j => j.pms_SpareOrderItem_Files).Where(f => f.pms_FileInfo.C_ChangeInfo.IsOldCopyNonEmpty).Count() > 0) : false
                                                             });
                     foreach (var item in qResult)
@@ -822,10 +822,10 @@ namespace DBServices.PMS.Requisition
                                                                 type = i.pms_RequisitionType,
                                                                 destination = i.pms_RequisitionDestination,
                                                                 allItemsCount = i.pms_JobOrderItems.Count,
-                                                                confirmedItemsCount = needCountConfirmedItem ? i.pms_JobOrderItems.Where(j => j.Status == (int)OrderItemStatus.Pending || j.Status == (int)OrderItemStatus.Confirmed || j.Status == (int)OrderItemStatus.Delivered).Count() : 0,
+                                                                confirmedItemsCount = needCountConfirmedItem ? i.pms_JobOrderItems.Where(j => j.Status == (int)OrderItemStatus.Delivery || j.Status == (int)OrderItemStatus.Confirmed || j.Status == (int)OrderItemStatus.Closed).Count() : 0,
                                                                 rejectedItemsCount = needCountRejectedItem ? i.pms_JobOrderItems.Where(j => j.Status == (int)OrderItemStatus.Rejected).Count() : 0,
-                                                                deliveriedItemsCount = needCountDeliveryItem ? i.pms_JobOrderItems.Where(j => j.Status == (int)OrderItemStatus.Confirmed || j.Status == (int)OrderItemStatus.Delivered).Count() : 0,
-                                                                closedItemsCount = needCountClosedItem ? i.pms_JobOrderItems.Where(j => j.Status == (int)OrderItemStatus.Delivered).Count() : 0,
+                                                                deliveriedItemsCount = needCountDeliveryItem ? i.pms_JobOrderItems.Where(j => j.Status == (int)OrderItemStatus.Confirmed || j.Status == (int)OrderItemStatus.Closed).Count() : 0,
+                                                                closedItemsCount = needCountClosedItem ? i.pms_JobOrderItems.Where(j => j.Status == (int)OrderItemStatus.Closed).Count() : 0,
                                                                 hasChanges = needCountHasChanges ? (i.C_ChangeInfo.IsOldCopyNonEmpty || i.pms_JobOrderItems.Where(j => j.C_ChangeInfo.IsOldCopyNonEmpty).Count() > 0 || i.pms_Requisition_Files.Where(f => f.pms_FileInfo.C_ChangeInfo.IsOldCopyNonEmpty).Count() > 0 || i.pms_JobOrderItems.SelectMany(j => j.pms_JobOrderItem_Files).Where(f => f.pms_FileInfo.C_ChangeInfo.IsOldCopyNonEmpty).Count() > 0) : false
                                                             });
                     foreach (var item in qResult)
@@ -928,7 +928,7 @@ namespace DBServices.PMS.Requisition
             {
                 result.Items = new List<PMS_SpareOrderItem>();
                 var items = PMS_SpareOrderItem.GetItemsForRequisitionInContextWithCountFiles(id, bll, useForEdit, needLoadInnerInfo,
-                    needloadInventoryInfo && result.Status >= RequisitionStatus.Confirmed, needLoadObject, needloadChangeInfo);
+                    needloadInventoryInfo && result.Status >= RequisitionStatus.Created, needLoadObject, needloadChangeInfo);
                 foreach (var item in items)
                     result.Items.Add(item);
             }

@@ -94,9 +94,9 @@ namespace DBServices.PMS.Requisition
                 // owned by the company.
                 return new ChangingEntitySpecificity
                 (
-                    manager: ChangingEntitySpecificity.Manager.Company,
-                    exportImport: ChangingEntitySpecificity.ExportImportType.OneWay,
-                    isOwnedByCompany: false
+                    ChangingEntitySpecificity.Manager.Company,
+                    ChangingEntitySpecificity.ExportImportType.OneWay,
+                    false
                 );
             }
         }

@@ -69,13 +69,13 @@ namespace DBServices.PMS.Requisition
         /// Managed by the company and exported one way only; a new specificity object is built on
         /// every read.
         /// </summary>
-        internal override RALRIRIA.BaseLib.Transport.ChangingEntitySpecificity Specificity
+        internal override ChangingEntitySpecificity Specificity
         {
             get
             {
-                var specificity = new RALRIRIA.BaseLib.Transport.ChangingEntitySpecificity(
-                    RALRIRIA.BaseLib.Transport.ChangingEntitySpecificity.Manager.Company,
-                    RALRIRIA.BaseLib.Transport.ChangingEntitySpecificity.ExportImportType.OneWay,
+                var specificity = new ChangingEntitySpecificity(
+                    ChangingEntitySpecificity.Manager.Company,
+                    ChangingEntitySpecificity.ExportImportType.OneWay,
                     false);
                 return specificity;
             }

@@ -6,6 +6,7 @@ using System.Data.Objects.DataClasses;
 using System.Linq;
 using System.Linq.Expressions;
 using DBServices.EDM;
+using DBServices.UsualEntity;
 using DBServices.PMS.FileInfo;
 
 #endregion

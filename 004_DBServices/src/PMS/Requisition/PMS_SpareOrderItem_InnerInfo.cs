@@ -161,9 +161,9 @@ namespace DBServices.PMS.Requisition
                 // (ExportImportType.None).
                 return new ChangingEntitySpecificity
                 (
-                    manager: ChangingEntitySpecificity.Manager.Company,
-                    exportImport: ChangingEntitySpecificity.ExportImportType.None,
-                    isOwnedByCompany: true
+                    ChangingEntitySpecificity.Manager.Company,
+                    ChangingEntitySpecificity.ExportImportType.None,
+                    true
                 );
             }
         }

@@ -10,7 +10,7 @@ namespace DBServices.PMS
     /// <summary>
     /// Потребная запасная часть работы.
     /// </summary>
-    public class PMS_Job_Spare : PMS_Entity_Spare, PMS_IRequiredAcceptByCompanyInFact
+    public class PMS_Job_Spare : PMS_Entity_Spare, PMS_IRequiredAcceptByCompanyInFact, IChangingEntity<pms_Job_Spare>
     {
         internal static string EntitySetName { get { return "pms_Job_Spares"; } }
         internal static string EntityName { get { return "pms_Job_Spare"; } }

@@ -10,7 +10,7 @@ namespace DBServices.PMS
     /// <summary>
     /// Потребная запасная часть объекта.
     /// </summary>
-    public class PMS_Object_Spare : PMS_Entity_Spare, PMS_IRequiredAcceptByCompanyInFact
+    public class PMS_Object_Spare : PMS_Entity_Spare, PMS_IRequiredAcceptByCompanyInFact, IChangingEntity<pms_Object_Spare>
     {
         internal static string EntitySetName { get { return "pms_Object_Spares"; } }
         internal static string EntityName { get { return "pms_Object_Spare"; } }

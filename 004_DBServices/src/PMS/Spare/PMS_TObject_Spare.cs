@@ -67,6 +67,12 @@ namespace DBServices.PMS
             return PMS_Object.GetObjectsUsedThisTObj(IdSpareOwner).Cast<PMS_ChangingEntity>().ToList();
         }
 
+        /// <summary>Копия (новая, без владельца), для копирования объекта шаблона</summary>
+        public new PMS_TObject_Spare CreateCopy()
+        {
+            return (PMS_TObject_Spare)base.CreateCopy();
+        }
+
         public PMS_TObject_Spare() : base(EntitySetName) { _entity = new pms_TObject_Spare(); }
         public PMS_TObject_Spare(int id) : base(EntitySetName, id) { }
         internal PMS_TObject_Spare(pms_TObject_Spare entity) : base(EntitySetName, entity) { }

@@ -4,8 +4,10 @@ using System.Data.Objects;
 using System.Linq;
 using System.Linq.Expressions;
 using DBServices.EDM;
+using DBServices.UsualEntity;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.PMS;
+using BaseLib;
 
 namespace DBServices.EI.EntityLoaders.PMS
 {
@@ -55,10 +57,10 @@ namespace DBServices.EI.EntityLoaders.PMS
             const string connector = ".";
 
             return context.pms_FileInfo_Ships
-                .Include(UsualEntity.ChangeInfoRecord.EntityName)
-                .Include(UsualEntity.ChangeInfoRecord.EntityName_FileData)
-                .Include(PMS_FileLibInfo.EntityName + connector + UsualEntity.ChangeInfoRecord.EntityName)
-                .Include(PMS_FileLibInfo.EntityName + connector + UsualEntity.ChangeInfoRecord.EntityName_FileData);
+                .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName)
+                .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName_FileData)
+                .Include(PMS_FileLibInfo.EntityName + connector + DBServices.UsualEntity.ChangeInfoRecord.EntityName)
+                .Include(PMS_FileLibInfo.EntityName + connector + DBServices.UsualEntity.ChangeInfoRecord.EntityName_FileData);
         }
 
         protected override IQueryable<pms_FileInfo_Ship> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
@@ -67,10 +69,10 @@ namespace DBServices.EI.EntityLoaders.PMS
             var queryRes = context.pms_FileInfo_Ships as ObjectQuery<pms_FileInfo_Ship>;
             if (loadWithReferences)
                 queryRes = queryRes
-                    .Include(UsualEntity.ChangeInfoRecord.EntityName)
-                    .Include(UsualEntity.ChangeInfoRecord.EntityName_FileData)
-                    .Include(PMS_FileLibInfo.EntityName + connector + UsualEntity.ChangeInfoRecord.EntityName)
-                    .Include(PMS_FileLibInfo.EntityName + connector + UsualEntity.ChangeInfoRecord.EntityName_FileData);
+                    .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName)
+                    .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName_FileData)
+                    .Include(PMS_FileLibInfo.EntityName + connector + DBServices.UsualEntity.ChangeInfoRecord.EntityName)
+                    .Include(PMS_FileLibInfo.EntityName + connector + DBServices.UsualEntity.ChangeInfoRecord.EntityName_FileData);
             return queryRes;
         }
 
@@ -99,7 +101,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         {
             var res = base.CollectChangeInfoOfExportedEntity(exportedEntity);
 
-            if (AppManager.CommonInfo.Module == RALRIRIA.BaseLib.CommonProgrammInfo.TypeModule.PMS)
+            if (AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Ship)
                 res.Add(ChangingEntityManager.CreateChangeInfoImitator(exportedEntity.File));
             return res;
         }

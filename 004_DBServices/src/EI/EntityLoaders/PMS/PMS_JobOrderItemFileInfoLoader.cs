@@ -44,7 +44,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         {
             // Only the first linked job order item is checked. Files with no link, or whose item
             // has no requisition, are excluded.
-            conditionList.Add(item => item.pms_JobOrderItem_Files.Any() && item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.IdRequisition != null && item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.pms_Requisition.Status >= (int)PMS_Requisition.statusCode.JobOrderDraft);
+            conditionList.Add(item => item.pms_JobOrderItem_Files.Any() && item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.IdRequisition != null && item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conditionList;
         }
         private static List<Expression<Func<pms_FileInfo, bool>>> getConditionsByShip(int idShip, List<Expression<Func<pms_FileInfo, bool>>> conditionList)

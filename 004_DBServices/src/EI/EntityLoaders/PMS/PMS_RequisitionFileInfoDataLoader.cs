@@ -10,6 +10,7 @@ using DBServices.EDM;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.EI.EntityLoaders.PMS;
 using DBServices.PMS.Requisition;
+using DBServices.UsualEntity;
 using DBServices.PMS.FileInfo;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;
 
@@ -89,7 +90,7 @@ namespace DBServices.EI.EntityLoaders.PMS
             // Files go out only once their requisition has reached at least the
             // formulation-completed status.
             conditionList.Add(item => item.pms_Requisition_Files.FirstOrDefault().pms_Requisition.Status >=
-                                                (int)PMS_Requisition.eStatus.FormulationCompleted);
+                                                (int)RequisitionStatus.Created);
             // The same list that was passed in is returned, now with the added conditions, so the
             // caller's list is changed too.
             return conditionList;

@@ -67,7 +67,7 @@ namespace DBServices.EI.EntityLoaders.PMS
             if (args.IdShip != null) conditionList.Add((item => item.pms_SpareOrderItem_Files.FirstOrDefault().pms_SpareOrderItem.pms_Requisition.IdShip == args.IdShip.Value));
             // Only requisitions at Approved or later are exchanged. This relies on the status enum
             // values rising as a requisition moves through its stages.
-            conditionList.Add((item => item.pms_SpareOrderItem_Files.FirstOrDefault().pms_SpareOrderItem.pms_Requisition.Status >= (int)PMS_Requisition.StatusEnum.Approved));
+            conditionList.Add((item => item.pms_SpareOrderItem_Files.FirstOrDefault().pms_SpareOrderItem.pms_Requisition.Status >= (int)RequisitionStatus.Created));
             return conditionList;
         }
         #endregion

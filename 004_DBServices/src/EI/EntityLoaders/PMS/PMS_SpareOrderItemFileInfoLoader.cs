@@ -54,7 +54,7 @@ namespace DBServices.EI.EntityLoaders.PMS
             //Экспортируем файлы только для заявок со статусом > NotFormed (зашли в закупку)
             conditionList.Add(item => item.pms_SpareOrderItem_Files.Any()
                 && item.pms_SpareOrderItem_Files.FirstOrDefault().pms_SpareOrderItem.IdRequisition != null
-                && item.pms_SpareOrderItem_Files.FirstOrDefault().pms_SpareOrderItem.pms_Requisition.Status >= (byte)Requests.RequestStatusEnum.NotFormed);
+                && item.pms_SpareOrderItem_Files.FirstOrDefault().pms_SpareOrderItem.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conditionList;
         }
 

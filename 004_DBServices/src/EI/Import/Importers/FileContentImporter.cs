@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DBServices.UsualEntity;
 using System.Transactions;
-using DBServices.UsualEntity.Ship;
 using System.Data.Objects;
 
 namespace DBServices.EI.Import.Importers

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using DBServices.EI.EntityLoaders;
+using ILoaders = DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.UsualEntity;
 
 namespace DBServices.EI.Import.Importers
