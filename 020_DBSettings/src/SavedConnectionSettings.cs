@@ -6,12 +6,12 @@ using BaseLib;
 namespace DBSettings
 {
     /// <summary>
-    /// The database server and database that this machine works with, kept in the program's
-    /// settings file for all users of the machine. Every logical database of the program
+    /// The database server and database that this machine works with, kept in the user's settings
+    /// file of the program, which its later versions read too. Every logical database of the program
     /// (ShipManager, CrewHours, ExportImportInfo) is this one database.
     /// </summary>
     [Serializable]
-    public class SavedConnectionSettings : ICommonAppSettings
+    public class SavedConnectionSettings : ICommonUserSettings
     {
         [XmlIgnore]
         public string PostfixFileName { get { return "DB"; } }
@@ -35,12 +35,12 @@ namespace DBSettings
 
         public static SavedConnectionSettings GetCurrentSettings()
         {
-            return new CommonAppSettingsManager<SavedConnectionSettings>().GetSettings();
+            return new CommonUserSettingsManager<SavedConnectionSettings>().GetSettings();
         }
 
         public bool Save()
         {
-            return new CommonAppSettingsManager<SavedConnectionSettings>().Save(this);
+            return new CommonUserSettingsManager<SavedConnectionSettings>().Save(this);
         }
 
         /// <summary>
