@@ -1,11 +1,13 @@
 using System;
+using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 
 namespace ViewModelBaseSolutions.ModifyVM
 {
     /// <summary>
-    /// Окно добавления/редактирования сущности представления: the record counts as changed when
-    /// the entity's property values were changed.
+    /// Окно добавления/редактирования сущности представления: unless the subclass says otherwise,
+    /// a new record is a new entity, the entity adds and saves itself, and it counts as changed
+    /// when its property values were changed.
     /// </summary>
     public abstract class ModifyOnWindowTEntityViewModel<T> : ModifyOnWindowTViewModel<T>
         where T : NotificationObjectWithDataErrorInfo, IEntity
@@ -18,6 +20,21 @@ namespace ViewModelBaseSolutions.ModifyVM
         protected ModifyOnWindowTEntityViewModel(AfterSavingChanges onModifyCommandExecute, Action onCancel)
             : base(onModifyCommandExecute, onCancel)
         {
+        }
+
+        protected override T GetTModelForAdding()
+        {
+            return Activator.CreateInstance<T>();
+        }
+
+        protected override bool Add(T obj)
+        {
+            return new TService<T>().Add(obj);
+        }
+
+        protected override bool Save(T obj, out bool changesHaveBeenMade)
+        {
+            return new TService<T>().Save(obj, out changesHaveBeenMade);
         }
 
         protected override bool WasAddingTModelChanged()

@@ -52,10 +52,7 @@ namespace PMS.Tests.ViewModelBaseSolutions
         private class TestWindowViewModel : ModifyOnWindowTEntityViewModel<UI_Test>
         {
             public UI_Test Edited;
-            protected override UI_Test GetTModelForAdding() { return new UI_Test(); }
             protected override UI_Test GetTModelForEditing() { return Edited; }
-            protected override bool Add(UI_Test obj) { return new TService<UI_Test>().Add(obj); }
-            protected override bool Save(UI_Test obj, out bool changes) { return new TService<UI_Test>().Save(obj, out changes); }
             public bool AskClosing() { return OnClosingWindow(); }
         }
 
