@@ -31,7 +31,7 @@ namespace ViewModelBaseSolutions
         public bool IsHiddenWindow
         {
             get { return _IsHiddenWindow; }
-            private set
+            protected set
             {
                 _IsHiddenWindow = value;
                 RaisePropertyChanged(() => IsHiddenWindow);
