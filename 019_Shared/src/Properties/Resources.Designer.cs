@@ -49,11 +49,92 @@ namespace Shared.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to mConfirmDelUser.
+        /// </summary>
+        public static string mConfirmDelUser {
+            get {
+                return ResourceManager.GetString("mConfirmDelUser", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to mConfirmSaveChanges.
         /// </summary>
         public static string mConfirmSaveChanges {
             get {
                 return ResourceManager.GetString("mConfirmSaveChanges", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to mErLogIn.
+        /// </summary>
+        public static string mErLogIn {
+            get {
+                return ResourceManager.GetString("mErLogIn", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to mErLoginExists.
+        /// </summary>
+        public static string mErLoginExists {
+            get {
+                return ResourceManager.GetString("mErLoginExists", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to mErLoginIsEmpty.
+        /// </summary>
+        public static string mErLoginIsEmpty {
+            get {
+                return ResourceManager.GetString("mErLoginIsEmpty", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to mErPasswordIsEmpty.
+        /// </summary>
+        public static string mErPasswordIsEmpty {
+            get {
+                return ResourceManager.GetString("mErPasswordIsEmpty", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to mErShipNameOrNumberIsEmpty.
+        /// </summary>
+        public static string mErShipNameOrNumberIsEmpty {
+            get {
+                return ResourceManager.GetString("mErShipNameOrNumberIsEmpty", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to mErShipNumberExists.
+        /// </summary>
+        public static string mErShipNumberExists {
+            get {
+                return ResourceManager.GetString("mErShipNumberExists", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to mNotDelCurrentUser.
+        /// </summary>
+        public static string mNotDelCurrentUser {
+            get {
+                return ResourceManager.GetString("mNotDelCurrentUser", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to mNotDelShipGroupBecauseHasShips.
+        /// </summary>
+        public static string mNotDelShipGroupBecauseHasShips {
+            get {
+                return ResourceManager.GetString("mNotDelShipGroupBecauseHasShips", resourceCulture);
             }
         }
 

@@ -1,0 +1,45 @@
+using DBServices.UsualEntity;
+using Microsoft.Practices.Prism.ViewModel;
+
+namespace Shared.UI.Vessel
+{
+    /// <summary>
+    /// A group of ships as the lists and filters show it; two items of the same group are equal.
+    /// </summary>
+    public class UI_ShipGroup : NotificationObject
+    {
+        public UI_ShipGroup(ShipGroup entity)
+        {
+            Entity = entity;
+        }
+
+        public ShipGroup Entity { get; private set; }
+
+        public int Id
+        {
+            get { return Entity.Id; }
+        }
+
+        public string Name
+        {
+            get { return Entity.Name; }
+            set { Entity.Name = value; RaisePropertyChanged(() => Name); }
+        }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as UI_ShipGroup;
+            return other != null && other.Id == Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
+        }
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}
