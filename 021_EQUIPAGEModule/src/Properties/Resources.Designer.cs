@@ -56,5 +56,23 @@ namespace EQUIPAGEModule.Properties {
                 return ResourceManager.GetString("txtRankList", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to txtRanksWithoutPersonOnLastExportDate.
+        /// </summary>
+        public static string txtRanksWithoutPersonOnLastExportDate {
+            get {
+                return ResourceManager.GetString("txtRanksWithoutPersonOnLastExportDate", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to txtRanksWithoutPersonToday.
+        /// </summary>
+        public static string txtRanksWithoutPersonToday {
+            get {
+                return ResourceManager.GetString("txtRanksWithoutPersonToday", resourceCulture);
+            }
+        }
     }
 }
