@@ -1,0 +1,76 @@
+using DBServices.PMS;
+using FileSystemWorker;
+
+namespace Shared
+{
+    /// <summary>
+    /// Loads a file the user picks from disk into a file record of the maintenance module.
+    /// </summary>
+    public static class FileManager
+    {
+        /// <summary>
+        /// Shows the open-file dialog (limited to one extension when both extension and type are
+        /// given) and copies the picked file into the record: its data into the record's content,
+        /// its size and extension, and its name when the record has none. The picked path, or null
+        /// when nothing was picked or the file could not be read.
+        /// </summary>
+        public static string BrowserAndThenUploadSelectFile(PMS_IFileInfo file, string defaultFileExtension = null, string fileType = null)
+        {
+            return new FileUploader(new FileInfoForUpload(file)).ShowDialogAndUploadSelectFile(defaultFileExtension, fileType);
+        }
+
+        /// <summary>
+        /// A file record as the uploader fills it; the data goes into the record's content.
+        /// </summary>
+        private class FileInfoForUpload : IFile
+        {
+            private readonly PMS_IFileInfo _file;
+
+            public FileInfoForUpload(PMS_IFileInfo file)
+            {
+                _file = file;
+            }
+
+            public string FileName
+            {
+                get { return _file.FileName; }
+                set { _file.FileName = value; }
+            }
+
+            public int? FileSize
+            {
+                get { return _file.FileSize; }
+                set { _file.FileSize = value; }
+            }
+
+            public string FileExtension
+            {
+                get { return _file.FileExtension; }
+                set { _file.FileExtension = value; }
+            }
+
+            public byte[] FileDataBytes
+            {
+                get { return _file.File.Data; }
+                set { _file.File.Data = value; }
+            }
+
+            public string FileFullName
+            {
+                get { return _file.FileFullName; }
+            }
+
+            /// <summary>
+            /// A record being uploaded holds its data in memory: there is nothing to load.
+            /// </summary>
+            public bool IsFileDateLoaded
+            {
+                get { return true; }
+            }
+
+            public void LoadFileData()
+            {
+            }
+        }
+    }
+}
