@@ -6,7 +6,6 @@ using System.Threading;
 using UIMessager.Forms;
 using BaseApplicationClasses.ViewModels;
 using BaseLib.Project_features.Lexcises;
-using MVVMHelper.ViewModels;
 using DBServices;
 using System.Windows.Threading;
 using System.Windows.Controls;
@@ -264,7 +263,7 @@ namespace BaseApplicationClasses
             if (UpdateProgramHelper.HasUpdates(out UpdatesPath))
                 ViewCreator.UpdateProgamView_Show(UpdatesPath, checkBackgroundProcesses, null);
             else
-                UIMessager.Services.Message.MsgInformation.Show(Properties.Resources.txtNoAvailableUpdates);
+                UIMessager.Services.Message.MsgInformation.Show(BaseApplicationClasses.Properties.Resources.txtNoAvailableUpdates);
         }
 
         void ShowUpdateProgramFormFirst(RequestReasons? reason, Lexcise info, string updatesPath, Func<bool> checkBackgroundProcesses)

@@ -3,7 +3,6 @@ using System.Threading;
 using System.Globalization;
 using BaseLib;
 using BaseLib.Project_features;
-using BaseLib.Project_features.Database;
 using BaseApplicationClasses.Services;
 
 namespace BaseApplicationClasses.Helpers
@@ -27,7 +26,7 @@ namespace BaseApplicationClasses.Helpers
             var baseSettings = BaseSettings.GetCurrentSettings();
             if (baseSettings != null && baseSettings.Language.HasValue)
             {
-                if (baseSettings.Language.Value == LanguageTypes.Russian)
+                if (baseSettings.Language.Value == LanguageTypes.RU)
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("ru-RU");
                 else
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
@@ -44,7 +43,7 @@ namespace BaseApplicationClasses.Helpers
                     LanguageHelper.SetLanguage((LanguageTypes)setupParameters.SetupLanguageID);
                 }
                 else
-                    SetLanguageAndSave(LanguageTypes.English, false);
+                    SetLanguageAndSave(LanguageTypes.EN, false);
             }
         }
 
@@ -55,17 +54,17 @@ namespace BaseApplicationClasses.Helpers
 
         public static Boolean SetRussian()
         {
-            return SetLanguageAndSave(LanguageTypes.Russian, true);
+            return SetLanguageAndSave(LanguageTypes.RU, true);
         }
 
         public static Boolean SetEnglish()
         {
-            return SetLanguageAndSave(LanguageTypes.English, true);
+            return SetLanguageAndSave(LanguageTypes.EN, true);
         }
 
         private static Boolean SetLanguageAndSave(LanguageTypes language, Boolean saveOnlyChange)
         {
-            CultureInfo ci = language == LanguageTypes.English ? new CultureInfo("en-US") : new CultureInfo("ru-RU");
+            CultureInfo ci = language == LanguageTypes.EN ? new CultureInfo("en-US") : new CultureInfo("ru-RU");
 
             // With saveOnlyChange, nothing is saved unless the culture or the stored language
             // actually changes, and false is returned.

@@ -25,7 +25,7 @@ namespace BaseApplicationClasses.Helpers
         {
             try
             {
-                if (LanguageHelper.CurrentApplicationLanguage == LanguageTypes.English)
+                if (LanguageHelper.CurrentApplicationLanguage == LanguageTypes.EN)
                     if (OpenUserGuideInDir(HelpDir_En, HelpFormatFile_En)) return;
 
                 if (!OpenUserGuideInDir(HelpDir_Ru, HelpFormatFile_Ru))

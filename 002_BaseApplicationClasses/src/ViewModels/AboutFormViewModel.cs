@@ -1,8 +1,7 @@
 using System;
 using BaseApplicationClasses.Properties;
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 using BaseLib;
-using ViewModelBaseSolutions.UIEntityHelper;
 
 namespace BaseApplicationClasses.ViewModels
 {
@@ -27,19 +26,19 @@ namespace BaseApplicationClasses.ViewModels
             switch (AppManager.CommonInfo.Module)
             {
                 case TypeModule.Company:
-                    Module = Resources.Properties.ResourcesMainW.txtAboutCompanyModule;
+                    Module = global::Resources.Properties.ResourcesMainW.txtAboutCompanyModule;
                     break;
                 case TypeModule.Ship:
-                    Module = Resources.Properties.ResourcesMainW.txtAboutShipModule;
+                    Module = global::Resources.Properties.ResourcesMainW.txtAboutShipModule;
                     break;
                 case TypeModule.Terminal:
-                    Module = Resources.Properties.ResourcesMainW.txtAboutTerminalModule;
+                    Module = global::Resources.Properties.ResourcesMainW.txtAboutTerminalModule;
                     break;
                 case TypeModule.AutoShip:
-                    Module = Resources.Properties.ResourcesMainW.txtAboutAutoShipModule;
+                    Module = global::Resources.Properties.ResourcesMainW.txtAboutAutoShipModule;
                     break;
                 case TypeModule.AutoCompany:
-                    Module = Resources.Properties.ResourcesMainW.txtAboutAutoCompanyModule;
+                    Module = global::Resources.Properties.ResourcesMainW.txtAboutAutoCompanyModule;
                     break;
             }
         }

@@ -29,8 +29,8 @@ namespace BaseApplicationClasses.ViewModels
             LexRequst = new LexciseRequestViewModel(LexciseRequestManager.PrepareLexciseRequest(reason));
             FormRequestCommand = new DelegateCommand(OnFormRequest);
             ProgramInfo = progInfoVM;
-            // Both the Ship and Ship_RMS module types count as the ship module for validation.
-            IsShipModule = progInfoVM.ModuleType == CommonProgrammInfo.TypeModule.Ship || progInfoVM.ModuleType == CommonProgrammInfo.TypeModule.Ship_RMS;
+            // Both the Ship and AutoShip module types count as the ship module for validation.
+            IsShipModule = progInfoVM.ModuleType == CommonProgrammInfo.TypeModule.Ship || progInfoVM.ModuleType == CommonProgrammInfo.TypeModule.AutoShip;
         }
 
         #region Callback methods

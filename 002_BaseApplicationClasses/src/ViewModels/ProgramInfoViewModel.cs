@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using BaseApplicationClasses.Properties;
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 using Resources.Validators;
 using BaseLib;
 

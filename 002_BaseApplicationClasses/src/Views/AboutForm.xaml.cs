@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using BaseLib;
-using BaseLib.Project_features.Database;
 
 using BaseApplicationClasses.ViewModels;
 

@@ -1,19 +1,14 @@
-using BaseApplicationClasses.ViewModels;
-using BaseLib;
 using System.Windows;
-using System.Windows.Controls;
 
 namespace BaseApplicationClasses.Views
 {
     /// <summary>
-    /// Логика взаимодействия для LexciseInfoPanel.xaml
+    /// The licence screen (StartViewModel): shown at start when the licence check asks for a
+    /// licence, and from the main window.
     /// </summary>
-    public partial class LexciseInfoPanel : UserControl
+    public partial class StartView : Window
     {
-        /// <summary>
-        /// User control with no code-behind logic beyond loading its XAML.
-        /// </summary>
-        public LexciseInfoPanel()
+        public StartView()
         {
             InitializeComponent();
         }

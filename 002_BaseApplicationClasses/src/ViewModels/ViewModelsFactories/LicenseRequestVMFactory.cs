@@ -1,6 +1,4 @@
 using BaseLib.Project_features.Lexcises;
-using Resources.Enums;
-using Resources.Strings;
 using System.Security;
 
 namespace BaseApplicationClasses.ViewModels.ViewModelsFactories

@@ -1,5 +1,4 @@
 using BaseLib.Project_features.Lexcises;
-using Resources.Enums;
 
 namespace BaseApplicationClasses.ViewModels.ViewModelsFactories
 {
