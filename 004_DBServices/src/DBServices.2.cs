@@ -116,7 +116,26 @@ namespace DBServices
         /// This member is numbered after CompanySettingLogoFileInfo (305) and does not share the
         /// 301–304 block. New members must take unused numbers.
         /// </summary>
-        dms_smsDocumentShipNotVisible = 306
+        dms_smsDocumentShipNotVisible = 306,
+
+        /// <summary>
+        /// The 400 range holds the inspection (hseq_) types, the 500 range the voyage and
+        /// emission (mrv_) types.
+        /// </summary>
+        hseq_InspectionName          = 400,
+        hseq_Inspector               = 401,
+        hseq_Inspection              = 402,
+        hseq_Observation             = 403,
+        hseq_InspectionFileInfo      = 404,
+        hseq_ObservationFileInfo     = 405,
+
+        mrv_Port                     = 500,
+        mrv_FuelType                 = 501,
+        mrv_FuelTypeShip             = 502,
+        mrv_Voyage                   = 503,
+        mrv_VoyagePeriod             = 504,
+        mrv_FuelTypeVoyagePeriod     = 505,
+        mrv_Report_EmissionSource    = 506
     }
 
     /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DBServices.EDM;
+using DBServices.UsualEntity;
 using System.Linq.Expressions;
 
 namespace DBServices.CrewHours
@@ -90,7 +91,7 @@ namespace DBServices.CrewHours
         {
             // The context is kept in a field rather than disposed, so _entity stays attached to it
             // after this method returns.
-            _context = DBServices.EDM.MainEntity.CreateCurrentContext();
+            _context = MainEntity.CreateCurrentContext();
             _entity = _context
                 .ch_Modes
                 .Include(ChangeInfoRecord.EntityName)
@@ -128,7 +129,7 @@ namespace DBServices.CrewHours
        
         protected static EDM.ch_Mode getModeForShipByDay(int? shipId, DateTime day)
         {
-            using (var context = EDM.MainEntity.CreateCurrentContext())
+            using (var context = MainEntity.CreateCurrentContext())
             {
                 // Typed as IQueryable so the optional ship filter's result can be reassigned to
                 // the same variable.

@@ -62,7 +62,7 @@ namespace DBServices.DMS
         /// <summary>
         /// Returns an empty instance of the same type, so copies keep the document-file behaviour.
         /// </summary>
-        internal override DBServices.Base_Entity.ChangingEntity<dms_FileInfo> GetNewChangingIC_EntityObject()
+        internal override ChangingEntity<dms_FileInfo> GetNewChangingIC_EntityObject()
         {
             return new DMS_DocumentFileInfo();
         }

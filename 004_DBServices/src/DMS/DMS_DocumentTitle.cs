@@ -5,6 +5,7 @@ using System.Data.Metadata.Edm;
 using System.Linq;
 using System.Data;
 using DBServices.EDM;
+using DBServices.UsualEntity;
 namespace DBServices.DMS
 {
     public class DMS_DocumentTitle : ChangingEntity<dms_DocumentTitle>

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Transactions;
 
 using DBServices.PMS;
-using DBServices.SubordinateEntity;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 

@@ -17,7 +17,7 @@ namespace DBServices.EDM
 	[EdmEntityTypeAttribute(NamespaceName="ShipManager", Name="pms_FileInfo")]
 	[DataContractAttribute(IsReference=true)]
 	[Serializable()]
-	public class pms_FileInfo : EntityObject, IC_FileInfoWithChangeInfoAndIDOuter, IC_FileInfoWithChangeInfo, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo, IC_FileInfo, IC_FileInfoWithChangeInfoFileData
+	public partial class pms_FileInfo : EntityObject, IC_FileInfoWithChangeInfoAndIDOuter, IC_FileInfoWithChangeInfo, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo, IC_FileInfo, IC_FileInfoWithChangeInfoFileData
 	{
 		#region Factory Method
 		

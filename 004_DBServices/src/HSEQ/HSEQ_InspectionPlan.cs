@@ -8,7 +8,7 @@ namespace DBServices.HSEQ
     /// Planned and actual date of one named inspection on one ship; FactDate stays null until it is
     /// carried out.
     /// </summary>
-    public class HSEQ_InspectionPlan : MainEntity<hseq_InspectionPlan>
+    public class HSEQ_InspectionPlan : MainEntity
     {
         internal static string EntitySetName
         {
@@ -18,6 +18,12 @@ namespace DBServices.HSEQ
         internal static string EntityName
         {
             get { return "hseq_InspectionPlan"; }
+        }
+
+        private hseq_InspectionPlan _entity
+        {
+            get { return (hseq_InspectionPlan)_entityObj; }
+            set { _entityObj = value; }
         }
 
         public override int Id { get => _entity.Id; set => _entity.Id = value; }
@@ -62,14 +68,13 @@ namespace DBServices.HSEQ
             set { _InspectionName = value; }
         }
 
-        public HSEQ_InspectionPlan() : base() { }
-        public HSEQ_InspectionPlan(int id) : base(id)  { }
-        internal HSEQ_InspectionPlan(hseq_InspectionPlan entity) : base(entity)  { }
+        public HSEQ_InspectionPlan() : base(EntitySetName) { _entity = new hseq_InspectionPlan(); }
+        public HSEQ_InspectionPlan(int id) : base(EntitySetName, id)  { }
+        internal HSEQ_InspectionPlan(hseq_InspectionPlan entity) : base(EntitySetName, entity)  { }
         /// <summary>
-        /// Passes _guideFilterByCompanyInitiator as false, so this path skips the company-initiator
-        /// filter.
+        /// The given context becomes the plan's own context (not a list's).
         /// </summary>
-        internal HSEQ_InspectionPlan(hseq_InspectionPlan entity, MainContext context) : base(entity, context, _guideFilterByCompanyInitiator : false) { }
+        internal HSEQ_InspectionPlan(hseq_InspectionPlan entity, MainContext context) : base(EntitySetName, entity, context, false) { }
 
         protected override void loadEntityById(int id)
         {
@@ -77,7 +82,7 @@ namespace DBServices.HSEQ
             _entity = _context.hseq_InspectionPlans.Where(item => item.Id == id).First();
         }
 
-        internal override MainEntity<hseq_InspectionPlan> GetNewMainEntityObject()
+        internal override MainEntity GetNewMainEntityObject()
         {
             return new HSEQ_InspectionPlan();
         }

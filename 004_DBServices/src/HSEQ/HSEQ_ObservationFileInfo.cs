@@ -35,7 +35,7 @@ namespace DBServices.HSEQ
             get { return EntityTypeVariant.hseq_ObservationFileInfo; }
         }
 
-        public override ChangingEntitySpecificity Specificity => new ChangingEntitySpecificity(ChangingEntitySpecificity.Manager.Both, ChangingEntitySpecificity.ExportImportType.TwoWay, true);
+        internal override ChangingEntitySpecificity Specificity => new ChangingEntitySpecificity(ChangingEntitySpecificity.Manager.Both, ChangingEntitySpecificity.ExportImportType.TwoWay, true);
 
         public HSEQ_ObservationFileInfo() : base() { }
         public HSEQ_ObservationFileInfo(int id) : base(id) { }
@@ -45,6 +45,11 @@ namespace DBServices.HSEQ
         internal override ChangingEntity<pms_FileInfo> GetNewChangingIC_EntityObject()
         {
             return new HSEQ_ObservationFileInfo();
+        }
+
+        protected internal override string getRefFileInfoEntitySetName()
+        {
+            return RefEntitySetName;
         }
 
         /// <summary>
@@ -58,7 +63,7 @@ namespace DBServices.HSEQ
         /// <summary>
         /// Same links reached through the file entity's navigation collection.
         /// </summary>
-        protected internal override System.Collections.Generic.ICollection<hseq_Observation_File> getCollection(pms_FileInfo entityFileInfo)
+        protected internal override System.Data.Objects.DataClasses.EntityCollection<hseq_Observation_File> getCollection(pms_FileInfo entityFileInfo)
         {
             return entityFileInfo.hseq_Observation_Files;
         }

@@ -1,16 +1,16 @@
 using System.Data.Entity;
 using System.Linq.Expressions;
 using DBServices.EDM;
-using DBServices.Dynamica;
 
 namespace DBServices.HSEQ
 {
     public enum InspectionState
     {
         /// <summary>
-        /// Declared in workflow order, from editing through export to closing.
+        /// Declared in workflow order: editing, then (once ready for export) closing of the
+        /// observations, then closed.
         /// </summary>
-        Edit, ReadyForExport, Closed
+        Editing, ObservationClosing, Closed
     }
 
     public enum ObservationType

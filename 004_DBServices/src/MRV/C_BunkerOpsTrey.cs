@@ -1,7 +1,6 @@
 using System.Data.Entity;
 using System.Linq.Expressions;
 using DBServices.EDM;
-using DBServices.Dynamica;
 
 namespace DBServices.MRV
 {
@@ -9,5 +8,8 @@ namespace DBServices.MRV
     /// Stored by position; keep the order as it is.
     /// </summary>
     public enum MRVOperationType { Bunkering, Transfer, Remain }
-    public enum MRV_PeriodType { Ballast, Port, AtSeaCargo }
+    /// <summary>
+    /// Kind of a voyage period: at sea in ballast, in port, at sea with cargo. Stored by position.
+    /// </summary>
+    public enum MRV_PeriodType { Ballast, AtPort, AtSeaCargo }
 }

@@ -115,7 +115,7 @@ namespace DBServices.MRV
         /// <summary>
         /// Managed on the ship side and exported one way only.
         /// </summary>
-        public override ChangingEntitySpecificity Specificity
+        internal override ChangingEntitySpecificity Specificity
         {
             get
             {
@@ -124,10 +124,10 @@ namespace DBServices.MRV
             }
         }
 
-        public MRV_FuelTypeVoyagePeriod() : base() { }
-        public MRV_FuelTypeVoyagePeriod(int id) : base(id)  { }
-        internal MRV_FuelTypeVoyagePeriod(mrv_FuelType_VoyagePeriod entity) : base(entity) { }
-        internal MRV_FuelTypeVoyagePeriod(mrv_FuelType_VoyagePeriod entity, MainContext context) : base(entity, context) { }
+        public MRV_FuelTypeVoyagePeriod() : base(EntitySetName) { }
+        public MRV_FuelTypeVoyagePeriod(int id) : base(EntitySetName, id)  { }
+        internal MRV_FuelTypeVoyagePeriod(mrv_FuelType_VoyagePeriod entity) : base(EntitySetName, entity) { }
+        internal MRV_FuelTypeVoyagePeriod(mrv_FuelType_VoyagePeriod entity, MainContext context) : base(EntitySetName, entity, context) { }
 
         protected override void loadEntityById(int id)
         {
@@ -171,7 +171,7 @@ namespace DBServices.MRV
         {
             using (MainContext cnt = MainContext.CreateCurrentContext())
             {
-                System.Data.Entity.Core.Objects.ObjectParameter paramResult = new System.Data.Entity.Core.Objects.ObjectParameter("consumption", typeof(decimal));
+                System.Data.Objects.ObjectParameter paramResult = new System.Data.Objects.ObjectParameter("consumption", typeof(decimal));
 
                 cnt.CountFuelConsumptionByVoyagePeriod(this.Id, paramResult);
 

@@ -94,7 +94,7 @@ namespace DBServices.MRV
         /// <summary>
         /// Managed on the company side and exported one way, unlike the ship-managed fuel rows.
         /// </summary>
-        public override ChangingEntitySpecificity Specificity
+        internal override ChangingEntitySpecificity Specificity
         {
             get
             {
@@ -105,14 +105,14 @@ namespace DBServices.MRV
 
         public override EntityTypeVariant EntityType => EntityTypeVariant.mrv_Report_EmissionSource;
 
-        public MRV_Report_EmissionSource() : base() { }
-        public MRV_Report_EmissionSource(int id) : base(id) { }
-        internal MRV_Report_EmissionSource(mrv_Report_EmissionSource entity) : base(entity) { }
+        public MRV_Report_EmissionSource() : base(EntitySetName) { }
+        public MRV_Report_EmissionSource(int id) : base(EntitySetName, id) { }
+        internal MRV_Report_EmissionSource(mrv_Report_EmissionSource entity) : base(EntitySetName, entity) { }
         /// <summary>
         /// Assigns the context after base construction rather than passing it to the base
         /// constructor as the other types do.
         /// </summary>
-        internal MRV_Report_EmissionSource(mrv_Report_EmissionSource entity, MainContext context) : base(entity) { _context = context; }
+        internal MRV_Report_EmissionSource(mrv_Report_EmissionSource entity, MainContext context) : base(EntitySetName, entity) { _context = context; }
         protected override void loadEntityById(int id)
         {
             // Single throws when no row has this id.

@@ -5,7 +5,6 @@ using EntityObject = System.Data.Objects.DataClasses.EntityObject;
 using EDM = DBServices.EDM;
 using DBServices.Files;
 using DBServices.UsualEntity;
-using DataBase.Override;
 
 namespace DBServices.DMS.FileInfo
 {

@@ -9,6 +9,7 @@ using System.Data.Objects.DataClasses;
 using DBServices.Files;
 
 using DBServices.EDM;
+using DBServices.UsualEntity;
 
 namespace DBServices.DMS.FileInfo
 {

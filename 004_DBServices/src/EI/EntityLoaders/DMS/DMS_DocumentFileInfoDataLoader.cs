@@ -4,7 +4,6 @@ using DBServices.EDM;
 using DBServices.UsualEntity;
 using DBServices.DMS;
 using BaseLib;
-using DBServices.DMS.Initialization;
 using DBServices.DMS.FileInfo;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;
 

@@ -1,0 +1,127 @@
+using System;
+using System.ComponentModel;
+using System.Data.Metadata.Edm;
+using System.Data.Objects.DataClasses;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_ch_Convention__ChangeInfo", "C_ChangeInfo", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_ChangeInfo), "ch_Convention", RelationshipMultiplicity.Many, typeof(DBServices.EDM.ch_Convention), true)]
+
+namespace DBServices.EDM
+{
+    /// <summary>
+    /// Working-hours convention of the crew hours journal.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="ShipManager", Name="ch_Convention")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public partial class ch_Convention : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
+    {
+        #region Factory Method
+
+        /// <summary>
+        /// Create a new ch_Convention object.
+        /// </summary>
+        public static ch_Convention Createch_Convention(int id, int idChangeInfo)
+        {
+            ch_Convention ch_Convention = new ch_Convention();
+            ch_Convention.Id = id;
+            ch_Convention.IdChangeInfo = idChangeInfo;
+            return ch_Convention;
+        }
+
+        #endregion
+        #region Primitive Properties
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int Id
+        {
+            get
+            {
+                return _Id;
+            }
+            set
+            {
+                if (_Id != value)
+                {
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("Id");
+                }
+            }
+        }
+        private int _Id;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.Nullable<int> IDOuter
+        {
+            get
+            {
+                return _IDOuter;
+            }
+            set
+            {
+                ReportPropertyChanging("IDOuter");
+                _IDOuter = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IDOuter");
+            }
+        }
+        private global::System.Nullable<int> _IDOuter;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int IdChangeInfo
+        {
+            get
+            {
+                return _IdChangeInfo;
+            }
+            set
+            {
+                ReportPropertyChanging("IdChangeInfo");
+                _IdChangeInfo = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdChangeInfo");
+            }
+        }
+        private int _IdChangeInfo;
+
+        #endregion
+        #region Navigation Properties
+
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("ShipManager", "FK_ch_Convention__ChangeInfo", "C_ChangeInfo")]
+        public C_ChangeInfo C_ChangeInfo
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ChangeInfo>("ShipManager.FK_ch_Convention__ChangeInfo", "C_ChangeInfo").Value;
+            }
+            set
+            {
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ChangeInfo>("ShipManager.FK_ch_Convention__ChangeInfo", "C_ChangeInfo").Value = value;
+            }
+        }
+        [BrowsableAttribute(false)]
+        [DataMemberAttribute()]
+        public EntityReference<C_ChangeInfo> C_ChangeInfoReference
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ChangeInfo>("ShipManager.FK_ch_Convention__ChangeInfo", "C_ChangeInfo");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_ChangeInfo>("ShipManager.FK_ch_Convention__ChangeInfo", "C_ChangeInfo", value);
+                }
+            }
+        }
+
+        #endregion
+    }
+}

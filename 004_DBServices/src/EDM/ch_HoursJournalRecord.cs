@@ -1,0 +1,178 @@
+using System;
+using System.ComponentModel;
+using System.Data.Metadata.Edm;
+using System.Data.Objects.DataClasses;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_ch_HoursJournalRecord__ChangeInfo", "C_ChangeInfo", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_ChangeInfo), "ch_HoursJournalRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.ch_HoursJournalRecord), true)]
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_ch_HoursJournalRecord__Person", "C_Person", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_Person), "ch_HoursJournalRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.ch_HoursJournalRecord), true)]
+
+namespace DBServices.EDM
+{
+    /// <summary>
+    /// Record of a person's working hours in the crew hours journal.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="ShipManager", Name="ch_HoursJournalRecord")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public partial class ch_HoursJournalRecord : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
+    {
+        #region Factory Method
+
+        /// <summary>
+        /// Create a new ch_HoursJournalRecord object.
+        /// </summary>
+        public static ch_HoursJournalRecord Createch_HoursJournalRecord(int id, int idPerson, int idChangeInfo)
+        {
+            ch_HoursJournalRecord ch_HoursJournalRecord = new ch_HoursJournalRecord();
+            ch_HoursJournalRecord.Id = id;
+            ch_HoursJournalRecord.IdPerson = idPerson;
+            ch_HoursJournalRecord.IdChangeInfo = idChangeInfo;
+            return ch_HoursJournalRecord;
+        }
+
+        #endregion
+        #region Primitive Properties
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int Id
+        {
+            get
+            {
+                return _Id;
+            }
+            set
+            {
+                if (_Id != value)
+                {
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("Id");
+                }
+            }
+        }
+        private int _Id;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int IdPerson
+        {
+            get
+            {
+                return _IdPerson;
+            }
+            set
+            {
+                ReportPropertyChanging("IdPerson");
+                _IdPerson = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdPerson");
+            }
+        }
+        private int _IdPerson;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.Nullable<int> IDOuter
+        {
+            get
+            {
+                return _IDOuter;
+            }
+            set
+            {
+                ReportPropertyChanging("IDOuter");
+                _IDOuter = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IDOuter");
+            }
+        }
+        private global::System.Nullable<int> _IDOuter;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int IdChangeInfo
+        {
+            get
+            {
+                return _IdChangeInfo;
+            }
+            set
+            {
+                ReportPropertyChanging("IdChangeInfo");
+                _IdChangeInfo = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdChangeInfo");
+            }
+        }
+        private int _IdChangeInfo;
+
+        #endregion
+        #region Navigation Properties
+
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("ShipManager", "FK_ch_HoursJournalRecord__ChangeInfo", "C_ChangeInfo")]
+        public C_ChangeInfo C_ChangeInfo
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ChangeInfo>("ShipManager.FK_ch_HoursJournalRecord__ChangeInfo", "C_ChangeInfo").Value;
+            }
+            set
+            {
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ChangeInfo>("ShipManager.FK_ch_HoursJournalRecord__ChangeInfo", "C_ChangeInfo").Value = value;
+            }
+        }
+        [BrowsableAttribute(false)]
+        [DataMemberAttribute()]
+        public EntityReference<C_ChangeInfo> C_ChangeInfoReference
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ChangeInfo>("ShipManager.FK_ch_HoursJournalRecord__ChangeInfo", "C_ChangeInfo");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_ChangeInfo>("ShipManager.FK_ch_HoursJournalRecord__ChangeInfo", "C_ChangeInfo", value);
+                }
+            }
+        }
+
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("ShipManager", "FK_ch_HoursJournalRecord__Person", "C_Person")]
+        public C_Person C_Person
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Person>("ShipManager.FK_ch_HoursJournalRecord__Person", "C_Person").Value;
+            }
+            set
+            {
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Person>("ShipManager.FK_ch_HoursJournalRecord__Person", "C_Person").Value = value;
+            }
+        }
+        [BrowsableAttribute(false)]
+        [DataMemberAttribute()]
+        public EntityReference<C_Person> C_PersonReference
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Person>("ShipManager.FK_ch_HoursJournalRecord__Person", "C_Person");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_Person>("ShipManager.FK_ch_HoursJournalRecord__Person", "C_Person", value);
+                }
+            }
+        }
+
+        #endregion
+    }
+}

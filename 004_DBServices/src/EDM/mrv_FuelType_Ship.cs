@@ -1,0 +1,196 @@
+using System;
+using System.ComponentModel;
+using System.Data.Metadata.Edm;
+using System.Data.Objects.DataClasses;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_mrv_FuelType_Ship__ChangeInfo", "C_ChangeInfo", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_ChangeInfo), "mrv_FuelType_Ship", RelationshipMultiplicity.Many, typeof(DBServices.EDM.mrv_FuelType_Ship), true)]
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_mrv_FuelType_Ship_mrv_FuelType", "mrv_FuelType", RelationshipMultiplicity.One, typeof(DBServices.EDM.mrv_FuelType), "mrv_FuelType_Ship", RelationshipMultiplicity.Many, typeof(DBServices.EDM.mrv_FuelType_Ship), true)]
+
+namespace DBServices.EDM
+{
+    /// <summary>
+    /// Fuel type assigned to a ship.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="ShipManager", Name="mrv_FuelType_Ship")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public partial class mrv_FuelType_Ship : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
+    {
+        #region Factory Method
+
+        /// <summary>
+        /// Create a new mrv_FuelType_Ship object.
+        /// </summary>
+        public static mrv_FuelType_Ship Createmrv_FuelType_Ship(int id, int idFuelType, int idShip, int idChangeInfo)
+        {
+            mrv_FuelType_Ship mrv_FuelType_Ship = new mrv_FuelType_Ship();
+            mrv_FuelType_Ship.Id = id;
+            mrv_FuelType_Ship.IdFuelType = idFuelType;
+            mrv_FuelType_Ship.IdShip = idShip;
+            mrv_FuelType_Ship.IdChangeInfo = idChangeInfo;
+            return mrv_FuelType_Ship;
+        }
+
+        #endregion
+        #region Primitive Properties
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int Id
+        {
+            get
+            {
+                return _Id;
+            }
+            set
+            {
+                if (_Id != value)
+                {
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value);
+                    ReportPropertyChanged("Id");
+                }
+            }
+        }
+        private int _Id;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int IdFuelType
+        {
+            get
+            {
+                return _IdFuelType;
+            }
+            set
+            {
+                ReportPropertyChanging("IdFuelType");
+                _IdFuelType = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdFuelType");
+            }
+        }
+        private int _IdFuelType;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int IdShip
+        {
+            get
+            {
+                return _IdShip;
+            }
+            set
+            {
+                ReportPropertyChanging("IdShip");
+                _IdShip = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdShip");
+            }
+        }
+        private int _IdShip;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [DataMemberAttribute()]
+        public global::System.Nullable<int> IDOuter
+        {
+            get
+            {
+                return _IDOuter;
+            }
+            set
+            {
+                ReportPropertyChanging("IDOuter");
+                _IDOuter = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IDOuter");
+            }
+        }
+        private global::System.Nullable<int> _IDOuter;
+
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public int IdChangeInfo
+        {
+            get
+            {
+                return _IdChangeInfo;
+            }
+            set
+            {
+                ReportPropertyChanging("IdChangeInfo");
+                _IdChangeInfo = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IdChangeInfo");
+            }
+        }
+        private int _IdChangeInfo;
+
+        #endregion
+        #region Navigation Properties
+
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("ShipManager", "FK_mrv_FuelType_Ship__ChangeInfo", "C_ChangeInfo")]
+        public C_ChangeInfo C_ChangeInfo
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ChangeInfo>("ShipManager.FK_mrv_FuelType_Ship__ChangeInfo", "C_ChangeInfo").Value;
+            }
+            set
+            {
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ChangeInfo>("ShipManager.FK_mrv_FuelType_Ship__ChangeInfo", "C_ChangeInfo").Value = value;
+            }
+        }
+        [BrowsableAttribute(false)]
+        [DataMemberAttribute()]
+        public EntityReference<C_ChangeInfo> C_ChangeInfoReference
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ChangeInfo>("ShipManager.FK_mrv_FuelType_Ship__ChangeInfo", "C_ChangeInfo");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_ChangeInfo>("ShipManager.FK_mrv_FuelType_Ship__ChangeInfo", "C_ChangeInfo", value);
+                }
+            }
+        }
+
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("ShipManager", "FK_mrv_FuelType_Ship_mrv_FuelType", "mrv_FuelType")]
+        public mrv_FuelType mrv_FuelType
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<mrv_FuelType>("ShipManager.FK_mrv_FuelType_Ship_mrv_FuelType", "mrv_FuelType").Value;
+            }
+            set
+            {
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<mrv_FuelType>("ShipManager.FK_mrv_FuelType_Ship_mrv_FuelType", "mrv_FuelType").Value = value;
+            }
+        }
+        [BrowsableAttribute(false)]
+        [DataMemberAttribute()]
+        public EntityReference<mrv_FuelType> mrv_FuelTypeReference
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<mrv_FuelType>("ShipManager.FK_mrv_FuelType_Ship_mrv_FuelType", "mrv_FuelType");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<mrv_FuelType>("ShipManager.FK_mrv_FuelType_Ship_mrv_FuelType", "mrv_FuelType", value);
+                }
+            }
+        }
+
+        #endregion
+    }
+}
