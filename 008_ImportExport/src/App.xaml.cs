@@ -13,7 +13,7 @@ namespace ImportExport
     /// Gives the message manager this assembly's resources, so user messages look up text from this
     /// module.
     /// </summary>
-    class UserMsg : UIMessager.Services.UserMsgManager
+    class UserMsg : UIMessager.Services.UserMsgManager.UserMsgManager
     {
         protected override System.Resources.ResourceManager ResCurrentModule
         {

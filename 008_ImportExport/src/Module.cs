@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DBServices.MarinerSettings;
 using ImportExport.Managers;
 using ImportExport.Services;
 using BaseLib;
@@ -63,11 +62,13 @@ namespace ImportExport
 
         public delegate bool ReloadDataMethod();
         private static event ReloadDataMethod _reloadInspectionsDataOnActiveTab;
+        private static Action _analazeDBStateMethod;
         /// <summary>
         /// Each Initialize method replaces any earlier handler instead of adding to it.
         /// </summary>
-        public static void InitializeReloadMethod(ReloadDataMethod reloadInspectionsDataOnActiveTabMethod)
+        public static void InitializeReloadMethod(Action analazeDBStateMethod, ReloadDataMethod reloadInspectionsDataOnActiveTabMethod)
         {
+            _analazeDBStateMethod = analazeDBStateMethod;
             _reloadInspectionsDataOnActiveTab = reloadInspectionsDataOnActiveTabMethod;
         }
 
@@ -93,6 +94,15 @@ namespace ImportExport
             if (_reloadInspectionsDataOnActiveTab != null)
                 return _reloadInspectionsDataOnActiveTab();
             return false;
+        }
+        /// <summary>
+        /// Checks the database state again through the program's analyzer, as after a failed
+        /// recovery.
+        /// </summary>
+        public static void AnalazeDBState()
+        {
+            if (_analazeDBStateMethod != null)
+                _analazeDBStateMethod();
         }
         public static bool PropositionsFormShow()
         {

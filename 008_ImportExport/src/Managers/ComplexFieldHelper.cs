@@ -4,7 +4,6 @@ using UIMessager.Services;
 using ImportExport.UI;
 using ImportExport.Managers.Converters;
 using ImportExport.SerializableEntities;
-using ImportExport.Detectors;
 using ImportExport.Managers.Import;
 using Converters;
 using ImportExport.Managers;

@@ -5,9 +5,7 @@ using BaseLib;
 using DBServices;
 using DBServices.EI.Import;
 using DBServices.EI.Import.Importers;
-using DBServices.EI.Other;
 using DBServices.Files;
-using DBServices.Files.PMS;
 using DBServices.PMS;
 using DBServices.UsualEntity;
 

@@ -1,4 +1,3 @@
-using BaseLib.Xml.Linq;
 using ImportExport.SerializableEntities;
 using DBServices.Files;
 using DBServices.UsualEntity;

@@ -3,7 +3,6 @@ using System.ServiceModel;
 using ImportExport.ADE_ServerProxy;
 using ImportExport.Managers.ADE;
 using ImportExport.ViewModels.ADE;
-using Module = BaseApplicationClasses.Module;
 using BaseLib;
 using System.ComponentModel;
 using UIMessager.Services;

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using BaseLib.Helpers;
 using DBServices.UsualEntity;
-using ImportExport.Managers.Converters.OldVersionConverter;
 using ImportExport.Managers.Import;
 using ImportExport.Properties;
 using DBServices.EI.Services;
-using ModuleHelper;
 
 namespace ImportExport.Managers
 {

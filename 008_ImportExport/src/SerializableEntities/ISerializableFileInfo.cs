@@ -1,8 +1,5 @@
 using System;
 using DBServices.UsualEntity;
-using ImportExport.SerializableEntities.Converters;
-using Resources.DBResources;
-using ImportExport.CustomAttributes;
 
 namespace ImportExport.SerializableEntities
 {

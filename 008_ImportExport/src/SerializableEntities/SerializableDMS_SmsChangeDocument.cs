@@ -1,8 +1,5 @@
 using ImportExport.Services;
 using ImportExport.UI;
-using MVVMHelper.ViewModelBase;
-using Resources.Enums;
-using Resources.UI;
 using System.Windows;
 using DBServices.UsualEntity;
 

@@ -1,5 +1,4 @@
 using System;
-using static Shared.CommonDelegates;
 
 namespace ImportExport.SerializableEntities
 {

@@ -1,6 +1,5 @@
 namespace ImportExport.SerializableEntities
 {
-    using DataExchangeLibraries.ObjectSpecifications;
 
     /// <summary>
     /// Exchange record of an inspector's contact details.

@@ -1,6 +1,5 @@
 namespace ImportExport.SerializableEntities
 {
-    using DataExchangeLibraries.ObjectSpecifications;
 
     /// <summary>
     /// Exchange record of an inspection observation; the ...Outer ids refer to records on the other

@@ -1,5 +1,4 @@
 using BaseLib;
-using ImportExport.Entities.Main;
 
 namespace ImportExport.SerializableEntities
 {

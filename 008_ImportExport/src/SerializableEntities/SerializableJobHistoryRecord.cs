@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using ImportExport.Managers.Converters.Custom.Complex_Converters;
 using ImportExport.SerializableEntities;
-using ExportImport_ManagedBy;
 using DBServices.PMS;
-using IEX_Converters_for_DbEntity;
 
 namespace ImportExport.SerializableEntities
 {

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using DBServices.PMS.Jobs;
 
 namespace ImportExport.SerializableEntities
 {

@@ -1,6 +1,5 @@
 namespace ImportExport.SerializableEntities
 {
-    using DataExchangeLibraries.ObjectSpecifications;
 
     /// <summary>
     /// Exchange record of a fuel type with its emission factor.

@@ -1,6 +1,5 @@
 namespace ImportExport.SerializableEntities
 {
-    using DataExchangeLibraries.ObjectSpecifications;
 
     /// <summary>
     /// Links a ship to a fuel type; IdFuelTypeOuter is the fuel type id on the other side.

@@ -1,6 +1,5 @@
 namespace ImportExport.SerializableEntities
 {
-    using DataExchangeLibraries.ObjectSpecifications;
 
     /// <summary>
     /// Fuel consumption of one fuel type in one voyage period, linked by outer ids.

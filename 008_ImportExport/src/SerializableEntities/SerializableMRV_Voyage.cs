@@ -1,8 +1,6 @@
 namespace ImportExport.SerializableEntities
 {
     using System;
-    using DataExchangeLibraries.ObjectSpecifications;
-    using global::Shared.Serializable;
 
     /// <summary>
     /// Exchange record of an emissions voyage; PortEndOther holds a port given as text instead of

@@ -2,8 +2,6 @@ namespace ImportExport.SerializableEntities
 {
     using System;
 
-    using DataExchangeLibraries.ObjectSpecifications;
-    using global::Shared.Serializable;
 
     /// <summary>
     /// One period of a voyage; linked by IdVoyageOuter, with ports given by id or as text with

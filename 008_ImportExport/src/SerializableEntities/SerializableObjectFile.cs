@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using DBServices.FilesInfo;
-using DBServices.FilesInfo.Objects;
 
 namespace ImportExport.SerializableEntities
 {

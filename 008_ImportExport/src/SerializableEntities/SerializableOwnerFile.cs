@@ -4,7 +4,6 @@ using DBServices.UsualEntity;
 using ImportExport.Managers;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
-using MVVMHelper.Validators.Dual;
 using Resources;
 using System;
 

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using DBServices.UsualEntity;
 using System.Xml.Schema;
 using BaseLib;
-using DBServices.MultiExport;
 
 namespace ImportExport.SerializableEntities
 {

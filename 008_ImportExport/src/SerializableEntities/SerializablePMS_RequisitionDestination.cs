@@ -1,7 +1,5 @@
 using BaseLib;
 using DBServices.UsualEntity;
-using ImportExport.UI.ViewModels.Export;
-using ImportExport.ViewModels.Export;
 using System;
 
 namespace ImportExport.SerializableEntities

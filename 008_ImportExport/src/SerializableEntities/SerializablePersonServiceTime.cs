@@ -2,7 +2,6 @@ namespace ImportExport.SerializableEntities
 {
     using System;
 
-    using DataExchangeLibraries.ObjectSpecifications;
 
     /// <summary>
     /// Service period of a person; DateTo is null while the period is open.

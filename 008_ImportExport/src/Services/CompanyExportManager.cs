@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using BaseLib;
 using DBServices;
 using DBServices.IAA;
-using DBServices.IAA.PlannedInspections;
 using DBServices.UsualEntity;
 using ImportExport.Entities.Export;
 using ImportExport.Entities.Shared;

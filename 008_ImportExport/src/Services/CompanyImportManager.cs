@@ -9,7 +9,6 @@ using DBServices;
 using DBServices.UsualEntity;
 using DBServices.IAA;
 using BaseLib;
-using DBServices.IAA.PlannedInspections;
 
 namespace ImportExport.Services
 {

@@ -1,5 +1,4 @@
 using System;
-using BaseLib.Xml.Linq;
 using ImportExport.Services;
 
 namespace ImportExport.UI

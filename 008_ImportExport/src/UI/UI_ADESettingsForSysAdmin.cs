@@ -1,5 +1,4 @@
 using ImportExport.Properties;
-using MVVMHelper.ViewModelBase;
 
 namespace ImportExport.UI
 {

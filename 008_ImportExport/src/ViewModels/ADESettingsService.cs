@@ -1,6 +1,5 @@
 using System;
 using ImportExport.Services;
-using ImportExport.ViewModels.Service;
 using ViewModelBaseSolutions.Services;
 
 namespace ImportExport.ViewModels

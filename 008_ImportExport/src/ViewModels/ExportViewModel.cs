@@ -5,26 +5,21 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism;
 
 using DBServices;
-using ViewModelBaseSolutions.ViewModels;
 using UIMessager;
 using UIMessager.Services;
 using BaseLib;
 using DBServices.EI.Export;
-using BaseLib.GUI.IWindowService;
 using Shared;
-using MVVMHelper.Views;
 using ImportExport.Managers;
 using ImportExport.Properties;
 using System.ComponentModel;
 using ImportExport.Managers.Export;
 using System.Windows;
 using ImportExport.Managers.ADE;
-using ImportExport.Services.ADESettings;
+using static ImportExport.Services.ADESettings;
 using ImportExport.Managers.Export.PackageSaver;
 using Microsoft.Win32;
 using System.IO;
-using ImportExport.Managers.FormCaption;
-using ImportExport.Managers.PackageService;
 using Converters.ToStringFormat;
 using System.Windows.Controls;
 

@@ -81,7 +81,7 @@ namespace ImportExport.ViewModels
         /// </summary>
         public void OnCurrentVesselChanged()
         {
-            this.Ship = Module.CurrentShip;
+            this.Ship = Shared.Module.CurrentShip;
             this.loadLastExportPackageFromShip();
         }
 

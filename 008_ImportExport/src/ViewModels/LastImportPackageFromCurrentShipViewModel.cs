@@ -2,7 +2,6 @@ using System;
 using DBServices.UsualEntity;
 using ImportExport.Managers;
 using BaseApplicationClasses;
-using BaseAppClasses;
 using Microsoft.Practices.Prism.ViewModel;
 using Shared;
 using UIMessager.Services.Message;
@@ -91,7 +90,7 @@ namespace ImportExport.ViewModels
         {
             // Captures Module.CurrentShip so later Reload calls keep using this ship until the
             // vessel changes again.
-            _ship = Module.CurrentShip;
+            _ship = Shared.Module.CurrentShip;
             loadLastShipImportPackage();
         }
 

@@ -1,15 +1,11 @@
 using BaseLib;
-using BaseLib.Resources;
 using System.Windows;
 using System.Windows.Controls;
 using ImportExport.Services;
 using ImportExport.SerializableEntities;
-using ImportExport.VO;
-using ImportExport.Services.ADESettings;
-using DBServicesGeneratedService;
+using static ImportExport.Services.ADESettings;
 using ImportExport.Managers.ADE;
 using ImportExport.ViewModels;
-using ImportExport.Const;
 
 namespace ImportExport.Views
 {

@@ -1,8 +1,6 @@
 using BaseLib;
-using BaseLib.Resources;
 using ImportExport.Managers.ADE;
-using ImportExport.Services.ADESettings;
-using ImportExport.VO;
+using static ImportExport.Services.ADESettings;
 using System.Windows;
 
 namespace ImportExport.Views

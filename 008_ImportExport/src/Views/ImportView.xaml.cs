@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using DataStorages;
 using System.Resources;
 using ImportExport.Properties;
 using System.Windows.Threading;

@@ -4,7 +4,6 @@ using System.Text;
 using BaseLib;
 
 using DBServices;
-using DBServices.UI;
 
 using ImportExport.SerializableEntities;
 

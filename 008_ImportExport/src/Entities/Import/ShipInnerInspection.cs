@@ -1,7 +1,5 @@
 namespace ImportExport.Entities.Import
 {
-    using ImportExport.Entities.Main;
-    using ImportExport.Entities.Object;
     using ImportExport.Entities.Shared;
     using System;
     using System.Linq;

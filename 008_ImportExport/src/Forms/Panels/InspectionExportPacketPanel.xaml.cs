@@ -1,18 +1,10 @@
 using ImportExport.Entities.Export;
-using ImportExport.Forms.Pickers;
-using ImportExport.ViewModels.Import;
-using ImportExport.ViewModels.Import.Inspection;
 using Microsoft.Win32;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using ImportExport.PDFExportManager.InspectionsExportManager;
-using ImportExport.ViewModels.Export;
 using System.Reflection;
-using ImportExport.Managers.ExportManager;
 using ImportExport.Entities.Import;
-using ImportExport.Forms.ProgressForms;
-using ImportExport.ViewModels.Service;
 
 namespace ImportExport.Forms.Panels
 {

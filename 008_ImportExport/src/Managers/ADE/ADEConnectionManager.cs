@@ -5,7 +5,6 @@ using ImportExport.UI.UIViewRules;
 using System.Windows;
 using DBServices.EI.Import;
 using ImportExport.Managers;
-using BaseLib.Exceptions;
 using ImportExport.Managers.Import;
 
 namespace ImportExport.Managers.ADE

@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using ImportExport.Services;
 using ImportExport.UI;
-using ImportExport.Utils;
 using BaseLib;
 using UIMessager.Services;
 using ImportExport.Properties;
 using System.ComponentModel;
 using System.Linq;
 using Shared;
-using ImportExport.Services.ADESettings;
+using static ImportExport.Services.ADESettings;
 using ImportExport.ViewModels.ADE;
 
 namespace ImportExport.Managers.ADE

@@ -1,9 +1,6 @@
 using BaseLib;
-using ImportExport.Entities.Upload_Download;
-using ImportExport.Exceptions;
 using ImportExport.Managers.MultipleImportExport;
-using ImportExport.Services.ADESettings;
-using ImportExport.ServicesDispatch;
+using static ImportExport.Services.ADESettings;
 using ImportExport.UI;
 using ImportExport.ViewModels.ADE;
 using System;

@@ -1,5 +1,5 @@
 using ImportExport.Managers.MultipleImportExport;
-using ImportExport.Services.ADESettings;
+using static ImportExport.Services.ADESettings;
 using ImportExport.ViewModels.ADE;
 using System;
 using System.ComponentModel;

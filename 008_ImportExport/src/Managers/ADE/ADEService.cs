@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using BaseLib;
 using ImportExport.ADE_ServerProxy;
-using ImportExport.Services.ModuleSettings;
+using static ImportExport.Services.ModuleSettings;
 using ImportExport.UI;
 
 namespace ImportExport.Managers.ADE

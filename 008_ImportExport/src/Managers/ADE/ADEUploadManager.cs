@@ -1,6 +1,5 @@
 using BaseLib;
-using ImportExport.Entities.Upload_Download;
-using ImportExport.Services.ADESettings;
+using static ImportExport.Services.ADESettings;
 using ImportExport.UI;
 using ImportExport.ViewModels.ADE;
 using System;

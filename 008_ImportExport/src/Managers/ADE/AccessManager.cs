@@ -1,5 +1,5 @@
 using BaseLib;
-using ImportExport.Services.ADESettings;
+using static ImportExport.Services.ADESettings;
 using Shared;
 
 namespace ImportExport.Managers.ADE
@@ -17,7 +17,7 @@ namespace ImportExport.Managers.ADE
         {
             // Operator precedence: && binds tighter than ||, so a system administrator passes
             // regardless of ThisComputerAllowed, while an admin needs it.
-            get { return CheckModule() && Module.UserAccess != null && (Module.UserAccess.IsSysAdmin || Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed); }
+            get { return CheckModule() && Shared.Module.UserAccess != null && (Shared.Module.UserAccess.IsSysAdmin || Shared.Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed); }
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace ImportExport.Managers.ADE
         /// </summary>
         public static bool IsAdvancedDataExchange_available
         {
-            get { return CheckModule() && Module.UserAccess != null && Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed; }
+            get { return CheckModule() && Shared.Module.UserAccess != null && Shared.Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed; }
         }
 
 
@@ -36,7 +36,7 @@ namespace ImportExport.Managers.ADE
         public static bool IsServerDataExchange_available
         {
             // Unlike the other admin checks, this does not require ThisComputerAllowed.
-            get { return CheckModule() && Module.UserAccess != null && Module.UserAccess.IsAdmin && SysAdminSettings.UseServerDataExchange; }
+            get { return CheckModule() && Shared.Module.UserAccess != null && Shared.Module.UserAccess.IsAdmin && SysAdminSettings.UseServerDataExchange; }
         }
         /// <summary>
         /// Обмен с нескольки компьютерами доступен только в судах
@@ -44,7 +44,7 @@ namespace ImportExport.Managers.ADE
         public static bool IsMultiIE_available
         {
             // Does not use CheckModule: allowed on a ship module only, never on a company one.
-            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship && Module.UserAccess != null && (Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed); }
+            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship && Shared.Module.UserAccess != null && (Shared.Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed); }
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace ImportExport.Managers.ADE
         /// </summary>
         public static bool IsExportToServer_available
         {
-            get { return CheckModule() && Module.UserAccess != null && Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed && AdminSettings.UseExportToServer; }
+            get { return CheckModule() && Shared.Module.UserAccess != null && Shared.Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed && AdminSettings.UseExportToServer; }
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace ImportExport.Managers.ADE
         /// </summary>
         public static bool IsImportFromServer_available
         {
-            get { return CheckModule() && Module.UserAccess != null && Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed && AdminSettings.UseImportFromServer; }
+            get { return CheckModule() && Shared.Module.UserAccess != null && Shared.Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed && AdminSettings.UseImportFromServer; }
         }
         /// <summary>
         /// True for company or ship modules; all other module types get no exchange functions.
@@ -77,7 +77,7 @@ namespace ImportExport.Managers.ADE
         /// </summary>
         public static bool IsImportFromFolder_available
         {
-            get { return CheckModule() && Module.UserAccess != null && Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed && AdminSettings.UseImportFromFolder; }
+            get { return CheckModule() && Shared.Module.UserAccess != null && Shared.Module.UserAccess.IsAdmin && SysAdminSettings.ThisComputerAllowed && AdminSettings.UseImportFromFolder; }
         }
 
         public static bool PingForCheck_available

@@ -1,12 +1,9 @@
 using System;
-using ImportExport.Services.ADESettings;
-using ImportExport.Services.Logic;
+using static ImportExport.Services.ADESettings;
 using BaseApplicationClasses;
-using BaseAppClasses;
 using UIMessager.Services.UserMsgManager;
 using UIMessager.Services.Message;
 using Shared;
-using ImportExport.Resources;
 using ImportExport.UI;
 
 namespace ImportExport.Managers.ADE

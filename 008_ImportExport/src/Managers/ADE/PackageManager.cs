@@ -12,11 +12,7 @@ using ImportExport.UI;
 using DBServices.UsualEntity;
 
 using Shared;
-using DBServices.UsualEntity.Components;
-using ImportExport.Managers.ExportCompanySide;
 using ImportExport.Properties;
-using DBServices.UsualEntity.OuterInspection;
-using ImportExport.Controls.ExportCompany;
 using ImportExport.SerializableEntities;
 
 namespace ImportExport.Managers.ADE

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using ImportExport.Services.ADESettings;
+using static ImportExport.Services.ADESettings;
 using ImportExport.UI;
 
 namespace ImportExport.Managers.ADE

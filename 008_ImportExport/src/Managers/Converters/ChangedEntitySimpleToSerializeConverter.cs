@@ -34,7 +34,7 @@ namespace ImportExport.Managers.Converters
 			// change info.
 			if (exportManager != null)
 				_ShipName = AppManager.CommonInfo.Module_IsShip
-								? Module.CurrentShip.Name
+								? Shared.Module.CurrentShip.Name
 								: new Ship(exportManager.Args.IdShip.Value).Name;
 		}
 

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 using BaseLib;
 using DBServices;
 using DBServices.EI.Export;
 using DBServices.EI.Export.Exporters;
 using DBServices.UsualEntity;
-using ImportExport.Managers.ChangeMonitoring;
 using ImportExport.SerializableEntities;
 
 

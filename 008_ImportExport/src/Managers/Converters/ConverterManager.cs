@@ -63,7 +63,7 @@ namespace ImportExport.Managers.Converters
 			// At the company the ship comes from the export args. IdShip must have a value there,
 			// or .Value throws.
 			string shipName = AppManager.CommonInfo.Module_IsShip
-								? Module.CurrentShip.Name
+								? Shared.Module.CurrentShip.Name
 								: new Ship(exportManager.Args.IdShip.Value).Name;
 
 			// дальше выбрали нужные нам конвертеры

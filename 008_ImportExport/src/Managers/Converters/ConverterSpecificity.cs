@@ -1,4 +1,4 @@
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 using System.Collections.Generic;
 
 namespace ImportExport.Managers.Converters

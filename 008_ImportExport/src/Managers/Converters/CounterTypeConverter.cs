@@ -4,12 +4,8 @@ using DBServices.EI;
 using DBServices.EI.Export;
 using DBServices.EI.Import;
 using DBServices.PMS;
-using DBServices.PMS.PMSBinary;
-using DBServices.PMS.OldCopy;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
-using DataIO.Logging;
-using DataIO.FileWorkers;
 using BaseLib;
 
 namespace ImportExport.Managers.Converters

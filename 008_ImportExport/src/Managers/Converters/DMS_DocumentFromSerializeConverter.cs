@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using BaseLib;
-using DBServices.CountablePMSEntities;
 using DBServices.DMS;
 using DBServices.EI.Import;
 using DBServices.PMS;
-using DBServices.PMS_Countable;
 using ImportExport.SerializableEntities;
-using ImportExport.Managers.Converters.Custom.Converters.General.Base.Entity;
 using ImportExport.Managers.Import;
 
 namespace ImportExport.Managers.Converters

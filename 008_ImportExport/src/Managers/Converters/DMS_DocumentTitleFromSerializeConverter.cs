@@ -1,15 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using BaseLib;
-using DBServices.CountablePMSEntities;
 using DBServices.DMS;
 using DBServices.EI.Import;
 using DBServices.PMS;
-using DBServices.PMS_Countable;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
-using ImportExport.Managers.Converters.Custom.Converters.General.Base.Entity;
-using ImportExport.Managers.Converters.Custom.Converters.General.Base.Entity.Json;
 
 namespace ImportExport.Managers.Converters
 {

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using DBServices.DMS;
 using ImportExport.SerializableEntities;
 using DBServices.EI.Export;
-using Converters.Exp_Imp.General.ToConverter;
-using ImportExport.Managers.Custom.Converters.General.Base;
 
 namespace ImportExport.Managers.Converters
 {

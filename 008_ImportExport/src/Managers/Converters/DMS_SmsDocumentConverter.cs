@@ -5,12 +5,9 @@ using DBServices.UsualEntity;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
 using BaseLib;
-using DBServices.EI.Common;
 using DBServices.DMS;
-using DBServices.Managers.ShipManagers;
 using DBServices.EI.Export;
 using DBServices.EI.Import;
-using DBServices.EI.Export.Helpers;
 
 namespace ImportExport.Managers.Converters
 {

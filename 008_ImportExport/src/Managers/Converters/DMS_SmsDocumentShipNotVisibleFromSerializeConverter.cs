@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DBServices.EI.Import;
 using DBServices.DMS;
-using DBServices.DMS_ManagedByCompany;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 

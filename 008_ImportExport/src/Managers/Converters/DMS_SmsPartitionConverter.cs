@@ -7,10 +7,7 @@ using DBServices.EI;
 using DBServices.EI.Export;
 using DBServices.EI.Import;
 using ImportExport.SerializableEntities;
-using DataExport;
-using DataIO.FileWorkers;
 using ImportExport.Managers.Import;
-using DataIO.Logging;
 
 namespace ImportExport.Managers.Converters
 {

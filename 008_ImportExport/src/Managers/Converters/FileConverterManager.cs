@@ -7,9 +7,7 @@ using DBServices;
 using DBServices.EI.Import;
 using ImportExport.SerializableEntities;
 using DBServices.EI.Export;
-using DBServices.Files.PMS_FileEntity;
 using BaseLib;
-using DBServices.EI.Import.Exceptions;
 using Shared;
 
 namespace ImportExport.Managers.Converters
@@ -42,7 +40,7 @@ namespace ImportExport.Managers.Converters
         public bool Load(ExportManager exportManager, SerializablePackage package, bool isRealExport, bool isRecovering)
         {
             // On the company side, Args.IdShip must have a value. Otherwise .Value throws.
-            string shipName = AppManager.CommonInfo.Module_IsShip ? Module.CurrentShip.Name : new Ship(exportManager.Args.IdShip.Value).Name;
+            string shipName = AppManager.CommonInfo.Module_IsShip ? Shared.Module.CurrentShip.Name : new Ship(exportManager.Args.IdShip.Value).Name;
 
             List<FileConverterInfo> converters = FilterConverters(isRecovering);
 
@@ -60,7 +58,7 @@ namespace ImportExport.Managers.Converters
 
         public bool LoadContent(ExportManager exportManager, SerializablePackage package, bool isRealExport, bool isRecovering)
         {
-            string shipName = AppManager.CommonInfo.Module_IsShip ? Module.CurrentShip.Name : new Ship(exportManager.Args.IdShip.Value).Name;
+            string shipName = AppManager.CommonInfo.Module_IsShip ? Shared.Module.CurrentShip.Name : new Ship(exportManager.Args.IdShip.Value).Name;
 
             List<FileConverterInfo> converters = FilterConverters(isRecovering);
 

@@ -1,5 +1,5 @@
 using BaseLib;
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 using DBServices.EDM;
 using DBServices.HSEQ;
 using DBServices.UsualEntity;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using DBServices.Files;
 using DBServices.EI.Export;
 using ImportExport.SerializableEntities;
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 
 namespace ImportExport.Managers.Converters
 {

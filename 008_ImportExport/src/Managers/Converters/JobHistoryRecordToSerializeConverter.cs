@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using ImportExport.SerializableEntities;
 using DBServices.PMS;
 using System.Linq;
-using ImportExport.Managers.Converters.PMS;
 using DBServices.EI.Export;
 
 namespace ImportExport.Managers.Converters

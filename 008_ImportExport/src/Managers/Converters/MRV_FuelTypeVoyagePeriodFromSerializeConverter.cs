@@ -4,9 +4,7 @@ using BaseLib;
 using DBServices.MRV;
 using ImportExport.Managers.Export;
 using ImportExport.SerializableEntities;
-using DBServices.Ships;
 using DBServices;
-using BaseApplicationClasses.CommonModel;
 using UIMessager;
 
 namespace ImportExport.Managers.Converters

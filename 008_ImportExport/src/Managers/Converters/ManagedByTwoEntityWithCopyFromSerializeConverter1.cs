@@ -1,6 +1,5 @@
 using DBServices;
 using DBServices.EDM;
-using DBServices.Ships;
 using DBServices.UsualEntity;
 using ImportExport.Managers.Export;
 using ImportExport.SerializableEntities;

@@ -8,14 +8,8 @@ using DBServices.EI;
 using DBServices.EI.Export;
 using DBServices.EI.Import;
 using ImportExport.SerializableEntities;
-using DataExport;
-using DataIO.FileWorkers;
 using ImportExport.Managers.Import;
 using ImportExport.Managers.Import.Paginators;
-using DataIO.Logging;
-using DBServices.PMS.PMSBinary;
-using ImportExport.Managers.Converters.OldVersionConverter;
-using ImportExport.Managers.Import.Helpers;
 
 namespace ImportExport.Managers.Converters
 {

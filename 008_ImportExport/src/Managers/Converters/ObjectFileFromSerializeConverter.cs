@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DBServices.EI.Import;
 using DBServices.PMS;
-using ImportExport.Managers.Converters.Custom.Converters.Familiar.FileConverters.Providers.Base.Entity;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 

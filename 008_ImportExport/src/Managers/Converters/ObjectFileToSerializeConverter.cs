@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using DBServices.EI.Export;
 using DBServices.PMS;
 using ImportExport.SerializableEntities;
-using Converters.Exp_Imp.General.ToConverter;
-using ImportExport.Managers.Custom.Converters.General.Base;
 
 namespace ImportExport.Managers.Converters
 {

@@ -1,6 +1,5 @@
 using DBServices;
 using DBServices.EI.Import;
-using DBServices.EI.Import.Exceptions;
 using DBServices.Files;
 using DBServices.UsualEntity;
 using ImportExport.SerializableEntities;

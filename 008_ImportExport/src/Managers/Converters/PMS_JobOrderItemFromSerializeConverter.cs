@@ -4,7 +4,6 @@ using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using System.Collections.Generic;
 using DBServices.PMS;
-using ImportExport.Managers.Converters.OldVersionConverter;
 
 namespace ImportExport.Managers.Converters
 {

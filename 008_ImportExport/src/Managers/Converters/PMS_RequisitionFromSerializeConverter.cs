@@ -4,7 +4,6 @@ using DBServices.EI.Import;
 using ImportExport.Managers.Import;
 using DBServices;
 using ImportExport.SerializableEntities;
-using ImportExport.Resources;
 using DBServices.PMS.Requisition;
 using DBServices.PMS;
 

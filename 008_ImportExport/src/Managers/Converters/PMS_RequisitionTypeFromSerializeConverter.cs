@@ -4,7 +4,6 @@ using DBServices.PMS.Requisition;
 using ImportExport.Managers.Converters.FileContentConverter;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
-using ImportExport.SerializableEntities.Converters;
 
 namespace ImportExport.Managers.Converters
 {

@@ -1,5 +1,4 @@
 using DBServices.PMS;
-using ImportExport.Managers.Converters.Common;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using System.Collections.Generic;

@@ -2,16 +2,13 @@ using System.Collections.Generic;
 using System.Linq;
 
 using DBServices;
-using DBServices.DB;
-using DBServices.EiWrapper;
-using DBServices.Managers;
+using static DBServices.DB;
 using DBServices.UsualEntity;
 
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using BaseLib;
 using DBServices.EI.Import;
-using DBServices.Commands;
 
 namespace ImportExport.Managers.Converters
 {

@@ -5,13 +5,7 @@ using DBServices.PMS.Requisition;
 using DBServices.EI.Export;
 using DBServices.EI.Import;
 using ImportExport.SerializableEntities;
-using DataExport;
-using DataIO.FileWorkers;
 using ImportExport.Managers.Import;
-using DataIO.Logging;
-using DBServices.PMS.PMSBinary;
-using ImportExport.Managers.Converters.OldVersionConverter;
-using ImportExport.Managers.Import.Helpers;
 
 namespace ImportExport.Managers.Converters
 {

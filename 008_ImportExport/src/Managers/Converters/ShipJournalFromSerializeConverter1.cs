@@ -4,7 +4,7 @@ using DBServices.EI.Import;
 using ImportExport.SerializableEntities;
 using DBServices.Files;
 using DBServices.UsualEntity;
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 
 namespace ImportExport.Managers.Converters
 {

@@ -1,16 +1,12 @@
 using System.Collections.Generic;
 
 using DBServices;
-using DBServices.DB;
-using DBServices.Managers;
-using DBServices.ExportImportManagers;
-using DBServices.EiWrapper;
+using static DBServices.DB;
 
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
 using BaseLib;
 using DBServices.EI.Import;
-using DBServices.PMS.Records;
 
 namespace ImportExport.Managers.Converters
 {

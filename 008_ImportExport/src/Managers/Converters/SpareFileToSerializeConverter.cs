@@ -7,7 +7,7 @@ using DBServices.PMS;
 using DBServices.UsualEntity;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
-using ImportExport.Services.ModuleSettings;
+using static ImportExport.Services.ModuleSettings;
 using Shared;
 
 namespace ImportExport.Managers.Converters

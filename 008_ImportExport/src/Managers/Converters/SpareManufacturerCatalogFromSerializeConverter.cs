@@ -3,7 +3,6 @@ using BaseLib;
 using DBServices.PMS;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
-using ImportExport.Managers.Converters.OldVersionConverter;
 
 namespace ImportExport.Managers.Converters
 {

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 
 using DBServices;
-using DBServices.DB;
-using DBServices.Managers;
-using DBServices.ExportImportManagers;
-using DBServices.EiWrapper;
+using static DBServices.DB;
 
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
@@ -12,16 +9,11 @@ using BaseLib;
 
 using DBServices.UsualEntity;
 using DBServices.EI.Import;
-using ImportExport.Managers.Import.AdditionalComplexConfigGetters;
 
 using DBServices.PMS;
-using DBServices.PMS.Records;
 using DBServices.PMS.Requisition;
-using DBServices.UsualEntity.Components;
-using ImportExport.Inspections;
 using ImportExport.Managers.Converters.OwnedFile;
 
-using DBServices.PMS.LetterDependence;
 
 namespace ImportExport.Managers.Converters
 {

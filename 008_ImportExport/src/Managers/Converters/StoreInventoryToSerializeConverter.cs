@@ -2,7 +2,6 @@ using System.CodeDom;
 using System.Collections.Generic;
 
 using DBServices;
-using DBServices.EiWrapper;
 using DBServices.UsualEntity;
 using DBServices.PMS;
 
@@ -10,9 +9,7 @@ using ImportExport.SerializableEntities;
 using BaseLib;
 using DBServices.EI.Export;
 using DBServices.EI.Import;
-using Shared.ClassExtensions;
 using DBServices.EI.Export.Exporters;
-using DBServices.Commands;
 using ImportExport.Managers.Converters.OwnedFile;
 
 namespace ImportExport.Managers.Converters

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 using DBServices.EDM;
 using DBServices.PMS;
 using ImportExport.SerializableEntities;

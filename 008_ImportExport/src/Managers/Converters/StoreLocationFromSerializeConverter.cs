@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using DBServices;
-using PMS;
-using PMS.UsualEntity;
 using UIMessager.Services.Message;
 using DBServices.PMS;
-using ModuleHelper;
 
 namespace ImportExport.Managers.Converters
 {

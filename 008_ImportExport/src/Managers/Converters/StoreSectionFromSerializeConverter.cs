@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using DBServices.EI.Import;
 using DBServices.PMS;
-using DBServices.PMS.TransformerData;
 using ImportExport.Managers.Import;
-using ImportExport.Managers.Converters.OldVersionConverter;
 using ImportExport.Managers.Import.Paginators;
 using ImportExport.SerializableEntities;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using BaseLib;
-using DBServices.Services.Migrations;
 using ImportExport.SerializableEntities;
 
 namespace ImportExport.Managers.CorrectBugs

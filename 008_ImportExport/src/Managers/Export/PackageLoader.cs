@@ -92,8 +92,8 @@ namespace ImportExport.Managers.Export
         {
             if (BaseLib.AppManager.CommonInfo.Module_IsShip)
             {
-                Package.ShipNumber = Module.CurrentShip.Number;
-                Package.ShipName = Module.CurrentShip.Name;
+                Package.ShipNumber = Shared.Module.CurrentShip.Number;
+                Package.ShipName = Shared.Module.CurrentShip.Name;
             }
             else
             {

@@ -1,7 +1,6 @@
 using System;
 using ImportExport.SerializableEntities;
 using BaseApplicationClasses;
-using BaseAppClasses;
 using BaseLib;
 using DBServices.EI.Services;
 

@@ -1,17 +1,11 @@
 using DBServices;
-using DBServices.UI;
 
 using BaseLib;
 using System.Windows.Forms;
 
 using ImportExport.UI;
 using ImportExport.SerializableEntities;
-using DBServices.SummaryReport;
-using DBServices.EiWrapper;
 using Shared;
-using Shared.ClassExtensions;
-using DBServices.ADE;
-using DBServices.ADE.Helpers;
 using DBServices.UsualEntity;
 
 namespace ImportExport.Managers.Import

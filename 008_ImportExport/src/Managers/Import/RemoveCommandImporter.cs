@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DBServices.EI.Import;
 using ImportExport.SerializableEntities;
-using BaseLib.Exceptions;
 using DBServices.EI.Import.Importers;
 
 namespace ImportExport.Managers.Import

@@ -6,7 +6,7 @@ using BaseApplicationClasses;
 using BaseLib;
 using DBServices.UsualEntity;
 using ImportExport.Managers.ADE;
-using ImportExport.Services.ModuleSettings;
+using static ImportExport.Services.ModuleSettings;
 using ImportExport.SerializableEntities;
 using ImportExport.UI;
 

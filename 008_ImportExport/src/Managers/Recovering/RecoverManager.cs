@@ -63,7 +63,7 @@ namespace ImportExport.Managers.Recovering
             if (!string.IsNullOrEmpty(path))
             {
                 AppManager.WriteLog(string.Format("Start loading of EMERGENCY_RECONSTRUCTION_PACKAGE ({0})...", path));
-                importManager = new ImportManager(Module.CurrentShip.Number, Module.CurrentShipId, path, true);
+                importManager = new ImportManager(Shared.Module.CurrentShip.Number, Shared.Module.CurrentShipId, path, true);
                 return importManager.Error == ErrorTypeOnPrepareImport.None;
             }
             importManager = (ImportManager) null;
@@ -112,7 +112,7 @@ namespace ImportExport.Managers.Recovering
                     defaultUser = UI_User.GetUserByLogin(RESTORE_USER_NAME);
                 if (defaultUser.LogIn(false))
                 {
-                    Module.SetUserAndAccess(defaultUser);
+                    Shared.Module.SetUserAndAccess(defaultUser);
                     return true;
                 }
                 flag1 = false;

@@ -11,7 +11,6 @@ using BaseLib;
 using DBServices;
 using DBServices.UsualEntity;
 using BaseLib.AdditionalTypes;
-using BaseLib.MigratedCode;
 using UIMessager.Services;
 using UIMessager.Services.Message;
 using UIMessager.Forms;

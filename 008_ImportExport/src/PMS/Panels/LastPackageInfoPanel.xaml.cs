@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using DBServices.UsualEntity;
 using ImportExport.Managers;
 using BaseApplicationClasses;
-using BaseAppClasses;
 using Shared;
 using UIMessager.Services.Message;
 

@@ -5,7 +5,6 @@ using Microsoft.Practices.Prism.Commands;
 using ImportExport.UI;
 using ImportExport.Managers.ADE;
 using System.Linq;
-using ImportExport.Managers.ADE.Server;
 using Message = UIMessager.Services.Message;
 using ImportExport.Managers;
 using ImportExport.Services;

@@ -1,23 +1,11 @@
 using System;
 using System.Collections.Generic;
-using BaseLib.Commands;
 using ImportExport.Managers;
 using ImportExport.Managers.ADE;
 using ImportExport.Managers.MultipleImportExport;
-using ImportExport.Managers.Progress;
 using ImportExport.Properties;
-using ImportExport.ViewModels.PackageVievers;
-using ImportExport.ViewModels.PackageVievers.Exp;
-using ImportExport.ViewModels.Progress;
-using ImportExport.ViewModels.Progress.RecordsInfo;
-using ImportExport.ViewModels.TransferWizard;
-using ImportExport.ViewModels.TransferWizard.Export;
 using UIMessager.Services.Message;
-using MsgBt = UIMessager.Services.Message.MsgButton.MessageBoxButton;
-using MsgRs = UIMessager.Services.Message.MsgButton.MessageBoxResult;
 using ImportExport.UI;
-using ImportExport.ViewModels.Service;
-using BaseLib.Views.MsgBoxButton;
 using System.Linq;
 
 namespace ImportExport.ViewModels.MultipleIE

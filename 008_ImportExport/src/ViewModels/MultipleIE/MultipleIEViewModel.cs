@@ -11,13 +11,11 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using Resources;
 using ViewModelBaseSolutions;
-using BaseLib.Enums;
 using ImportExport.UI;
 using Microsoft.Practices.Prism;
 using System.Collections.ObjectModel;
 using ImportExport.Services;
 using UIMessager.Services;
-using ImportExport.Services.DataAccess;
 using Shared;
 using ImportExport.Managers.MultipleImportExport;
 

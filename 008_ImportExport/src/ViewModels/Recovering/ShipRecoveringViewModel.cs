@@ -18,7 +18,6 @@ namespace ImportExport.ViewModels.Recovering
     using System.Windows;
     using ImportExport.Properties;
     using ImportExport.SerializableEntities;
-    using ImportExport.DataBaseManagers;
 
     /// <summary>
     /// Ship side: restores or creates the database, updates it, loads the recovery package and

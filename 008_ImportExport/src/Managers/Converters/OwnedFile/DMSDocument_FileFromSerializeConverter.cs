@@ -1,14 +1,9 @@
 using BaseLib;
 using DBServices;
-using DBServices.CountablePMSEntities;
 using DBServices.DMS;
 using DBServices.EI.Import;
 using DBServices.PMS;
-using DBServices.PMS_Countable;
 using ImportExport.SerializableEntities;
-using ImportExport.Managers.Converters.Custom.Converters.OwnedFile.Providers;
-using ImportExport.Managers.Converters.Custom.Converters.OwnedFile.Providers.From.Entity;
-using ImportExport.Managers.Converters.OldVersionConverter;
 using ImportExport.Managers.Import;
 
 namespace ImportExport.Managers.Converters.OwnedFile

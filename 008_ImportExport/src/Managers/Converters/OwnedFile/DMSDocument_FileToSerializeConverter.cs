@@ -1,8 +1,6 @@
 using DBServices.DMS;
 using DBServices.EI.Export;
-using ImportExport.Managers.Converters.Custom.Converters.OwnedFile.Providers.Base.Base;
 using ImportExport.SerializableEntities;
-using Converters.Exp_Imp.General.ToConverter;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {

@@ -2,9 +2,7 @@ using DBServices.DMS;
 using DBServices.EI;
 using DBServices.EI.Export;
 using DBServices.EI.Import;
-using DataIO.FileWorkers;
 using ImportExport.Managers.Import;
-using DataIO.Logging;
 using ImportExport.SerializableEntities;
 
 namespace ImportExport.Managers.Converters.OwnedFile

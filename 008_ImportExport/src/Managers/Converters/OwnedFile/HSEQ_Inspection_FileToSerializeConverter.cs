@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 using DBServices;
 using DBServices.Files;
 using DBServices.HSEQ;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DBServices.UsualEntity;
-using Resources.DBResources;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {

@@ -7,7 +7,6 @@ using DBServices.UsualEntity;
 
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
-using ImportExport.Managers.Converters.OldVersionConverter;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {

@@ -1,12 +1,11 @@
 using System;
 using System.Linq;
 using BaseLib;
-using ImportExport.Services.ModuleSettings;
+using static ImportExport.Services.ModuleSettings;
 using Shared;
 using System.IO;
 using ImportExport.Services;
 using DBServices.EI.Export;
-using DBServices.FileStructure;
 using DBServices.EI.Services;
 using DBServices.UsualEntity;
 using ImportExport.Managers.ADE;
@@ -105,7 +104,7 @@ namespace ImportExport.Managers.Export.PackageSaver
 
         public static string GetDefaultFileNameForCurrentShip(int packageNumber)
         {
-            return GetDefaultFileName(packageNumber, Module.CurrentShip.Name);
+            return GetDefaultFileName(packageNumber, Shared.Module.CurrentShip.Name);
         }
 
         private string GetDefaultFileName()
