@@ -1,5 +1,6 @@
 using System.Resources;
 using UIMessager.Services;
+using UIMessager.Services.UserMsgManager;
 
 namespace DMSModule.Services
 {

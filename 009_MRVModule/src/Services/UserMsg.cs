@@ -1,4 +1,5 @@
 using UIMessager.Services;
+using UIMessager.Services.UserMsgManager;
 
 namespace MRVModule.Services
 {

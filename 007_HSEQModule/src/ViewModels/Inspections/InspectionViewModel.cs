@@ -8,6 +8,7 @@ using System.Windows;
 using HSEQModule.UI;
 using HSEQModule.Properties;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using HSEQModule.ViewModels.Services;
 
 namespace HSEQModule.ViewModels.Inspections

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Linq;
 using Microsoft.Practices.Prism.Commands;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 
 using HSEQModule.Properties;
 using HSEQModule.UI;

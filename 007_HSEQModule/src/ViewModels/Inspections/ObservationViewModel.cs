@@ -25,7 +25,6 @@ using ViewModelBaseSolutions.UIEntityHelper.Files;
 using ReportsHelper;
 using System.Windows;
 using HSEQModule.UI;
-using UIMessager.PopUpMessages;
 using Resources;
 
 namespace HSEQModule.ViewModels.Inspections

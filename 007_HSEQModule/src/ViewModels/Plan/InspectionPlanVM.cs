@@ -260,7 +260,7 @@ namespace HSEQModule.ViewModels.Plan
 
         private void OnReport()
         {
-            ReportsHelper.ViewCreator.ReportInspectionPlanView_Show(YearVM.Year, CurrentInspectionName, PlanList);
+            ViewCreator.ReportInspectionPlanView_Show(YearVM.Year, CurrentInspectionName, PlanList);
         }
         #endregion
     }

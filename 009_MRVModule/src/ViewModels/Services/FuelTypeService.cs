@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Windows;
 using UI__Controls.MessageBoxUserControls;
 using UIMessager.Services.Message;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Model;
 using ViewModelBaseSolutions.Services;

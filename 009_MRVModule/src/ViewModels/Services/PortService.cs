@@ -10,7 +10,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using UI__Controls.MessageBoxUserControls;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Model;
 using ViewModelBaseSolutions.Services;

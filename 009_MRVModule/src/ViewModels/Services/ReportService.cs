@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UI__Controls.MessageBoxUserControls;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Model;
 using ViewModelBaseSolutions.Services;

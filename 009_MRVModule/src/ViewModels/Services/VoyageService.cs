@@ -5,7 +5,7 @@ using MRVModule.UI.VoyageManagement;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;

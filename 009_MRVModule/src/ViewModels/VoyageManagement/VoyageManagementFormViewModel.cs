@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Data;
 using UIMessager.Services.Message;
+using Message = UIMessager.Services.Message;
 
 namespace MRVModule.ViewModels.VoyageManagement
 {

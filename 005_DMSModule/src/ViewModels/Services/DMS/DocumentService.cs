@@ -7,7 +7,7 @@ using DBServices.Services;
 using DBServices.UsualEntity;
 using DMSModule.Services;
 using DMSModule.UI.DMS;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;

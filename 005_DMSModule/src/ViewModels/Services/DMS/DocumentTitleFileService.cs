@@ -3,7 +3,7 @@ using DBServices.DMS;
 using DBServices.Services;
 using DMSModule.Services;
 using DMSModule.UI.DMS;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
