@@ -8,6 +8,8 @@ using DBServices.PMS;
 using System.Transactions;
 using DBServices.EDM;
 using DBServices.Services;
+using DBServices.HSEQ;
+using DBServices.MRV;
 
 namespace DBServices
 {

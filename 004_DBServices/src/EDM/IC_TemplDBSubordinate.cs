@@ -4,6 +4,8 @@ using System.Linq.Expressions;
 
 
 using DBServices.UsualEntity;
+using DBServices.HSEQ;
+using DBServices.MRV;
 
 
 

@@ -10,6 +10,8 @@ using DBServices.EI.EntityLoaders.PMS.LogRecord;
 using DBServices.UsualEntity;
 using DBServices.EDM;
 using DBServices.Files;
+using DBServices.DMS;
+using DBServices.EI.EntityLoaders.DMS;
 
 namespace DBServices.EI
 {

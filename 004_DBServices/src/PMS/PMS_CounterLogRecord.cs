@@ -8,6 +8,10 @@ using System.ComponentModel;
 using DBServices.UsualEntity;
 using System.Linq.Expressions;
 using DBServices.EDM;
+using DBServices.PMS;
+using DBServices.HSEQ;
+using DBServices.MRV;
+using DBServices.Services;
 
 namespace DBServices.PMS
 {

@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
+using DBServices.CrewHours;
 
 namespace DBServices.UsualEntity
 {

@@ -8,6 +8,7 @@ using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;
 using DBServices.PMS.FileInfo;
 using DBServices.UsualEntity;
+using DBServices.DMS.FileInfo;
 
 namespace DBServices.EI.EntityLoaders.PMS
 {

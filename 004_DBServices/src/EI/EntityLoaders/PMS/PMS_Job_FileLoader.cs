@@ -12,6 +12,7 @@ using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.Files;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;
 using System.Linq.Expressions;
+using DBServices.DMS.FileInfo;
 
 namespace DBServices.EI.EntityLoaders.PMS
 {

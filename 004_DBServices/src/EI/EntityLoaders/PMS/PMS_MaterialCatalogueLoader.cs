@@ -8,6 +8,7 @@ using DBServices.EDM;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.EI.EntityLoaders.PMS;
 using DBServices.UsualEntity;
+using DBServices.DMS;
 
 
 namespace DBServices.EI.EntityLoaders.PMS

@@ -13,6 +13,7 @@ using DBServices.PMS.Requisition;
 using DBServices.UsualEntity;
 using DBServices.PMS.FileInfo;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;
+using DBServices.DMS;
 
 namespace DBServices.EI.EntityLoaders.PMS
 {

@@ -10,6 +10,7 @@ using BaseLib;
 using DBServices.EI.EntityLoaders.ILoaders.FileData;
 using DBServices.Files;
 using System.Linq.Expressions;
+using DBServices.DMS.FileInfo;
 
 namespace DBServices.EI.EntityLoaders.PMS
 {

@@ -9,6 +9,7 @@ using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.EI.EntityLoaders.PMS;
 using DBServices.UsualEntity;
 using DBServices.EI.EntityLoaders.UsualEntity;
+using DBServices.DMS;
 
 
 namespace DBServices.EI.EntityLoaders.UsualEntity

@@ -5,6 +5,7 @@ using System.Linq.Expressions;
 using DBServices.UsualEntity;
 using DBServices.EDM;
 using DBServices.Files;
+using DBServices.DMS.FileInfo;
 
 namespace DBServices.EI.EntityLoaders.ILoaders.FileData
 {
