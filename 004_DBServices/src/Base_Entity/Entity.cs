@@ -17,7 +17,7 @@ namespace DBServices
     /// context shared with a list (_listContext), which the list's owner disposes.
     /// </summary>
     [Serializable]
-    public abstract class Entity<TContext> : dbEntity where TContext : ObjectContext
+    public abstract class Entity<TContext> : dbEntity, IEntity where TContext : ObjectContext
     {
         #region Поля
 
