@@ -41,11 +41,9 @@ namespace DBSettings.Services
 
         private static void Analyze()
         {
-            var state = LoadState();
+            DBUpdatedState state;
+            var dbState = CheckAndUpdate(out state);
             DBUpdaterInfo = new DBUpdaterInfo() { DBUpdatedState = state };
-            var dbState = state == null ? DBStates.None : state.CheckDBState(AppManager.CommonInfo);
-            if (dbState == DBStates.DBVersionOldForProg || dbState == DBStates.DBUpdateFailed)
-                dbState = Update(state);
             if (DBUpdaterInfoChanged != null)
                 DBUpdaterInfoChanged();
 
@@ -66,13 +64,23 @@ namespace DBSettings.Services
         /// </summary>
         internal static bool UpdateDB()
         {
-            var state = LoadState();
+            DBUpdatedState state;
+            return CheckAndUpdate(out state) == DBStates.DBVersionActual;
+        }
+
+        /// <summary>
+        /// The database's state against the program, once it is updated where it is behind or its
+        /// last update broke off; None when it can't be read.
+        /// </summary>
+        private static DBStates CheckAndUpdate(out DBUpdatedState state)
+        {
+            state = LoadState();
             if (state == null)
-                return false;
+                return DBStates.None;
             var dbState = state.CheckDBState(AppManager.CommonInfo);
             if (dbState == DBStates.DBVersionOldForProg || dbState == DBStates.DBUpdateFailed)
                 dbState = Update(state);
-            return dbState == DBStates.DBVersionActual;
+            return dbState;
         }
 
         private static DBUpdatedState LoadState()
