@@ -8,7 +8,7 @@ namespace DBServices.UsualEntity
     /// <summary>
     /// Пользователь программы (общая база)
     /// </summary>
-    public class User : C_Entity
+    public partial class User : C_Entity
     {
         internal static string EntitySetName { get { return "C_Users"; } }
         internal static string EntityName { get { return "C_User"; } }
