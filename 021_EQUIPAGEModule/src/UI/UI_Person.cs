@@ -1,4 +1,5 @@
 using DBServices.UsualEntity;
+using MVVMHelper.Validators;
 using ViewModelBaseSolutions.UIEntityHelper;
 
 namespace EQUIPAGEModule.UI
@@ -47,6 +48,19 @@ namespace EQUIPAGEModule.UI
         {
             get { return _IsOnBoard; }
             set { _IsOnBoard = value; RaisePropertyChanged(() => IsOnBoard); }
+        }
+
+        public override string this[string columnName]
+        {
+            get
+            {
+                switch (columnName)
+                {
+                    case "Name": return ValidatorVM.String_CheckOnEmpty(Name);
+                    case "IdRank": return ValidatorVM.SelectedId_CheckOnEmpty(IdRank);
+                    default: return null;
+                }
+            }
         }
 
         public override string ToString()

@@ -1,4 +1,5 @@
 using DBServices.UsualEntity;
+using MVVMHelper.Validators;
 using ViewModelBaseSolutions.UIEntityHelper;
 
 namespace EQUIPAGEModule.UI
@@ -30,6 +31,11 @@ namespace EQUIPAGEModule.UI
         {
             get { return _entity.IsResponsible; }
             set { _entity.IsResponsible = value; RaisePropertyChanged(() => IsResponsible); }
+        }
+
+        public override string this[string columnName]
+        {
+            get { return columnName == "Name" ? ValidatorVM.String_CheckOnEmpty(Name) : null; }
         }
 
         public override string ToString()

@@ -144,9 +144,9 @@ namespace EQUIPAGEModule.ViewModels
 
         private void OnSave()
         {
-            if (string.IsNullOrWhiteSpace(SelectedPerson.Name) || SelectedPerson.IdRank <= 0)
+            if (!SelectedPerson.IsValid())
             {
-                MsgInformation.Show(global::Resources.Properties.Resources.txtEnterData);
+                MsgInformation.Show(SelectedPerson.Error);
                 return;
             }
             bool wasChanged;

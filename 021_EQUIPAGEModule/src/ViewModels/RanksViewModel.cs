@@ -61,9 +61,9 @@ namespace EQUIPAGEModule.ViewModels
 
         private void OnSave()
         {
-            if (string.IsNullOrWhiteSpace(SelectedRank.Name))
+            if (!SelectedRank.IsValid())
             {
-                MsgInformation.Show(global::Resources.Properties.Resources.txtEnterData);
+                MsgInformation.Show(SelectedRank.Error);
                 return;
             }
             bool wasChanged;

@@ -7,6 +7,7 @@ using UI;
 using UIMessager.Services.Message;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Services;
+using ViewModelBaseSolutions.UIEntityHelper.Rank;
 
 namespace EQUIPAGEModule.ViewModels.Services
 {
@@ -37,6 +38,16 @@ namespace EQUIPAGEModule.ViewModels.Services
         {
             var ranks = new RankService().GetAll(Rank.Type.Responsible);
             return ranks == null ? new List<UI_Rank>() : ranks.Where(item => item.IsActive).ToList();
+        }
+
+        /// <summary>
+        /// "Not selected" first, then the crew ranks.
+        /// </summary>
+        public static List<UI_NonSelectedRank> GetCrewRanks_UIItems_WithNonSelectItem()
+        {
+            var list = new List<UI_NonSelectedRank> { new UI_NonSelectedRank(global::Resources.Properties.Resources.txtNotSelected) };
+            list.AddRange(GetCrewRanks().Select(item => new UI_NonSelectedRank(item.GetEntity())));
+            return list;
         }
 
         public static List<UI_Item<UI_Rank>> GetCrewRanks_UIItems_WithAllItem()
