@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using DBServices.UsualEntity;
+using ImportExport.Managers.Converters.OldVersionConverter;
 using ImportExport.Managers.Import;
 using ImportExport.Properties;
 using DBServices.EI.Services;

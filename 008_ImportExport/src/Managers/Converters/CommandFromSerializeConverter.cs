@@ -4,6 +4,7 @@ using BaseLib;
 using DBServices;
 using DBServices.EI.Import;
 using DBServices.UsualEntity;
+using ImportExport.Managers.Converters.OldVersionConverter;
 using ImportExport.Managers.Converters.OwnedFile;
 using ImportExport.Managers.Import;
 using ImportExport.Managers.Import.Paginators;

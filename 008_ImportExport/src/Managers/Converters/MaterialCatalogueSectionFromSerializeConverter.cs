@@ -3,6 +3,7 @@ using DBServices.PMS;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
 using System.Collections.ObjectModel;
+using ImportExport.Managers.Converters.OldVersionConverter;
 using DBServices.EI.Export;
 using ImportExport.Managers.Import.Paginators;
 

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using DBServices.EI.Import;
 using DBServices.PMS;
 using ImportExport.Managers.Import;
+using ImportExport.Managers.Converters.OldVersionConverter;
 using ImportExport.Managers.Import.Paginators;
 using ImportExport.SerializableEntities;
 

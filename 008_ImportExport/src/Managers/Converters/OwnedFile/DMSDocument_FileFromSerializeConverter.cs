@@ -1,3 +1,4 @@
+using ImportExport.Managers.Converters.OldVersionConverter;
 using BaseLib;
 using DBServices;
 using DBServices.DMS;

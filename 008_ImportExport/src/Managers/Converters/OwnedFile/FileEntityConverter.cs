@@ -10,6 +10,7 @@ using DBServices;
 using DBServices.UsualEntity;
 using DBServices.PMS.Requisition;
 using ImportExport.Managers.Import;
+using ImportExport.Managers.Converters.OldVersionConverter;
 using DBServices.PMS;
 using ImportExport.Managers.OwnedFile;
 

@@ -5,6 +5,7 @@ using DBServices.PMS.Requisition;
 using ImportExport.Managers.Import;
 using DBServices.UsualEntity;
 using ImportExport.Managers.OwnedFile;
+using ImportExport.Managers.Converters.OldVersionConverter;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {

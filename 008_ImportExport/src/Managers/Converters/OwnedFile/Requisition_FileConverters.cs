@@ -7,6 +7,7 @@ using DBServices.UsualEntity;
 
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
+using ImportExport.Managers.Converters.OldVersionConverter;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {
