@@ -13,12 +13,6 @@ using ViewModelBaseSolutions.UIEntityHelper.Files;
 namespace HSEQModule.UI
 {
     /// <summary>
-    /// Only Edit and ReadyForExport are written to the entity's InspState (0 and 1); the two
-    /// observation states live only in this view model.
-    /// </summary>
-    public enum UI_InspectionState { Edit, ReadyForExport, ObservationClosing, ObservationsClosed }
-
-    /// <summary>
     /// View model over HSEQ_Inspection: wraps the inspector, inspection name, ship, observations
     /// and files, and validates the fields the edit form binds.
     /// </summary>
