@@ -7,7 +7,6 @@ using BaseLib;
 using DBServices.UsualEntity;
 using Microsoft.Practices.Prism.Commands;
 using UI;
-using ViewSolutions.ViewInterfaces;
 using HSEQModule.Views;
 using HSEQModule.Views.Inspections;
 using HSEQModule.Views.Plan;

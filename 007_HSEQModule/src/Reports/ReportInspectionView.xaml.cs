@@ -2,7 +2,6 @@ using BaseLib;
 using DBServices.HSEQ;
 using HSEQModule.UI;
 using HSEQModule.ViewModels.Services;
-using Microsoft.Practices.Prism.Mvvm;
 using ReportsHelper;
 using System;
 using System.Linq;

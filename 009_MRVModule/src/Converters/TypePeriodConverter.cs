@@ -1,4 +1,3 @@
-using MRVModule.Utilites;
 using System;
 
 namespace MRVModule.Converters

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Shared;
 using BaseLib;
 using BaseLib.AdditionalTypes;
-using MRVModule.ViewModels.Voyage;
 using DBServices.MRV;
 using System.Windows.Markup;
 using ViewModelBaseSolutions;

@@ -1,9 +1,7 @@
 using DBServices;
 using DBServices.DMS;
-using DBServices.Helpers;
 using UI;
 using BaseLib.AdditionalTypes;
-using ViewModelBaseSolutions.BaseViewModels;
 using ViewModelBaseSolutions.UIEntityHelper;
 using System.Linq.Expressions;
 using System.Windows.Controls;

@@ -2,7 +2,6 @@ using ViewModelBaseSolutions;
 using ViewModelBaseSolutions.ModifyVM;
 using HSEQModule.UI.Directories;
 using HSEQModule.ViewModels.Services;
-using DBServices.Others;
 
 namespace HSEQModule.ViewModels.Directories
 {

@@ -13,7 +13,6 @@ using UI;
 using ViewModelBaseSolutions.FlieVM.CheckedTFileItemCollection;
 using ViewModelBaseSolutions.ModifyVM;
 using ViewModelBaseSolutions.UIEntityHelper.Files;
-using ViewModelBaseSolutions.UIEntityHelper.Rank;
 
 namespace HSEQModule.ViewModels.Inspections
 {

@@ -7,7 +7,6 @@ using HSEQModule.UI.Directories;
 using UIMessager.Services.Message;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Services;
-using ViewModelBaseSolutions.Services.UserMessager;
 using ViewModelBaseSolutions.UIEntityHelper;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using DBServices.Factory;
 using DBServices;
 
 namespace HSEQModule.Views.Inspections

@@ -6,8 +6,6 @@ using DBServices.UsualEntity;
 using Microsoft.Practices.Prism.Commands;
 using HSEQModule.UI;
 using UI;
-using ViewSolutions.ViewInterfaces;
-using ViewSolutions.ViewModels;
 using HSEQModule.ViewModels.Inspections;
 
 namespace HSEQModule.Views.Inspections

@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using DBServices;
-using DBServices.Factory;
-using DBServices.FilterObjects;
 using DBServices.UsualEntity;
 using HSEQModule.ViewModels.Inspections;
 

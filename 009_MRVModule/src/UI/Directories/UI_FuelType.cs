@@ -1,8 +1,6 @@
 using DBServices.EDM;
-using MRVModule.UI.Directories.DirectoryItems;
 using DBServices.MRV;
 using MVVMHelper.Validators;
-using MVVMHelper.ViewModels.UIEntityHelper;
 using DBServices;
 using System;
 using System.Linq.Expressions;

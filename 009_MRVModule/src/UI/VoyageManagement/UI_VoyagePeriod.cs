@@ -1,7 +1,6 @@
 using MRVModule.UI.Directories;
 using DBServices.MRV;
 using MVVMHelper.Validators;
-using MVVMHelper.ViewModels.UIEntityHelper;
 using System;
 using System.Collections.Generic;
 using DBServices;

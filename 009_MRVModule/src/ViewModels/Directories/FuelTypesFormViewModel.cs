@@ -18,7 +18,6 @@ using ViewModelBaseSolutions.ModifyVM;
 using ViewModelBaseSolutions.UIEntityHelper;
 using UIMessager.Services.Message;
 using UIMessager.Properties;
-using MRVModule.Utilites;
 using MRVModule.Properties;
 
 

@@ -16,7 +16,6 @@ using BaseLib.Services;
 using System.Xml.Serialization;
 using ViewModelBaseSolutions.ModifyVM;
 using ViewModelBaseSolutions.UIEntityHelper;
-using ViewModelBaseSolutions.Filters;
 using UIMessager.Services.Message;
 using UIMessager.Properties;
 using MRVModule.Properties;

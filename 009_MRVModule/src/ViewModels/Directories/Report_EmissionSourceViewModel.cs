@@ -17,9 +17,7 @@ using System.Xml.Serialization;
 using Shared;
 using UIMessager.Services.Message;
 using UIMessager.Properties;
-using MRVModule.Utilites;
 using MRVModule.Properties;
-using MRV;
 
 
 namespace MRVModule.ViewModels.Directories

@@ -6,11 +6,9 @@ using MRVModule.UI.Directories;
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using UI__Controls.MessageBoxUserControls;
 using UIMessager.Services.Message;
 using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
-using ViewModelBaseSolutions.Model;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 

@@ -4,10 +4,8 @@ using MRVModule.UI.Directories;
 using System;
 using System.Collections.Generic;
 using System.Text;
-using UI__Controls.MessageBoxUserControls;
 using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
-using ViewModelBaseSolutions.Model;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 

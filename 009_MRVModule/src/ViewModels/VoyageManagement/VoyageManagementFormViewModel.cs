@@ -3,7 +3,6 @@ using BaseLib.AdditionalTypes;
 using ImportExport;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using MRVModule.Helpers;
 using MRVModule.Settings;
 using MRVModule.UI.VoyageManagement;
 using MRVModule.ViewModels.Services;

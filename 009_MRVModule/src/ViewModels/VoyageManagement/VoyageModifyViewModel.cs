@@ -5,7 +5,6 @@ using Microsoft.Practices.Prism.Commands;
 using MRVModule.UI.Directories;
 using MRVModule.UI.VoyageManagement;
 using MRVModule.ViewModels.Services;
-using MRVModule.ViewModels.VoyageManagement.VoyagePeriodManagement;
 using Shared;
 using System;
 using System.Collections.Generic;
@@ -13,10 +12,7 @@ using System.Linq;
 using System.Windows;
 using UI;
 using ViewModelBaseSolutions.ModifyVM;
-using MRVModule.ViewModels.VoyageManagement.VoyagePeriodManagement.ModifyViewModels;
-using MRVModule.UI.RequirementBase;
 using ViewModelBaseSolutions.UIEntityHelper;
-using ViewModelBaseSolutions.ViewModelHelper.ModifyingHelper;
 using Properties = MRVModule.Properties;
 
 namespace MRVModule.ViewModels.VoyageManagement

@@ -1,8 +1,6 @@
 using System;
 using DMSModule.UI.DMS;
-using ViewModelBaseSolutions.CommonVMHelper;
 using ImportExport.ViewModels;
-using DMSModule.ViewModels.DMS.DocumentationManagement;
 using MVVMHelper;
 using MVVMHelper.Extensions;
 using DMSModule.ViewModels.Services.DMS;

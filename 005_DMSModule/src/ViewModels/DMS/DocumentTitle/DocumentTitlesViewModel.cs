@@ -3,7 +3,6 @@ using DMSModule.UI.DMS;
 using DMSModule.ViewModels.DMS.DocumentManagement;
 using DMSModule.ViewModels.Services.DMS;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.ViewModel;
 using Microsoft.Win32;
 using System;

@@ -1,7 +1,3 @@
-using DMSModule.Model.Permission;
-using DMSModule.Model.References;
-using DMSModule.UI.DMS.Search_;
-using DMSModule.ViewModels.References.Service;
 using DMSModule.ViewModels.Services.SMS;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;

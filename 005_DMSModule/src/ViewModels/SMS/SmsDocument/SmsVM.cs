@@ -7,8 +7,6 @@ using DMSModule.Views.SMS;
 using MVVMHelper.WindowExtension;
 using Shared.UI.Vessel;
 using Shared.ViewModels.Services.Vessel;
-using Shared.ViewModels.VesselSearch;
-using Shared.Views.VesselSearch;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using DBServices;
-using DMSModule.Model.Permission;
 using DMSModule.ViewModels.DMS;
 using DMSModule.ViewModels.DMS.DocumentManagement;
 using ReportsHelper;

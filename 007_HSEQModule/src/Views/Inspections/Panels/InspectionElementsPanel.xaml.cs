@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using ViewSolutions.ViewInterfaces;
 
 namespace HSEQModule.Views.Inspections.Panels
 {

@@ -5,8 +5,6 @@ using DBServices.UsualEntity;
 using Microsoft.Practices.Prism.Commands;
 using HSEQModule.UI;
 using UI;
-using ViewSolutions.ViewInterfaces;
-using ViewSolutions.ViewModels;
 
 namespace HSEQModule.Views.Inspections.Panels
 {

@@ -11,7 +11,6 @@ using MRVModule.ViewModels.Services;
 using DBServices;
 using BaseLib.AdditionalTypes;
 using Shared;
-using MRVModule.Popups;
 using UIMessager.Services.UserMsgManager;
 using BaseLib;
 using BaseLib.Services;

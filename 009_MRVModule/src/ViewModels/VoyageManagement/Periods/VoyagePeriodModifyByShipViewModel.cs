@@ -2,7 +2,6 @@ using BaseLib.Services;
 using DBServices;
 using DBServices.MRV;
 using MRVModule.Converters;
-using MRVModule.Exceptions;
 using MRVModule.Properties;
 using MRVModule.UI.Directories;
 using MRVModule.UI.VoyageManagement;
