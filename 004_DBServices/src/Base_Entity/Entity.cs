@@ -17,7 +17,7 @@ namespace DBServices
     /// context shared with a list (_listContext), which the list's owner disposes.
     /// </summary>
     [Serializable]
-    public abstract class Entity<TContext> : dbEntity where TContext : ObjectContext
+    public abstract class Entity<TContext> : dbEntity, IEntity where TContext : ObjectContext
     {
         #region Поля
 
@@ -279,6 +279,18 @@ namespace DBServices
             ExecuteInTransaction(list => result = SaveInTransact(ref list));
             ResetPropertiesValuesChanged();
             return result;
+        }
+
+        /// <summary>
+        /// Adds the object in its own context and saves it at once with the given options (inside
+        /// the caller's transaction, if any); the context stays with the object.
+        /// </summary>
+        public void Add(SaveOptions options)
+        {
+            TContext context = EnsureContext();
+            context.AddObject(EntitySetName, _entityObj);
+            context.SaveChanges(options);
+            ResetPropertiesValuesChanged();
         }
 
         public bool Save(SaveOptions options)

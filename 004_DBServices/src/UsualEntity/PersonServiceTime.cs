@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
+using DBServices.CrewHours;
 
 namespace DBServices.UsualEntity
 {
@@ -75,7 +76,7 @@ namespace DBServices.UsualEntity
             return res;
         }
 
-        public override ChangingEntitySpecificity Specificity
+        internal override ChangingEntitySpecificity Specificity
         {
             get
             {
