@@ -22,7 +22,6 @@ using PMSModule.Properties;
 
 using DBServices.UsualEntity;
 using DBServices.PMS;
-using DBServices.PMS.ForXAML;
 
 
 

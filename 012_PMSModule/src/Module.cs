@@ -1,5 +1,5 @@
 using ImportExport.ViewModels;
-using PMSCompanySetting;
+using static PMSModule.PMSCompanySetting;
 using PMSModule.Managers;
 using PMSModule.ViewModels;
 using PMSModule.ViewModels.MainForm;

@@ -6,7 +6,6 @@ using System.Windows;
 using BaseLib;
 using DBServices;
 using DBServices.PMS;
-using DBServices.PMS.Exceptions;
 using DBServices.EDM;
 using PMSModule.ViewModels.Services.Directories;
 using Shared;

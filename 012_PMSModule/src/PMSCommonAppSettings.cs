@@ -1,7 +1,5 @@
 using System.Xml.Serialization;
 using BaseLib;
-using PMSCompanySetting.FormulaCalcNumberApproximalRepeatEveryCount;
-using ReportManagerHelper;
 using DBServices.PMS;
 using DBServices.UsualEntity;
 

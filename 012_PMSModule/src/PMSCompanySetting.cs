@@ -1,4 +1,3 @@
-using PMSModule.UI.CompanySettings;
 using PMSModule.ViewModels.Services.CompanySetting;
 
 namespace PMSModule

@@ -3,18 +3,14 @@ using Converters;
 using DBServices;
 using DBServices.EDM;
 using DBServices.PMS;
-using DBServices.Service;
 using DBServices.UsualEntity;
 using ImportExport;
-using Microsoft.Practices.Prism.Regions;
-using PMSModule.Forms.Fleet.FleetTree;
 using PMSModule.Forms.Fleet.VesselCatalogue;
 using PMSModule.Forms.Templates;
 using PMSModule.Properties;
 using Resources.Properties;
 using ReportsHelper;
 using Shared;
-using Shared.Module;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -23,9 +19,8 @@ using System.Windows;
 using System.Windows.Controls;
 using UIMessager;
 using UIMessager.Services;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
-using ViewSolutions.DataGridViewModel;
 
 namespace PMSModule
 {

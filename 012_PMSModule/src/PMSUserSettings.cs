@@ -1,6 +1,5 @@
 using BaseLib.Services;
 using DBServices.PMS;
-using PMSModule.ViewModels.PMS.Nomenclature;
 using PMSModule.ViewModels.Services;
 using PMSModule.ViewModels.Services.CompanySetting;
 using System;

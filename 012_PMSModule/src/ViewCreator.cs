@@ -6,8 +6,6 @@ using DBServices;
 using DBServices.PMS;
 using PMSModule.Forms.MainForm.Settings;
 using PMSModule.Forms.Requisitions.RequisitionHistory;
-using PMSModule.Forms.Requisitions.RequisitionItem;
-using PMSModule.Forms.Requisitions.RequisitionItem.RequisitionItemJob;
 using PMSModule.Reports;
 using PMSModule.Reports.Requisitions;
 using PMSModule.UI.Requisition;

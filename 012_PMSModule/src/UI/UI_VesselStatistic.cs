@@ -7,7 +7,6 @@ using UIMessager;
 using DBServices.PMS;
 using DBServices.UsualEntity;
 using DMSModule.ViewModels.Services.DMS;
-using DMSModule.ViewModels.Services.DMS.Models;
 using HSEQModule.ViewModels.Services;
 
 using EQUIPAGEModule.UI;

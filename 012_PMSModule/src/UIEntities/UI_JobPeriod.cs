@@ -4,7 +4,6 @@ namespace PMSModule.UIEntities
     using DBServices;
     using DBServices.EDM;
     using DBServices.PMS;
-    using Shared.Resources.Generators;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

@@ -1,21 +1,14 @@
-using BaseApplicationClasses.Security;
 using DBServices.PMS;
 using DBServices.UsualEntity;
 using EQUIPAGEModule.UI;
-using HSEQModule.UI.UIM;
-using Microsoft.Practices.Prism.Regions;
 using PMSModule.UI.Directories;
-using PMSModule.UI.Directories.Engines;
 using PMSModule.UI.Requisition;
-using PMSModule.UIMessages;
 using PMSModule.ViewModels;
-using PMSModule.ViewModels.Requisition;
 using Shared;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using UMessage = Resources.Messages.Messages;
 
 namespace PMSModule.UIEntities
 {

@@ -1,7 +1,6 @@
 using BaseLib.AdditionalTypes;
 using BaseLib.Services;
 using DBServices.PMS;
-using HSEQModule.UI.UIM;
 using Microsoft.Practices.Prism.Commands;
 using PMSModule.UI.Directories;
 using Shared;

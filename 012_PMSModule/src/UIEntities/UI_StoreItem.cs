@@ -2,16 +2,9 @@
 
 using System;
 using System.Linq.Expressions;
-using DBServices.Attributes;
 using DBServices.PMS;
-using PMSModule.UI.HierarchyItems;
-using ReportsHelper.NumberToWords;
-using ReportsHelper.RussianNumericExtension;
 using Resources;
-using UsualLibEntities;
 using ViewModelBaseSolutions;
-using ViewModelBaseSolutions.Attributes;
-using ViewModelBaseSolutions.UIResources;
 using IChangeInfo = DBServices.IChangeInfo;
 
 #endregion

@@ -1,7 +1,6 @@
 using DBServices;
 using DBServices.PMS;
 using DBServices.UsualEntity;
-using PMSModule.UI.StoreSelectedForShip;
 using Shared;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Windows.Media.Animation;
 using PMSModule.ViewModels;
 using ViewModelBaseSolutions;
 using PMSModule.ViewModels.MainForm;
-using Shared.Module;
 using BaseLib;
 using DBServices.PMS;
 namespace PMSModule.Forms.MainForm

@@ -1,7 +1,6 @@
 using DBServices;
 using DBServices.EDM;
 using DBServices.PMS;
-using MVVMHelper.ViewModelBase;
 using PMSModule.UIEntities;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using DBServices;
 using DBServices.EDM;
-using MVVMHelper.ViewModelBase;
 using PMSModule.UIEntities;
 using System.Linq.Expressions;
 using ViewModelBaseSolutions.UIEntityHelper;

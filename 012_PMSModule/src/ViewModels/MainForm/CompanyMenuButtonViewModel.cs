@@ -4,7 +4,7 @@ using System.Windows;
 
 using Microsoft.Practices.Prism.ViewModel;
 using Microsoft.Practices.Prism.Commands;
-using BaseLib.CommonProgrammInfo;
+using static BaseLib.CommonProgrammInfo;
 using DBServices.UsualEntity;
 
 namespace PMSModule.ViewModels.MainForm

@@ -1,8 +1,5 @@
-using DBServices.Settings;
 using Microsoft.Practices.Prism.ViewModel;
 using PMSModule.ViewModels.Services.Jobs;
-using PMSModule.ViewModels.Services.Settings;
-using PMSModule.ViewModels.SettingsShip;
 using System;
 using System.Linq;
 using System.Text;

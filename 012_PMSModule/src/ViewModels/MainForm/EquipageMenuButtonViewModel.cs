@@ -1,4 +1,3 @@
-using EQUIPAGEModule.ViewModels.MarineConvention;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using System.Windows;

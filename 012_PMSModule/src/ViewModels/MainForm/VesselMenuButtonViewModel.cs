@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using BaseLib;
-using BaseLib.ViewSolutions.Classes;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using Resources.Properties;

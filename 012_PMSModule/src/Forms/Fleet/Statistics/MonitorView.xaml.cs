@@ -1,4 +1,3 @@
-using Microsoft.Practices.Prism.Regions;
 using PMSModule.Forms.Fleet.VesselCatalogue.Counter;
 using System.Windows;
 

@@ -4,11 +4,9 @@ using UIMessager;
 using UIMessager.Services.Message;
 using UIMessager.Services.UserMsgManager;
 using BaseLib;
-using PMSModule.Forms.Fleet.Statistics.Helpers;
 using DBServices.PMS;
 using DBServices;
 using DBServices.EDM;
-using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Shared;
 
 namespace PMSModule.Forms.Fleet.Statistics

@@ -1,5 +1,4 @@
 using BaseLib.Services;
-using BaseLib.Services.Default;
 using DBServices;
 using DBServices.UsualEntity;
 using PMSModule;
@@ -11,7 +10,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using UIMessager.Services.Message;
-using UIMessager.Services.UserMsg;
 
 namespace PMSModule.Forms.Panels.AttachedFiles
 {

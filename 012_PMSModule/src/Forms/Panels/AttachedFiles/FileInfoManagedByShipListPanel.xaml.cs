@@ -7,7 +7,6 @@ using System.Windows.Input;
 
 using Shared;
 using DBServices;
-using DBServices.DAO;
 using DBServices.EDM;
 using DBServices.Files;
 using PMSModule.Properties;

@@ -1,4 +1,3 @@
-using BaseApplicationClasses.ModuleClasses;
 using PMSModule.UI;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;

@@ -16,7 +16,6 @@ using CrewForm = EQUIPAGEModule.ViewCreator;
 using HSEQForms = HSEQModule.ViewCreator;
 using BaseLib;
 using BaseApplicationClasses.Helpers;
-using BaseApplicationClasses.ModuleClasses;
 using System.Windows;
 using EQUIPAGEModule.UI;
 using PMSModule.Forms.Store;

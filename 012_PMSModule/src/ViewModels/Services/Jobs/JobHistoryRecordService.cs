@@ -1,6 +1,5 @@
 using BaseLib;
 using BaseLib.AdditionalTypes;
-using BaseLib.Messages;
 using DBServices.PMS;
 using DBServices.PMS.Requisition;
 using DBServices.UsualEntity;
@@ -8,8 +7,6 @@ using PMSModule.UI;
 using PMSModule.UI.Job;
 using PMSModule.UI.Requisition;
 using PMSModule.UIEntities;
-using PMSModule.ViewModels.Requisition;
-using PMSModule.ViewModels.RequisitionServices;
 using Resources;
 using Shared;
 using System;

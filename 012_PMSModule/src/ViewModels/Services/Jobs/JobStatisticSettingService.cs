@@ -1,7 +1,7 @@
 using DBServices.PMS.Job;
 using PMSModule.UI.Job;
 using System;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Services;
 

@@ -1,7 +1,6 @@
 using DBServices;
 using DBServices.EDM;
 using DBServices.PMS;
-using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
 using Resources;
 using Resources.Services;
 using Resources.Validators;

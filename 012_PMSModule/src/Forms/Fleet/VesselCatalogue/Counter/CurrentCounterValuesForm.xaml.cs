@@ -11,7 +11,6 @@ using DBServices.PMS;
 using Shared.SpecialUnit;
 using DBServices;
 using Resources.Validators;
-using PMSModule.Forms.Fleet.PlannedMaintenanceSystem.JonPlanExecution;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
 {

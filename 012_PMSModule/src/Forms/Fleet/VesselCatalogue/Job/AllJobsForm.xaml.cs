@@ -1,14 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
-using BaseLib.ViewModelBase;
 using DBServices;
 using DBServices.EDM;
-using DBServices.PMS.EDM;
-using PMSModule.ModelShells.Fleet;
 using PMSModule.ViewModels;
 using PMSModule.ViewModels.Fleet.VesselCatalogue;
 using PMSModule.ViewModels.Fleet.VesselCatalogue.Job;
-using ShipModule.ViewModel;
 using UIMessager.Services.Message;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Job

@@ -1,15 +1,11 @@
-using System.Resources.Extensions;
 using System.Windows;
 using System.Windows.Controls;
-using ImportExport.Export.PMS.Fleet.JobCatalogue;
 using DBServices.PMS;
 using DBServices.EDM;
 using static PMSModule.PMSModuleManager;
-using PMSModule.ModelShells.Fleet;
 using UIMessager.Services.Message;
 using UIMessager.Services.UserMsgManager;
 using PMSModule.ViewModels.Fleet.VesselCatalogue.Job;
-using Uploader.Tokens;
 using System.Windows.Markup;
 using PMSModule.ViewModels.Fleet.VesselCatalogue;
 using PMSModule.Forms.Fleet.VesselCatalogue;

@@ -1,28 +1,14 @@
-using System.Resources.Extensions;
 using System.Windows;
 using System.Windows.Controls;
 using BaseLib.Services;
-using BaseLib.ViewModelBase;
 using DBServices;
-using DBServices.DmsModule;
 using DBServices.EDM;
-using DBServices.EDMV;
-using DBServices.PMS.EDM;
-using DBServices.PMS.EDM.PMSModule;
-using FilterColumnDataCollection;
-using FilterColumnDataCollection.Services;
-using MasterListCells;
-using MasterListCellsBase;
-using MasterListView.Codes;
-using PMSModule.ModelShells.Fleet;
 using PMSModule.ViewModels;
 using PMSModule.ViewModels.Fleet.VesselCatalogue;
 using PMSModule.ViewModels.Fleet.VesselCatalogue.Job;
 using Resources;
-using ShipModule.ViewModel;
 using Shared.Services;
 using UIMessager.Services.Message;
-using static PMSModule.ModelShells.Fleet.VesselCatalogue;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
 {

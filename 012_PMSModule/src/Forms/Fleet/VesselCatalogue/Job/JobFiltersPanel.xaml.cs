@@ -8,7 +8,6 @@ using PMSModule.UIEntities;
 using DBServices;
 using DBServices.PMS;
 using DBServices.UsualEntity;
-using ViewModel.Lookup.Arguments;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
 {

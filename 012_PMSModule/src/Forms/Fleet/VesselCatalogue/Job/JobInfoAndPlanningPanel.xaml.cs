@@ -1,24 +1,17 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using BaseLib.ViewModelBase;
 using DBServices;
 using DBServices.EDM;
-using DBServices.PMS.EDM;
-using Export.JobPlanning.Words;
 using Microsoft.Win32;
-using PMSModule.ModelShells.Fleet;
 using PMSModule.Services;
 using PMSModule.UIEntities;
 using PMSModule.ViewModels;
 using PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning;
-using PrivilegeDbCtrl;
-using ReportsHelper.Codes;
 using ReportsHelper.Services;
 using Resources;
 using static PMSModule.PMSModuleManager;
 using UIMessager.Services.UserMsgManager;
-using ImportExport.PMS.MasterJobPlanning;
 using System.ComponentModel;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Job

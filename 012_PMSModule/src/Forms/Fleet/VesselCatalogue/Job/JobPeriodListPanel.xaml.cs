@@ -1,10 +1,8 @@
 using DBServices.Services;
 using PMSModule.Forms.Fleet.VesselCatalogue.Job.ViewModel;
 using PMSModule.UIEntities;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job.SpecialUnit;
 using Resources.Validators;
 using Shared.DateSpan;
-using Shared.Forms.ComboBoxSelectedValueProperty;
 using Shared.SpecialUnit;
 using System.Windows;
 using System.Windows.Controls;

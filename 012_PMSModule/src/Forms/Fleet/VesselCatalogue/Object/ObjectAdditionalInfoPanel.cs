@@ -2,7 +2,6 @@ using BaseLib.Tree;
 using DBServices;
 using DBServices.PMS;
 using PMSModule.Properties;
-using Shared.UserAccess;
 using System;
 using System.Windows;
 using System.Windows.Controls;

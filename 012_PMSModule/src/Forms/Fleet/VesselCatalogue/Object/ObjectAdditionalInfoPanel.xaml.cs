@@ -3,7 +3,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Practices.Prism.Commands;
-using UIHelpers;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
 {

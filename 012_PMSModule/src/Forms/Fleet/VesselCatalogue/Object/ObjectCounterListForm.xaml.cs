@@ -5,7 +5,6 @@ using PMSModule.Forms.SpareLibrary;
 using DBServices.PMS;
 using DBServices.EDM;
 using Shared;
-using UIHelpers;
 using PMSModule.Services;
 using Resources;
 using PMSModule.Forms.Fleet.Panels;

@@ -7,7 +7,6 @@ using DBServices.PMS;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 using Shared;
-using UIHelpers;
 using PMSModule.Services;
 using Resources;
 using Resources.Services;

@@ -1,15 +1,10 @@
 using System;
 using System.ComponentModel;
-using System.Resources.Extensions;
 using System.Windows;
 using System.Windows.Controls;
 using BaseLib.Services;
-using BaseLib.ViewModelBase;
-using ConvertersCollection;
-using Resources.Comparers;
 using Resources.Validators;
 using Shared;
-using Shared.Module;
 using Shared.Services;
 using UIMessager.Services.Message;
 using UIMessager.Services.UserMsgManager;
@@ -17,12 +12,7 @@ using static PMSModule.PMSModuleManager;
 using DBServices.PMS;
 using DBServices.EDM;
 using DBServices;
-using MasterListCells;
-using static PMSModule.ModelShells.Fleet.VesselCatalogue;
-using PMSModule.ModelShells.Fleet;
-using ObjectManager = PMSModule.PMSModuleManager.ObjectManager;
-using Master_Detail_Template;
-using Ship;
+using ObjectManager = PMSModule.ObjectManager;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
 {

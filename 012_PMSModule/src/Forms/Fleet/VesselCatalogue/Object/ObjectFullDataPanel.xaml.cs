@@ -3,12 +3,10 @@ using System.Windows.Controls;
 using static PMSModule.PMSModuleManager;
 using DBServices;
 using DBServices.PMS;
-using DBServices.PMS.EDM;
 using DBServices.EDM;
 using PMSModule.ViewModels.Fleet.VesselCatalogue;
 using UIMessager.Services.UserMsgManager;
 using System;
-using PMSModule.ModelShells.Fleet;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
 {

@@ -1,15 +1,11 @@
 using BaseLib;
-using BaseLib.AppManager;
 using BaseLib.Services;
-using DBServices.Data.DBServices.PMS.Counters;
 using DBServices.PMS;
 using ImportExport;
 using PMSModule.Forms.Templates;
-using PMSModule.Models;
 using Resources;
 using Resources.Services;
 using Resources.Validators;
-using Shared.DataControls;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -5,7 +5,6 @@ using UIMessager.Services.Message;
 using Res = PMSModule.Properties.ResourcesMsg;
 using Linq = System.Linq;
 using DBServices.PMS;
-using PMSModule.Forms.Fleet.VesselCatalogue.ProductFormManagers;
 using DBServices;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Propositions

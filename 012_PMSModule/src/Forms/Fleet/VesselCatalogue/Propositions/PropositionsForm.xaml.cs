@@ -1,5 +1,4 @@
 using DBServices.PMS;
-using PMSModule.Forms.Fleet.VesselCatalogue.ProductFormManagers;
 using System;
 using System.Windows;
 

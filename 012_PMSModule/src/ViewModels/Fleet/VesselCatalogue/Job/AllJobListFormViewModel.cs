@@ -3,7 +3,6 @@ using EQUIPAGEModule.UI;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using MVVMHelper.Extensions;
-using PMSCompanySetting;
 using PMSModule.ViewModels.Services;
 using PMSModule.ViewModels.Services.Jobs;
 using System;

@@ -1,14 +1,10 @@
-using ImportExport.ExcelModel;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using MRVModule.ViewModels.HSEQ;
 using MVVMHelper.Extensions;
-using PMSCompanySetting;
+using static PMSModule.PMSCompanySetting;
 using PMSModule.UIEntities;
-using PMSModule.UIEntities.ExportModel;
 using PMSModule.ViewModels.Services;
 using PMSModule.ViewModels.Services.Jobs;
-using PMSModule.ViewModels.Services.Templates;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using System.Windows;
 using PMSModule.Forms.Store;
-using PMSModule.Forms.Store.Reserve.Spare;
 using PMSModule.UIEntities;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Performance

@@ -1,10 +1,7 @@
 using DBServices;
 using DBServices.Services;
-using PMSModule.Forms.Fleet.Dialogs;
 using PMSModule.Forms.Fleet.VesselCatalogue.Job.ViewModel;
 using PMSModule.UIEntities;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job.Planning;
 using Shared.Forms.ChangeInfo;
 using Shared.Services;
 using System.Windows;

@@ -1,5 +1,4 @@
 using PMSModule.UIEntities;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job.Planning;
 using System.Windows;
 using System.Windows.Controls;
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning

@@ -1,9 +1,5 @@
-using PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning.ClassesUI;
 using PMSModule.Forms.Fleet.VesselCatalogue.Job.ViewModel;
 using PMSModule.UIEntities;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job.Planning;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job.ViewModel;
-using Shared.Forms.ResultForm;
 using Shared.Services;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,4 @@
 using PMSModule.UIEntities;
-using PMSModule.ViewModel.Fleet.VesselCatalog;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job.Planning;
 using Shared.Services;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,4 @@
 using PMSModule.UIEntities;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job.Planning;
 using Shared.Services;
 using System.Windows.Controls;
 

@@ -1,5 +1,3 @@
-using PMSModule.ViewModel.Fleet.VesselCatalog;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job.Planning;
 using Shared.Services;
 using System.Windows;
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using BaseLib.AdditionalTypes;
 using PMSModule.Services;
-using Shared.Services.Form;
 using UIMessager.Services.Message;
 
 #endregion

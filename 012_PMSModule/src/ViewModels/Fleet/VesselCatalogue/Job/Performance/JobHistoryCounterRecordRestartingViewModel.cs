@@ -1,6 +1,5 @@
 using MVVMHelper.Validators;
 using PMSModule.UI.Job;
-using PMSModule.ViewModels.Fleet.VesselCatalogue.Job.RecordsHistory;
 using PMSModule.ViewModels.Services.Jobs;
 using Shared.SpecialUnit;
 using ViewModelBaseSolutions.UIEntityHelper;

@@ -1,9 +1,6 @@
 using BaseLib.AdditionalTypes;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using PMSModule.Calculation;
-using PMSModule.DBWorkers.GeneralPlan;
-using PMSModule.ReportsClasses;
 using System;
 using System.Windows;
 

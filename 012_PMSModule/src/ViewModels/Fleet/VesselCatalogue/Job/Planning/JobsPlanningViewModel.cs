@@ -1,5 +1,4 @@
 using Microsoft.Practices.Prism.Commands;
-using PMSModule.Viewer;
 using System;
 using ViewModelBaseSolutions;
 

@@ -1,7 +1,6 @@
 using BaseLib.AdditionalTypes;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using PMSModule.DBWorkers.GeneralPlan;
 using PMSModule.UIEntities;
 using System;
 using System.Collections.Generic;
