@@ -13,9 +13,7 @@ using Resources;
 using Shared.Services;
 using UIMessager.Services.Message;
 using static PMSModule.PMSModuleManager;
-using static Resources.ExtensionTools;
 using PMSModule.UIEntities;
-using static Resources.CommonPublic;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
 {

@@ -53,7 +53,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
                 // ContainerFromItem gives null for an item whose container has not been generated
                 // yet.
                 var itemUI = (ListBoxItem)PeriodList.ItemContainerGenerator.ContainerFromItem(item);
-                bool checkIsRequared = (item as UI_JobPeriodTypeCheckedItem).State == CheckedState.Adding;
+                bool checkIsRequared = (item as UI_JobPeriodTypeCheckedItem).State == CheckedState.CheckForAdding;
                 // Uses |= rather than || so every item and both panel kinds are always checked,
                 // even after an error is found.
                 hasErrors |= ValidateHelper.HasErrorsInAllTargetElements<SpecialUnitPanelOld, Grid>(itemUI, groupName, checkIsRequared, SpecialUnitPanelOld.HasErrorsInSpecialUnitPanel);

@@ -55,7 +55,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.ViewModel
         {
             // An item in the Exist state is returned only if IsExist is also true. Both filters
             // must pass.
-            return this.Where(p => p.State == DBServices.Services.CheckedState.Exist)
+            return this.Where(p => p.State == DBServices.Services.CheckedState.None)
                        .Where(p => p.IsExist)
                        .Select(p => p.Period)
                        .ToList();
@@ -68,7 +68,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.ViewModel
         public List<UI_IJobPeriod> GetCheckForAddingPeriods()
         {
             // Uses State alone. An item's IsChecked flag does not affect this result.
-            return this.Where(p => p.State == DBServices.Services.CheckedState.Adding)
+            return this.Where(p => p.State == DBServices.Services.CheckedState.CheckForAdding)
                        .Select(p => p.Period)
                        .ToList();
         }
@@ -79,7 +79,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.ViewModel
         /// <returns></returns>
         public List<UI_IJobPeriod> GetCheckForDeletinPeriods()
         {
-            return this.Where(p => p.State == DBServices.Services.CheckedState.Deleting)
+            return this.Where(p => p.State == DBServices.Services.CheckedState.CheckForDeleting)
                        .Select(p => p.Period)
                        .ToList();
         }
