@@ -4,6 +4,7 @@ using PMSModule.Managers;
 using PMSModule.ViewModels;
 using PMSModule.ViewModels.MainForm;
 using Shared;
+using DBServices.UsualEntity;
 using System;
 using BaseLib;
 
@@ -31,6 +32,17 @@ namespace PMSModule
         public static CompanylStatisticViewModel CompanylStatisticVM { get; private set; }
 
         public static LastIEPackageForCurrentShipViewModel LastIEPackageForCurrentShipVM { get; private set; }
+
+        public static LastImportPackageFromCurrentShipViewModel LastImportPackageFromCurrentShipVM { get; private set; }
+
+        /// <summary>
+        /// The current ship, its id and the user's rights, as the shared module keeps them.
+        /// </summary>
+        public static Ship CurrentShip { get { return Shared.Module.CurrentShip; } }
+
+        public static int? CurrentShipId { get { return Shared.Module.CurrentShipId; } }
+
+        public static UserAccess UserAccess { get { return Shared.Module.UserAccess; } }
         #endregion
 
 
@@ -68,7 +80,10 @@ namespace PMSModule
         {
             // Independent modules never create the package view model, so it stays null for them.
             if (!BaseLib.AppManager.CommonInfo.Module_IsIndependent)
+            {
                 LastIEPackageForCurrentShipVM = new LastIEPackageForCurrentShipViewModel();
+                LastImportPackageFromCurrentShipVM = new LastImportPackageFromCurrentShipViewModel();
+            }
 
             // The null checks keep repeat calls from replacing view models that are already in
             // use.
@@ -80,6 +95,8 @@ namespace PMSModule
 
             if(LastIEPackageForCurrentShipVM!=null)
             CurrentShipManager.SetActionOnCurrentShipChanged(LastIEPackageForCurrentShipVM.OnCurrentVesselChanged);
+            if (LastImportPackageFromCurrentShipVM != null)
+                CurrentShipManager.SetActionOnCurrentShipChanged(LastImportPackageFromCurrentShipVM.OnCurrentVesselChanged);
             CurrentShipManager.SetActionOnCurrentShipChanged(CurrentVesselStatisticVM.CalculateAllStatistic);
 
             RemembeShipManager.SetRememberShipAction();

@@ -36,7 +36,7 @@ namespace PMSModule
     {
         #region Statistics
 
-        public static void MonitorView_Show(Action<FormEnums.ModuleTabName> setModuleTabShow)
+        public static void MonitorView_Show(Action<ModuleTabName> setModuleTabShow)
         {
             var view = new Forms.Fleet.Statistics.MonitorView();
             view.DataContext = new MonitorViewModel(setModuleTabShow);

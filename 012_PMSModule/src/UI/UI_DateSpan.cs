@@ -1,4 +1,5 @@
 using Shared.DateSpan;
+using DBServices.PMS;
 using BaseLib.Services;
 
 namespace PMSModule.UI

@@ -128,6 +128,11 @@ namespace PMSModule.UIEntities
             get { return null; }
         }
 
+        /// <summary>
+        /// A template period is itself the template: it never takes values from one.
+        /// </summary>
+        public bool IsUseTemplate { get { return false; } }
+
         public string CounterTypeName
         {
             get
@@ -255,6 +260,11 @@ namespace PMSModule.UIEntities
     {
         private List<UI_JobPeriodType<UI_TJobPeriod>> _PeriodTypeList;
         #region UI_IJob members
+
+        /// <summary>
+        /// A template job is itself the template: it never takes values from one.
+        /// </summary>
+        public bool IsUseTemplate { get { return false; } }
 
         /// <summary>
         /// The owner of a template job is a template object, stored in IdTObject.

@@ -5,6 +5,7 @@ using System.Linq.Expressions;
 using DBServices.PMS;
 using Resources;
 using ViewModelBaseSolutions;
+using ViewModelBaseSolutions.Attributes;
 using IChangeInfo = DBServices.IChangeInfo;
 
 #endregion
@@ -15,7 +16,7 @@ namespace PMSModule.UIEntities
     /// Wraps a PMS_StoreItem for binding. Setters write straight through to the entity, then raise
     /// change notifications.
     /// </summary>
-    public class UI_StoreItem: UIEntityHelper.NotificationObjectWithDataErrorInfo
+    public class UI_StoreItem: ViewModelBaseSolutions.UIEntityHelper.NotificationObjectWithDataErrorInfo, IEntity
     {
         #region Properties
 

@@ -35,6 +35,18 @@ namespace ViewModelBaseSolutions.UIEntityHelper
             return GetCheckedPropertyNames().All(name => this[name] == null);
         }
 
+        /// <summary>
+        /// Also reports the properties marked as depending on this one (DependsOnProperties).
+        /// </summary>
+        protected override void RaisePropertyChanged(string propertyName)
+        {
+            base.RaisePropertyChanged(propertyName);
+            foreach (var dependent in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => p.GetCustomAttributes(typeof(Attributes.DependsOnPropertiesAttribute), true)
+                    .Cast<Attributes.DependsOnPropertiesAttribute>().Any(a => a.PropertyNames.Contains(propertyName))))
+                base.RaisePropertyChanged(dependent.Name);
+        }
+
         private System.Collections.Generic.IEnumerable<string> GetCheckedPropertyNames()
         {
             return GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)

@@ -21,8 +21,8 @@ namespace PMSModule.UI.Job
     /// </summary>
     public class UI_JobHistoryRecord: UI_ChangingEntity<PMS_JobHistoryRecord>
     {        
-        private UIEntities.UI_Job _Job;
-        private UIEntities.UI_JobPlan _JobPlan;
+        private PMSModule.UIEntities.UI_Job _Job;
+        private PMSModule.UIEntities.UI_JobPlan _JobPlan;
         private DBServices.UsualEntity.Person _Responsible;
 
         private List<UI_JobHistoryCounterRecord> _JobHistoryCounterRecords;

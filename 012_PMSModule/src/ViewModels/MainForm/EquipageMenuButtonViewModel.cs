@@ -1,3 +1,4 @@
+using EQUIPAGEModule.ViewModels.MarineConvention;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using System.Windows;

@@ -5,6 +5,7 @@ using DBServices.PMS.Requisition;
 using DBServices.UsualEntity;
 using PMSModule.UI;
 using PMSModule.UI.Job;
+using UI_JobHistoryRecord = PMSModule.UI.Job.UI_JobHistoryRecord;
 using PMSModule.UI.Requisition;
 using PMSModule.UIEntities;
 using Resources;

@@ -370,13 +370,13 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
         /// The entered value must not be lower than the current one. For example, current 1200 and
         /// entered 1150 is an error, and so is an empty value.
         /// </summary>
-        private bool HasErrorInValue(out string errorText, ComplexNumberOld complexNumber)
+        private bool HasErrorInValue(out string errorText, ComplexNumber complexNumber)
         {
             errorText = null;
             if (!complexNumber.BaseValue.HasValue || SelectCounter.Value > complexNumber.BaseValue.Value)
             {
                 errorText = string.Format(global::Resources.Properties.Resources.txtEnterNotLessValue
-                    , ComplexNumberOld.ToText(SelectCounter.Value, complexNumber.SpecialUnitType, complexNumber.OtherUnitName));
+                    , ComplexNumber.ToText(SelectCounter.Value, complexNumber.SpecialUnitType));
                 return true;
             }
 

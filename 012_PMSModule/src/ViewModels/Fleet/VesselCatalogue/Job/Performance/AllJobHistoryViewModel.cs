@@ -6,6 +6,7 @@ using Microsoft.Practices.Prism.ViewModel;
 using MVVMHelper.Extensions;
 using PMSModule.Properties;
 using PMSModule.UI.Job;
+using UI_JobHistoryRecord = PMSModule.UI.Job.UI_JobHistoryRecord;
 using PMSModule.ViewModels.MainForm.Settings;
 using PMSModule.ViewModels.Services.Jobs;
 using PMSModule.UIEntities;

@@ -7,6 +7,7 @@ using Microsoft.Practices.Prism.Commands;
 using MVVMHelper.Validators;
 using MVVMHelper.WindowExtension;
 using PMSModule.UI.Job;
+using UI_JobHistoryRecord = PMSModule.UI.Job.UI_JobHistoryRecord;
 using PMSModule.ViewModels.Services;
 using PMSModule.ViewModels.Services.Jobs;
 using PMSModule.UI.Requisition;

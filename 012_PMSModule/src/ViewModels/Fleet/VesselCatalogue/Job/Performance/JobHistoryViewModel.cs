@@ -4,6 +4,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using PMSModule.UI;
 using PMSModule.UI.Job;
+using UI_JobHistoryRecord = PMSModule.UI.Job.UI_JobHistoryRecord;
 using PMSModule.UIEntities;
 using PMSModule.ViewModels.MainForm.Settings;
 using PMSModule.ViewModels.Services.Jobs;

@@ -5,6 +5,7 @@ using EQUIPAGEModule.ViewModels.Services;
 using Microsoft.Practices.Prism.Commands;
 using MVVMHelper.Validators;
 using PMSModule.UI.Job;
+using UI_JobHistoryRecord = PMSModule.UI.Job.UI_JobHistoryRecord;
 using PMSModule.ViewModels.Services.Jobs;
 using PMSModule.ViewModels.Services;
 using PMSModule.UIEntities;

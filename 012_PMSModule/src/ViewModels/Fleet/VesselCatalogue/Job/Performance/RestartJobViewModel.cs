@@ -2,6 +2,7 @@ using DBServices.PMS;
 using MVVMHelper.Validators;
 using PMSModule.UIEntities;
 using PMSModule.UI.Job;
+using UI_JobHistoryRecord = PMSModule.UI.Job.UI_JobHistoryRecord;
 using ViewModelBaseSolutions.UIEntityHelper;
 using PMSModule.Properties;
 using System;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PMSModule.UIEntities;
 using PMSModule.UI.Job;
+using UI_JobHistoryRecord = PMSModule.UI.Job.UI_JobHistoryRecord;
 using System.Windows.Data;
 
 namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning

@@ -6,6 +6,7 @@ using Microsoft.Practices.Prism.ViewModel;
 using PMSModule.Managers;
 using PMSModule.Reports;
 using PMSModule.UI.Job;
+using UI_JobHistoryRecord = PMSModule.UI.Job.UI_JobHistoryRecord;
 using PMSModule.UIEntities;
 using PMSModule.ViewModels.Services.Directories;
 using Shared;
