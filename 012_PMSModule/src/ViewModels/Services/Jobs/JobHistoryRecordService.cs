@@ -1,15 +1,13 @@
 using BaseLib;
 using BaseLib.AdditionalTypes;
-using BaseLib.Messages;
 using DBServices.PMS;
 using DBServices.PMS.Requisition;
 using DBServices.UsualEntity;
 using PMSModule.UI;
 using PMSModule.UI.Job;
+using UI_JobHistoryRecord = PMSModule.UI.Job.UI_JobHistoryRecord;
 using PMSModule.UI.Requisition;
 using PMSModule.UIEntities;
-using PMSModule.ViewModels.Requisition;
-using PMSModule.ViewModels.RequisitionServices;
 using Resources;
 using Shared;
 using System;
