@@ -12,6 +12,10 @@ using DBServices.EDM;
 using DBServices.Files;
 using DBServices.DMS;
 using DBServices.EI.EntityLoaders.DMS;
+using DBServices.HSEQ;
+using DBServices.MRV;
+using DBServices.EI.EntityLoaders.HSEQ;
+using DBServices.EI.EntityLoaders.MRV;
 
 namespace DBServices.EI
 {
@@ -177,6 +181,45 @@ namespace DBServices.EI
             if (entityType == typeof(DMS_SmsDocumentShipNotVisible))
                 return new DMS_SmsDocumentShipNotVisibleLoader() as ILoader<ChEntity>;
 
+            if (entityType == typeof(HSEQ_InspectionName))
+                return new HSEQ_InspectionNameLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(HSEQ_Inspector))
+                return new HSEQ_InspectorLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(HSEQ_Inspection))
+                return new HSEQ_InspectionLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(HSEQ_Observation))
+                return new HSEQ_ObservationLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(HSEQ_InspectionFileInfo))
+                return new HSEQ_InspectionFileInfoLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(HSEQ_ObservationFileInfo))
+                return new HSEQ_ObservationFileInfoLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(MRV_Port))
+                return new MRV_PortLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(MRV_FuelType))
+                return new MRV_FuelTypeLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(MRV_FuelTypeShip))
+                return new MRV_FuelTypeShipLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(MRV_Report_EmissionSource))
+                return new MRV_Report_EmissionSourceLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(MRV_Voyage))
+                return new MRV_VoyageLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(MRV_VoyagePeriod))
+                return new MRV_VoyagePeriodLoader() as ILoader<ChEntity>;
+
+            if (entityType == typeof(MRV_FuelTypeVoyagePeriod))
+                return new MRV_FuelTypeVoyagePeriodLoader() as ILoader<ChEntity>;
+
             if (entityType == typeof(PMS_RequisitionType))
                 return new PMS_RequisitionTypeLoader() as ILoader<ChEntity>;
 
@@ -258,6 +301,12 @@ namespace DBServices.EI
                 return new DMS_DocumentTitleFileInfoDataLoader() as IFileDataLoader<ChEntity>;
 
             #endregion __DMS__
+
+            if (entityType == typeof(HSEQ_InspectionFileInfo))
+                return new HSEQ_InspectionFileInfoDataLoader() as IFileDataLoader<ChEntity>;
+
+            if (entityType == typeof(HSEQ_ObservationFileInfo))
+                return new HSEQ_ObservationFileInfoDataLoader() as IFileDataLoader<ChEntity>;
 
             // Reached when ChEntity has no file content loader, and uses the same message as the
             // entity loader failure, so the text alone does not tell the two apart.

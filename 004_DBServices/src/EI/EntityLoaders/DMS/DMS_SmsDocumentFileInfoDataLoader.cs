@@ -37,7 +37,7 @@ namespace DBServices.EI.EntityLoaders.DMS
             // Loads the file-data change records and the file export info with each file info so
             // both are sent with it.
             return context.dms_FileInfos.Include(ChangeInfoRecord.EntityName_FileData)
-                                        .Include(FileInfo.DMS_FileDataExportInfo.EntitySetName);
+                                        .Include(DBServices.DMS.FileInfo.DMS_FileDataExportInfo.EntitySetName);
         }
 
         protected override DMS_SmsDocumentFileInfo CreateEntity(dms_FileInfo c_entity)

@@ -23,8 +23,8 @@ namespace DBServices.EI.EntityLoaders.DMS
             // Also loads the linked SMS documents, so exported files carry their document
             // reference.
             return context.dms_FileInfos
-                .Include(UsualEntity.ChangeInfoRecord.EntityName)
-                .Include(UsualEntity.ChangeInfoRecord.EntityName_FileData)
+                .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName)
+                .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName_FileData)
                 .Include(DMS_SmsDocumentFileInfo.RefEntitySetName + connector + DMS_SmsDocument.EntityName);
         }
 
@@ -46,8 +46,8 @@ namespace DBServices.EI.EntityLoaders.DMS
             var queryRes = context.dms_FileInfos as ObjectQuery<dms_FileInfo>;
             if (loadWithReferences)
                 queryRes = queryRes
-                    .Include(UsualEntity.ChangeInfoRecord.EntityName)
-                    .Include(UsualEntity.ChangeInfoRecord.EntityName_FileData);
+                    .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName)
+                    .Include(DBServices.UsualEntity.ChangeInfoRecord.EntityName_FileData);
             return queryRes;
         }
 
