@@ -1,14 +1,9 @@
-using BaseApplicationClasses.FileArchiving;
 using BaseLib;
 using DBServices.EDM;
 using DBServices.PMS;
 using DBServices.UsualEntity;
-using PMSCompanySetting;
-using PMSCompanySetting.FileArchiving;
-using PMSMethods.FileArchiving;
+using static PMSModule.PMSCompanySetting;
 using PMSModule.UIEntities;
-using PMSModule.Views;
-using ReportManagerHelper;
 using Shared;
 using System;
 using System.Collections.ObjectModel;

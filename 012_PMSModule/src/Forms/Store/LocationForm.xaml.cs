@@ -1,7 +1,5 @@
 using BaseLib;
-using BaseLib.Models;
 using BaseLib.Services;
-using BaseLib.ViewModelBase;
 using DBServices.PMS;
 using Resources.Services;
 using System;

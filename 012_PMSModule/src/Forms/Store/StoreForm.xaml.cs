@@ -1,11 +1,8 @@
 using BaseLib;
-using BaseLib.Extensions;
 using BaseLib.Services;
 using DBServices.PMS;
-using Resources.Containers;
 using Resources.Services;
 using Shared.Managers;
-using Shared.Reports;
 using Shared.Vessels;
 using System.Linq;
 using System.Runtime.CompilerServices;

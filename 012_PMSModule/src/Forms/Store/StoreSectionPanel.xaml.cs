@@ -21,13 +21,8 @@ namespace PMSModule.Forms.Store
     using Resources.Services;
     using Resources.Validators;
 
-    using BaseLib.Controls;
-    using BaseLib.Crypto;
-    using BaseLib.Templates;
-    using UI.UserControls;
     using Resources;
     using Shared;
-    using ComManager;
     using Converters;
 
     #endregion

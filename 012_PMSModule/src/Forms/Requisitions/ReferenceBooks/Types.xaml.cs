@@ -1,4 +1,3 @@
-using PMSModule.Forms.Requisitions.ReferenceBooks.ViewModels;
 using System.Windows;
 
 namespace PMSModule.Forms.Requisitions.ReferenceBooks

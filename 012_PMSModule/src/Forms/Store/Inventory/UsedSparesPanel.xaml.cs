@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DBServices.PMS;
-using Resources.DataGridManager;
 using BaseLib.AdditionalTypes;
 using PMSModule.UIEntities;
 

@@ -1,11 +1,8 @@
 using DBServices;
 using DBServices.PMS;
-using PMSModule.Forms.Equipment.EquipItems;
-using PMSModule.Forms.Equipment.MRV;
 using PMSModule.Forms.Store.Reserve;
 using PMSModule.UI;
 using PMSModule.UIEntities;
-using PMSModule.Xml;
 using Shared.Services;
 using System.Collections.ObjectModel;
 using System.Windows;

@@ -21,7 +21,7 @@ namespace PMSModule.Forms.Store.StoreItems
         /// GetReadyForEditing sets Action.
         /// </summary>
         public static DependencyProperty ActionProperty = DependencyProperty.Register("Action", typeof(ActionMode), typeof(StoreItemForm),
-            new FrameworkPropertyMetadata(ActionMode.view));
+            new FrameworkPropertyMetadata(ActionMode.View));
         
         public static DependencyProperty CurrentStoreItemProperty = DependencyProperty.Register("CurrentStoreItem", typeof(PMS_StoreItem), typeof(StoreItemForm), 
             new FrameworkPropertyMetadata(null));
@@ -59,7 +59,7 @@ namespace PMSModule.Forms.Store.StoreItems
 
             // An Id above zero means the prepared item already exists in this store. It is then
             // saved rather than added.
-            Action = CurrentStoreItem.Id > 0 ? ActionMode.edit : ActionMode.create;
+            Action = CurrentStoreItem.Id > 0 ? ActionMode.Edit : ActionMode.Add;
             // Locations are fetched once and reused if this method runs again.
             if (LocationList == null)
                 LocationList = DirectoriesManager.GetStoreLocationItems(IsShipStore);
@@ -77,7 +77,7 @@ namespace PMSModule.Forms.Store.StoreItems
             CurrentStoreItem = StoreManager.ReloadStoreItem(sourceStoreItem, IsShipStore, true);
             if (CurrentStoreItem == null) return false;
             
-            Action = ActionMode.edit;
+            Action = ActionMode.Edit;
             if (LocationList == null)
                 LocationList = DirectoriesManager.GetStoreLocationItems(IsShipStore);
             if (LocationList == null) return false;
@@ -144,8 +144,8 @@ namespace PMSModule.Forms.Store.StoreItems
             // && binds tighter than ||. A new item prompts while it has no Id above zero. An
             // edited item prompts when values changed or input has errors. Closing is cancelled
             // when Complate returns false.
-            if (Action == ActionMode.create && CurrentStoreItem != null && CurrentStoreItem.Id <= 0 ||
-                Action == ActionMode.edit && (CurrentStoreItem != null && CurrentStoreItem.WasPropertiesValuesChanged || ValidateHelper.HasErrors(EditPanel, false)))
+            if (Action == ActionMode.Add && CurrentStoreItem != null && CurrentStoreItem.Id <= 0 ||
+                Action == ActionMode.Edit && (CurrentStoreItem != null && CurrentStoreItem.WasPropertiesValuesChanged || ValidateHelper.HasErrors(EditPanel, false)))
                 return !FormActionsCompletion.Complate(Action, AddingExecute, SavingExecute);
             else return false;
         }

@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
-using UI_MessagerSolution;
 using PMSModule.ViewModels.Requisitions.RequisitionItem.Spare;
 using PMSModule.ViewModels.Requisitions.RequisitionItem.Job;
 using ViewModelBaseSolutions.FlieVM.CheckedTFileItemCollection;

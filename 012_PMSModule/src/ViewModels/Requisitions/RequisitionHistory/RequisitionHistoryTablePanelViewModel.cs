@@ -10,16 +10,13 @@ using PMSModule.UI.Requisition;
 using PMSModule.ViewModels.Services.Requisitions;
 using Shared.UI.Vessel;
 using DBServices.PMS.Requisition;
-using DBServices.PMS.HSEQ;
 
-using DBServices.PMS.Purchasing;
 using BaseLib.AdditionalTypes;
 using PMSModule.Services;
 using System.Reflection;
 using UIMessager.Services.Message;
 using PMSModule.Properties;
 using BaseLib;
-using BaseLib.Messaging;
 
 namespace PMSModule.ViewModels.Requisitions.RequisitionHistory
 {

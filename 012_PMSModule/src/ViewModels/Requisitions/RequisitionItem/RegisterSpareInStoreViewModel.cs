@@ -2,21 +2,18 @@ using DBServices;
 using DBServices.PMS;
 using Microsoft.Practices.Prism.Commands;
 using PMSModule.Forms.Store.StoreItems;
-using PMSModule.ReportsClasses.Chartering;
 using PMSModule.UI.Requisition;
 using PMSModule.UIEntities;
-using PMSModule.UIEntities.Static.ModelProxy;
 using PMSModule.ViewModels.Requisitions.Requisition.Spare;
 using ReportsHelper;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Data;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.ModifyVM;
 using ViewModelBaseSolutions.Services;
-using ViewModelBaseSolutions.VM;
 
 namespace PMSModule.ViewModels.Requisitions.RequisitionItem
 {

@@ -2,8 +2,6 @@ using BaseLib.CustomLog;
 using DBServices;
 using DBServices.PMS;
 using DBServices.UsualEntity;
-using MVVMHelper.ViewModels;
-using PMSModule.ViewModels.Documents;
 using Shared;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using PMSModule.UI.Requisition;
 using UI;
 using ViewModelBaseSolutions.UIEntityHelper;
 using UIMessager.Services.Message;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Services;
 

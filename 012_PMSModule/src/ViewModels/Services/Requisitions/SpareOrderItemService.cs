@@ -2,7 +2,6 @@ namespace PMSModule.ViewModels.Services.Requisitions
 {
     using DBServices.PMS;
     using DBServices.PMS.Requisition;
-    using BaseLib.Services.LogManager;
     using PMSModule.Properties;
     using PMSModule.UI.Requisition;
     using System;

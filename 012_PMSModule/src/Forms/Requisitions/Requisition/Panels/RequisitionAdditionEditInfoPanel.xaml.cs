@@ -1,4 +1,3 @@
-using PMSModule.Forms.Requisitions.Requisition.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -3,7 +3,6 @@ using System.Diagnostics.Eventing.Reader;
 using System.Linq;
 using Microsoft.Practices.Prism.Commands;
 using DBServices.PMS.Requisition;
-using UI_MessagerSolution;
 using PMSModule.Properties;
 using PMSModule.ViewModels.Services.Requisitions;
 using ViewModelBaseSolutions.FlieVM;

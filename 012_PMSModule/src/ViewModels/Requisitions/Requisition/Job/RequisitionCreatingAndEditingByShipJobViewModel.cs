@@ -1,11 +1,7 @@
 using BaseLib.Services;
-using DBServices.PMS.Equipage;
 using PMSModule.UI.Requisition;
 using PMSModule.ViewModels.Requisitions.RequisitionItem.Job;
 using PMSModule.ViewModels.Services.Requisitions;
-using PMSModule.ViewModels.Services.WorkOrder;
-using PMSModule.Views.Equipage.Job.FileVM.Worker;
-using PMSModule.Views.Worker;
 using Shared;
 using System;
 using System.Collections.Generic;

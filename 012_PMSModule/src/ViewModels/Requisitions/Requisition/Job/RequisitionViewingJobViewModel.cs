@@ -1,4 +1,3 @@
-using MVVMHelper.SizeChangedAction;
 using MVVMHelper.WindowExtension;
 using PMSModule.UI.Requisition;
 using PMSModule.ViewModels.Requisitions.RequisitionItem.Job;
@@ -6,28 +5,15 @@ using PMSModule.ViewModels.Services.Requisitions;
 using System;
 using System.Collections.Generic;
 using Microsoft.Practices.Prism.Commands;
-using MVVMHelper.Command.ES;
-using MVVMHelper.Command.DelegateCommand;
 using PMSModule.Reports;
-using PMSModule.AdditionalForms.Requisitions;
 using PMSModule.ViewModels.Services;
 using Microsoft.Win32;
 using UIMessager.Services.Message;
-using Microsoft.Practices.Prism.Events;
 using PMSModule.ViewModels.Requisitions.RequisitionItem;
-using PMSModule.ViewModels.SideTree;
 using ViewModelBaseSolutions.UIEntityHelper.Files;
 using DBServices.PMS.Requisition;
-using PMSModule.AdditionalForms.RoomAndMaker;
 using PMSModule.UI;
-using PMSModule.ViewModels.Common;
-using PMSModule.ViewModels.Users;
-using PMSModule.ViewModels.Firms.Supplies;
-using ViewModelBaseSolutions.SelectVM;
 using Shared.ViewModels.Panels;
-using Shared.ViewModels.Searching;
-using Shared.ViewModels.Settings;
-using PMSModule.ViewModels.Files;
 using ViewModelBaseSolutions.FlieVM;
 
 namespace PMSModule.ViewModels.Requisitions.Requisition.Job

@@ -1,5 +1,4 @@
 using DBServices.UsualEntity;
-using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using PMSModule.UI.Requisition;
@@ -10,8 +9,6 @@ using System.Collections.Generic;
 using UIMessager.Services.Message;
 using ViewModelBaseSolutions.Items;
 using MVVMHelper.WindowExtension;
-using MVVMHelper.Command.DelegateCommand;
-using MVVMHelper.PropertyChanged;
 
 namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
 {

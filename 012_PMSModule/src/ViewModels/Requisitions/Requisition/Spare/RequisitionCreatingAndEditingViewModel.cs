@@ -1,26 +1,18 @@
 using BaseLib.Services;
-using DBServices.EQUIPAGE.Templates;
 using DBServices.PMS.Requisition;
 using DBServices.UsualEntity;
-using PMSModule.Interface.ViewModel.Requisition.Spare;
 using PMSModule.UI.Requisition;
 using PMSModule.ViewModels.Requisitions.RequisitionItem.Spare;
 using PMSModule.ViewModels.Services.Requisitions;
 using ReportsHelper;
-using ReportsHelper.ReportOption;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
 using UI;
-using UI.InteractionRequests;
 using UIMessager.Services;
-using ViewModelBaseSolutions.InteractionRequests;
-using ViewModelBaseSolutions.InteractionRequests.Procedures;
 using ViewModelBaseSolutions.UIEntityHelper.Files;
-using ViewModelBaseSolutions.UIEntityHelper.InteractionRequests;
-using ViewModelBaseSolutions.UIEntityHelper.InteractionRequests.Procedures;
 
 namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
 {

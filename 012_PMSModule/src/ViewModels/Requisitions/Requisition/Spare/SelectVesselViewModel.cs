@@ -5,11 +5,9 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Data;
 using System.Windows.Threading;
-using MVVMHelper.PropertyChanged;
 using PMSModule.ViewModels.Services;
 using Shared.ViewModels.Panels;
 using ViewModelBaseSolutions.Items;
-using ViewModelBaseSolutions.SelectVM;
 
 namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
 {

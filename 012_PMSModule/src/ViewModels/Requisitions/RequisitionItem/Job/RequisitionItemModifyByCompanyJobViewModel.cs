@@ -1,4 +1,3 @@
-using MVVMHelper.DataAnnotations;
 using PMSModule.UI.Requisition;
 using System;
 using System.Collections.Generic;
@@ -8,13 +7,11 @@ using UIMessager;
 using UIMessager.Services;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions;
-using ViewModelBaseSolutions.DataAnnotations;
 using ViewModelBaseSolutions.Items;
 using ViewModelBaseSolutions.ModifyVM;
 using DBServices.PMS.Requisition;
 using System.ComponentModel;
 using Microsoft.Practices.Prism.Commands;
-using MVVMHelper.Calculated;
 
 namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
 {
