@@ -11,7 +11,7 @@ namespace UI
     {
         public UI_ItemCollection() : base() { }
 
-        public UI_ItemCollection(List<T> listT, bool includeAllItem, bool includeNonSelectItem, string nonSelectItemName = null)
+        public UI_ItemCollection(List<T> listT, bool includeAllItem, bool includeNonSelectItem = false, string nonSelectItemName = null)
         {
             // A null list yields an empty collection, not an exception.
             if (listT == null)

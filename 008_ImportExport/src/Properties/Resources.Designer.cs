@@ -305,6 +305,12 @@ namespace ImportExport.Properties {
             }
         }
 
+        public static string mNotDelBecauseWasExported {
+            get {
+                return ResourceManager.GetString("mNotDelBecauseWasExported", resourceCulture);
+            }
+        }
+
         public static string mPingServerOk {
             get {
                 return ResourceManager.GetString("mPingServerOk", resourceCulture);

@@ -67,6 +67,16 @@ namespace DBServices.PMS.Requisition
             return imitator.SaveComplex();
         }
 
+        /// <summary>Служба указана хотя бы в одной заявке</summary>
+        public bool IsUsedInReq()
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                int id = Id;
+                return context.pms_Requisitions.Any(item => item.IdRequisitionDepartment == id);
+            }
+        }
+
         public override string ToString()
         {
             return Name;
