@@ -1,4 +1,4 @@
-using DBServices.PMS;
+using DBServices;
 using FileSystemWorker;
 
 namespace Shared

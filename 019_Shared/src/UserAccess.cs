@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using BaseLib;
 using DBServices;
+using DBServices.PMS;
 using Shared.User;
 
 namespace Shared
@@ -38,7 +39,7 @@ namespace Shared
             // Null means every department: a user limited to some sees only those (and whatever
             // belongs to no department).
             if (user.PMSAccess != null && !user.PMSAccess.AccessToAllPartitions)
-                AvailableIDPartitions = user.PMSAccess.UserPartitions.Select(item => item.IdPartition).ToList();
+                AvailableIDPartitions = (user.PMSAccess.UserPartitions ?? new List<PMS_User_Partition>()).Select(item => item.IdPartition).ToList();
         }
 
         public bool IsSysAdmin { get; private set; }

@@ -17,7 +17,7 @@ namespace DBServices.UsualEntity
     /// Per-ship settings row. It is tracked by the change machinery and exported one way from the
     /// company side.
     /// </summary>
-    public class ShipSetting : ChangingEntity<DBServices.EDM.C_ShipSetting>
+    public partial class ShipSetting : ChangingEntity<DBServices.EDM.C_ShipSetting>
     {
         #region (+) Static
 

@@ -32,5 +32,13 @@ namespace DBServices.UsualEntity
             get { return _entity.Password; }
             set { _entity.Password = value; RaisePropertyChanged(() => PasswordHash); }
         }
+
+        /// <summary>
+        /// Whether records name the user as their author, so that the user cannot be deleted.
+        /// </summary>
+        public bool HasReference()
+        {
+            return UsualEntityManager.HasReference(this);
+        }
     }
 }

@@ -54,8 +54,9 @@ namespace Shared.ViewModels.User
             {
                 _SelectedUser = value;
                 RaisePropertyChanged(() => SelectedUser);
+                var userPartitions = _SelectedUser == null ? null : _SelectedUser.PMSAccess.UserPartitions ?? new List<PMS_User_Partition>();
                 Partitions = _SelectedUser == null ? null : _AllPartitions
-                    .Select(p => new PartitionCheckItem(p, _SelectedUser.PMSAccess.UserPartitions.Any(up => up.IdPartition == p.Id)))
+                    .Select(p => new PartitionCheckItem(p, userPartitions.Any(up => up.IdPartition == p.Id)))
                     .ToList();
                 SaveCommand.RaiseCanExecuteChanged();
                 DeleteCommand.RaiseCanExecuteChanged();
