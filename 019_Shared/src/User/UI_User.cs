@@ -16,7 +16,7 @@ namespace Shared.User
 
         private string _Password;
 
-        public UI_User()
+        private UI_User()
         {
         }
 
