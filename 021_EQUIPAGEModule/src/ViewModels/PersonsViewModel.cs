@@ -13,15 +13,13 @@ using UIMessager.Services.UserMsgManager;
 namespace EQUIPAGEModule.ViewModels
 {
     /// <summary>
-    /// The persons of the office, or the crew of the current ship with the periods each serves on
-    /// board; for a crew the form marks who is on board on the check date.
+    /// The persons of the office, or the crew of the current ship; for a crew the form marks who is
+    /// on board on the check date (by the person's service periods).
     /// </summary>
     public class PersonsViewModel : NotificationObject
     {
         private readonly PersonService _service = new PersonService();
         private UI_Person _SelectedPerson;
-        private PersonServiceTime _SelectedTerm;
-        private ObservableCollection<PersonServiceTime> _Terms;
 
         public PersonMode Mode { get; private set; }
 
@@ -48,32 +46,13 @@ namespace EQUIPAGEModule.ViewModels
             {
                 _SelectedPerson = value;
                 RaisePropertyChanged(() => SelectedPerson);
-                LoadTerms();
                 RaiseCanExecute();
             }
-        }
-
-        /// <summary>
-        /// The periods the selected crew member serves on board.
-        /// </summary>
-        public ObservableCollection<PersonServiceTime> Terms
-        {
-            get { return _Terms; }
-            private set { _Terms = value; RaisePropertyChanged(() => Terms); }
-        }
-
-        public PersonServiceTime SelectedTerm
-        {
-            get { return _SelectedTerm; }
-            set { _SelectedTerm = value; RaisePropertyChanged(() => SelectedTerm); RaiseCanExecute(); }
         }
 
         public DelegateCommand AddCommand { get; private set; }
         public DelegateCommand SaveCommand { get; private set; }
         public DelegateCommand DeleteCommand { get; private set; }
-        public DelegateCommand AddTermCommand { get; private set; }
-        public DelegateCommand SaveTermCommand { get; private set; }
-        public DelegateCommand DeleteTermCommand { get; private set; }
 
         public bool WasLoadedSuccessfully { get; private set; }
 
@@ -85,9 +64,6 @@ namespace EQUIPAGEModule.ViewModels
             AddCommand = new DelegateCommand(OnAdd, () => !IsCrew || Shared.Module.CurrentShipId.HasValue);
             SaveCommand = new DelegateCommand(OnSave, () => SelectedPerson != null);
             DeleteCommand = new DelegateCommand(OnDelete, () => SelectedPerson != null && SelectedPerson.Id > 0);
-            AddTermCommand = new DelegateCommand(OnAddTerm, () => IsCrew && SelectedPerson != null && SelectedPerson.Id > 0);
-            SaveTermCommand = new DelegateCommand(OnSaveTerm, () => SelectedTerm != null);
-            DeleteTermCommand = new DelegateCommand(OnDeleteTerm, () => SelectedTerm != null && SelectedTerm.Id > 0);
 
             var ranks = new RankService().GetAll(IsCrew ? Rank.Type.Responsible : Rank.Type.Officer);
             var persons = _service.GetAll(mode);
@@ -101,7 +77,7 @@ namespace EQUIPAGEModule.ViewModels
 
         private void RaiseCanExecute()
         {
-            foreach (var command in new[] { SaveCommand, DeleteCommand, AddTermCommand, SaveTermCommand, DeleteTermCommand })
+            foreach (var command in new[] { SaveCommand, DeleteCommand })
                 if (command != null) command.RaiseCanExecuteChanged();
         }
 
@@ -111,26 +87,14 @@ namespace EQUIPAGEModule.ViewModels
                 return true;
             try
             {
+                var serving = PersonService.GetServing(Shared.Module.CurrentShip, Persons.Select(item => item.GetEntity()), CheckDate.Value);
                 foreach (var person in Persons)
-                    person.IsOnBoard = person.IsActive && PersonService.IsServing(person.Id, CheckDate.Value.Date);
+                    person.IsOnBoard = serving.Any(item => item.Id == person.Id);
                 return true;
             }
             catch (UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex); }
             return false;
-        }
-
-        private void LoadTerms()
-        {
-            Terms = new ObservableCollection<PersonServiceTime>();
-            if (!IsCrew || SelectedPerson == null || SelectedPerson.Id <= 0)
-                return;
-            try
-            {
-                Terms = new ObservableCollection<PersonServiceTime>(PersonServiceTime.GetAllForPerson(SelectedPerson.Id).OrderBy(item => item.DateFrom));
-            }
-            catch (UserMsgException ex) { ex.Show(); }
-            catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex); }
         }
 
         private void OnAdd()
@@ -164,48 +128,6 @@ namespace EQUIPAGEModule.ViewModels
                 Persons.Remove(SelectedPerson);
                 SelectedPerson = Persons.FirstOrDefault();
             }
-        }
-
-        private void OnAddTerm()
-        {
-            var term = new PersonServiceTime { IdPerson = SelectedPerson.Id, DateFrom = DateTime.Today };
-            Terms.Add(term);
-            SelectedTerm = term;
-        }
-
-        private void OnSaveTerm()
-        {
-            if (SelectedTerm.DateTo.HasValue && SelectedTerm.DateTo.Value < SelectedTerm.DateFrom)
-            {
-                MsgInformation.Show(global::Resources.Properties.Resources.mErIncorrectInputDatePeriod);
-                return;
-            }
-            try
-            {
-                if (SelectedTerm.Id > 0)
-                    SelectedTerm.Save();
-                else
-                    SelectedTerm.Add();
-                MarkOnBoard();
-                RaiseCanExecute();
-            }
-            catch (UserMsgException ex) { ex.Show(); }
-            catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Save, ex); }
-        }
-
-        private void OnDeleteTerm()
-        {
-            if (MsgConfirm.Show() != MessageBoxResult.Yes)
-                return;
-            try
-            {
-                SelectedTerm.Delete();
-                Terms.Remove(SelectedTerm);
-                SelectedTerm = null;
-                MarkOnBoard();
-            }
-            catch (UserMsgException ex) { ex.Show(); }
-            catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Delete, ex); }
         }
     }
 }

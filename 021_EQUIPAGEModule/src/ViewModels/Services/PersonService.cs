@@ -44,13 +44,14 @@ namespace EQUIPAGEModule.ViewModels.Services
         }
 
         /// <summary>
-        /// Whether the person serves on the date: by a service period that covers it, or, having no
-        /// service periods at all, always.
+        /// The active crew members of the ship who serve on the date: by a service period that
+        /// covers it, or, having no service periods at all, always.
         /// </summary>
-        public static bool IsServing(int idPerson, DateTime date)
+        public static List<Person> GetServing(Ship ship, IEnumerable<Person> crew, DateTime date)
         {
-            return PersonServiceTime.GetActualPeriodForDateByPerson(idPerson, date) != null
-                || PersonServiceTime.GetAllForPerson(idPerson).Count == 0;
+            return crew.Select(item => item.IdRank).Distinct()
+                .SelectMany(idRank => Person.GetActualResponsibleOfJobByRankForShip(ship, date.Date, idRank))
+                .ToList();
         }
 
         /// <summary>
@@ -62,10 +63,8 @@ namespace EQUIPAGEModule.ViewModels.Services
             List<Person> persons = new List<Person>();
             try
             {
-                DateTime day = (date ?? DateTime.Today).Date;
-                persons = Person.GetAllForShip(Shared.Module.CurrentShipId)
-                    .Where(item => item.IsActive && IsServing(item.Id, day))
-                    .ToList();
+                var crew = Person.GetAllForShip(Shared.Module.CurrentShipId);
+                persons = GetServing(Shared.Module.CurrentShip, crew, date ?? DateTime.Today).OrderBy(item => item.Name).ToList();
             }
             catch (UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex); }
