@@ -10,13 +10,16 @@ namespace PMS.Tests.Shared
     {
         static UserAccess AccessOf(TypeModule module, bool isAdmin, bool catalogueManager, bool allPartitions)
         {
-            AppManager.CommonInfo.Module = module;
             UI_User user = UI_User.CreateNewUserWithAccess();
             user.IsAdmin = isAdmin;
             user.PMSAccess.ShipCatalogueManage = catalogueManager;
             user.PMSAccess.TemplatesManage = true;
             user.PMSAccess.AccessToAllPartitions = allPartitions;
-            return new UserAccess(user);
+            // The rights are worked out for the install at log in; the install is put back after.
+            TypeModule installed = AppManager.CommonInfo.Module;
+            AppManager.CommonInfo.Module = module;
+            try { return new UserAccess(user); }
+            finally { AppManager.CommonInfo.Module = installed; }
         }
 
         [Fact]
