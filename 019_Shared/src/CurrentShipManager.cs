@@ -17,12 +17,20 @@ namespace Shared
         public static Ship CurrentShip { get; private set; }
 
         /// <summary>
-        /// Takes the first ship of the fleet as current, or none when the fleet is empty. A ship
-        /// install fixes its own ship afterwards with SetSingleShip.
+        /// Takes the first ship of the fleet as current, or none when the fleet is empty or cannot
+        /// be read (which is logged). A ship install fixes its own ship afterwards with
+        /// SetSingleShip.
         /// </summary>
         public static void Initialize()
         {
-            SetCurrentShip(ShipManager.GetShipList(false).FirstOrDefault());
+            try
+            {
+                SetCurrentShip(ShipManager.GetShipList(false).FirstOrDefault());
+            }
+            catch (Exception ex)
+            {
+                AppManager.WriteLog(ex, "Error in loading the ships for the current ship");
+            }
         }
 
         /// <summary>

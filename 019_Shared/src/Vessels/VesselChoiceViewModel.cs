@@ -4,6 +4,8 @@ using System.Linq;
 using BaseLib;
 using DBServices.UsualEntity;
 using Microsoft.Practices.Prism.ViewModel;
+using UIMessager.Services.Message;
+using UIMessager.Services.UserMsgManager;
 
 namespace Shared.Vessels
 {
@@ -63,7 +65,7 @@ namespace Shared.Vessels
         /// </summary>
         public void Load()
         {
-            ShipList = ShipManager.GetShipList(false);
+            LoadShips();
             SelectCurrentShip();
             OnCurrentShipChange();
         }
@@ -73,8 +75,21 @@ namespace Shared.Vessels
         /// </summary>
         public void ReloadShipList()
         {
-            ShipList = ShipManager.GetShipList(false);
+            LoadShips();
             SetCurrentShip();
+        }
+
+        /// <summary>
+        /// A load error is shown and leaves the list empty.
+        /// </summary>
+        private void LoadShips()
+        {
+            try
+            {
+                ShipList = ShipManager.GetShipList(false);
+            }
+            catch (UserMsgException ex) { ex.Show(); ShipList = new ObservableCollection<Ship>(); }
+            catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex); ShipList = new ObservableCollection<Ship>(); }
         }
 
         /// <summary>
