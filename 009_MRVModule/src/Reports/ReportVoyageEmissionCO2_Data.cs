@@ -46,7 +46,7 @@ namespace MRVModule.Reports
             UnitOfCargoValue? unitOfCargoValue = Shared.ShipManager.GetShipUnitOfCargo(Shared.Module.CurrentShip.ID);
             // A missing unit counts as tons, so ships with no unit configured still get the
             // average cargo row.
-            _IsCargoUnitTons = (unitOfCargoValue == null || unitOfCargoValue == UnitOfCargoValue.Tons);
+            _IsCargoUnitTons = (unitOfCargoValue == null || unitOfCargoValue == UnitOfCargoValue.t);
 
             LoadReportData(voyage);
         }

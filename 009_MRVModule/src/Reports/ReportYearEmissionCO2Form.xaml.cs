@@ -153,7 +153,7 @@ namespace MRVModule.Reports
 
             DBServices.UnitOfCargoValue? unitOfCargo = Shared.ShipManager.GetShipUnitOfCargo(Shared.Module.CurrentShip.ID);
             // A ship with no cargo unit set is treated as measured in tons.
-            _IsCargoUnitTons = !unitOfCargo.HasValue || unitOfCargo.Value == DBServices.UnitOfCargoValue.Tons;
+            _IsCargoUnitTons = !unitOfCargo.HasValue || unitOfCargo.Value == DBServices.UnitOfCargoValue.t;
 
             BlockA_Items_Initialize();
             BlockB_Items_Initialize();

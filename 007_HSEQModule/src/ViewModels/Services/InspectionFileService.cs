@@ -2,7 +2,7 @@ using DBServices.HSEQ;
 using HSEQModule.Services;
 using System;
 using UIMessager.Services.Message;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 using ViewModelBaseSolutions.UIEntityHelper.Files;

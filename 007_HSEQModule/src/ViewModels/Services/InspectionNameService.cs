@@ -3,7 +3,7 @@ using HSEQModule.Services;
 using HSEQModule.UI.Directories;
 using System;
 using UIMessager.Services.Message;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 using global::UI;
 using ViewModelBaseSolutions.UIEntityHelper;

@@ -5,7 +5,7 @@ using HSEQModule.Services;
 using HSEQModule.UI;
 using HSEQModule.UI.Directories;
 using UIMessager.Services.Message;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 using System.Collections.Generic;

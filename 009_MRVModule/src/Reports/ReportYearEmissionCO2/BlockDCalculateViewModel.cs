@@ -256,28 +256,28 @@ namespace MRVModule.Reports.ReportYearEmissionCO2
         {
             // Keeps every period except in-port ones, whatever its port flags, so the sums here
             // can exceed Between + From + To.
-            return allPeriodsMRV.Where(p => p.PeriodType != MRV_PeriodType.InEC_Port).SelectMany(i => i.PeriodFuelTypeList).ToList();
+            return allPeriodsMRV.Where(p => p.PeriodType != MRV_PeriodType.AtPort).SelectMany(i => i.PeriodFuelTypeList).ToList();
         }
         List<UI_FuelTypeVoyagePeriod> GetUseFuelListForMRVBetweenECPorts(List<UI_VoyagePeriod> allPeriodsMRV)
         {
             // Between, From and To exclude in-port periods and split the rest by whether the start
             // and end ports are flagged. The three filters never overlap. A period with neither
             // end flagged falls in none of them but still counts in CO2Total.
-            return allPeriodsMRV.Where(p => p.PeriodType != MRV_PeriodType.InEC_Port).
+            return allPeriodsMRV.Where(p => p.PeriodType != MRV_PeriodType.AtPort).
                 Where(p => p.IsPortStartECForViewing).
                 Where(p => p.IsPortEndECForViewing).
                 SelectMany(p => p.PeriodFuelTypeList).ToList();
         }
         List<UI_FuelTypeVoyagePeriod> GetUseFuelListForMRVFromECPort(List<UI_VoyagePeriod> allPeriodsMRV)
         {
-            return allPeriodsMRV.Where(p => p.PeriodType != MRV_PeriodType.InEC_Port).
+            return allPeriodsMRV.Where(p => p.PeriodType != MRV_PeriodType.AtPort).
                 Where(p => p.IsPortStartECForViewing == true).
                 Where(p => p.IsPortEndECForViewing == false).
                 SelectMany(p => p.PeriodFuelTypeList).ToList();
         }
         List<UI_FuelTypeVoyagePeriod> GetUseFuelListForMRVToECPort(List<UI_VoyagePeriod> allPeriodsMRV)
         {
-            return allPeriodsMRV.Where(p => p.PeriodType != MRV_PeriodType.InEC_Port).
+            return allPeriodsMRV.Where(p => p.PeriodType != MRV_PeriodType.AtPort).
                 Where(p => p.IsPortStartECForViewing == false).
                 Where(p => p.IsPortEndECForViewing == true).
                 SelectMany(p => p.PeriodFuelTypeList).ToList();
@@ -286,7 +286,7 @@ namespace MRVModule.Reports.ReportYearEmissionCO2
         {
             // In-port periods count here only when the start-port flag is set. An in-port period
             // without it adds to CO2Total but to none of the four splits.
-            return allPeriodsMRV.Where(p => p.PeriodType == MRV_PeriodType.InEC_Port).
+            return allPeriodsMRV.Where(p => p.PeriodType == MRV_PeriodType.AtPort).
                 Where(p => p.IsPortStartECForViewing == true).
                 SelectMany(p => p.PeriodFuelTypeList).ToList();
         }
@@ -337,7 +337,7 @@ namespace MRVModule.Reports.ReportYearEmissionCO2
         void BaseParametersCalculation(List<UI_VoyagePeriod> periodsMRV, bool needCalculateCargoAver)
         {
             // Distance, hours, transport work and average cargo use only the non-port periods.
-            List<UI_VoyagePeriod> periodsNotPortMRV = periodsMRV.Where(p => p.PeriodType != MRV_PeriodType.InEC_Port).ToList();
+            List<UI_VoyagePeriod> periodsNotPortMRV = periodsMRV.Where(p => p.PeriodType != MRV_PeriodType.AtPort).ToList();
 
             Distance = periodsNotPortMRV.Sum(i => i.Distance);
             AtSeaHours = periodsNotPortMRV.Sum(i => i.DurationInHours);

@@ -271,8 +271,8 @@ namespace MRVModule.UI.VoyageManagement
         {
             get
             {
-                // A Fake period ends where it starts, so the start port stands in for the end.
-                return PeriodType == MRV_PeriodType.Fake ? PortStart : PortEnd;
+                // An AtPort period ends where it starts, so the start port stands in for the end.
+                return PeriodType == MRV_PeriodType.AtPort ? PortStart : PortEnd;
             }
         }
 
@@ -280,7 +280,7 @@ namespace MRVModule.UI.VoyageManagement
         {
             get
             {
-                return PeriodType == MRV_PeriodType.Fake ? PortStartOther : PortEndOther;
+                return PeriodType == MRV_PeriodType.AtPort ? PortStartOther : PortEndOther;
             }
         }
 
@@ -298,7 +298,7 @@ namespace MRVModule.UI.VoyageManagement
         {
             get
             {
-                return PeriodType == MRV_PeriodType.Fake ? PortStartForViewing :
+                return PeriodType == MRV_PeriodType.AtPort ? PortStartForViewing :
                     PortEnd != null ? PortEnd.Name :
                     !string.IsNullOrWhiteSpace(PortEndOther) ? PortEndOther : null;
             }
@@ -318,7 +318,7 @@ namespace MRVModule.UI.VoyageManagement
         {
             get
             {
-                return PeriodType == MRV_PeriodType.Fake ? IsPortStartECForViewing :
+                return PeriodType == MRV_PeriodType.AtPort ? IsPortStartECForViewing :
                     PortEnd != null ? PortEnd.IsEC :
                     IsPortEndOtherEC.HasValue ? IsPortEndOtherEC.Value : false;
             }
@@ -584,15 +584,15 @@ namespace MRVModule.UI.VoyageManagement
                 // An unsaved row (Id 0) counts as added only with consumption above zero; blank or
                 // zero rows are skipped.
                 if (Id == 0 && Consumption.HasValue && Consumption.Value > 0)
-                    return global::UI.UI_CheckedState.Added;
+                    return global::UI.UI_CheckedState.CheckForAdding;
 
                 // A saved row is deleted when its consumption is cleared, set to zero, or it is
                 // ticked for deletion.
                 if (Id > 0 &&
                     (!Consumption.HasValue || Consumption.Value == 0 || IsCheckAsDeleted))
-                    return global::UI.UI_CheckedState.Deleted;
+                    return global::UI.UI_CheckedState.CheckForDeleting;
 
-                return global::UI.UI_CheckedState.NoChanges;
+                return global::UI.UI_CheckedState.None;
             }
         }
         public bool IsCheckAsDeleted
@@ -628,7 +628,7 @@ namespace MRVModule.UI.VoyageManagement
         /// </summary>
         public bool IsNotMeetRequirement_OnDateEnd { get { return (IsLastPeriod == false || _Voyage.IsClose) && !Period.DateTimeEnd.HasValue; } }
         /// <summary>
-        /// Same rule as the end date, checked against the displayed end port, so a Fake period is
+        /// Same rule as the end date, checked against the displayed end port, so an AtPort period is
         /// judged by its start port and a free-text port counts as present.
         /// </summary>
         public bool IsNotMeetRequirement_OnPortEnd { get { return (IsLastPeriod == false || _Voyage.IsClose) && string.IsNullOrEmpty(Period.PortEndForViewing); } }

@@ -81,8 +81,8 @@ namespace MRVModule.ViewModels.Directories
 
         public bool IsVisibilityEdit
         {
-            // Edit controls are visible only when the application runs as the Verifier module.
-            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Verifier; }
+            // Edit controls are visible only when the application runs as the Company module.
+            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; }
         }
 
         #region public mebers

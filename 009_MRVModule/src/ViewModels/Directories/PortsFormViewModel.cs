@@ -98,7 +98,7 @@ namespace MRVModule.ViewModels.Directories
 
         public bool IsVisibilityEdit
         {
-            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Verifier; }
+            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; }
         }
 
         #endregion

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Windows;
 using UIMessager.Services.Message;
 using static UIMessager.Services.Message.MsgError;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 

@@ -7,7 +7,7 @@ using ViewModelBaseSolutions.Services;
 using MRVModule.UI.VoyageManagement;
 using ViewModelBaseSolutions.UIEntityHelper;
 using MRVModule.Services;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using UIMessager.Services.Message;
 
 namespace MRVModule.ViewModels.Services

@@ -1,3 +1,4 @@
+using BaseLib;
 using BaseLib.AdditionalTypes;
 using DBServices.MRV;
 using ImportExport;
@@ -10,9 +11,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using static UIMessager.Services.Message.MsgError;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
-using static MRVModule.ViewModels.VoyageManagement.Periods.FuelTypesPopupViewModel;
 using ViewModelBaseSolutions.UIEntityHelper;
 using UI;
 using MRVModule.Models.MRVPort;

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using static UIMessager.Services.Message.MsgError;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 
@@ -21,7 +21,7 @@ namespace MRVModule.ViewModels.Services
         {
             try
             {
-                var report = DBServices.MRV.MRV_Report_EmissionSource.GetForShip(IdShip, isShip);
+                var report = DBServices.MRV.MRV_Report_EmissionSource.GetForShip(IdShip, isShip, false);
                 var ereport = UIEntityListConvertor.Convert<DBServices.MRV.MRV_Report_EmissionSource, UI_Report_EmissionSource>(report);
 
                 return ereport;

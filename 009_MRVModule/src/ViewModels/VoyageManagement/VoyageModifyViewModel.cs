@@ -151,7 +151,7 @@ namespace MRVModule.ViewModels.VoyageManagement
         }
         void PortList_Initialize()
         {
-            _PortList = new PortService().GetAll(onlyActive: true);
+            _PortList = new PortService().GetAll(isOnlyActive: true);
 
             // The end port may have been deactivated since it was chosen. It is inserted at the
             // top of a copy so it can still be shown, while _PortList stays limited to active
@@ -221,7 +221,7 @@ namespace MRVModule.ViewModels.VoyageManagement
             // Deleted periods are left out, so the start, end and distance derived from this list
             // ignore them.
             var itemSort = _VoyagePeriodCheckedItems//Untouched + Added 
-                .Where(i => i.State == UI_CheckedState.Untouched || i.State == UI_CheckedState.Add)
+                .Where(i => i.State == UI_CheckedState.None || i.State == UI_CheckedState.CheckForAdding)
                 .OrderBy(i => i.ItemObject.Period.DateTimeStart)
                 .ThenBy(i => !i.ItemObject.Period.DateTimeEnd.HasValue) //When on period End DateTime is null
                 .ThenBy(i => i.ItemObject.Period.DateTimeEnd);
@@ -262,7 +262,7 @@ namespace MRVModule.ViewModels.VoyageManagement
                 //FuelType
                 p.PeriodFuelTypeConstructionListGenerate(_FuelTypeList);
 
-                itemInp = new VoyagePeriodWithRequirementsViewModel(item: p, voyage: voyage);
+                itemInp = new VoyagePeriodWithRequirementsViewModel(period: p, voyage: voyage);
                 list.Add(itemInp);
             }
 
@@ -277,7 +277,7 @@ namespace MRVModule.ViewModels.VoyageManagement
             // added. Periods alone, with every field still blank, are enough.
             if (IsVoyageEnteringEmpty())
             {
-                if (_VoyagePeriodCheckedItems.Any(i => i.State == UI_CheckedState.Add))
+                if (_VoyagePeriodCheckedItems.Any(i => i.State == UI_CheckedState.CheckForAdding))
                     return true;
             }
             else
@@ -294,14 +294,14 @@ namespace MRVModule.ViewModels.VoyageManagement
                 return true;
 
             //Voyage period item
-            if (_VoyagePeriodCheckedItems.Any(i => i.State != UI_CheckedState.Untouched || i.ItemObject.Period.WasPropertiesValuesChanged))
+            if (_VoyagePeriodCheckedItems.Any(i => i.State != UI_CheckedState.None || i.ItemObject.Period.WasPropertiesValuesChanged))
                 return true;
 
             //FuelType Construction
-            if (_VoyagePeriodCheckedItems.Where(i => i.State == UI_CheckedState.Untouched
+            if (_VoyagePeriodCheckedItems.Where(i => i.State == UI_CheckedState.None
                 && i.ItemObject.Period.PeriodFuelTypeConstructionList != null)
                 .SelectMany(f => f.ItemObject.Period.PeriodFuelTypeConstructionList)
-                .Any(f => f.State != UI_CheckedState.Untouched || f.WasPropertiesValuesChanged))
+                .Any(f => f.State != UI_CheckedState.None || f.WasPropertiesValuesChanged))
                 return true;
 
             return false;
@@ -320,11 +320,11 @@ namespace MRVModule.ViewModels.VoyageManagement
         {
             // Only fuel-type entries in the added state are sent along with each new period.
             // Periods without such entries are left out of the pairs.
-            var elementAdd = _VoyagePeriodCheckedItems.GetItemsByState(UI_CheckedState.Add).Select(i => i.Period).ToList();
+            var elementAdd = _VoyagePeriodCheckedItems.GetItemsByState(UI_CheckedState.CheckForAdding).Select(i => i.Period).ToList();
             var elementAddFuelTypeConstruction = elementAdd.Where(i => i.PeriodFuelTypeConstructionList != null)
-                .Where(i => i.PeriodFuelTypeConstructionList.Any(t => t.State== UI_CheckedState.Add))
+                .Where(i => i.PeriodFuelTypeConstructionList.Any(t => t.State== UI_CheckedState.CheckForAdding))
                 .Select(i => new KeyValuePair<UI_VoyagePeriod, List<UI_FuelTypeVoyagePeriod>>
-                   (i, i.PeriodFuelTypeConstructionList.Where(t => t.State == UI_CheckedState.Add).ToList<UI_FuelTypeVoyagePeriod>()))
+                   (i, i.PeriodFuelTypeConstructionList.Where(t => t.State == UI_CheckedState.CheckForAdding).ToList<UI_FuelTypeVoyagePeriod>()))
                 .ToList();
 
             return new VoyageService().AddWithPeriods(obj, elementAdd, elementAddFuelTypeConstruction);
@@ -333,20 +333,20 @@ namespace MRVModule.ViewModels.VoyageManagement
         protected override bool Save(UI_Voyage obj, out bool changesHaveBeenMade)
         {
             #region Voyage period (items Lists)
-            var elementAdd = _VoyagePeriodCheckedItems.GetItemsByState(UI_CheckedState.Add).Select(i => i.Period).ToList();
-            var elementDelete = _VoyagePeriodCheckedItems.GetItemsByState(UI_CheckedState.Delete).Select(i => i.Period).ToList();
+            var elementAdd = _VoyagePeriodCheckedItems.GetItemsByState(UI_CheckedState.CheckForAdding).Select(i => i.Period).ToList();
+            var elementDelete = _VoyagePeriodCheckedItems.GetItemsByState(UI_CheckedState.CheckForDeleting).Select(i => i.Period).ToList();
 
             //FuelTypeConstruction Add/Delete
             var elementAndDeleteFuelTypeConstruction = _VoyagePeriodCheckedItems
-                .GetItemsByState(UI_CheckedState.Untouched).Where(i => i.Period.PeriodFuelTypeConstructionList != null)
-                .SelectMany(i => i.Period.PeriodFuelTypeConstructionList.Where(t => t.State == UI_CheckedState.Delete)).ToList<UI_FuelTypeVoyagePeriod>();
+                .GetItemsByState(UI_CheckedState.None).Where(i => i.Period.PeriodFuelTypeConstructionList != null)
+                .SelectMany(i => i.Period.PeriodFuelTypeConstructionList.Where(t => t.State == UI_CheckedState.CheckForDeleting)).ToList<UI_FuelTypeVoyagePeriod>();
 
             // Fuel-type additions are gathered from both untouched and newly added periods.
-            var elementWillModifed = _VoyagePeriodCheckedItems.GetItemsByState(UI_CheckedState.Untouched).Select(i => i.Period).ToList().Concat(elementAdd).ToList();
+            var elementWillModifed = _VoyagePeriodCheckedItems.GetItemsByState(UI_CheckedState.None).Select(i => i.Period).ToList().Concat(elementAdd).ToList();
             var elementAddFuelTypeConstruction = elementWillModifed.Where(i => i.PeriodFuelTypeConstructionList != null)
-                .Where(i => i.PeriodFuelTypeConstructionList.Count(t => t.State == UI_CheckedState.Add)>0)
+                .Where(i => i.PeriodFuelTypeConstructionList.Count(t => t.State == UI_CheckedState.CheckForAdding)>0)
                 .Select(i => new KeyValuePair<UI_VoyagePeriod, List<UI_FuelTypeVoyagePeriod>>
-                (i, i.PeriodFuelTypeConstructionList.Where(t => t.State == UI_CheckedState.Add).ToList<UI_FuelTypeVoyagePeriod>()))
+                (i, i.PeriodFuelTypeConstructionList.Where(t => t.State == UI_CheckedState.CheckForAdding).ToList<UI_FuelTypeVoyagePeriod>()))
                 .ToList();
             #endregion
 
@@ -374,9 +374,9 @@ namespace MRVModule.ViewModels.VoyageManagement
             {
                 if (ModifyTModel.PeriodEnd != null)
                 {
-                    // On reopening, the end port is taken from the last period. For a Stop period
+                    // On reopening, the end port is taken from the last period. For an AtPort period
                     // its start port is used; otherwise its end port is used.
-                    if (ModifyTModel.PeriodEnd.PeriodType == DBServices.MRV.MRV_PeriodType.Stop)
+                    if (ModifyTModel.PeriodEnd.PeriodType == DBServices.MRV.MRV_PeriodType.AtPort)
                     {
                         if (ModifyTModel.PeriodEnd.PortStart != null)
                             PortEndInputVM.SetSelectedItem(ModifyTModel.PeriodEnd.PortStart);
@@ -396,7 +396,7 @@ namespace MRVModule.ViewModels.VoyageManagement
             {
                 // The latest period that is still kept is refreshed so that its requirement status
                 // is redisplayed after the closed flag changes.
-                var item = _VoyagePeriodCheckedItems.Where(i => i.State == UI_CheckedState.Untouched || i.State == UI_CheckedState.Add)
+                var item = _VoyagePeriodCheckedItems.Where(i => i.State == UI_CheckedState.None || i.State == UI_CheckedState.CheckForAdding)
                 .Select(i => i.ItemObject).OrderBy(i => i.Period.DateTimeStart).LastOrDefault();
 
                 //RefreshAllPeriodInformations for display Requirements list in status
@@ -422,7 +422,7 @@ namespace MRVModule.ViewModels.VoyageManagement
                     ret = false;
                 }
 
-                if (_VoyagePeriodCheckedItems.Where(i => i.State == UI_CheckedState.Untouched || i.State == UI_CheckedState.Add)
+                if (_VoyagePeriodCheckedItems.Where(i => i.State == UI_CheckedState.None || i.State == UI_CheckedState.CheckForAdding)
                     .Any(i => i.ItemObject.IsNotMeetRequirements))
                 {
                     errorMsg = Properties.ResourcesMsg.mErVoyageIncorrect;
@@ -437,7 +437,7 @@ namespace MRVModule.ViewModels.VoyageManagement
         void OnVoyageRepotrShowCommand_Execute()
         {
             // The report is offered only when at least one kept period is marked MRV.
-            var isMRV = _VoyagePeriodCheckedItems.Where(i => i.State == UI_CheckedState.Untouched || i.State == UI_CheckedState.Add)
+            var isMRV = _VoyagePeriodCheckedItems.Where(i => i.State == UI_CheckedState.None || i.State == UI_CheckedState.CheckForAdding)
                 .Any(i => i.ItemObject.Period.IsMRV);
             if (!isMRV)
             {

@@ -4,7 +4,7 @@ using DBServices.Services;
 using DMSModule.Services;
 using DMSModule.UI.DMS;
 using static UIMessager.Services.Message.MsgError;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 using ViewModelBaseSolutions.UIEntityHelper.Files;

@@ -6,7 +6,7 @@ using DBServices.UsualEntity;
 using DMSModule.Services;
 using DMSModule.UI.DMS;
 using static UIMessager.Services.Message.MsgError;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 
 namespace DMSModule.ViewModels.Services.DMS

@@ -5,7 +5,7 @@ using BaseLib;
 using DBServices.DMS;
 using DMSModule.Services;
 using DMSModule.UI.SMS;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 using ViewModelBaseSolutions.UIEntityHelper.Files;

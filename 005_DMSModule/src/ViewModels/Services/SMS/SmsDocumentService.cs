@@ -6,7 +6,7 @@ using DBServices.UsualEntity;
 using DBServices.Services;
 using DMSModule.Services;
 using DMSModule.UI.SMS;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 using ViewModelBaseSolutions.UIEntityHelper.Files;

@@ -4,7 +4,7 @@ using DBServices.DMS;
 using DMSModule.Services;
 using DMSModule.UI.SMS;
 using UI;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper;
 

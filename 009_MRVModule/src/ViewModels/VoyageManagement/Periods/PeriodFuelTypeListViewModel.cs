@@ -37,7 +37,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
 
         public string TextForEmptyList
         {
-            get { return Resources.txtShipFuelTypeListIsEmpty; }
+            get { return Shared.Properties.Resources.txtShipFuelTypeListIsEmpty; }
         }
 
         public bool CanEdit

@@ -11,7 +11,7 @@ using MRVModule.ViewModels.Services;
 using DBServices;
 using BaseLib.AdditionalTypes;
 using Shared;
-using UIMessager.Services.UserMsgManager;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using BaseLib;
 using BaseLib.Services;
 using ImportExport;
@@ -43,7 +43,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
                 {
                     var cargoUnit = ShipManager.GetShipUnitOfCargo(Shared.Module.CurrentShip.ID);
                     // A ship with no cargo unit set is treated as tons.
-                    _IsCargoUnitTons = !cargoUnit.HasValue || cargoUnit.Value == UnitOfCargoValue.Tons;
+                    _IsCargoUnitTons = !cargoUnit.HasValue || cargoUnit.Value == UnitOfCargoValue.t;
                     return _IsCargoUnitTons.Value;
                 }
             }

@@ -115,7 +115,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
         /// </summary>
         public string CargoUnit
         {
-            get { return ShipManager.GetShipUnitOfCargoAsString(Module.CurrentShip.ID); }
+            get { return ShipManager.GetShipUnitOfCargoAsString(Shared.Module.CurrentShip.ID); }
         }
 
         /// <summary>
@@ -127,8 +127,8 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
             get
             {
                 if (_IsCargoUnitTons.HasValue) return _IsCargoUnitTons.Value;
-                var shipUnit = ShipManager.GetShipUnitOfCargo(Module.CurrentShip.ID);
-                _IsCargoUnitTons = !shipUnit.HasValue || shipUnit.Value == UnitOfCargoValue.Tonns;
+                var shipUnit = ShipManager.GetShipUnitOfCargo(Shared.Module.CurrentShip.ID);
+                _IsCargoUnitTons = !shipUnit.HasValue || shipUnit.Value == UnitOfCargoValue.t;
                 return _IsCargoUnitTons.Value;
             }
         }
@@ -185,7 +185,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
             PeriodTypeList_Initialize();
             PortList_Initialize(portList);
             PeriodFuelTypeListVM = new PeriodFuelTypeListViewModel(ModifyTModel);
-            PeriodDuration = new ComplexNumber(SpecialUnitValue.Duration, ModifyTModel.DurationInHours, "dh", PeriodDuration_ValueChanged);
+            PeriodDuration = new ComplexNumber(SpecialUnitValue.HourMinute, ModifyTModel.DurationInHours, "dh", PeriodDuration_ValueChanged);
             OnlyTimeStartVM = new TimePickerViewModel(ModifyTModel.DateTimeStart.TimeOfDay, false);
             OnlyTimeStartVM.SelectedTimeChanged += StartTimeVM_Changed;
             OnlyTimeEndVM = new TimePickerViewModel(ModifyTModel.DateTimeEnd.HasValue ? new TimeSpan?(ModifyTModel.DateTimeEnd.Value.TimeOfDay) : null, true);
@@ -210,8 +210,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
             var listEnd = new List<UI_Port>(portList);
             if (ModifyTModel.PortEnd != null && !ModifyTModel.PortEnd.IsActive)
                 listEnd.Insert(0, ModifyTModel.PortEnd);
-            // The end-port box is built read-only, unlike the start-port box.
-            PortEndInputVM = new FilteredComboBoxViewModel<UI_Port>(listEnd, () => new UI_Port().Name, isReadOnly: true);
+            PortEndInputVM = new FilteredComboBoxViewModel<UI_Port>(listEnd, () => new UI_Port().Name);
             PortEndInputVM.TextChanged += PortEndInputVM_TextChanged;
             definePorts();
         }
@@ -312,20 +311,20 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
             if (_PreviousVoyagePeriod != null)
             {
                 // The start port is carried over from the previous period: its end port after a
-                // passage, or its own start port after an InPort period. Listed ports count only
+                // passage, or its own start port after an AtPort period. Listed ports count only
                 // while active, otherwise the typed name and its EC flag are used.
-                if (_PreviousVoyagePeriod.PeriodType != MRV_PeriodType.InPort && _PreviousVoyagePeriod.PortEnd != null && _PreviousVoyagePeriod.PortEnd.IsActive)
+                if (_PreviousVoyagePeriod.PeriodType != MRV_PeriodType.AtPort && _PreviousVoyagePeriod.PortEnd != null && _PreviousVoyagePeriod.PortEnd.IsActive)
                     _InitialVoyagePeriodBeforeModify.PortStart = _PreviousVoyagePeriod.PortEnd;
-                else if (_PreviousVoyagePeriod.PeriodType == MRV_PeriodType.InPort && _PreviousVoyagePeriod.PortStart != null && _PreviousVoyagePeriod.PortStart.IsActive)
+                else if (_PreviousVoyagePeriod.PeriodType == MRV_PeriodType.AtPort && _PreviousVoyagePeriod.PortStart != null && _PreviousVoyagePeriod.PortStart.IsActive)
                     _InitialVoyagePeriodBeforeModify.PortStart = _PreviousVoyagePeriod.PortStart;
 
 
-                else if ((_PreviousVoyagePeriod.PeriodType != MRV_PeriodType.InPort && !string.IsNullOrWhiteSpace(_PreviousVoyagePeriod.PortEndOther)))
+                else if ((_PreviousVoyagePeriod.PeriodType != MRV_PeriodType.AtPort && !string.IsNullOrWhiteSpace(_PreviousVoyagePeriod.PortEndOther)))
                 {
                     _InitialVoyagePeriodBeforeModify.PortStartOther = _PreviousVoyagePeriod.PortEndOther;
                     _InitialVoyagePeriodBeforeModify.IsPortStartOtherEC = _PreviousVoyagePeriod.IsPortEndOtherEC;
                 }
-                else if ((_PreviousVoyagePeriod.PeriodType == MRV_PeriodType.InPort && !string.IsNullOrWhiteSpace(_PreviousVoyagePeriod.PortStartOther)))
+                else if ((_PreviousVoyagePeriod.PeriodType == MRV_PeriodType.AtPort && !string.IsNullOrWhiteSpace(_PreviousVoyagePeriod.PortStartOther)))
                 {
                     _InitialVoyagePeriodBeforeModify.PortStartOther = _PreviousVoyagePeriod.PortStartOther;
                     _InitialVoyagePeriodBeforeModify.IsPortStartOtherEC = _PreviousVoyagePeriod.IsPortStartOtherEC;
@@ -390,7 +389,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
         protected override UI_VoyagePeriod GetTModelForAdding()
         {
             var period = new UI_VoyagePeriod();
-            _VoyagePeriodPropertyManager.CopyProperties(_InitialVoyagePeriodBeforeModify, period);
+            _VoyagePeriodPropertyManager.CopyProperties(_InitialVoyagePeriodBeforeModify, period, false);
             period.PeriodFuelTypeConstructionList = new List<UI_FuelTypeVoyagePeriodConstruction>();
             CopyFuelTypeConstructionListForPeriod(period);
             return period;
@@ -398,7 +397,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
         protected override UI_VoyagePeriod GetTModelForEditing()
         {
             var period = new UI_VoyagePeriod();
-            _VoyagePeriodPropertyManager.CopyProperties(_InitialVoyagePeriodBeforeModify, period);
+            _VoyagePeriodPropertyManager.CopyProperties(_InitialVoyagePeriodBeforeModify, period, false);
             period.PeriodFuelTypeConstructionList = new List<UI_FuelTypeVoyagePeriodConstruction>();
             CopyFuelTypeConstructionListForPeriod(period);
             return period;
@@ -409,7 +408,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
             foreach (var item in _InitialVoyagePeriodBeforeModify.PeriodFuelTypeConstructionList)
             {
                 var item2 = new UI_FuelTypeVoyagePeriodConstruction();
-                _FuelTypeVoyagePeriodConstructionPropertyManager.CopyProperties(item, item2);
+                _FuelTypeVoyagePeriodConstructionPropertyManager.CopyProperties(item, item2, false);
                 period.PeriodFuelTypeConstructionList.Add(item2);
             }
         }
@@ -458,7 +457,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
 
         private void prepare(UI_VoyagePeriod obj)
         {
-            if (obj.PeriodType == MRV_PeriodType.InPort)
+            if (obj.PeriodType == MRV_PeriodType.AtPort)
             {
                 if (obj.PortEnd != null)
                     obj.PortEnd = null;
