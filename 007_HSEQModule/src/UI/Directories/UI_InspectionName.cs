@@ -39,12 +39,12 @@ namespace HSEQModule.UI.Directories
             set
             {
                 _entity.IsSIRE = value;
-                // A SIRE fleet inspection may not keep the MRV type: turning IsSIRE on then
-                // switches it to Audit. The check runs after the flag is stored, and turning
+                // A SIRE fleet inspection is an external one: turning IsSIRE on switches an
+                // internal type to External. The check runs after the flag is stored, and turning
                 // IsSIRE off leaves Type alone.
-                if (_entity.IsSIRE && _entity.IsFlotInspection && _entity.Type == InspectionType.MRV)
+                if (_entity.IsSIRE && _entity.IsFlotInspection && _entity.Type == InspectionType.Internal)
                 {
-                    Type = InspectionType.Audit;
+                    Type = InspectionType.External;
                 }
                 RaisePropertyChanged(() => IsSIRE);
             }

@@ -1,4 +1,5 @@
 using System;
+using BaseLib;
 using System.Linq;
 using System.Windows.Data;
 using Microsoft.Practices.Prism.ViewModel;
@@ -251,9 +252,9 @@ namespace HSEQModule.ViewModels.Inspections
 
             #region Inspection type (инспекция, аудит, ...) список для выбора типа осмотра
             List<UI_EnumItem<InspectionType, InspectionTypeConverter>> inspectionTypeInitializingList = UI_EnumItem<InspectionType, InspectionTypeConverter>.GetValues();
-            // The true flag wraps the enum values like the name list, so that only Element entries
+            // The true flag wraps the enum values like the name list, so that only Class entries
             // restrict the filter in IsInFilter.
-            UI_ItemCollection<UI_EnumItem<InspectionType, InspectionTypeConverter>> inspectionTypeTemp = new UI_ItemCollection<UI_EnumItem<InspectionType, InspectionTypeConverter>>(inspectionTypeInitializingList, true);
+            UI_ItemCollection<UI_EnumItem<InspectionType, InspectionTypeConverter>> inspectionTypeTemp = new UI_ItemCollection<UI_EnumItem<InspectionType, InspectionTypeConverter>>(inspectionTypeInitializingList, true, false);
             InspectionTypeList = new ListCollectionView(inspectionTypeTemp);
             if (selectInspTypeItem == null || !InspectionTypeList.MoveCurrentTo(selectInspTypeItem))
                 InspectionTypeList.MoveCurrentToFirst();
@@ -299,15 +300,15 @@ namespace HSEQModule.ViewModels.Inspections
             if (inspection == null) return false;
           
 
-            // Only a concrete Element item restricts; any other item type lets every inspection
+            // Only a concrete Class item restricts; any other item type lets every inspection
             // through.
-            if (InspectionName.Type == UI_TypeItem.Element)
+            if (InspectionName.Type == UI_TypeItem.Class)
             {
                 if (inspection.IdInspectionName != InspectionName.ItemObject.Id)
                     return false;
             }
 
-            if (InspectionType.Type == UI_TypeItem.Element)
+            if (InspectionType.Type == UI_TypeItem.Class)
             {
                 // The type comes from the inspection's form, not from the inspection itself.
                 if (inspection.InspectionName.Type != InspectionType.ItemObject.Value)

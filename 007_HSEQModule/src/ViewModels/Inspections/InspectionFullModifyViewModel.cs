@@ -72,7 +72,7 @@ namespace HSEQModule.ViewModels.Inspections
         /// <summary>
         /// Обобщение, в котором содержаться данные, изменяемые командами привязки
         /// </summary> 
-        protected override UI_Inspection ModifyTModel
+        public override UI_Inspection ModifyTModel
         {
             set
             {
