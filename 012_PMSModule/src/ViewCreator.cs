@@ -6,8 +6,6 @@ using DBServices;
 using DBServices.PMS;
 using PMSModule.Forms.MainForm.Settings;
 using PMSModule.Forms.Requisitions.RequisitionHistory;
-using PMSModule.Forms.Requisitions.RequisitionItem;
-using PMSModule.Forms.Requisitions.RequisitionItem.RequisitionItemJob;
 using PMSModule.Reports;
 using PMSModule.Reports.Requisitions;
 using PMSModule.UI.Requisition;
@@ -38,7 +36,7 @@ namespace PMSModule
     {
         #region Statistics
 
-        public static void MonitorView_Show(Action<FormEnums.ModuleTabName> setModuleTabShow)
+        public static void MonitorView_Show(Action<ModuleTabName> setModuleTabShow)
         {
             var view = new Forms.Fleet.Statistics.MonitorView();
             view.DataContext = new MonitorViewModel(setModuleTabShow);
