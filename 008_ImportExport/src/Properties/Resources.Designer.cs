@@ -299,12 +299,6 @@ namespace ImportExport.Properties {
             }
         }
 
-        public static string mNotDelBecauseWasExported {
-            get {
-                return ResourceManager.GetString("mNotDelBecauseWasExported", resourceCulture);
-            }
-        }
-
         public static string mNewQuestionnaires {
             get {
                 return ResourceManager.GetString("mNewQuestionnaires", resourceCulture);

@@ -5,20 +5,6 @@ namespace DBServices
     public abstract partial class ChangingEntity
     {
         /// <summary>
-        /// Loads what ChangeInfoForViewing shows: the entity's record and the one combined from its
-        /// parts.
-        /// </summary>
-        public void LoadChangeInfoForView(bool loadUsersInfo, bool loadLastExImPackageInfo)
-        {
-            LoadFullChangeInfo(loadUsersInfo, loadLastExImPackageInfo);
-        }
-
-        public void LoadChangeInfoForView()
-        {
-            LoadChangeInfoForView(false, false);
-        }
-
-        /// <summary>
         /// Deletes the entity through an imitator and, when the other side already has it, leaves
         /// a remove command for the ship idShip, in one transaction.
         /// </summary>
