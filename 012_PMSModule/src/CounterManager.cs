@@ -326,9 +326,9 @@ namespace PMSModule
         {
             // A counter that was never saved can always be removed. Any counter with pending edits
             // is only deactivated.
-            if (counter.State == EntityState.Added)
+            if (counter.State == EntityState.NormalOnlyEdit)
                 return true;
-            else if (counter.State != EntityState.Unchanged)
+            else if (counter.State != EntityState.Normal)
                 return false;
             else
             {

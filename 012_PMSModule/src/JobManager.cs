@@ -564,15 +564,15 @@ namespace PMSModule
         {
             // A job added in this session is always removable without history. Any state other
             // than Added or Changed always counts as having history.
-            if (job.State == EntityState.Added)
+            if (job.State == EntityState.NormalOnlyEdit)
                 return true;
 
-            if (job.State != EntityState.Changed)
+            if (job.State != EntityState.Normal)
                 return false;
 
             // In the company or group module, a job counts as having history once its ship entity
             // was ever exported or imported. On a ship, the job's own history records decide.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.CompanyOrGroup)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
                 return !PMSModuleManager.WasEntityOwnedByShipEverExportedImported(job);
             else
                 return !job.HasHistory();             
@@ -633,7 +633,7 @@ namespace PMSModule
 
                 // Spares whose library spare is still New are not copied (see CreateJobCopy). The
                 // user must accept losing them, or the copy is cancelled.
-                List<PMS_Job_Spare> waitingSpares = job.Spares.Where(i => i.Spare.Spare.ChangeInfo.State == EntityState.New).ToList();
+                List<PMS_Job_Spare> waitingSpares = job.Spares.Where(i => i.Spare.Spare.ChangeInfo.State == EntityState.Waiting).ToList();
                 if (waitingSpares.Count > 0)
                 {
                     if (UIMessager.Services.Message.MsgConfirm.Show(String.Format(ResourcesMsg.mConfirmCopyJob_NoCopyWaitingSpare, GetListStrings(waitingSpares.Select(i => i.SpareLib.Name).ToList())))
@@ -646,7 +646,7 @@ namespace PMSModule
 
                 // Files whose file is still New are skipped the same way and need the same
                 // confirmation.
-                List<PMS_Job_File> waitingFiles = job.Files.Where(i => i.File.ChangeInfo.State == EntityState.New).ToList();
+                List<PMS_Job_File> waitingFiles = job.Files.Where(i => i.File.ChangeInfo.State == EntityState.Waiting).ToList();
                 if (waitingFiles.Count > 0)
                 {
                     if (UIMessager.Services.Message.MsgConfirm.Show(String.Format(ResourcesMsg.mConfirmCopyJob_NoCopyWaitingFile, GetListStrings(waitingFiles.Select(i => i.File.FileFullName).ToList())))
@@ -759,7 +759,7 @@ namespace PMSModule
 
             // Only spares and files that are no longer New are copied. Their entries are new
             // entities with fresh change info.
-            List<PMS_Job_Spare> sourceSpare = sourceJob.Spares.Where(i => i.Spare.Spare.ChangeInfo.State != EntityState.New).ToList();
+            List<PMS_Job_Spare> sourceSpare = sourceJob.Spares.Where(i => i.Spare.Spare.ChangeInfo.State != EntityState.Waiting).ToList();
             if (sourceSpare.Count > 0)
             {
                 newJob.Spares = new List<PMS_Job_Spare>();
@@ -777,7 +777,7 @@ namespace PMSModule
                 }
             }
 
-            List<PMS_Job_File> sourceFile = sourceJob.Files.Where(i => i.File.ChangeInfo.State != EntityState.New).ToList();
+            List<PMS_Job_File> sourceFile = sourceJob.Files.Where(i => i.File.ChangeInfo.State != EntityState.Waiting).ToList();
             if (sourceFile.Count > 0)
             {
                 newJob.Files = new List<PMS_Job_File>();
@@ -866,7 +866,7 @@ namespace PMSModule
 
                 // New or unconfirmed objects offer only the counter types of their own counters.
                 // Other objects, and template owners, offer every counter type.
-                if (ObjOwner.State == EntityState.New || ObjOwner.State == EntityState.Unconfim)//для объектов объектов используются их счетчики
+                if (ObjOwner.State == EntityState.NormalOnlyEdit || ObjOwner.State == EntityState.Waiting)//для объектов объектов используются их счетчики
                     countersType = objCounters.Select(item => item.CounterType).ToList();
             }
 

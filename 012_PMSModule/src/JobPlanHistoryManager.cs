@@ -47,7 +47,7 @@ namespace PMSModule
                 IdJob = job.Id,
                 IdRank = job.IdResponsibleRank,
                 PlanDate = DateTime.Today.Date,
-                Result = JobPlanResult.ToExecute
+                Result = JobPlanResult.None
             };
             PMSModuleManager.SetChangeInfoForNewEntity(plan);
             return plan;
@@ -60,7 +60,7 @@ namespace PMSModule
                 IdJob = job.Id,
                 IdRank = idResponsibleRank,
                 PlanDate = planDate,
-                Result = JobPlanResult.ToExecute
+                Result = JobPlanResult.None
             };
             PMSModuleManager.SetChangeInfoForNewEntity(plan);
             return plan;
@@ -578,7 +578,7 @@ namespace PMSModule
                 // UndefResult instead, so the record still exists for the other side of the
                 // exchange.
                 if (PMSModuleManager.WasEntityEverExported(planToDelete))
-                    planToDelete.SetResultState(JobPlanResult.UndefResult);
+                    planToDelete.SetResultState(JobPlanResult.Deleted);
                 else
                     planToDelete.Delete();
                 return true;

@@ -38,8 +38,8 @@ namespace PMSModule
         {
             // Removal commands exist only in the fleet and fleet-manager modules; other modules
             // never exchange entities.
-            if(AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMSFleet &&
-               AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMSFleetManager) return false;
+            if(AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Ship &&
+               AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company) return false;
             if (entity.IsOwnedByParticularShip) return WasEntityOwnedByShipEverExportedImported(entity);
             return false;//На приватные сущности должнены выполняться только вставки и обновления
                          //(например, после того как вышел релиз, на новое поле в этой сущности навесили значения по умолчанию,
@@ -107,7 +107,7 @@ namespace PMSModule
         {
             // Only the fleet-manager module sends to several ships, so other modules return
             // without a command.
-            if (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMSFleetManager) return;
+            if (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company) return;
 
             // ToList never returns null, so the following check does not filter anything; an empty
             // ship list yields a call with an empty list.
@@ -128,13 +128,13 @@ namespace PMSModule
             // On a vessel, new entities wait for acceptance unless their type needs no company
             // acceptance; a super user's entities start one step further along. Other modules
             // accept them at once.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMSFleet)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
             {
-                if (entity is PMS_INotRequiredAcceptByCompany) return EntityState.Accepted;
-                if (UserAccess.IsSuperUser) return EntityState.AcceptedByFirstRole;
-                return EntityState.ApprovedByUser;
+                if (entity is PMS_INotRequiredAcceptByCompany) return EntityState.Normal;
+                if (UserAccess.IsSuperUser) return EntityState.Waiting;
+                return EntityState.NormalOnlyEdit;
             }
-            else return EntityState.Accepted;
+            else return EntityState.Normal;
         }
 
         public static void SetChangeInfoForNewEntity<CEntity>(CEntity entity) where CEntity : PMS_IChangingEntityExpansion
@@ -255,8 +255,8 @@ namespace PMSModule
             if (!entity.IsOwnedByParticularShip) //Используется только для приватных сущностей судна
                 throw new Exception("Method id not used for this entity!");
 
-            if(AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMSFleet &&
-               AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMSFleetManager) return false;
+            if(AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Ship &&
+               AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company) return false;
 
             // Change info is loaded on demand because the exchange flags are read from it.
             if (entity.ChangeInfo == null) entity.LoadChangeInfo();
@@ -268,8 +268,8 @@ namespace PMSModule
         /// </summary>
         public static bool WasEntityEverExported<CEntity>(CEntity entity) where CEntity : PMS_IChangingEntityExpansion
         {
-            if(AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMSFleet &&
-               AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMSFleetManager) return false;
+            if(AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Ship &&
+               AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company) return false;
 
             if (entity.ChangeInfo == null) entity.LoadChangeInfo();
 
@@ -284,7 +284,7 @@ namespace PMSModule
         /// </summary>
         public static bool WasEntityEverExportedToShip<CEntity>(CEntity entity, Ship ship) where CEntity : PMS_IChangingEntityExpansion
         {
-            if(AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMSFleetManager) return false;
+            if(AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company) return false;
 
             if (entity.ChangeInfo == null) entity.LoadChangeInfo();
 

@@ -30,8 +30,8 @@ namespace PMSModule
         public static List<SpecialUnit> GetValues()
         {
             var _list = new List<SpecialUnit>();
-            _list.Add(new SpecialUnit(SpecialUnitValue.Period));
-            _list.Add(new SpecialUnit(SpecialUnitValue.Frequency));
+            _list.Add(new SpecialUnit(SpecialUnitValue.HourMinute));
+            _list.Add(new SpecialUnit(SpecialUnitValue.HourMinuteSecond));
             // The entries are sorted by their underlying enum value, so the order they are added
             // in does not matter.
             var orderedList = _list.OrderBy(i => i.Value).ToList();

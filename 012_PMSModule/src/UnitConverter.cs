@@ -23,9 +23,9 @@ namespace PMSModule
             // a type that unboxes to it.
             switch ((UnitValue)value)
             {
-                case UnitValue.pc: return PMSModule.Properties.Resources.unit_pcs;
-                case UnitValue.unit: return PMSModule.Properties.Resources.unit_units;
-                case UnitValue.lt: return PMSModule.Properties.Resources.unit_lts;
+                case UnitValue.pcs: return PMSModule.Properties.Resources.unit_pcs;
+                case UnitValue.units: return PMSModule.Properties.Resources.unit_units;
+                case UnitValue.lts: return PMSModule.Properties.Resources.unit_lts;
                 case UnitValue.kg: return PMSModule.Properties.Resources.unit_kg;
                 case UnitValue.gr: return PMSModule.Properties.Resources.unit_gr;
                 case UnitValue.m: return PMSModule.Properties.Resources.unit_m;

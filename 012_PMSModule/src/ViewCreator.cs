@@ -155,7 +155,7 @@ namespace PMSModule
         /// </summary>
         public static void RequisitionAddingView_Show(DBServices.PMS.Requisition.RequisitionKind requisitionKind, Action<UI_Requisition> reloadRequisitionListAfterFinishAdding)
         {
-            if (requisitionKind == DBServices.PMS.Requisition.RequisitionKind.JobOrder)
+            if (requisitionKind == DBServices.PMS.Requisition.RequisitionKind.Job)
             {
                 var view = new Forms.Requisitions.Requisition.RequisitionJobEdit();
                 view.DataContext =
@@ -178,7 +178,7 @@ namespace PMSModule
         /// </summary>
         public static void RequisitionEdittingView_Show(UI_Requisition req, Action<UI_Requisition> reloadRequisitionListAfterFinishEditting)
         {
-            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.JobOrder)
+            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.Job)
             {
                 var view = new Forms.Requisitions.Requisition.RequisitionJobEdit();
                 view.DataContext =
@@ -200,7 +200,7 @@ namespace PMSModule
         /// </summary>
         public static void RequisitionView_Show(UI_Requisition req, Action doingAfterMovingToHistory = null)
         {
-            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.JobOrder)
+            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.Job)
             {
                 var view = new Forms.Requisitions.Requisition.RequisitionJobViewClose();
                 view.DataContext = new RequisitionViewingJobViewModel(req, doingAfterMovingToHistory);
@@ -219,7 +219,7 @@ namespace PMSModule
             // Only spare orders can be copied; for any other kind this method shows nothing. A
             // company installation first asks for the target vessel, a ship installation opens the
             // edit form directly.
-            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.SpareOrder)
+            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.Spare)
             {
                 if (AppManager.CommonInfo.Module_IsTypeCompany)
                 {
@@ -247,7 +247,7 @@ namespace PMSModule
         /// </summary>
         public static void RequisitionClose_Show(UI_Requisition req, Action<UI_Requisition> reloadRequisitionListAfterClosigItems)
         {
-            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.JobOrder)
+            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.Job)
             {
                 var view = new Forms.Requisitions.Requisition.RequisitionJobViewClose();
                 view.DataContext = new RequisitionCloseJobViewModel(req, reloadRequisitionListAfterClosigItems);
@@ -267,7 +267,7 @@ namespace PMSModule
         /// </summary>
         public static void RequisitionOpenPrintFormByCompany_Show(UI_Requisition req)
         {
-            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.SpareOrder)
+            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.Spare)
             {
                 var view = new ReportRequisitionSparePrintForm(req);
                 view.ShowDialog();
@@ -281,7 +281,7 @@ namespace PMSModule
 
         public static void RequisitionOpenPrintFormByShip_Show(UI_Requisition req)
         {
-            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.SpareOrder)
+            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.Spare)
             {
                 var view = new ReportRequisitionSparePrintForm(req);
                 view.ShowDialog();
@@ -298,7 +298,7 @@ namespace PMSModule
         /// </summary>
         public static void RequisitionOpenPrintFormForSupplier_Show(UI_Requisition req)
         {
-            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.SpareOrder)
+            if (req.Kind == DBServices.PMS.Requisition.RequisitionKind.Spare)
             {
                 var view = new ReportRequisitionSparePrintForm(req, isForSupplier: true);
                 view.ShowDialog();

@@ -11,7 +11,7 @@ namespace PMSModule.Managers
         internal static void SetRememberShipAction()
         {
             // Only EQUIPMENT and MOB modules persist the selected vessel.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.EQUIPMENT || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.MOB)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet)
                 Shared.CurrentShipManager.SetActionOnCurrentShipChanged(RememberSelectedShip);
 
         }

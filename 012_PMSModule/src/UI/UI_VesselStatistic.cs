@@ -343,10 +343,10 @@ namespace PMSModule.UI
         /// </summary>
         public void CalculateRequsition()
         {
-            SpareRequsitionNotClosedByCompanyCount = new RequisitionService().GetRequisitionNotClosedByCompanyCount(RequisitionKind.SpareRequisition, Vessel);
-            JobRequsitionNotClosedByCompanyCount = new RequisitionService().GetRequisitionNotClosedByCompanyCount(RequisitionKind.JobRequisition, Vessel);
-            SpareRequsitionWithChangesCount = new RequisitionService().GetRequisitionWithChangesCount(RequisitionKind.SpareRequisition, Vessel);
-            JobRequsitionWithChangesCount = new RequisitionService().GetRequisitionWithChangesCount(RequisitionKind.JobRequisition, Vessel);
+            SpareRequsitionNotClosedByCompanyCount = new RequisitionService().GetRequisitionNotClosedByCompanyCount(RequisitionKind.Spare, Vessel);
+            JobRequsitionNotClosedByCompanyCount = new RequisitionService().GetRequisitionNotClosedByCompanyCount(RequisitionKind.Job, Vessel);
+            SpareRequsitionWithChangesCount = new RequisitionService().GetRequisitionWithChangesCount(RequisitionKind.Spare, Vessel);
+            JobRequsitionWithChangesCount = new RequisitionService().GetRequisitionWithChangesCount(RequisitionKind.Job, Vessel);
         }
 
         public void CalculateInspectionOverdueAndNotify()

@@ -241,7 +241,7 @@ namespace PMSModule.UIEntities
                 var job = new UI_Job(je);
                 job.CalculateStatus(checkdate);
 
-                if (job.Status == JobStatus.Active || job.Status == JobStatus.OverDate)
+                if (job.Status == JobStatus.Notification || job.Status == JobStatus.Overdue)
                 {
                     job.DefineActualPlan();
                     jobs.Add(job);
@@ -369,7 +369,7 @@ namespace PMSModule.UIEntities
         public void LoadLastExecutedOrRestartedHistoryRecord(bool loadCounterRecords)
         {
             LastExecutedOrRestartedOrPosponedHistoryRecord = UI_JobHistoryRecord.GetLastHistRecordForJobByTypes(this,
-                loadCounterRecords, new List<JobHistRecordType>() { JobHistRecordType.Execute, JobHistRecordType.Restart });
+                loadCounterRecords, new List<JobHistRecordType>() { JobHistRecordType.Executed, JobHistRecordType.Restart });
         
             OnPropertyChanged(new PropertyChangedEventArgs("LastExecutedOrRestartedOrPosponedHistoryRecord"));
 

@@ -47,9 +47,9 @@ namespace PMSModule.UIEntities
         /// </summary>
         public int Num_Executed { get { return !IsFictive ? num_Executed.HasValue ? num_Executed.Value : PlanList.Where(p => p.Result == JobPlanResult.Executed).Count() : 0; } }
         
-        public int Num_NonExecuted { get { return !IsFictive ? num_NonExecuted.HasValue ? num_NonExecuted.Value : PlanList.Where(p => p.Result == JobPlanResult.NonExecuted).Count():0; } }
+        public int Num_NonExecuted { get { return !IsFictive ? num_NonExecuted.HasValue ? num_NonExecuted.Value : PlanList.Where(p => p.Result == JobPlanResult.NotExecuted).Count():0; } }
 
-        public int Num_Planned { get { return !IsFictive ? PlanList.Where(p => p.Result == JobPlanResult.Planned).Count() : 0; } }
+        public int Num_Planned { get { return !IsFictive ? PlanList.Where(p => p.Result == JobPlanResult.None).Count() : 0; } }
 
         /// <summary>
         /// A day before today that still has plans in the Planned state counts as missed.

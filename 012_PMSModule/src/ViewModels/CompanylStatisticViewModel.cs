@@ -106,7 +106,7 @@ namespace PMSModule.ViewModels
             CalculateDocumentsOverdue();
             // Inspection counts are skipped in the EQUIPAGE module; store and document counts are
             // always calculated.
-            if (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.EQUIPAGE)
+            if (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Terminal)
             {
                 CalculateCompanyInspectionStatistic();
                 CalculateFleetInspectionStatistic();   

@@ -49,7 +49,7 @@ namespace PMSModule.ViewModels.MainForm
 
             // The store shortage figure is skipped in the Equipage module, matching the guard in
             // CalculateStoreStatistic.
-            if (BaseLib.AppManager.CommonInfo.Module != BaseLib.CommonProgrammInfo.TypeModule.Equipage)
+            if (BaseLib.AppManager.CommonInfo.Module != BaseLib.CommonProgrammInfo.TypeModule.Terminal)
                 StatisticOfCurrentVessel.CalculateStoreInsufficient();
 
             StatisticOfCurrentVessel.CalculatePlanItemMissed();
@@ -69,7 +69,7 @@ namespace PMSModule.ViewModels.MainForm
         }
         public void CalculateStoreStatistic()
         {
-            if (StatisticOfCurrentVessel == null || BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Equipage) return;
+            if (StatisticOfCurrentVessel == null || BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Terminal) return;
             StatisticOfCurrentVessel.CalculateStoreInsufficient();
         }
         public void CalculateDocumentsStatistic()

@@ -32,11 +32,11 @@ namespace PMSModule.ViewModels.MainForm
 		/// <summary>
 		/// The store button is hidden only in the company installation.
 		/// </summary>
-		public Visibility BtnStore_Visibility { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.TypeModuleCompany ? Visibility.Collapsed : Visibility.Visible; } }
+		public Visibility BtnStore_Visibility { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet ? Visibility.Collapsed : Visibility.Visible; } }
 		/// <summary>
 		/// Export/import is shown only for ship and machine installations.
 		/// </summary>
-		public Visibility BtnExportImport_Visibility { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.TypeModuleShip || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.TypeModuleMachine ? Visibility.Visible : Visibility.Collapsed; } }
+		public Visibility BtnExportImport_Visibility { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.AutoShip ? Visibility.Visible : Visibility.Collapsed; } }
 		public Visibility BtnSMS_Visibility { get { return AppManager.CommonInfo.Module_IsTypeShip ? Visibility.Visible : Visibility.Collapsed; } }
 		#endregion
 
@@ -104,14 +104,14 @@ namespace PMSModule.ViewModels.MainForm
 			CurrentVesselStatisticVM.CalculateStoreAndPlanStatistic();
 			// Company store statistics are recalculated only in the company installation; other
 			// installations refresh only the current vessel statistics.
-			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.TypeModuleCompany) CompanylStatisticVM.CalculateStoreStatistic();
+			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet) CompanylStatisticVM.CalculateStoreStatistic();
 		}
 		private void OnVesselCatalogueCommand()
 		{
 			VesselCatalogueForm f = new VesselCatalogueForm(null);
 			f.ShowDialog();
 			CurrentVesselStatisticVM.CalculateStoreAndPlanStatistic();
-			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.TypeModuleCompany) CompanylStatisticVM.CalculateStoreStatistic();
+			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet) CompanylStatisticVM.CalculateStoreStatistic();
 		}
 		private void OnStoreVesselCommand()
 		{

@@ -222,7 +222,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
             InitializeCommands();
             if (!DesignerProperties.GetIsInDesignMode(this))
             {
-                if (BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Equipage)
+                if (BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Terminal)
                 {
                     // In the Equipage module the template actions are hidden rather than
                     // collapsed, so the toolbar keeps its layout. Their bindings are still
@@ -333,7 +333,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
             e.CanExecute = NodeSelected != null
                            && (NodeSelected.IsPartition
                                || NodeSelected.IsObject
-                                  && NodeSelected.Object.State != DBServices.UsualEntity.EntityState.Deleted)
+                                  && NodeSelected.Object.State != DBServices.UsualEntity.EntityState.NormalOnlyUse)
                            ? true
                            : false;
         }
@@ -345,7 +345,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
                            && (NodeSelected.IsPartition
                                || NodeSelected.IsObject
                                   && (NodeSelected.Object.State == DBServices.UsualEntity.EntityState.Normal
-                                      || NodeSelected.Object.State == DBServices.UsualEntity.EntityState.IncompliteTemplate))
+                                      || NodeSelected.Object.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit))
                            ? true
                            : false;
         }
@@ -398,7 +398,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
             e.CanExecute = NodeSelected != null
                            && NodeSelected.IsObject
                            && (NodeSelected.Object.State == DBServices.UsualEntity.EntityState.Normal
-                            || NodeSelected.Object.State == DBServices.UsualEntity.EntityState.IncompliteTemplate)
+                            || NodeSelected.Object.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit)
                            && (!NodeSelected.Object.IsUseTemplate || NodeSelected.Object.IsUseTemplateRoot)
                            ? true
                            : false;

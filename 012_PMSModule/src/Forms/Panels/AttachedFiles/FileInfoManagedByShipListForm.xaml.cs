@@ -20,7 +20,7 @@ namespace PMSModule.Forms.Panels.AttachedFiles
         #region Action - Тип действия
 
         public static DependencyProperty ActionProperty =
-            DependencyProperty.Register("Action", typeof(ActionMode), typeof(FileInfoManagedByShipListForm), new FrameworkPropertyMetadata(ActionMode.Default)); // Тип действия
+            DependencyProperty.Register("Action", typeof(ActionMode), typeof(FileInfoManagedByShipListForm), new FrameworkPropertyMetadata(ActionMode.None)); // Тип действия
 
         public ActionMode Action // Тип действия
         {
@@ -132,7 +132,7 @@ namespace PMSModule.Forms.Panels.AttachedFiles
         void EndModify()
         {
             overlayPanel.Visibility = Visibility.Collapsed;
-            Action = ActionMode.Default;
+            Action = ActionMode.None;
 
         }
         #endregion

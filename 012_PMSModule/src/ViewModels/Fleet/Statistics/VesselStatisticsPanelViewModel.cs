@@ -136,7 +136,7 @@ namespace PMSModule.ViewModels.Fleet.Statistics
         {
             // Store figures are hidden in the Portal module; ProccessVessel also skips the store
             // count there.
-            get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Portal; }
+            get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Terminal; }
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace PMSModule.ViewModels.Fleet.Statistics
         public bool ShowRequisitionStatistics
         {
             // Requisition figures are counted and shown only in the PMS module.
-            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS; }
+            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; }
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace PMSModule.ViewModels.Fleet.Statistics
         /// </summary>
         public bool ShowRanksWithoutActiveTermPerson
         {
-            get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Portal; }
+            get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Terminal; }
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace PMSModule.ViewModels.Fleet.Statistics
         public bool ShowInspectionStatistics
         {
             // Inspections are shown outside Portal and only while HSEQ is allowed.
-            get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Portal && !AppManager.CommonInfo.DisallowHSEQ; }
+            get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Terminal && !AppManager.CommonInfo.DisallowHSEQ; }
         }
         #endregion
 

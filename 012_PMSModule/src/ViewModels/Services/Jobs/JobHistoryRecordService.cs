@@ -103,7 +103,7 @@ namespace PMSModule.ViewModels.Services.Jobs
         {
             // Stop records never carry counter values, so there is nothing to load and loading is
             // treated as success.
-            if ((JobHistRecordType)histRecord.RecordType == JobHistRecordType.Stop)
+            if ((JobHistRecordType)histRecord.RecordType == JobHistRecordType.Stopped)
                 return true;
             try
             {
@@ -125,7 +125,7 @@ namespace PMSModule.ViewModels.Services.Jobs
         public bool LoadSparesConsumptionForJobHistoryRecord(UI_JobHistoryRecord histRecord)
         {
             // Only Execute records consume spares; other types succeed without loading.
-            if ((JobHistRecordType)histRecord.RecordType != JobHistRecordType.Execute)
+            if ((JobHistRecordType)histRecord.RecordType != JobHistRecordType.Executed)
                 return true;
             try
             {
@@ -146,7 +146,7 @@ namespace PMSModule.ViewModels.Services.Jobs
         public bool LoadFilesAttachedToJobHistoryRecord(UI_JobHistoryRecord histRecord)
         {
             // Only Execute records have attached files.
-            if ((JobHistRecordType)histRecord.RecordType != JobHistRecordType.Execute)
+            if ((JobHistRecordType)histRecord.RecordType != JobHistRecordType.Executed)
                 return true;
             try
             {
@@ -340,7 +340,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                     return false;
                 }
 
-                UI_JobHistoryRecord newJobHistRecord = this.CreateNewJobHistoryRecord(job, JobHistRecordType.Stop);
+                UI_JobHistoryRecord newJobHistRecord = this.CreateNewJobHistoryRecord(job, JobHistRecordType.Stopped);
                 List<PMS_JobPlan> taskList = null;
                 // The plan existence flag is computed lazily; it must be defined before .Value is
                 // read below.
@@ -455,7 +455,7 @@ namespace PMSModule.ViewModels.Services.Jobs
             if (!this.LoadJobAdditionalInfoForPerformance(job, true, true))
                 return null;
 
-            UI_JobHistoryRecord newJobHistRecord = this.CreateNewJobHistoryRecord(job, JobHistRecordType.Execute);
+            UI_JobHistoryRecord newJobHistRecord = this.CreateNewJobHistoryRecord(job, JobHistRecordType.Executed);
             if(plan != null)
             {
                 newJobHistRecord.JobPlan = plan;
@@ -487,7 +487,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                     IdJob = jobHistRecord.Job.Id,
                     IdRank = jobHistRecord.Responsible != null ? jobHistRecord.Responsible.IdRank : default(int?),
                     PlanDate = jobHistRecord.ExecuteDate,
-                    Result = JobPlanResult.Done
+                    Result = JobPlanResult.Executed
                 };
                 PMSModuleManager.SetChangeInfoForNewEntity(plan);
             }
@@ -578,7 +578,7 @@ namespace PMSModule.ViewModels.Services.Jobs
         /// </summary>
         private void CalcNextPlanValue(PMS_JobHistoryRecord last_HistRecord, UI_JobHistoryCounterRecord resultCounterRecord)
         {
-            if (last_HistRecord == null || last_HistRecord.RecordType == JobHistRecordType.Stop)
+            if (last_HistRecord == null || last_HistRecord.RecordType == JobHistRecordType.Stopped)
                 return;
             if (resultCounterRecord.IsCalendarPeriod)
             {
@@ -718,7 +718,7 @@ namespace PMSModule.ViewModels.Services.Jobs
         /// </summary>
         private void DefineJobHistRecordIsOnTimeOrNotDone(UI_JobHistoryRecord histRecord)
         {
-            if (histRecord.RecordType != JobHistRecordType.Execute)
+            if (histRecord.RecordType != JobHistRecordType.Executed)
                 return;
             // Reset before the loop so that a record prepared earlier cannot keep a stale late
             // flag.

@@ -173,7 +173,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
             EditingCounter = SelectCounter;
             // With nothing selected, nothing can be done. Otherwise the panel is read-only, and
             // the partition combo stays locked until Add or Edit unlocks it.
-            Action = SelectCounter == null ? ActionMode.NoneOperation : ActionMode.Watch;
+            Action = SelectCounter == null ? ActionMode.None : ActionMode.View;
             CanEditPartitionForCounter = false;
         }
         /// <summary>
@@ -183,8 +183,8 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
         /// </summary>
         private void SetFilterByPartitionOfCounter(PMS_Counter counter)
         {
-            if ((SelectPartition.Type == PMSModuleManager.EntityItemNoneType.All) ||
-                ((SelectPartition.Type == PMSModuleManager.EntityItemNoneType.None) && (counter.IdPartition == null))
+            if ((SelectPartition.Type == TypeItem.All) ||
+                ((SelectPartition.Type == TypeItem.None) && (counter.IdPartition == null))
                 || (SelectPartition.IdItem == counter.IdPartition))
             {
                 LoadCounterList(counter);
@@ -195,12 +195,12 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
                 // list is current before Select runs below.
                 SelectPartition = counter.IdPartition != null ?
                     PartitionsFilter.Where(i => i.IdItem == counter.IdPartition.Value).FirstOrDefault() :
-                    PartitionsFilter.Where(i => i.Type == PMSModuleManager.EntityItemNoneType.None).FirstOrDefault();
+                    PartitionsFilter.Where(i => i.Type == TypeItem.None).FirstOrDefault();
 
                 // If the counter's partition (or the None item) is missing from the filter, it
                 // falls back to the All item.
                 if (SelectPartition == null)
-                    SelectPartition = PartitionsFilter.Where(i => i.Type == PMSModuleManager.EntityItemNoneType.All).FirstOrDefault();
+                    SelectPartition = PartitionsFilter.Where(i => i.Type == TypeItem.All).FirstOrDefault();
 
                 Select(counter);
             }
@@ -246,7 +246,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
         /// </summary>
         static CounterListPanel()
         {
-            var metaAction = new FrameworkPropertyMetadata(ActionMode.NoneOperation);
+            var metaAction = new FrameworkPropertyMetadata(ActionMode.None);
 
             ActionProperty = DependencyProperty.Register("Action", typeof(ActionMode), typeof(CounterListPanel), metaAction);
             IsHelicopterProperty = DependencyProperty.Register("IsHelicopter", typeof(bool), typeof(CounterListPanel));
@@ -328,7 +328,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
             // All and None filters give no partition.
             EditingCounter = new PMS_Counter()
             {
-                IdPartition = SelectPartition.Type == PMSModuleManager.EntityItemNoneType.All || SelectPartition.Type == PMSModuleManager.EntityItemNoneType.None ? (int?)null : SelectPartition.IdItem,
+                IdPartition = SelectPartition.Type == TypeItem.All || SelectPartition.Type == TypeItem.None ? (int?)null : SelectPartition.IdItem,
                 IdType = -1,
                 IdShip = Module.CurrentShipId,
                 IsActive = true
@@ -425,7 +425,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
         {
             // This is true only in the Vessel module for a helicopter craft, and it is recomputed
             // on each load.
-            IsHelicopter = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Vessel && AppManager.CommonInfo.Craft == CommonProgrammInfo.TypeCraft.Helicopter;
+            IsHelicopter = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship && AppManager.CommonInfo.Craft == CommonProgrammInfo.TypeCraft.Helicopter;
             InitializeCommands();
         }
         private void CounterListPan_Unloaded(object sender, RoutedEventArgs e)
@@ -525,12 +525,12 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
         private void cmdEdit_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             // Only counters in the Unchanged or Modified state can be edited.
-            e.CanExecute = SelectCounter != null && (SelectCounter.State == EntityState.Unchanged || SelectCounter.State == EntityState.Modified);
+            e.CanExecute = SelectCounter != null && (SelectCounter.State == EntityState.Normal || SelectCounter.State == EntityState.NormalOnlyEdit);
         }
         private void cmdDel_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             // Delete also requires IsUsedByObject to be known and false. A null value disables it.
-            e.CanExecute = SelectCounter != null && (SelectCounter.State == EntityState.Unchanged || SelectCounter.State == EntityState.Modified) && SelectCounter.IsUsedByObject.HasValue && (SelectCounter.IsUsedByObject.Value == false);
+            e.CanExecute = SelectCounter != null && (SelectCounter.State == EntityState.Normal || SelectCounter.State == EntityState.NormalOnlyEdit) && SelectCounter.IsUsedByObject.HasValue && (SelectCounter.IsUsedByObject.Value == false);
         }
     }
 }

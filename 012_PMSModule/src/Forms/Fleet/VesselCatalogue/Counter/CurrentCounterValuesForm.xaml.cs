@@ -126,13 +126,13 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
                 // In the Equipage module the reset buttons and the new-value column are hidden, so
                 // readings can only be viewed there.
                 btnM_Reset.Visibility = btnCM_Reset.Visibility = col_EntryValue.Visibility
-                    = BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Equipage
+                    = BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Terminal
                     ? Visibility.Collapsed : Visibility.Visible;
 
                 // The whole context menu is hidden in Equipage as well, which also removes its
                 // average, history and report items.
                 contextMenu.Visibility
-                    = BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Equipage
+                    = BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Terminal
                     ? Visibility.Collapsed : Visibility.Visible;
             }
         }

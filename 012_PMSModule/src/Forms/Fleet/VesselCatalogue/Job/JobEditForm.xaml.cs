@@ -353,7 +353,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
             DependencyProperty.Register("Action"
                                         , typeof(ActionMode)
                                         , typeof(JobEditForm)
-                                        , new FrameworkPropertyMetadata(ActionMode.End));
+                                        , new FrameworkPropertyMetadata(ActionMode.None));
         public ActionMode Action
         {
             get { return (ActionMode)GetValue(ActionProperty); }

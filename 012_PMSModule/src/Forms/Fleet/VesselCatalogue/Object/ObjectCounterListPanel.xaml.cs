@@ -243,8 +243,8 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
         {
             if (CurrentObject != null
                 && CurrentObject.State != null
-                && ( CurrentObject.State.Value == EntityState.DraftSubmitted ||
-                    CurrentObject.State.Value == EntityState.Submitted ))
+                && ( CurrentObject.State.Value == EntityState.NormalOnlyEdit ||
+                    CurrentObject.State.Value == EntityState.Normal ))
                 e.CanExecute = true;
             else
                 e.CanExecute = false;

@@ -422,8 +422,8 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
                 // Only children that already have a link of the same counter type, in Modified or
                 // Unmodified state, are touched.
                 if ((ChildObjCounter != null) &&
-                    (ChildObjCounter.ChangeInfo.State == DBServices.UsualEntity.EntityState.Modified ||
-                    ChildObjCounter.ChangeInfo.State == DBServices.UsualEntity.EntityState.Unmodified)) 
+                    (ChildObjCounter.ChangeInfo.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit ||
+                    ChildObjCounter.ChangeInfo.State == DBServices.UsualEntity.EntityState.Normal)) 
                 {
                     // Children already pointing at the selected counter are skipped.
                     if (ChildObjCounter.IdCounter != SelectedCounterId ||

@@ -172,7 +172,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Propositions
             // On shore, received data (import date and package number) is hidden. In every other
             // module, sent data (export date and package number) is hidden. Each tab has one
             // column of each kind, so a new tab needs its four columns added to both branches.
-            if (BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Onshore)
+            if (BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Company)
             {
                 col_ImportDate_Objects.Visibility = Visibility.Collapsed;
                 col_ImportDate_FileForObject.Visibility = Visibility.Collapsed;

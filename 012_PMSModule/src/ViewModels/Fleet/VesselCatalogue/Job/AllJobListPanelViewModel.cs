@@ -538,11 +538,11 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
                 //Фильтровка по типу работы
                 switch (_JobFilterAndSearchConditionVM.JobType.Type)
                 {
-                    case UI_TypeItem.Nothing:
+                    case UI_TypeItem.None:
                         if (job.IdJobType != null)
                             return false;
                         break;
-                    case UI_TypeItem.ItemChosen:
+                    case UI_TypeItem.Class:
                         if (job.IdJobType != _JobFilterAndSearchConditionVM.JobType.ItemObject.Id)
                             return false;
                         break;
@@ -555,11 +555,11 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
                 {
                     switch (_JobFilterAndSearchConditionVM.Partition.Type)
                     {
-                        case UI_TypeItem.Nothing:
+                        case UI_TypeItem.None:
                             if (job.Object.IdPartition != null)
                                 return false;
                             break;
-                        case UI_TypeItem.ItemChosen:
+                        case UI_TypeItem.Class:
                             if (job.Object.IdPartition != _JobFilterAndSearchConditionVM.Partition.ItemObject.Id)
                                 return false;
                             break;
@@ -571,11 +571,11 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
                 //Фильтровка по ответственному
                 switch (_JobFilterAndSearchConditionVM.Responsible.Type)
                 {
-                    case UI_TypeItem.Nothing:
+                    case UI_TypeItem.None:
                         if (job.IdResponsibleRank != null)
                             return false;
                         break;
-                    case UI_TypeItem.ItemChosen:
+                    case UI_TypeItem.Class:
                         if (job.IdResponsibleRank != _JobFilterAndSearchConditionVM.Responsible.ItemObject.Id)
                             return false;
                         break;
@@ -588,9 +588,9 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
                 {
                     // For status, Nothing does not restrict anything, unlike the other conditions,
                     // where it means the value must be empty.
-                    case UI_TypeItem.Nothing:
+                    case UI_TypeItem.None:
                         break;
-                    case UI_TypeItem.ItemChosen:
+                    case UI_TypeItem.Class:
                         if (job.Status != _JobFilterAndSearchConditionVM.Status.ItemObject)
                             return false;
                         break;

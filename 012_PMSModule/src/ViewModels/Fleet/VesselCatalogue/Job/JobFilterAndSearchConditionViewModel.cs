@@ -412,7 +412,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
          // First throws if the value is not in the list. NotDefined is always present here, but a
          // status listed twice in ExcludeStatuses, or NotDefined itself, would throw on its second
          // removal.
-         jobStatuses.Remove(jobStatuses.Where(i => i == JobStatus.NotDefined).First());
+         jobStatuses.Remove(jobStatuses.Where(i => i == JobStatus.None).First());
          if (excludeStatuses != null && excludeStatuses.Count > 0)
          {
             foreach (JobStatus excludeStatus in excludeStatuses)

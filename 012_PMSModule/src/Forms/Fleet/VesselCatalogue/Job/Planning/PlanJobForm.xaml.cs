@@ -34,7 +34,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning
                 "Action",
                 typeof(ActionMode),
                 typeof(PlanJobForm),
-                new FrameworkPropertyMetadata(ActionMode.Unknown));
+                new FrameworkPropertyMetadata(ActionMode.None));
 
         public static readonly DependencyProperty ShowJobPlanInJobInfoPanelProperty =
             DependencyProperty.Register(
@@ -81,7 +81,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning
             if (plan == null)
                 Action = ActionMode.Add;
             else
-                Action = ActionMode.Change;
+                Action = ActionMode.Edit;
         }
 
         public ActionMode Action { get { return (ActionMode)GetValue(ActionProperty); } set { SetValue(ActionProperty, value); } }
@@ -100,7 +100,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning
         /// <summary>
         /// In the Admin module, no responsible persons are looked up when the date changes.
         /// </summary>
-        private static bool loadResponsiblePerson { get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Admin; } }
+        private static bool loadResponsiblePerson { get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Terminal; } }
 
         #region window events
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -116,7 +116,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning
             // When a changed plan is dated before the last execution, the earlier plan date
             // becomes the minimum so it stays selectable. For example, executed 10 May and planned
             // 5 May gives a minimum of 5 May.
-            var minDate = Action == ActionMode.Change && CurrentJob.LastExecutedOrRestartedOrPosponedHistoryRecord.ExecuteDate > JobPlanItem.PlanDate ?
+            var minDate = Action == ActionMode.Edit && CurrentJob.LastExecutedOrRestartedOrPosponedHistoryRecord.ExecuteDate > JobPlanItem.PlanDate ?
                           JobPlanItem.PlanDate :
                           CurrentJob.LastExecutedOrRestartedOrPosponedHistoryRecord.ExecuteDate;
 

@@ -99,8 +99,8 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
         {
             get
             {
-                return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS_Ship
-                    || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS_Office;
+                return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship
+                    || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company;
             }
         }
 
@@ -339,10 +339,10 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
             #region JobType
             switch (JobFilterAndSearchConditionVM.JobType.Type)
             {
-                case (UI_TypeItem.Undefined):
+                case (UI_TypeItem.None):
                     if (jrh.Job.IdJobType != null) return false;//если установлен какой-либо фильтр
                     break;
-                case (UI_TypeItem.Defined):
+                case (UI_TypeItem.Class):
                     if (jrh.Job.IdJobType != JobFilterAndSearchConditionVM.JobType.ItemObject.Id) return false;//если не соответствует фильтру
                     break;
             }
@@ -350,10 +350,10 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
             #region Partition
             switch (JobFilterAndSearchConditionVM.Partition.Type)
             {
-                case (UI_TypeItem.Undefined):
+                case (UI_TypeItem.None):
                     if (jrh.Job.Object.IdPartition != null) return false;//если установлен какой-либо фильтр
                     break;
-                case (UI_TypeItem.Defined):
+                case (UI_TypeItem.Class):
                     if (jrh.Job.Object.IdPartition != JobFilterAndSearchConditionVM.Partition.ItemObject.Id) return false;//если не соответствует фильтру
                     break;
             }
@@ -361,10 +361,10 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
             #region Responsible
             switch (JobFilterAndSearchConditionVM.Responsible.Type)
             {
-                case (UI_TypeItem.Undefined):
+                case (UI_TypeItem.None):
                     if (jrh.IdResponsible != null) return false;//если установлен какой-либо фильтр
                     break;
-                case (UI_TypeItem.Defined):
+                case (UI_TypeItem.Class):
                     // A record with no responsible fails a Defined rank filter before Responsible
                     // is read.
                     if ((jrh.IdResponsible==null)

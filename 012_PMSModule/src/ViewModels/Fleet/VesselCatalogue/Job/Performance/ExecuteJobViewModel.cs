@@ -381,7 +381,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
         {
             // The prompt lets the user save before closing; the window closes only if the
             // completion helper returns true, which includes a successful ExecuteJob.
-            return WindowActionsCompletion.Complate(ActionMode.Execute, null, () =>
+            return WindowActionsCompletion.Complate(ActionMode.Edit, null, () =>
             {
                 return ExecuteJob();
             });

@@ -98,7 +98,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
         /// <summary>
         /// Requisition data is shown only in the Summary and PMS modules.
         /// </summary>
-        public bool IsShowRequisition => AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Summary || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS;
+        public bool IsShowRequisition => AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship;
         #endregion //Properties
 
         #region  Constructor and Init  

@@ -289,7 +289,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
                 switch (columnName)
                 {
                     case nameof(CounterValue_PostponedTo):
-                        if (!IsCalendarPeriod && Type == JobHistRecordType.Postpone)
+                        if (!IsCalendarPeriod && Type == JobHistRecordType.Postponed)
                         {
                             // A missing counter editor is not treated as an error; only an editor
                             // with an empty entry asks for data.
@@ -318,7 +318,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
                         return null;
 
                     case nameof(DateValue_PostponedTo):
-                        if (IsCalendarPeriod && Type == JobHistRecordType.Postpone)
+                        if (IsCalendarPeriod && Type == JobHistRecordType.Postponed)
                             return MVVMHelper.Validators.ValidatorVM.CheckOnNull(DateValue_PostponedTo);
                         return null;
 

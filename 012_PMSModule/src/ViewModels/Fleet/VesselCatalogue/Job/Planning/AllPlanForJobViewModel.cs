@@ -67,9 +67,9 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         #endregion
 
         #region AddOn
-        public bool IsShowRequisition { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Vessel || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.ShoreBased; } }
+        public bool IsShowRequisition { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; } }
 
-        private bool loadResponsiblePerson { get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Support ? true : false; } }
+        private bool loadResponsiblePerson { get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Terminal ? true : false; } }
         #endregion
         #endregion
 

@@ -165,7 +165,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         {
             get
             {
-                return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Vessel;
+                return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship;
             }
         }
         /// <summary>
@@ -186,7 +186,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         private bool loadResponsiblePerson
         {
             //Если мы не на судне (нет ссылок на лиц экипаже)
-            get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMS_SMTP; }
+            get { return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Terminal; }
         }
         /// <summary>
         /// фоновый режим, через который осуществляется загрузка плана.
@@ -218,10 +218,10 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
             ShowJobInfoPopupCommand = new DelegateCommand(OnShowJobInfoPopup);
             // Execute and delete are allowed only for a still planned item that has no job order
             // item, while edit and reserve need only the planned state.
-            DoJobCommand = new DelegateCommand(OnDoJob, () => { return SelectedPlanItem != null && (SelectedPlanItem.Result == JobPlanResult.Planning && !SelectedPlanItem.IdJobOrderItem.HasValue); });
-            EditCommand = new DelegateCommand(OnEdit, () => { return SelectedPlanItem != null && (SelectedPlanItem.Result == JobPlanResult.Planning); });
-            DelCommand = new DelegateCommand(OnDel, () => { return SelectedPlanItem != null && (SelectedPlanItem.Result == JobPlanResult.Planning && !SelectedPlanItem.IdJobOrderItem.HasValue); });
-            ReserveCommand = new DelegateCommand(OnReserve, () => { return SelectedPlanItem != null && (SelectedPlanItem.Result == JobPlanResult.Planning); });
+            DoJobCommand = new DelegateCommand(OnDoJob, () => { return SelectedPlanItem != null && (SelectedPlanItem.Result == JobPlanResult.None && !SelectedPlanItem.IdJobOrderItem.HasValue); });
+            EditCommand = new DelegateCommand(OnEdit, () => { return SelectedPlanItem != null && (SelectedPlanItem.Result == JobPlanResult.None); });
+            DelCommand = new DelegateCommand(OnDel, () => { return SelectedPlanItem != null && (SelectedPlanItem.Result == JobPlanResult.None && !SelectedPlanItem.IdJobOrderItem.HasValue); });
+            ReserveCommand = new DelegateCommand(OnReserve, () => { return SelectedPlanItem != null && (SelectedPlanItem.Result == JobPlanResult.None); });
             HistCommand = new DelegateCommand(OnHistory, () => { return SelectedPlanItem != null; });
             SparesCommand = new DelegateCommand(OnSpares, () => { return SelectedPlanItem != null; });
             FilesCommand = new DelegateCommand(OnFiles, () => { return SelectedPlanItem != null; });

@@ -161,7 +161,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
             JobFilterAndSearchConditionVM.OneLine = true;
 
             // Confirmed jobs are always excluded from this planning list.
-            JobFilterAndSearchConditionVM.ExcludeStatuses = new List<JobStatus> { JobStatus.Confirmed };
+            JobFilterAndSearchConditionVM.ExcludeStatuses = new List<JobStatus> { JobStatus.Stopped };
 
             JobFilterAndSearchConditionVM.LoadFilters();
 
