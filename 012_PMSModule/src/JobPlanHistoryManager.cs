@@ -35,7 +35,7 @@ namespace PMSModule
                 job.LoadLastExecutedOrRestartedHistoryRecord(true);
                 return CreateNewJobPlan(job);
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return null;
         }
@@ -73,7 +73,7 @@ namespace PMSModule
                 job.LoadLastHistoryRecord(loadCounterRecords);
                 return true;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return false;
         }
@@ -85,7 +85,7 @@ namespace PMSModule
                 job.LoadLastExecutedOrRestartedHistoryRecord(loadCounterRecords);
                 return true;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return false;
         }
@@ -99,7 +99,7 @@ namespace PMSModule
             {
                 return new UI_JobPlan(planSource.Id);
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return null;
         }
@@ -169,7 +169,7 @@ namespace PMSModule
             try
             {
                 List<UI_PlanForDay> daysList = GenerateDays(dateFrom, dateTo);
-                List<UI_PlanForDay> resultList = UI_PlanForDay.GeneratePlanForPeriod(daysList, Shared.Module.CurrentShipId, dateFrom, dateTo, loadOnlyActualPlan, true, loadRequiredSpare, jobType.Type == UI_Item.eType.all, jobType.ItemObject, responsible.Type == UI_Item.eType.all, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_Item.eType.all, partition.ItemObject, loadResponsiblePerson);
+                List<UI_PlanForDay> resultList = UI_PlanForDay.GeneratePlanForPeriod(daysList, Shared.Module.CurrentShipId, dateFrom, dateTo, loadOnlyActualPlan, true, loadRequiredSpare, jobType.Type == UI_TypeItem.All, jobType.ItemObject, responsible.Type == UI_TypeItem.All, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_TypeItem.All, partition.ItemObject, loadResponsiblePerson);
                 // Executed plan items get their history record attached for the report; other
                 // results keep none.
                 foreach (UI_JobPlan p in resultList.SelectMany(i => i.PlanList).Where(i => i.Result == JobPlanResult.Executed))
@@ -179,7 +179,7 @@ namespace PMSModule
 
                 return resultList;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return null;
         }
@@ -191,7 +191,7 @@ namespace PMSModule
                 List<UI_JobPlan> resultList = UI_JobPlan.GetMonitoringInfoForPeriod(vessel.ID, dateFrom, dateTo, loadOnlyActualPlan, Shared.Module.UserAccess.AvailableIDPartitions);
                 return resultList;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return null;
         }
@@ -259,7 +259,7 @@ namespace PMSModule
                     e.Cancel = true;
                     return true;
                 }
-                planForPeriodByWeek = UI_PlanForDay.GeneratePlanForPeriod(planForPeriodByWeek, Shared.Module.CurrentShipId, period.DateFrom.Value, period.DateTo.Value, loadOnlyActualPlan, false, false, jobType.Type == UI_Item.eType.all, jobType.ItemObject, responsible.Type == UI_Item.eType.all, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_Item.eType.all, partition.ItemObject, false);
+                planForPeriodByWeek = UI_PlanForDay.GeneratePlanForPeriod(planForPeriodByWeek, Shared.Module.CurrentShipId, period.DateFrom.Value, period.DateTo.Value, loadOnlyActualPlan, false, false, jobType.Type == UI_TypeItem.All, jobType.ItemObject, responsible.Type == UI_TypeItem.All, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_TypeItem.All, partition.ItemObject, false);
                 return true;
             }
             catch (Exception ex)
@@ -288,7 +288,7 @@ namespace PMSModule
         {
             try
             {
-                return UI_PlanForDay.GeneratePlanForDay(Shared.Module.CurrentShipId, day, loadOnlyActualPlan, jobType.Type == UI_Item.eType.all, jobType.ItemObject, responsible.Type == UI_Item.eType.all, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_Item.eType.all, partition.ItemObject, loadStatistic, loadResponsiblePerson);
+                return UI_PlanForDay.GeneratePlanForDay(Shared.Module.CurrentShipId, day, loadOnlyActualPlan, jobType.Type == UI_TypeItem.All, jobType.ItemObject, responsible.Type == UI_TypeItem.All, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_TypeItem.All, partition.ItemObject, loadStatistic, loadResponsiblePerson);
             }
             catch (Exception ex)
             {
@@ -301,9 +301,9 @@ namespace PMSModule
         {
             try
             {
-                planDay.LoadStatisticForExecutedPlan(Shared.Module.CurrentShipId, jobType.Type == UI_Item.eType.all, jobType.ItemObject, responsible.Type == UI_Item.eType.all, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_Item.eType.all, partition.ItemObject);
+                planDay.LoadStatisticForExecutedPlan(Shared.Module.CurrentShipId, jobType.Type == UI_TypeItem.All, jobType.ItemObject, responsible.Type == UI_TypeItem.All, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_TypeItem.All, partition.ItemObject);
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
         }
 
@@ -315,7 +315,7 @@ namespace PMSModule
                 // returned. Null is returned only on an error.
                 if (!Module.CheckStatusDate.HasValue)
                     return new List<UI_PlanForJob>();
-                return UI_PlanForJob.GenerateMissedPlan(Shared.Module.CurrentShipId, jobType.Type == UI_Item.eType.all, jobType.ItemObject, responsible.Type == UI_Item.eType.all, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_Item.eType.all, partition.ItemObject, Module.CheckStatusDate.Value);
+                return UI_PlanForJob.GenerateMissedPlan(Shared.Module.CurrentShipId, jobType.Type == UI_TypeItem.All, jobType.ItemObject, responsible.Type == UI_TypeItem.All, responsible.ItemObject, Shared.Module.UserAccess.AvailableIDPartitions, partition.Type == UI_TypeItem.All, partition.ItemObject, Module.CheckStatusDate.Value);
             }
             catch (Exception ex)
             {
@@ -356,7 +356,7 @@ namespace PMSModule
                 }
                 return true;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return false;
         }
@@ -367,7 +367,7 @@ namespace PMSModule
             {
                 return UI_JobPlan.GetAtualPlanForJobWithReserve(job, false, loadResponsible);
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return null;
         }
@@ -378,7 +378,7 @@ namespace PMSModule
             {
                 return UI_JobPlan.GetFirstActualPlanForJobWithReserve(job, false, loadResponsible);
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return null;
         }
@@ -395,7 +395,7 @@ namespace PMSModule
                     job.LoadLastExecutedOrRestartedHistoryRecord(true);
                 return job.LastExecutedOrRestartedOrPosponedHistoryRecord == null ? null : (DateTime?)job.LastExecutedOrRestartedOrPosponedHistoryRecord.ExecuteDate;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Showother, ex); }
             return null;
         }
@@ -415,7 +415,7 @@ namespace PMSModule
                 planSource.SetResultState(JobPlanResult.NotExecuted);
                 return true;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Save, ex); }
             return false;
         }
@@ -427,7 +427,7 @@ namespace PMSModule
                 jobPlan.AddComplex();
                 return true;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Add, ex); }
             return false;
         }
@@ -476,7 +476,7 @@ namespace PMSModule
                 PMS_JobPlan.AddList(planToSave);
                 return true;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Add, ex); }
             return false;
         }
@@ -555,7 +555,7 @@ namespace PMSModule
                 WasSaved = jobPlan.Save();
                 return true;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Save, ex); }
             return false;
         }
@@ -583,7 +583,7 @@ namespace PMSModule
                     planToDelete.Delete();
                 return true;
             }
-            catch (UserMsg.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Del, ex); }
             return false;
         }

@@ -395,11 +395,11 @@ namespace PMSModule.UIEntities
                 return false;
 
             var lastExecHistoryRecord = LastExecutedOrRestartedOrPosponedHistoryRecord != null
-                ? new UI_JobHistoryRecord(LastExecutedOrRestartedOrPosponedHistoryRecord)
+                ? new PMSModule.UI.Job.UI_JobHistoryRecord(LastExecutedOrRestartedOrPosponedHistoryRecord)
                 : null;
 
             var posponedHistoryRecord = LastPosponedHistoryRecord != null
-                ? new UI_JobHistoryRecord(LastPosponedHistoryRecord)
+                ? new PMSModule.UI.Job.UI_JobHistoryRecord(LastPosponedHistoryRecord)
                 : null;
 
             if (lastExecHistoryRecord == null || PeriodList == null)

@@ -21,6 +21,17 @@ namespace PMSModule.UIEntities
         private UI_Job _Job;
         private UI.Requisition.UI_Requisition _Requisition;
 
+        private int? _IdRank;
+        /// <summary>
+        /// The rank whose crew member answers for this plan item: the one given when the item was
+        /// made, else the responsible rank of the job.
+        /// </summary>
+        public int? IdRank
+        {
+            get { return _IdRank ?? (ResponsibleRank != null ? ResponsibleRank.Id : (int?)null); }
+            set { _IdRank = value; RaisePropertyChanged(() => IdRank); }
+        }
+
         private Person _ResponsiblePerson;
         public Person ResponsiblePerson
         {

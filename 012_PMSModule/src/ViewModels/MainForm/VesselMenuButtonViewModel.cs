@@ -32,7 +32,7 @@ namespace PMSModule.ViewModels.MainForm
 		/// <summary>
 		/// The store button is hidden only in the company installation.
 		/// </summary>
-		public Visibility BtnStore_Visibility { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet ? Visibility.Collapsed : Visibility.Visible; } }
+		public Visibility BtnStore_Visibility { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company ? Visibility.Collapsed : Visibility.Visible; } }
 		/// <summary>
 		/// Export/import is shown only for ship and machine installations.
 		/// </summary>
@@ -97,21 +97,20 @@ namespace PMSModule.ViewModels.MainForm
 
 		private void OnPlanningCommand()
 		{
-			JobsPlanningForm f = new JobsPlanningForm();
-			f.ShowDialog();
-			// ShowDialog blocks until the planning form closes, so statistics are recalculated
+			ViewCreator.JobsPlanningView_Show();
+			// The planning view is modal, so statistics are recalculated
 			// only after edits are finished.
 			CurrentVesselStatisticVM.CalculateStoreAndPlanStatistic();
 			// Company store statistics are recalculated only in the company installation; other
 			// installations refresh only the current vessel statistics.
-			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet) CompanylStatisticVM.CalculateStoreStatistic();
+			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company) CompanylStatisticVM.CalculateStoreStatistic();
 		}
 		private void OnVesselCatalogueCommand()
 		{
 			VesselCatalogueForm f = new VesselCatalogueForm(null);
 			f.ShowDialog();
 			CurrentVesselStatisticVM.CalculateStoreAndPlanStatistic();
-			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet) CompanylStatisticVM.CalculateStoreStatistic();
+			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company) CompanylStatisticVM.CalculateStoreStatistic();
 		}
 		private void OnStoreVesselCommand()
 		{

@@ -8,6 +8,7 @@ using DBServices;
 using System.Collections.ObjectModel;
 using PMSModule.Properties;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using Shared;
 using Resources;
 

@@ -46,7 +46,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                     jobHistoryRecords.Add(new UI_JobHistoryRecord(item));
                 return jobHistoryRecords;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return null;
@@ -88,7 +88,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                 record.LoadChangeInfo();
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;
@@ -107,11 +107,11 @@ namespace PMSModule.ViewModels.Services.Jobs
                 return true;
             try
             {
-                var result = PMS_JobHistoryCounterRecord.GetForJobHistoryRecord(histRecord.EntityLink);
+                var result = PMS_JobHistoryCounterRecord.GetForJobHistoryRecord(histRecord.GetEntity());
                 histRecord.JobHistoryCounterRecords = UIEntityListConvertor.Convert<PMS_JobHistoryCounterRecord, UI_JobHistoryCounterRecord>(result.ToList());
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;
@@ -129,10 +129,10 @@ namespace PMSModule.ViewModels.Services.Jobs
                 return true;
             try
             {
-                histRecord.StoreInventoryRecords = PMS_StoreInventoryRecord.GetForJobHistoryRecord(histRecord.EntityLink).ToList();
+                histRecord.StoreInventoryRecords = PMS_StoreInventoryRecord.GetForJobHistoryRecord(histRecord.GetEntity()).ToList();
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;
@@ -150,10 +150,10 @@ namespace PMSModule.ViewModels.Services.Jobs
                 return true;
             try
             {
-                histRecord.AttachedFiles = (PMS_JobHistoryRecord_File.GetAllForJobHistoryRecord(histRecord.EntityLink)).ToList();
+                histRecord.AttachedFiles = (PMS_JobHistoryRecord_File.GetAllForJobHistoryRecord(histRecord.GetEntity())).ToList();
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;
@@ -188,7 +188,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                     item.RefObject_Counter.Counter.LoadLastLogRecord();
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;
@@ -249,7 +249,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                     out count_IsNotOnTime_Critical, out count_All_Critical, out count_IsNotOnTime_NotCritical, out count_All_NotCritical);
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;
@@ -310,13 +310,13 @@ namespace PMSModule.ViewModels.Services.Jobs
                     // them together with the restart.
                     taskList = PMS_JobPlan.GetActualForJob(job, jobHistRecord.ExecuteDate, true, false).ToList();
                 }
-                PMS_Job.Restart(job, jobHistRecord.EntityLink, taskList);
+                PMS_Job.Restart(job, jobHistRecord.GetEntity(), taskList);
                 // Counter readings are written only after the restart succeeded, so a failed
                 // restart records nothing.
                 wasCounterValueUpdate = this.UpdateValueOfCounters(jobHistRecord);
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;
@@ -362,10 +362,10 @@ namespace PMSModule.ViewModels.Services.Jobs
                             PMSModule.Properties.ResourcesMsg.mConfirmStopJob) != System.Windows.MessageBoxResult.Yes)
                             return false;
                 }
-                PMS_Job.Stop(job, newJobHistRecord.EntityLink, taskList);
+                PMS_Job.Stop(job, newJobHistRecord.GetEntity(), taskList);
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;
@@ -430,10 +430,10 @@ namespace PMSModule.ViewModels.Services.Jobs
                     alreadyExecutedPlanList = allPlansAfterPostpone.Where(i => i.PlanDate < createPostponePlanTo).ToList();
                 }
 
-                PMS_Job.Pospone(jobHistRecord.EntityLink, newPlan, taskList, alreadyExecutedPlanList, createPostponePlanTo);
+                PMS_Job.Pospone(jobHistRecord.GetEntity(), newPlan, taskList, alreadyExecutedPlanList, createPostponePlanTo);
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;
@@ -497,15 +497,15 @@ namespace PMSModule.ViewModels.Services.Jobs
             this.DefineJobHistRecordIsOnTimeOrNotDone(jobHistRecord);
             try
             {
-                bool res = PMS_Job.Execute(jobHistRecord.EntityLink, plan.EntityLink, out impossibilitySpareConsumption, 
-                    JobOrderItem != null ? JobOrderItem.EntityLink : null);
+                bool res = PMS_Job.Execute(jobHistRecord.GetEntity(), plan, out impossibilitySpareConsumption, 
+                    JobOrderItem != null ? JobOrderItem.GetEntity() : null);
                 // Counter readings are updated even when Execute returns false; only an exception
                 // skips them.
                 wasCounterValueUpdate = this.UpdateValueOfCounters(jobHistRecord);
                 
                 return res;
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
                 return false;

@@ -14,6 +14,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using UIMessager.Services.Message;
 using UIMessager.Services.UserMsgManager;
+using static UIMessager.Services.Message.MsgError;
 
 namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
 {

@@ -443,7 +443,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
                 if (e.Result != null)
                 {
                     //Если была ошибка - покажи ошибку
-                    (e.Result as UserMsgManager.UserMsgException)?.Show();
+                    (e.Result as UIMessager.Services.UserMsgManager.UserMsgException)?.Show();
                 }
                 else if (JobList != null)
                 {
@@ -846,7 +846,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
             //Пересчитай статусы для работы и обьекта
             if (wasCounterValueUpdate)
             {
-                UserMsgManager.UserMsgException userEx;
+                UIMessager.Services.UserMsgManager.UserMsgException userEx;
                 // A counter update can change the status of every job in the list, so all of them
                 // are recalculated; the first failure is shown and stops the loop.
                 foreach (ItemWithCommandsViewModel<UI_Job> jobItem in (JobList.SourceCollection as ListItemWithCommandsViewModel<UI_Job>))

@@ -84,7 +84,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
         /// <returns></returns>
         protected override void LoadJobs(DoWorkEventArgs e)
         {
-            UserMsgManager.UserMsgException exc;
+            UIMessager.Services.UserMsgManager.UserMsgException exc;
 
             //Загрузка работ
            var jobs = JobManager.GetJobsForCurrentShip(true, true, true, out exc);

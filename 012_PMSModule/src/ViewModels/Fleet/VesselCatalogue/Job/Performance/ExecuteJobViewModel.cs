@@ -22,6 +22,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using UIMessager.Properties;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using ViewModelBaseSolutions.Services;
 using PMSModule.Forms.Fleet.VesselCatalogue.Job.Performance;
 using PMSModule.Forms.Panels.AttachedFiles;

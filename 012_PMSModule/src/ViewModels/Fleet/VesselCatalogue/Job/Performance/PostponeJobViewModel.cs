@@ -18,6 +18,7 @@ using System.Linq.Expressions;
 using System.Windows.Controls;
 using UIMessager.Properties;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using System.Windows;
 
 namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
