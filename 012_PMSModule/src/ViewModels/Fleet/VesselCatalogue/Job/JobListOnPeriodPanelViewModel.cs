@@ -84,13 +84,13 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
         /// <returns></returns>
         protected override void LoadJobs(DoWorkEventArgs e)
         {
-            UserMsgManager.UserMsgException exc;
+            UIMessager.Services.UserMsgManager.UserMsgException exc;
 
             //Загрузка работ
            var jobs = JobManager.GetJobsForCurrentShip(true, true, true, out exc);
 
             //Получение счетчиков для периода у судна
-            _CounterList = CounterManager.GetCountersWithCurrentValueForSelectPartitionOfShip(new global::UI.UI_Item<PMSModule.UI.Directories.UI_Partition>(global::UI.UI_TypeItem.AllWithoutEmptyValues), false).ToList();
+            _CounterList = CounterManager.GetCountersWithCurrentValueForSelectPartitionOfShip(new global::UI.UI_Item<PMSModule.UI.Directories.UI_Partition>(global::UI.UI_TypeItem.All), false).ToList();
 
             if (_backgroundWorker.CancellationPending)
             {
