@@ -311,6 +311,26 @@ namespace DBServices.EDM
         partial void OnIsActiveChanged();
     
         /// <summary>
+        /// Critical spare (pms_SpareLib.IsCritical, added by the schema migration v27 with default 0).
+        /// </summary>
+        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public global::System.Boolean IsCritical
+        {
+            get
+            {
+                return _IsCritical;
+            }
+            set
+            {
+                ReportPropertyChanging("IsCritical");
+                _IsCritical = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IsCritical");
+            }
+        }
+        private global::System.Boolean _IsCritical;
+    
+        /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]

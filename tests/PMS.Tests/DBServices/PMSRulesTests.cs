@@ -84,15 +84,12 @@ namespace PMS.Tests.DBServicesCore
         [Fact]
         public void StoreQuantitiesAndReserves()
         {
-            var item = new PMS_StoreItem { Number = 5, NumberMin = 6 };
+            var item = new PMS_StoreItem { Number = 5, NumberMinAdditionaly = 6 };
             item.ReserveCount = 2;
             Assert.Equal(3, item.FreeReserveCount);
             Assert.True(item.IsBelowNumberMin);
             item.ReserveCount = 7;
             Assert.Equal(0, item.FreeReserveCount);
-
-            var forShip = new PMS_StoreItem(useNumberMinAdditionaly: true) { NumberMin = 1 };
-            Assert.Equal(1, forShip.NumberMinAdditionaly);
 
             var consumption = new PMS_StoreInventoryRecord { Number = 4, IsConsumption = true };
             Assert.Equal(4, consumption.ConsumptionNumber);

@@ -98,6 +98,13 @@ namespace DBServices.PMS
             set { _entity.IsActive = value; RaisePropertyChanged(() => IsActive); }
         }
 
+        /// <summary>Критическая запасная часть</summary>
+        public bool IsCritical
+        {
+            get { return _entity.IsCritical; }
+            set { _entity.IsCritical = value; RaisePropertyChanged(() => IsCritical); }
+        }
+
         /// <summary>Ссылка запасной части в обмене с 1С</summary>
         public string Ref1C
         {

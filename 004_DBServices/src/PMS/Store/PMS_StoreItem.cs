@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Objects;
 using System.Linq;
+using BaseLib;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 
@@ -20,7 +21,10 @@ namespace DBServices.PMS
         internal static string EntityName { get { return "pms_StoreItem"; } }
 
         private readonly bool _UseNumberMinAdditionaly;
+        private bool? _IsNumberMinForShipStore;
+        private decimal _RequiredNumberForObjects;
         private decimal _ReserveCount;
+        private ObservableCollection<PMS_StoreInventoryRecord> _StoreInventoryRecords;
         private PMS_StoreSection _Section;
         private PMS_SpareLib _SpareLib;
         private PMS_Spare_Ship _SpareShip;
@@ -67,24 +71,35 @@ namespace DBServices.PMS
         }
 
         /// <summary>
-        /// Минимальный остаток: the store's own one, or the additional one kept for the ship when
-        /// the company disallows the ship's minimum (useNumberMinAdditionaly).
+        /// Дополнительно требуемое количество (сверх потребного для объектов); null is kept as 0.
         /// </summary>
-        public decimal? NumberMin
+        public decimal NumberMinAdditionaly
         {
-            get { return _UseNumberMinAdditionaly ? _entity.NumberMinAdditionaly : _entity.NumberMin; }
-            set
-            {
-                if (_UseNumberMinAdditionaly) _entity.NumberMinAdditionaly = value;
-                else _entity.NumberMin = value;
-                RaisePropertyChanged(() => NumberMin);
-            }
+            get { return _entity.NumberMinAdditionaly ?? 0; }
+            set { _entity.NumberMinAdditionaly = value; RaisePropertyChanged(() => NumberMinAdditionaly); RaisePropertyChanged(() => NumberMin); }
         }
 
-        public decimal? NumberMinAdditionaly
+        /// <summary>Потребное количество для объектов судна (filled by CountNumberMin)</summary>
+        public decimal RequiredNumberForObjects
         {
-            get { return _entity.NumberMinAdditionaly; }
-            set { _entity.NumberMinAdditionaly = value; RaisePropertyChanged(() => NumberMinAdditionaly); }
+            get { return _RequiredNumberForObjects; }
+            private set { _RequiredNumberForObjects = value; RaisePropertyChanged(() => RequiredNumberForObjects); RaisePropertyChanged(() => NumberMin); }
+        }
+
+        /// <summary>
+        /// Минимальный остаток (требуется всего). A ship store needs what its ship's objects require,
+        /// plus the additional number unless the company disallows the ship's own minimum; the
+        /// company store needs its additional number.
+        /// </summary>
+        public decimal NumberMin
+        {
+            get
+            {
+                bool forShipStore = _IsNumberMinForShipStore ?? IdShip.HasValue;
+                return forShipStore
+                    ? RequiredNumberForObjects + (_UseNumberMinAdditionaly ? NumberMinAdditionaly : 0)
+                    : NumberMinAdditionaly;
+            }
         }
 
         public string Note
@@ -111,8 +126,18 @@ namespace DBServices.PMS
         /// <summary>Свободно для резервирования: на складе минус зарезервировано (не меньше нуля)</summary>
         public decimal FreeReserveCount { get { return Math.Max(0, Number - ReserveCount); } }
 
-        /// <summary>Ниже ли остаток минимального (NumberMin не задан - нет)</summary>
-        public bool IsBelowNumberMin { get { return NumberMin.HasValue && Number < NumberMin.Value; } }
+        /// <summary>Ниже ли остаток минимального</summary>
+        public bool IsBelowNumberMin { get { return Number < NumberMin; } }
+
+        /// <summary>Недостаточно на складе: меньше минимального остатка</summary>
+        public bool IsInsufficient { get { return IsBelowNumberMin; } }
+
+        /// <summary>Записи журнала склада за период (for the inventory reports)</summary>
+        public ObservableCollection<PMS_StoreInventoryRecord> StoreInventoryRecords
+        {
+            get { return _StoreInventoryRecords; }
+            set { _StoreInventoryRecords = value; RaisePropertyChanged(() => StoreInventoryRecords); }
+        }
 
         public PMS_StoreSection Section
         {
@@ -167,6 +192,7 @@ namespace DBServices.PMS
         public PMS_StoreItem() : this(false) { }
         public PMS_StoreItem(bool useNumberMinAdditionaly) : base(EntitySetName) { _UseNumberMinAdditionaly = useNumberMinAdditionaly; _entity.IsActive = true; }
         public PMS_StoreItem(int id) : base(EntitySetName, id) { }
+        public PMS_StoreItem(int id, bool useNumberMinAdditionaly) : base(EntitySetName, id) { _UseNumberMinAdditionaly = useNumberMinAdditionaly; }
         internal PMS_StoreItem(pms_StoreItem entity) : base(EntitySetName, entity) { }
         internal PMS_StoreItem(pms_StoreItem entity, MainContext context) : base(EntitySetName, entity, context) { }
         internal PMS_StoreItem(pms_StoreItem entity, bool useNumberMinAdditionaly) : base(EntitySetName, entity) { _UseNumberMinAdditionaly = useNumberMinAdditionaly; }
@@ -191,10 +217,36 @@ namespace DBServices.PMS
 
         #region Остатки и резервы
 
+        /// <summary>An item of a ship spare belongs to the store of that spare's ship</summary>
+        internal override void AddInTransact(ref List<UsedContext> listUsedContext)
+        {
+            if (!IdShip.HasValue && SpareShip != null) IdShip = SpareShip.IdShip;
+            base.AddInTransact(ref listUsedContext);
+        }
+
         /// <summary>Подсчитывает резервы позиции (ReserveCount)</summary>
         public void CountReserve()
         {
             ReserveCount = PMS_IStoreReserve.CountReserve(this);
+        }
+
+        /// <summary>
+        /// Считает минимальный остаток: for a ship store the number its ship's objects require
+        /// (RequiredNumberForObjects), for the company store none.
+        /// </summary>
+        public void CountNumberMin(bool isShipStore)
+        {
+            using (MainContext context = CreateCurrentContext())
+                CountNumberMin(context, isShipStore);
+        }
+
+        void CountNumberMin(MainContext context, bool isShipStore)
+        {
+            _IsNumberMinForShipStore = isShipStore;
+            decimal number = 0;
+            if (isShipStore && IdSpare_Ship.HasValue)
+                CountRequiredNumbersForObjects(context, new[] { IdSpare_Ship.Value }).TryGetValue(IdSpare_Ship.Value, out number);
+            RequiredNumberForObjects = number;
         }
 
         /// <summary>Загружает раздел склада позиции (with its parents)</summary>
@@ -271,8 +323,8 @@ namespace DBServices.PMS
         {
             using (MainContext context = CreateCurrentContext())
             {
-                pms_StoreItem entity = FullInfo(context.pms_StoreItems)
-                    .FirstOrDefault(item => item.IdSpareLib == idSpareLib && item.IdShip == idShip && item.IsActive);
+                pms_StoreItem entity = OfStore(FullInfo(context.pms_StoreItems), idShip)
+                    .FirstOrDefault(item => item.IdSpareLib == idSpareLib && item.IsActive);
                 return entity != null ? new PMS_StoreItem(entity, useNumberMinAdditionaly) : null;
             }
         }
@@ -286,15 +338,192 @@ namespace DBServices.PMS
             }
         }
 
+        /// <summary>
+        /// Whether the store of the ship (null - the company store) has an active item for the spare;
+        /// existedStoreItem is the item found, an inactive one too (it can be made active again).
+        /// </summary>
         public static bool IsAlreadyExistedActiveShipStoreItemForSpareLib(PMS_SpareLib spareLib, int? idShip, out PMS_StoreItem existedStoreItem, bool useNumberMinAdditionaly)
         {
-            existedStoreItem = GetBySpareLibId(spareLib.Id, idShip, useNumberMinAdditionaly);
-            return existedStoreItem != null;
+            using (MainContext context = CreateCurrentContext())
+            {
+                int id = spareLib.Id;
+                pms_StoreItem entity = OfStore(FullInfo(context.pms_StoreItems), idShip).Where(item => item.IdSpareLib == id)
+                    .OrderByDescending(item => item.IsActive).FirstOrDefault();
+                existedStoreItem = entity != null ? new PMS_StoreItem(entity, useNumberMinAdditionaly) : null;
+            }
+            return existedStoreItem != null && existedStoreItem.IsActive;
         }
 
         public static bool IsAlreadyExistedActiveCompanyStoreItemForSpareLib(PMS_SpareLib spareLib, out PMS_StoreItem existedStoreItem, bool useNumberMinAdditionaly)
         {
             return IsAlreadyExistedActiveShipStoreItemForSpareLib(spareLib, null, out existedStoreItem, useNumberMinAdditionaly);
+        }
+
+        /// <summary>Позиция склада компании по запасной части библиотеки (context released), with its section</summary>
+        public static PMS_StoreItem GetCompanyStoreItemBySpareLibIdReadOnly(int idSpareLib, bool onlyActive, bool useNumberMinAdditionaly)
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                IQueryable<pms_StoreItem> query = OfStore(FullInfo(context.pms_StoreItems), null).Where(item => item.IdSpareLib == idSpareLib);
+                if (onlyActive) query = query.Where(item => item.IsActive);
+                pms_StoreItem entity = query.OrderByDescending(item => item.IsActive).FirstOrDefault();
+                return entity != null ? new PMS_StoreItem(entity, useNumberMinAdditionaly) { _IsNumberMinForShipStore = false } : null;
+            }
+        }
+
+        /// <summary>Позиция склада судна по запасной части судна (context released), with its section</summary>
+        public static PMS_StoreItem GetShipStoreItemBySpareShipIdReadOnly(int idSpareShip, bool onlyActive, bool useNumberMinAdditionaly)
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                IQueryable<pms_StoreItem> query = FullInfo(context.pms_StoreItems).Where(item => item.IdSpare == idSpareShip);
+                if (onlyActive) query = query.Where(item => item.IsActive);
+                pms_StoreItem entity = query.OrderByDescending(item => item.IsActive).FirstOrDefault();
+                if (entity == null) return null;
+                PMS_StoreItem storeItem = new PMS_StoreItem(entity, useNumberMinAdditionaly);
+                storeItem.CountNumberMin(context, true);
+                return storeItem;
+            }
+        }
+
+        /// <summary>
+        /// Действующие позиции раздела склада (только самого раздела), sorted and paged; for a null
+        /// section none. The minimum and, for the company store, the reserve are counted.
+        /// </summary>
+        public static ObservableCollection<PMS_StoreItem> GetAllForStoreSection(PMS_StoreSection section, CommonProgrammInfo.TypeModule module,
+            bool isShipStore, PMS_StoreItemSorter sorter, PageNavigator pageNavigator, bool useNumberMinAdditionaly)
+        {
+            if (section == null) return new ObservableCollection<PMS_StoreItem>();
+            using (MainContext context = CreateCurrentContext())
+            {
+                int idSection = section.Id;
+                IQueryable<pms_StoreItem> query = FullInfo(context.pms_StoreItems).Where(item => item.IsActive && item.IdStoreSection == idSection);
+                return Load(context, query, module, isShipStore, sorter, pageNavigator, useNumberMinAdditionaly);
+            }
+        }
+
+        /// <summary>
+        /// Действующие позиции склада судна idShip (или склада компании) по условию поиска, sorted
+        /// and paged. The not-sufficient condition needs the counted minimum, so it is applied after
+        /// loading, before the page is cut.
+        /// </summary>
+        public static ObservableCollection<PMS_StoreItem> GetResultOfSearch(PMS_StoreItemFilterCondition filter, CommonProgrammInfo.TypeModule module,
+            bool isShipStore, int? idShip, PMS_StoreItemSorter sorter, PageNavigator pageNavigator, bool useNumberMinAdditionaly)
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                IQueryable<pms_StoreItem> query = OfStore(FullInfo(context.pms_StoreItems), isShipStore ? idShip : null).Where(item => item.IsActive);
+                if (filter != null) query = filter.Apply(query);
+                if (filter == null || !filter.IsNotSufficient)
+                    return Load(context, query, module, isShipStore, sorter, pageNavigator, useNumberMinAdditionaly);
+
+                List<PMS_StoreItem> items = Create(context, Sort(query, sorter).ToList(), module, isShipStore, useNumberMinAdditionaly)
+                    .Where(item => item.IsInsufficient).ToList();
+                if (pageNavigator != null) items = pageNavigator.Page(items.AsQueryable()).ToList();
+                return new ObservableCollection<PMS_StoreItem>(items);
+            }
+        }
+
+        /// <summary>Действующие позиции склада судна idShip (или склада компании) с посчитанным минимумом, for the statistics</summary>
+        public static ObservableCollection<PMS_StoreItem> GetAllForStatisticsCount(CommonProgrammInfo.TypeModule module, bool isShipStore, int? idShip, bool useNumberMinAdditionaly)
+        {
+            return GetAll(module, isShipStore, idShip, null, useNumberMinAdditionaly);
+        }
+
+        /// <summary>Действующие позиции склада судна idShip (или склада компании)</summary>
+        public static ObservableCollection<PMS_StoreItem> GetAll(CommonProgrammInfo.TypeModule module, bool isShipStore, int? idShip,
+            PMS_StoreItemSorter sorter, bool useNumberMinAdditionaly)
+        {
+            return GetAll(module, isShipStore, idShip, sorter, false, false, useNumberMinAdditionaly);
+        }
+
+        /// <summary>
+        /// Действующие позиции склада судна idShip (или склада компании); getNotNull - only those
+        /// that are in store (number not zero), onlyCritical - only those of critical spares.
+        /// </summary>
+        public static ObservableCollection<PMS_StoreItem> GetAll(CommonProgrammInfo.TypeModule module, bool isShipStore, int? idShip,
+            PMS_StoreItemSorter sorter, bool getNotNull, bool onlyCritical, bool useNumberMinAdditionaly)
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                IQueryable<pms_StoreItem> query = OfStore(FullInfo(context.pms_StoreItems), isShipStore ? idShip : null).Where(item => item.IsActive);
+                if (getNotNull) query = query.Where(item => item.Number != 0);
+                if (onlyCritical) query = query.Where(item => item.pms_SpareLib.IsCritical);
+                return new ObservableCollection<PMS_StoreItem>(Create(context, Sort(query, sorter).ToList(), module, isShipStore, useNumberMinAdditionaly));
+            }
+        }
+
+        /// <summary>
+        /// Зарезервировано по позиции для каждого судна: ship id -> number; key 0 - the reserve of
+        /// the company itself (no ship).
+        /// </summary>
+        public Dictionary<int, decimal> GetReserveByStoreItemForEachShips()
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                int id = Id;
+                var reserves = context.pms_StoreReserves.Where(item => item.IdStoreItem == id)
+                    .Select(item => new { item.IdShip, item.Number }).ToList()
+                    .Concat(context.pms_StoreReserveForJobPlans.Where(item => item.IdStoreItem == id)
+                    .Select(item => new { item.IdShip, item.Number }).ToList());
+                return reserves.GroupBy(item => item.IdShip ?? 0).ToDictionary(group => group.Key, group => group.Sum(item => item.Number));
+            }
+        }
+
+        /// <summary>Позиции склада судна (idShip) или компании (null)</summary>
+        static IQueryable<pms_StoreItem> OfStore(IQueryable<pms_StoreItem> query, int? idShip)
+        {
+            return idShip.HasValue ? query.Where(item => item.IdShip == idShip.Value) : query.Where(item => item.IdShip == null);
+        }
+
+        static IQueryable<pms_StoreItem> Sort(IQueryable<pms_StoreItem> query, PMS_StoreItemSorter sorter)
+        {
+            return sorter != null ? sorter.Sort(query) : query.OrderBy(item => item.Id);
+        }
+
+        static ObservableCollection<PMS_StoreItem> Load(MainContext context, IQueryable<pms_StoreItem> query, CommonProgrammInfo.TypeModule module,
+            bool isShipStore, PMS_StoreItemSorter sorter, PageNavigator pageNavigator, bool useNumberMinAdditionaly)
+        {
+            query = Sort(query, sorter);
+            if (pageNavigator != null) query = pageNavigator.Page(query);
+            return new ObservableCollection<PMS_StoreItem>(Create(context, query.ToList(), module, isShipStore, useNumberMinAdditionaly));
+        }
+
+        /// <summary>
+        /// Makes the business objects and counts their minimums, as a ship store outside the company
+        /// module; the reserves are counted for the company store.
+        /// </summary>
+        static List<PMS_StoreItem> Create(MainContext context, List<pms_StoreItem> entities, CommonProgrammInfo.TypeModule module, bool isShipStore, bool useNumberMinAdditionaly)
+        {
+            List<PMS_StoreItem> items = entities.Select(entity => new PMS_StoreItem(entity, useNumberMinAdditionaly)).ToList();
+            bool forShipStore = module != CommonProgrammInfo.TypeModule.Company || isShipStore;
+            Dictionary<int, decimal> required = forShipStore
+                ? CountRequiredNumbersForObjects(context, items.Where(item => item.IdSpare_Ship.HasValue).Select(item => item.IdSpare_Ship.Value))
+                : new Dictionary<int, decimal>();
+            foreach (PMS_StoreItem item in items)
+            {
+                item._IsNumberMinForShipStore = forShipStore;
+                decimal number;
+                item.RequiredNumberForObjects = item.IdSpare_Ship.HasValue && required.TryGetValue(item.IdSpare_Ship.Value, out number) ? number : 0;
+                if (!isShipStore) item.ReserveCount = PMS_IStoreReserve.CountReserve(item);
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Потребное количество для объектов по запасным частям судна: the sum of the used object
+        /// links' numbers (a link made by a template takes the template's number unless it has its own).
+        /// </summary>
+        static Dictionary<int, decimal> CountRequiredNumbersForObjects(MainContext context, IEnumerable<int> idSpareShips)
+        {
+            List<int> ids = idSpareShips.Distinct().ToList();
+            if (ids.Count == 0) return new Dictionary<int, decimal>();
+            return context.pms_Object_Spares
+                .Where(item => ids.Contains(item.IdSpare) && !item.C_ChangeInfo.IsNotUsed)
+                .Select(item => new { item.IdSpare, Number = item.RequiredNumber ?? (item.pms_TObject_Spare != null ? item.pms_TObject_Spare.RequiredNumber : 0) })
+                .ToList()
+                .GroupBy(item => item.IdSpare)
+                .ToDictionary(group => group.Key, group => group.Sum(item => item.Number));
         }
 
         #endregion
