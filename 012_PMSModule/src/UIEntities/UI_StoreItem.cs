@@ -2,16 +2,10 @@
 
 using System;
 using System.Linq.Expressions;
-using DBServices.Attributes;
 using DBServices.PMS;
-using PMSModule.UI.HierarchyItems;
-using ReportsHelper.NumberToWords;
-using ReportsHelper.RussianNumericExtension;
 using Resources;
-using UsualLibEntities;
 using ViewModelBaseSolutions;
 using ViewModelBaseSolutions.Attributes;
-using ViewModelBaseSolutions.UIResources;
 using IChangeInfo = DBServices.IChangeInfo;
 
 #endregion
@@ -22,7 +16,7 @@ namespace PMSModule.UIEntities
     /// Wraps a PMS_StoreItem for binding. Setters write straight through to the entity, then raise
     /// change notifications.
     /// </summary>
-    public class UI_StoreItem: UIEntityHelper.NotificationObjectWithDataErrorInfo
+    public class UI_StoreItem: ViewModelBaseSolutions.UIEntityHelper.NotificationObjectWithDataErrorInfo, IEntity
     {
         #region Properties
 

@@ -1,10 +1,8 @@
 using DBServices.Services;
 using PMSModule.Forms.Fleet.VesselCatalogue.Job.ViewModel;
 using PMSModule.UIEntities;
-using PMSModule.ViewModel.Fleet.VesselCatalog.Job.SpecialUnit;
 using Resources.Validators;
 using Shared.DateSpan;
-using Shared.Forms.ComboBoxSelectedValueProperty;
 using Shared.SpecialUnit;
 using System.Windows;
 using System.Windows.Controls;
@@ -55,7 +53,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
                 // ContainerFromItem gives null for an item whose container has not been generated
                 // yet.
                 var itemUI = (ListBoxItem)PeriodList.ItemContainerGenerator.ContainerFromItem(item);
-                bool checkIsRequared = (item as UI_JobPeriodTypeCheckedItem).State == CheckedState.Adding;
+                bool checkIsRequared = (item as UI_JobPeriodTypeCheckedItem).State == CheckedState.CheckForAdding;
                 // Uses |= rather than || so every item and both panel kinds are always checked,
                 // even after an error is found.
                 hasErrors |= ValidateHelper.HasErrorsInAllTargetElements<SpecialUnitPanelOld, Grid>(itemUI, groupName, checkIsRequared, SpecialUnitPanelOld.HasErrorsInSpecialUnitPanel);
