@@ -285,7 +285,7 @@ namespace PMSModule
         }
 
         public static PMS_StoreItem ReloadStoreItem(PMS_StoreItem storeItem, bool isShipStore
-            , bool needCountNumberMin, bool needCountNumberReserve)
+            , bool needCountNumberMin, bool needCountNumberReserve = false)
         {
             try
             {
@@ -402,7 +402,7 @@ namespace PMSModule
                 // stored record. Other edits on the caller's instance are not saved.
                 PMS_StoreItem eit = new PMS_StoreItem(storeItem.Id, !CompanySetting.DisallowMinNumberOnShip);
                 eit.IdStoreSection = null;
-                ((DBServices.Entity<MainContext, pms_StoreItem>)eit).Save();
+                ((DBServices.Entity<MainContext>)eit).Save();
 
                 return true;
             }
@@ -654,7 +654,7 @@ namespace PMSModule
             }
             catch (Exception ex)
             {
-                (new UserMsg()).Show(MsgError.BaseType.Save, ex, isShowInLogFile: true);
+                (new UserMsg()).Show(MsgError.BaseType.Save, ex, true);
             }
             return false;
         }

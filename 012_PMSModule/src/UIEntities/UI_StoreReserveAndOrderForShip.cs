@@ -58,7 +58,7 @@ namespace PMSModule.UIEntities
         {
             // The sum is recounted from the manager and replaces any value passed to the
             // constructor.
-            ReserveSum = PMS_IStoreReserveManager.CountReserveForShip(StoreItem, Ship);
+            ReserveSum = PMS_IStoreReserve.CountReserveForShip(StoreItem, Ship);
             RaisePropertyChanged(() => ReserveSum);
         }
 

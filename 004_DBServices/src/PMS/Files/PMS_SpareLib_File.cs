@@ -98,6 +98,18 @@ namespace DBServices.PMS
             }
         }
 
+        /// <summary>
+        /// Удаляет связи запасной части библиотеки с файлом библиотеки (with the ship spares' links
+        /// made by them); the file itself stays in the library.
+        /// </summary>
+        public static void DeleteRelations(PMS_SpareLib owner, PMS_FileLibInfo file)
+        {
+            List<PMS_TEntity_File> relations = GetAllForSpareLib(owner, null)
+                .Where(item => item.IdFileLib == file.Id).Cast<PMS_TEntity_File>().ToList();
+            if (relations.Count == 0) return;
+            ExecuteInTransaction(list => DeleteFileListInTransact(relations, ref list));
+        }
+
         /// <summary>Ссылки запасной части библиотеки, в указанном контексте (при null - вне контекста)</summary>
         public static List<PMS_SpareLib_File> GetAllForSpareLib(PMS_SpareLib spareLib, MainContext context)
         {

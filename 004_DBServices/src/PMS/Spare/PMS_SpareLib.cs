@@ -331,7 +331,7 @@ namespace DBServices.PMS
         }
 
         /// <summary>Добавляет запасные части из обмена с 1С в одной транзакции</summary>
-        public static void AddByExchange1C(List<PMS_SpareLib> spares)
+        public static void AddByExchange1C(IEnumerable<PMS_SpareLib> spares)
         {
             ExecuteInTransaction(list =>
             {
@@ -340,7 +340,7 @@ namespace DBServices.PMS
         }
 
         /// <summary>Сохраняет запасные части из обмена с 1С в одной транзакции</summary>
-        public static void SavingByExchange1C(List<PMS_SpareLib> spares)
+        public static void SavingByExchange1C(IEnumerable<PMS_SpareLib> spares)
         {
             ExecuteInTransaction(list =>
             {

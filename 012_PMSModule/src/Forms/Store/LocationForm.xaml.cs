@@ -143,7 +143,7 @@ namespace PMSModule.Forms.Store
             // The panel shows the selected object itself in Show mode. With nothing selected it
             // switches to None.
             EditingLocation = SelectLocation;
-            Action = SelectLocation != null ? ActionMode.Show : ActionMode.None;
+            Action = SelectLocation != null ? ActionMode.View : ActionMode.None;
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace PMSModule.Forms.Store
             // Only ship-store locations get the current ship; other locations keep the default
             // IdShip.
             if (IsShipStore) EditingLocation.IdShip = Shared.Module.CurrentShipId;
-            Action = ActionMode.Insert;
+            Action = ActionMode.Add;
             txtName.Focus();
         }
 
@@ -441,7 +441,7 @@ namespace PMSModule.Forms.Store
         private void BtnShowChangeInfo_Click(object sender, RoutedEventArgs e)
         {
             // The popup opens only when change info for the selection has loaded.
-            if (SelectLocation != null && Shared.Managers.ChangeInfoManager.LoadChangeInfo(SelectLocation, true))
+            if (SelectLocation != null && PMSModuleManager.LoadChangeInfo(SelectLocation, true))
                 popupForViewChangeInfo.IsOpen = true;
         }
 

@@ -189,7 +189,7 @@ namespace PMSModule.Forms.Store
             //Это нужно, так как один и тот же экземляр формы будет использоваться для разных целей
 
             //Та же самая СЗЧ - может работать на 2-х уровнях - комменда и кораблик. На каждом уровне должны быть свои составы записей
-            if (IsShipStore && BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Vessel)
+            if (IsShipStore && BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Ship)
                 ModePanel.Visibility = Visibility.Collapsed;
         }
 

@@ -135,12 +135,12 @@ namespace PMSModule.Reports.Requisitions
                 // The supplier copy keeps only CONFIRMED, FINISHED and REJECTED items. The
                 // internal copy drops only RESERVE.
                 if (IsForSupplier)
-                    Requisition.Items = Requisition.Items.Where(item => item.Status == OrderItemStatus.CONFIRMED
-                                                                        || item.Status == OrderItemStatus.FINISHED
-                                                                        || item.Status == OrderItemStatus.REJECTED)
+                    Requisition.Items = Requisition.Items.Where(item => item.Status == OrderItemStatus.Confirmed
+                                                                        || item.Status == OrderItemStatus.Delivery
+                                                                        || item.Status == OrderItemStatus.Rejected)
                                                          .ToList();
                 else
-                    Requisition.Items = Requisition.Items.Where(item => item.Status != OrderItemStatus.RESERVE)
+                    Requisition.Items = Requisition.Items.Where(item => item.Status != OrderItemStatus.Rejected)
                                                          .ToList();
 
                 // Runs after filtering, so it only sees the items that will be printed.
@@ -153,12 +153,12 @@ namespace PMSModule.Reports.Requisitions
             else
             {
                 if (IsForSupplier)
-                    Requisition.ItemsJob = Requisition.ItemsJob.Where(item => item.Status == OrderItemStatus.CONFIRMED
-                                                                              || item.Status == OrderItemStatus.FINISHED
-                                                                              || item.Status == OrderItemStatus.REJECTED)
+                    Requisition.ItemsJob = Requisition.ItemsJob.Where(item => item.Status == OrderItemStatus.Confirmed
+                                                                              || item.Status == OrderItemStatus.Delivery
+                                                                              || item.Status == OrderItemStatus.Rejected)
                                                                .ToList();
                 else
-                    Requisition.ItemsJob = Requisition.ItemsJob.Where(item => item.Status != OrderItemStatus.RESERVE)
+                    Requisition.ItemsJob = Requisition.ItemsJob.Where(item => item.Status != OrderItemStatus.Rejected)
                                                                .ToList();
 
                 Requisition.ItemsJob = new JobOrderItemService().EnumerateItems(Requisition.ItemsJob, true);

@@ -369,7 +369,7 @@ namespace PMSModule.UI.Requisition
         public void CountFilesForItem()
         {
             if(FileCheckedItemCollection != null)
-               FilesCount = FileCheckedItemCollection.CountItemsByStates(new[] { UI_CheckedState.Unchecked, UI_CheckedState.Checked });
+               FilesCount = FileCheckedItemCollection.CountItemsByStates(new[] { UI_CheckedState.None, UI_CheckedState.CheckForAdding });
         }
 
         public override string this[string columnName]
@@ -380,7 +380,7 @@ namespace PMSModule.UI.Requisition
                 {
                     // PerformToDate is required unless the line is completed.
                     case nameof(PerformToDate):
-                        if ((OrderItemStatus?)Status != OrderItemStatus.Сompleted)
+                        if ((OrderItemStatus?)Status != OrderItemStatus.Closed)
                             return MVVMHelper.Validators.ValidatorVM.CheckOnNull(PerformToDate);
                         break;
                 }

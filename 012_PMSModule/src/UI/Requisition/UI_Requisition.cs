@@ -371,6 +371,17 @@ namespace PMSModule.UI.Requisition
 
 		public Int32 ClosedItemCount => _entity.ClosedItemCount;
 
+		/// <summary>Заявка изменена другой стороной и не просмотрена (по её записи об изменениях)</summary>
+		public Boolean IsOldCopyNonEmpty
+		{
+			get { return _entity.ChangeInfo != null && _entity.ChangeInfo.IsOldCopyNonEmpty; }
+			set
+			{
+				if (_entity.ChangeInfo != null) _entity.ChangeInfo.IsOldCopyNonEmpty = value;
+				RaisePropertyChanged(() => IsOldCopyNonEmpty);
+			}
+		}
+
 		public Boolean ChildrenHasChanges
 		{
 			get { return _entity.ChildrenHasChanges; }
@@ -444,7 +455,7 @@ namespace PMSModule.UI.Requisition
 			// Only one item list is built, chosen by Kind. Job orders fill ItemsJob and every
 			// other kind fills Items. ItemCount is overwritten with the count of the list that was
 			// built.
-			if (_entity.Kind == Kind.JOB_ORDER)
+			if (_entity.Kind == Kind.Job)
 			{
 				// Builds the wrappers only once. If ItemsJob is already set, a later SetEntity
 				// keeps the old list and does not rebuild from the new entity.
@@ -502,13 +513,13 @@ namespace PMSModule.UI.Requisition
 		/// </summary>
 		public void SetStatus_Creating()
 		{
-			_entity.Status = RequisitionStatus.CREATING;
+			_entity.Status = RequisitionStatus.Creating;
 			Status = UIRequisitionStatus.Creating;
 		}
 
 		public void SetStatus_Created()
 		{
-			_entity.Status = RequisitionStatus.CREATED;
+			_entity.Status = RequisitionStatus.Created;
 			Status = UIRequisitionStatus.Created;
 		}
 
@@ -635,9 +646,9 @@ namespace PMSModule.UI.Requisition
 			{
 				switch (columnName)
 				{
-					case nameof(Description): return Kind == Kind.TEMPLATE ? ValidatorVM.String_CheckOnEmpty(Description, 1, 1500) : null;
+					case nameof(Description): return Kind == Kind.Job ? ValidatorVM.String_CheckOnEmpty(Description, 1, 1500) : null;
 					case nameof(IdRequisitionDepartment): return ValidatorVM.SelectedId_CheckOnEmpty(IdRequisitionDepartment);
-					case nameof(PerformToDate): return Kind == Kind.TEMPLATE ? (string)null : ValidatorVM.CheckOnNull(PerformToDate);
+					case nameof(PerformToDate): return Kind == Kind.Job ? (string)null : ValidatorVM.CheckOnNull(PerformToDate);
 					default: return null;
 				}
 			}

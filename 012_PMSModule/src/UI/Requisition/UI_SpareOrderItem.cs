@@ -427,7 +427,7 @@ namespace PMSModule.UI.Requisition
         {
             if (FileCheckedItemCollection == null) return;
             // Only files in the used or blocked state count as attached to the line.
-            FilesCount = FileCheckedItemCollection.CountItemsByStates(UI_CheckedState.IsUsed, UI_CheckedState.Blocked);
+            FilesCount = FileCheckedItemCollection.CountItemsByStates(UI_CheckedState.None, UI_CheckedState.CheckForAdding);
         }
         public void HandlingItemClosedWithOutReceipt()
         {
@@ -710,7 +710,7 @@ namespace PMSModule.UI.Requisition
                         case "NumberConfirm":
                             // Ashore, the confirmed quantity is required only while the line is
                             // Filled or Compiled.
-                            if (Status != OrderItemStatus.Filled && Status != OrderItemStatus.Compiled) return null;
+                            if (Status != OrderItemStatus.Delivery && Status != OrderItemStatus.Confirmed) return null;
                             var errorMsg = ValidatorVM.CheckOnNull(NumberConfirm);
                             if (errorMsg != null) return errorMsg;
                             return ValidatorVM.Decimal_CheckOnInRange((decimal)NumberConfirm, 0, decimal.MaxValue, false);

@@ -60,5 +60,15 @@ namespace UIMessager.Services.Message
         {
             MessageBox.Show(message, string.Empty, MessageBoxButton.OK, MessageBoxImage.Error);
         }
+
+        /// <summary>
+        /// A message of the exchange with 1C: it is also written to the exchange's own log, which
+        /// the exchange window opens.
+        /// </summary>
+        public static void Show1C(string message)
+        {
+            BaseLib.CustomLog.Logger<BaseLib.CustomLog.Log1C>.LogMessage(message);
+            Show(message);
+        }
     }
 }

@@ -8,7 +8,6 @@ using DBServices;
 using UIMessager;
 using UIMessager;
 using ViewModelBaseSolutions;
-using static UI.Views.MetroMessageBox;
 using System.Windows.Media.Animation;
 using ViewSolutions;
 

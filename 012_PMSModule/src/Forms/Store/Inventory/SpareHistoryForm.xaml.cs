@@ -4,6 +4,7 @@ using BaseLib.AdditionalTypes;
 using PMSModule.UIEntities;
 using System.Windows;
 using System.Collections.ObjectModel;
+using Shared;
 
 namespace PMSModule.Forms.Store.Inventory
 {

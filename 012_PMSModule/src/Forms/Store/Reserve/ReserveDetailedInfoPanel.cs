@@ -141,7 +141,7 @@ namespace PMSModule.Forms.Store.Reserve
             // loaded and the method reports success. This matches the job-plan panel being
             // collapsed in ControlVisability. StoreReserveForJobPlanItems keeps its previous
             // value.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Store ||
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company ||
                 CurrentStoreInfoForShip.IsInnerCompanyReserve)
                 return true;
             StoreReserveForJobPlanItems = StoreManager.LoadReserveForShipForJobPlan(CurrentStoreInfoForShip);
@@ -247,7 +247,7 @@ namespace PMSModule.Forms.Store.Reserve
 
         static ReserveDetailedInfoPanel()
         {
-            FrameworkPropertyMetadata actionMetadata = new FrameworkPropertyMetadata(ActionMode.Unknown);
+            FrameworkPropertyMetadata actionMetadata = new FrameworkPropertyMetadata(ActionMode.None);
 
             ActionProperty = DependencyProperty.Register(
                 "Action", typeof(ActionMode), typeof(ReserveDetailedInfoPanel), actionMetadata);
@@ -305,7 +305,7 @@ namespace PMSModule.Forms.Store.Reserve
             if (CurrentStoreInfoForShip == null)
                 return;
             reserveInfoJobPlanPanel.Visibility =
-                AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Store ||
+                AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company ||
                 CurrentStoreInfoForShip.IsInnerCompanyReserve
                     ? Visibility.Collapsed
                     : Visibility.Visible;

@@ -214,13 +214,13 @@ namespace PMSModule.Forms.Store.Reserve
             OnReserveInfoBeNotActual = onReserveInfoBeNotActual;
         }
 
-        public ReserveForm(PMS_StoreItem storeItem, PMS_JobPlan jobPlan, Ship ship, ReserveInfoBeNotActual onReserveInfoBeNotActual) : this(ActionMode.Add)
+        public ReserveForm(PMS_StoreItem storeItem, PMS_JobPlan jobPlan, Ship ship, ReserveInfoBeNotActual onReserveInfoBeNotActual = null) : this(ActionMode.Add)
         {
             IsLoadedSuccessful = GetReadyToCreateReserveForJobPlan(ship, storeItem, jobPlan);
             OnReserveInfoBeNotActual = onReserveInfoBeNotActual;
         }
         
-        public ReserveForm(IStoreReserve reserve, ReserveInfoBeNotActual onReserveInfoBeNotActual) : this(ActionMode.Edit)
+        public ReserveForm(IStoreReserve reserve, ReserveInfoBeNotActual onReserveInfoBeNotActual = null) : this(ActionMode.Edit)
         {
             sourceStoreReserve = reserve;
             IsLoadedSuccessful = GetReadyToEditReserve(reserve);
@@ -230,7 +230,7 @@ namespace PMSModule.Forms.Store.Reserve
         static ReserveForm()
         {
             FrameworkPropertyMetadata actionPropertyMetadata =
-                new FrameworkPropertyMetadata(ActionMode.Unknown);
+                new FrameworkPropertyMetadata(ActionMode.None);
             ActionProperty = DependencyProperty.Register(
                 "Action", typeof(ActionMode), typeof(ReserveForm), actionPropertyMetadata);
 
@@ -333,12 +333,12 @@ namespace PMSModule.Forms.Store.Reserve
             // The error is attached to the box, so the check below picks it up.
             if (IsIncrementReserve && (IncrementReserveNumber==null || IncrementReserveNumber==0))
             {
-                ValidateHelper.SetError(txtNumberIncrement, Resources.Properties.Resources.txtEnterFloatDataPositive);
+                ValidateHelper.SetError(txtNumberIncrement, global::Resources.Properties.Resources.txtEnterFloatDataPositive);
                 txtNumberIncrement.Focus();
             }
             else if (!IsIncrementReserve && (DecrementReserveNumber == null || DecrementReserveNumber == 0 )) 
             {
-                ValidateHelper.SetError(txtNumberDecrement, Resources.Properties.Resources.txtEnterFloatDataPositive);
+                ValidateHelper.SetError(txtNumberDecrement, global::Resources.Properties.Resources.txtEnterFloatDataPositive);
                 txtNumberDecrement.Focus();
             }
 
@@ -436,8 +436,8 @@ namespace PMSModule.Forms.Store.Reserve
 
         private void ControlVisability()
         {
-            if (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Store &&
-              AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.StoreAcc)
+            if (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company &&
+              AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company)
                 txtVesselInfo.Visibility = Visibility.Collapsed;
         }
 

@@ -189,14 +189,14 @@ namespace PMSModule.Forms.Store.Reserve
         {
             // The first argument is true outside the ship module. The list is reloaded after the
             // store closes, because the callback may have changed reserves.
-            StoreForm form = new StoreForm(BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMS_Ships, null, true, true, OnSelectStoreItemFromStoreForReserve);
+            StoreForm form = new StoreForm(BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company, null, true, true, OnSelectStoreItemFromStoreForReserve);
             form.ShowDialog();
             ReloadForCurrentJobPlan();
         }
 
         private void BtnSelectFromStoreToUse_Click(object sender, RoutedEventArgs e)
         {
-            StoreForm form = new StoreForm(BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMS_Ships, null, true, true, OnSelectStoreItemFromStoreForUse);
+            StoreForm form = new StoreForm(BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company, null, true, true, OnSelectStoreItemFromStoreForUse);
             form.ShowDialog();
             ReloadForCurrentJobPlan();
         }
@@ -205,7 +205,7 @@ namespace PMSModule.Forms.Store.Reserve
         {
             // No selection callback here. The list is still reloaded, since reserves can be
             // changed inside the store window.
-            StoreForm form = new StoreForm(BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMS_Ships, null, false, true);
+            StoreForm form = new StoreForm(BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company, null, false, true);
             form.ShowDialog();
             ReloadForCurrentJobPlan();
         }

@@ -101,7 +101,7 @@ namespace PMSModule.Forms.Store.StoreItems
 			if (IncludeToSection())
 			{
 				WasIncludingDone = true;
-				Message.InfoMessage.Show(Resources.Properties.Resources.mOkMoving);
+				Message.InfoMessage.Show(global::Resources.Properties.Resources.mOkMoving);
 				Close();
 			}
 		}

@@ -208,8 +208,8 @@ namespace PMSModule.Forms.Store.StoreItems
             //reserve
             BtnM_Reserve.Visibility = BtnCM_Reserve.Visibility = MSeparator1.Visibility = MCSeparator1.Visibility =
                 IsConstructorMode || !IsShipStore || 
-                (BaseLib.AppManager.CommonInfo.Module != BaseLib.CommonProgrammInfo.TypeModule.Administration 
-                 && BaseLib.AppManager.CommonInfo.Module != BaseLib.CommonProgrammInfo.TypeModule.Shipping)
+                (BaseLib.AppManager.CommonInfo.Module != BaseLib.CommonProgrammInfo.TypeModule.Company 
+                 && BaseLib.AppManager.CommonInfo.Module != BaseLib.CommonProgrammInfo.TypeModule.Company)
                     ? Visibility.Collapsed 
                     : Visibility.Visible;
             // reception and consumption
@@ -415,7 +415,7 @@ namespace PMSModule.Forms.Store.StoreItems
              // add store item by spare library
              var spareLibForm = new SpareLibrary.SpareLibraryForm(
                  SpareLibrary.SpareLibraryForm.SpareLibPanelMode.Selecting,
-                 BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Administration,
+                 BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Company,
                  SpareLibrary.SpareLibTabsType.MaterialCatalogs,
                  OnSelectSpareFromLibForAdding
              );

@@ -36,7 +36,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition
     {
       get
       {
-        return BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Main_Module;
+        return BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Company;
       }
     }
 

@@ -146,7 +146,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionHistory
         /// Copying is offered only for the Requisition kind, even though CopyCommand itself only
         /// checks for a selection.
         /// </summary>
-        public bool CanCopy { get { return _RequisitionKind == RequisitionKind.Requisition; } }
+        public bool CanCopy { get { return _RequisitionKind == RequisitionKind.Spare; } }
 
 
 
@@ -291,20 +291,20 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionHistory
 
             // Filters whose item Type is not Value, such as an all-items entry, are ignored. A
             // null filter is also ignored.
-            if (_CurrentDepartment != null && _CurrentDepartment.Type == UI_TypeItem.Value)
+            if (_CurrentDepartment != null && _CurrentDepartment.Type == UI_TypeItem.Class)
                 if (req.IdRequisitionDepartment != ((UI_RequisitionDepartment)_CurrentDepartment.ItemObject).Id) return false;
-            if (_CurrentType != null && _CurrentType.Type == UI_TypeItem.Value)
+            if (_CurrentType != null && _CurrentType.Type == UI_TypeItem.Class)
                 if (req.IdRequisitionType == null || req.IdRequisitionType != ((UI_RequisitionType)_CurrentType.ItemObject).Id) return false;
             // Ship group and ship type are checked only in all-ships mode, and only for rows that
             // have a ship. Rows without a ship pass these two checks.
             if (_IsConsiderFiltersByShipGroupAndShipType && req.Ship != null)
             {
-                if (_CurrentShipGroup != null && _CurrentShipGroup.Type == UI_TypeItem.Value)
+                if (_CurrentShipGroup != null && _CurrentShipGroup.Type == UI_TypeItem.Class)
                 {
                     if (req.Ship.IdShipGroup == null 
                         || req.Ship.IdShipGroup != ((UI_ShipGroup)_CurrentShipGroup.ItemObject).Id) return false;
                 }
-                if (_CurrentShipType != null && _CurrentShipType.Type == UI_TypeItem.Value)
+                if (_CurrentShipType != null && _CurrentShipType.Type == UI_TypeItem.Class)
                 {
                     if (req.Ship.IdShipType == null 
                         || req.Ship.IdShipType != ((UI_ShipType)_CurrentShipType.ItemObject).Id) return false;

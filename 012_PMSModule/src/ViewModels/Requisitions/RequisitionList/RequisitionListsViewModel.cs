@@ -5,10 +5,11 @@ using BaseLib;
 using Microsoft.Practices.Prism.ViewModel;
 using Shared.Vessels;
 using Shared.ViewModels.Services.Vessel;
-using UIEntities = Shared.UI.Vessel;
 
 namespace PMSModule.ViewModels.Requisitions.RequisitionList
 {
+    using UIEntities = Shared.UI.Vessel;
+
     class RequisitionListsViewModel : NotificationObject
     {
         #region Init

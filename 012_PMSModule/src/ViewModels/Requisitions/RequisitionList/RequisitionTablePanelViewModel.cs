@@ -148,7 +148,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionList
             // workflow stage.
             EditCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnEdit, () => SelectedReqItem != null && 
                 ((!IsCompanyModule && SelectedReqItem.Status <= UIRequisitionStatus.PendingByCompany)
-                || (IsCompanyModule && SelectedReqItem.Status <= UIRequisitionStatus.CreateUnfilledWithRejectedByShip)));
+                || (IsCompanyModule && SelectedReqItem.Status <= UIRequisitionStatus.ClosedByShip)));
             ViewCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnView, () => SelectedReqItem != null);
             CopyCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnCopy, () => SelectedReqItem != null);
             DeleteCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnDelete, () => SelectedReqItem != null && SelectedReqItem.Status <= UIRequisitionStatus.PendingByCompany);
@@ -284,11 +284,11 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionList
 
             // Only UI-type items filter; any other item type, such as an "all" entry, lets every
             // row through.
-            if (_CurrentDepartment != null && _CurrentDepartment.Type == UI_TypeItem.UI &&
+            if (_CurrentDepartment != null && _CurrentDepartment.Type == UI_TypeItem.Class &&
                 req.IdRequisitionDepartment != ((UI_EntityBase<DBServices.PMS.Requisition.PMS_RequisitionDepartment>) _CurrentDepartment.ItemObject).Id)
                 return false;
 
-            if (_CurrentType != null && _CurrentType.Type == UI_TypeItem.UI &&
+            if (_CurrentType != null && _CurrentType.Type == UI_TypeItem.Class &&
                 req.IdRequisitionType != ((UI_EntityBase<DBServices.PMS.Requisition.PMS_RequisitionType>)_CurrentType.ItemObject).Id)
                 return false;
 
@@ -296,11 +296,11 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionList
             // ship always pass them.
             if(_IsConsiderFiltersByShipGroupAndShipType && req.Ship != null)
             {
-                if (_CurrentShipGroup != null && _CurrentShipGroup.Type == UI_TypeItem.UI &&
+                if (_CurrentShipGroup != null && _CurrentShipGroup.Type == UI_TypeItem.Class &&
                     req.Ship.IdShipGroup != ((UI_EntityBase<DBServices.UsualEntity.ShipGroup>) _CurrentShipGroup.ItemObject).Id)
                     return false;
 
-                if (_CurrentShipType != null && _CurrentShipType.Type == UI_TypeItem.UI &&
+                if (_CurrentShipType != null && _CurrentShipType.Type == UI_TypeItem.Class &&
                     req.Ship.IdShipType != ((UI_EntityBase<DBServices.UsualEntity.ShipType>)_CurrentShipType.ItemObject).Id)
                     return false;
             }

@@ -299,15 +299,15 @@ namespace PMSModule.ViewModels.Services.Exchange1C
             var unitDictionary = new Dictionary<string, UnitValue>();
             // Keys are trimmed the same way as the input. Two resources that trim to the same text
             // would make Add throw.
-            unitDictionary.Add(Resources.unit_pcs.Trim(charsToTrim), UnitValue.pcs);
-            unitDictionary.Add(Resources.unit_units.Trim(charsToTrim), UnitValue.units);
-            unitDictionary.Add(Resources.unit_lts.Trim(charsToTrim), UnitValue.lts);
-            unitDictionary.Add(Resources.unit_kg.Trim(charsToTrim), UnitValue.kg);
-            unitDictionary.Add(Resources.unit_gr.Trim(charsToTrim), UnitValue.gr);
-            unitDictionary.Add(Resources.unit_m.Trim(charsToTrim), UnitValue.m);
-            unitDictionary.Add(Resources.unit_t.Trim(charsToTrim), UnitValue.t);
-            unitDictionary.Add(Resources.unit_m2.Trim(charsToTrim), UnitValue.m2);
-            unitDictionary.Add(Resources.unit_m3.Trim(charsToTrim), UnitValue.m3);
+            unitDictionary.Add(Properties.Resources.unit_pcs.Trim(charsToTrim), UnitValue.pcs);
+            unitDictionary.Add(Properties.Resources.unit_units.Trim(charsToTrim), UnitValue.units);
+            unitDictionary.Add(Properties.Resources.unit_lts.Trim(charsToTrim), UnitValue.lts);
+            unitDictionary.Add(Properties.Resources.unit_kg.Trim(charsToTrim), UnitValue.kg);
+            unitDictionary.Add(Properties.Resources.unit_gr.Trim(charsToTrim), UnitValue.gr);
+            unitDictionary.Add(Properties.Resources.unit_m.Trim(charsToTrim), UnitValue.m);
+            unitDictionary.Add(Properties.Resources.unit_t.Trim(charsToTrim), UnitValue.t);
+            unitDictionary.Add(Properties.Resources.unit_m2.Trim(charsToTrim), UnitValue.m2);
+            unitDictionary.Add(Properties.Resources.unit_m3.Trim(charsToTrim), UnitValue.m3);
             // Matching is exact and case-sensitive; any unknown unit becomes pieces.
             if (unitDictionary.TryGetValue(unitDescriptionXML, out UnitValue val))
             {

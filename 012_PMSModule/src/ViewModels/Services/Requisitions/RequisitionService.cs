@@ -195,10 +195,10 @@ namespace PMSModule.ViewModels.Services.Requisitions
                         catch (System.Exception e) { new UserMsg().Show(MsgError.BaseType.Error, e); }
                     }
                     break;
-                case RequisitionStatus.Closed_Ship:
+                case RequisitionStatus.ClosedByShip:
                     status = UIRequisitionStatus.ClosedByShip;
                     break;
-                case RequisitionStatus.Closed_Office:
+                case RequisitionStatus.ClosedByCompany:
                     status = UIRequisitionStatus.ClosedByCompany;
                     break;
                 default:

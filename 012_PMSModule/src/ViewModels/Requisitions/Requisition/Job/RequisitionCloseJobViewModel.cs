@@ -83,7 +83,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
       : base()
     {
       // Company information is shown once the requisition has reached Approve or any later status.
-      this.ShowInfoFromCompany = requisition.Status >= UIRequisitionStatus.Approve;
+      this.ShowInfoFromCompany = requisition.Status >= UIRequisitionStatus.PendingByCompany;
       this.IsEnableToCloseRequisitionByCompany = false;
       // Commands must exist before Requisition_Initialize, because the item list is given
       // CloseCommand.RaiseCanExecuteChanged.
@@ -108,8 +108,8 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
               || this.Requisition.ItemsJob == null
               || this.Requisition.ItemsJob.Any(i =>
                 !i.Status.HasValue
-                || (i.Status == OrderItemStatus.NotProcessed
-                  || i.Status == OrderItemStatus.PartiallyClosed ))
+                || (i.Status == OrderItemStatus.Confirmed
+                  || i.Status == OrderItemStatus.Delivery ))
                   )
               return false;
 

@@ -164,7 +164,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
 
         protected override UI_Requisition GetTModelForAdding()
         {
-            var result = new UI_Requisition(DBServices.PMS.Requisition.RequisitionKind.Common, CurrentShipManager.CurrentShip);
+            var result = new UI_Requisition(DBServices.PMS.Requisition.RequisitionKind.Job, CurrentShipManager.CurrentShip);
             result.SetStatus_Creating();
             // Today's date with a zero time part, stored so the emptiness check can recognise an
             // untouched date.
@@ -199,13 +199,13 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
         {
             // Only items created in this session are sent. Items added and then deleted before the
             // first save are dropped.
-            List<UI_JobOrderItem> jobItems = RequisitionItems.GetItemsByState(UI_CheckedState.Created);
-            List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_RequisitionFileInfo>> fileItemsRequisition = RequisitionFiles.GetItemsByState(UI_CheckedState.Created);
+            List<UI_JobOrderItem> jobItems = RequisitionItems.GetItemsByState(UI_CheckedState.CheckForAdding);
+            List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_RequisitionFileInfo>> fileItemsRequisition = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
             // Pairs each new item with its newly attached files. Items with no file collection or
             // no new files are skipped.
             List<KeyValuePair<UI_JobOrderItem, List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_JobOrderItemFileInfo>>>> fileItemsSMPlan = jobItems
-                .Where(i => i.FileCheckedItemCollection != null).Where(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Created).Count > 0)
-                .Select(i => new KeyValuePair<UI_JobOrderItem, List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_JobOrderItemFileInfo>>>(i, i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Created)))
+                .Where(i => i.FileCheckedItemCollection != null).Where(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding).Count > 0)
+                .Select(i => new KeyValuePair<UI_JobOrderItem, List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_JobOrderItemFileInfo>>>(i, i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding)))
                 .ToList();
 
             return new RequisitionService().AddWithItemsJobFiles(obj, jobItems, fileItemsRequisition, fileItemsSMPlan);
@@ -213,25 +213,25 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
 
         protected override bool Save(UI_Requisition obj, out bool changesHaveBeenMade)
         {
-            List<UI_JobOrderItem> createdItems = RequisitionItems.GetItemsByState(UI_CheckedState.Created);
-            List<UI_JobOrderItem> deletedItems = RequisitionItems.GetItemsByState(UI_CheckedState.Deleted);
+            List<UI_JobOrderItem> createdItems = RequisitionItems.GetItemsByState(UI_CheckedState.CheckForAdding);
+            List<UI_JobOrderItem> deletedItems = RequisitionItems.GetItemsByState(UI_CheckedState.CheckForDeleting);
             // Every existing item is passed as updated, whether or not it changed.
-            List<UI_JobOrderItem> updatedItems = RequisitionItems.GetItemsByState(UI_CheckedState.Normal);
+            List<UI_JobOrderItem> updatedItems = RequisitionItems.GetItemsByState(UI_CheckedState.None);
 
-            List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_RequisitionFileInfo>> createdFileItemsRequisition = RequisitionFiles.GetItemsByState(UI_CheckedState.Created);
-            List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_RequisitionFileInfo>> deletedFileItemsRequisition = RequisitionFiles.GetItemsByState(UI_CheckedState.Deleted);
+            List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_RequisitionFileInfo>> createdFileItemsRequisition = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
+            List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_RequisitionFileInfo>> deletedFileItemsRequisition = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForDeleting);
 
             //sm file item to delete
             List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_JobOrderItemFileInfo>> deletedFileItemsSMPlan =
-                          RequisitionItems.GetItemsByState(UI_CheckedState.Normal).Where(i => i.FileCheckedItemCollection != null)
-                                .SelectMany(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Deleted)).ToList();
+                          RequisitionItems.GetItemsByState(UI_CheckedState.None).Where(i => i.FileCheckedItemCollection != null)
+                                .SelectMany(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForDeleting)).ToList();
 
             //sm file item to create - file item by created item and item by updated
-            var jobItemsWithCreatedFiles = RequisitionItems.GetItemsByState(UI_CheckedState.Normal).Concat(createdItems);
+            var jobItemsWithCreatedFiles = RequisitionItems.GetItemsByState(UI_CheckedState.None).Concat(createdItems);
 
             List<KeyValuePair<UI_JobOrderItem, List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_JobOrderItemFileInfo>>>> createdFileItemsSMPlan = jobItemsWithCreatedFiles
-                .Where(i => i.FileCheckedItemCollection != null).Where(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Created).Count > 0)
-                .Select(i => new KeyValuePair<UI_JobOrderItem, List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_JobOrderItemFileInfo>>>(i, i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Created))).ToList();
+                .Where(i => i.FileCheckedItemCollection != null).Where(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding).Count > 0)
+                .Select(i => new KeyValuePair<UI_JobOrderItem, List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_JobOrderItemFileInfo>>>(i, i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding))).ToList();
 
 
 
@@ -246,10 +246,10 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
 
             // Besides header fields, any added, deleted or modified item or file marks the new
             // requisition as changed.
-            if (RequisitionItems.Any(i => i.State != UI_CheckedState.Normal || i.ItemObject.WasPropertiesValuesChanged))
+            if (RequisitionItems.Any(i => i.State != UI_CheckedState.None || i.ItemObject.WasPropertiesValuesChanged))
                 return true;
 
-            if (RequisitionFiles.Any(f => f.State != UI_CheckedState.Normal || f.ItemObject.WasPropertiesValuesChanged))
+            if (RequisitionFiles.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
                 return true;
 
             return false;
@@ -261,15 +261,15 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
                 return true;
 
             // When editing, a changed job plan of an item also counts as a change.
-            if (RequisitionItems.Any(f => (f.State != UI_CheckedState.Normal || f.ItemObject.WasPropertiesValuesChanged) || f.ItemObject.JobPlan.WasPropertiesValuesChanged))
+            if (RequisitionItems.Any(f => (f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged) || f.ItemObject.JobPlan.WasPropertiesValuesChanged))
                 return true;
-            if (RequisitionFiles.Any(f => f.State != UI_CheckedState.Normal || f.ItemObject.WasPropertiesValuesChanged))
+            if (RequisitionFiles.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
                 return true;
 
             // Attachments are checked only for existing items. Changes on added or deleted items
             // already show in the item's own state.
-            if (RequisitionItems.Where(i => i.State == UI_CheckedState.Normal && i.ItemObject.FileCheckedItemCollection != null).SelectMany(f => f.ItemObject.FileCheckedItemCollection)
-                .Any(f => f.State != UI_CheckedState.Normal || f.ItemObject.WasPropertiesValuesChanged))
+            if (RequisitionItems.Where(i => i.State == UI_CheckedState.None && i.ItemObject.FileCheckedItemCollection != null).SelectMany(f => f.ItemObject.FileCheckedItemCollection)
+                .Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
                 return true;
             return false;
         }
@@ -337,8 +337,8 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
             {
                 // Existing items keep their SortId order. Items added in this session follow in
                 // the order they were added, and deleted items are left out.
-                List<UI_JobOrderItem> actualItems = RequisitionItems.Where(i => i.State == UI_CheckedState.Normal).OrderBy(i => i.ItemObject.SortId).Select(i => i.ItemObject).ToList();
-                List<UI_JobOrderItem> addedItems = RequisitionItems.Where(i => i.State == UI_CheckedState.Created).OrderBy(i => i.AddingIndexNum).Select(i => i.ItemObject).ToList();
+                List<UI_JobOrderItem> actualItems = RequisitionItems.Where(i => i.State == UI_CheckedState.None).OrderBy(i => i.ItemObject.SortId).Select(i => i.ItemObject).ToList();
+                List<UI_JobOrderItem> addedItems = RequisitionItems.Where(i => i.State == UI_CheckedState.CheckForAdding).OrderBy(i => i.AddingIndexNum).Select(i => i.ItemObject).ToList();
 
                 actualItems.AddRange(addedItems);
                 RequisitionItemListJobVM.ItemList_Initialize(actualItems, selectItem, false);

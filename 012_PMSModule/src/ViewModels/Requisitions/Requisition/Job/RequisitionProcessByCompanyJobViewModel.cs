@@ -7,6 +7,7 @@ using PMSModule.UI.Requisition;
 using PMSModule.ViewModels.Requisitions.RequisitionItem.Job;
 using ViewModelBaseSolutions.ModifyVM;
 using UI;
+using Shared;
 
 namespace PMSModule.ViewModels.Requisitions.Requisition.Job
 {
@@ -55,10 +56,10 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
       if (this.ModifyTModel.ItemsJob.Any(f => f.WasPropertiesValuesChanged))
         return true;
 
-      if (RequisitionFiles.Any(f => f.State != UI_CheckedState.UnChecked || f.ItemObject.WasPropertiesValuesChanged))
+      if (RequisitionFiles.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
         return true;
 
-      if (this.ModifyTModel.ItemsJob.Where(i => i.FileCheckedItemCollection != null).SelectMany(f => f.FileCheckedItemCollection).Any(f => f.State != UI_CheckedState.UnChecked || f.ItemObject.WasPropertiesValuesChanged))
+      if (this.ModifyTModel.ItemsJob.Where(i => i.FileCheckedItemCollection != null).SelectMany(f => f.FileCheckedItemCollection).Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
         return true;
 
       return false;
@@ -87,14 +88,14 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
 
     protected override bool Save(UI_Requisition obj, out bool changesHaveBeenMade)
     {
-      var modifiedFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.Modify);
-      var deletedFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.Delete);
+      var modifiedFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
+      var deletedFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForDeleting);
 
-      var deletedJobFiles = ModifyTModel.ItemsJob.Where(i => i.FileCheckedItemCollection != null).SelectMany(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Delete)).ToList();
+      var deletedJobFiles = ModifyTModel.ItemsJob.Where(i => i.FileCheckedItemCollection != null).SelectMany(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForDeleting)).ToList();
 
       // Pairs each job item with its modified files, and only items that have at least one such
       // file are included.
-      var checkedModifyFilesByJobItem = ModifyTModel.ItemsJob.Where(i => i.FileCheckedItemCollection != null && i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Modify).Count > 0).Select(i => new System.Collections.Generic.KeyValuePair<UI_JobOrderItem, System.Collections.Generic.List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_JobOrderItemFileInfo>>>(i, i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Modify))).ToList();
+      var checkedModifyFilesByJobItem = ModifyTModel.ItemsJob.Where(i => i.FileCheckedItemCollection != null && i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding).Count > 0).Select(i => new System.Collections.Generic.KeyValuePair<UI_JobOrderItem, System.Collections.Generic.List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<DBServices.PMS.Requisition.PMS_JobOrderItemFileInfo>>>(i, i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding))).ToList();
 
       var requisitionService = new RequisitionService();
       // The three null arguments are not used when saving from the company side.

@@ -46,7 +46,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
 
             // Company information is shown once the requisition has reached Approved or any later
             // status, since this relies on the ordering of the status values.
-            ShowInfoFromCompany = requisition.Status >= UIRequisitionStatus.Approved;
+            ShowInfoFromCompany = requisition.Status >= UIRequisitionStatus.PendingByCompany;
             // Only the company module may close a requisition, and only one the ship has already
             // closed; the command's CanExecute checks the status again, so this flag drives
             // visibility only.
@@ -80,7 +80,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
             RequisitionItemListJobVM = new RequisitionItemListJobViewModel(this.Requisition, RequisitionItemListJobViewModel.Mode.Viewing);
             // A requisition without job items leaves the list empty instead of initializing it
             // with null.
-            if (this.Requisition.ItemsJob != null) RequisitionItemListJobVM.ItemList_Initialize(this.Requisition.ItemsJob, readOnly: true);
+            if (this.Requisition.ItemsJob != null) RequisitionItemListJobVM.ItemList_Initialize(this.Requisition.ItemsJob, isRequiredSorting: true);
         }
 
         #region FileList

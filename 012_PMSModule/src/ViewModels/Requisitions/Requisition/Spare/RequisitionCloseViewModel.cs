@@ -35,7 +35,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
 
         public RequisitionCloseViewModel(UI_Requisition requisition, Action<UI_Requisition> reloadRequisitionListAfterClosingItems)
         {
-            ShowInfoFromCompany = requisition.Status >= UIRequisitionStatus.Confirmed;
+            ShowInfoFromCompany = requisition.Status >= UIRequisitionStatus.PendingByCompany;
             // Closing by the company is never offered from this screen.
             IsEnableToCloseRequisitionByCompany = false;
             // Commands must exist before the item list is built, because that list is given
@@ -97,7 +97,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
                 // Closing is allowed only when no item has a null status or is still Confirmed or
                 // Resubmit; with no items at all it is allowed, but a null item list blocks it.
                 var enableToCloseStatuses = new List<OrderItemStatus>
-                    {OrderItemStatus.Confirmed, OrderItemStatus.Resubmit};
+                    {OrderItemStatus.Confirmed, OrderItemStatus.Delivery};
                 return Requisition != null &&
                        Requisition.Items != null &&
                        !Requisition.Items.Where(i => (i.Status == null) || enableToCloseStatuses.Contains(i.Status.Value))
@@ -134,7 +134,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
                 RequisitionItemListVM.ItemList_Initialize(Requisition.Items, null, true);
                 // Count taken when the window opens; OnClosedWindow compares against it to decide
                 // whether to reload. It stays 0 if there are no items.
-                _ClosedItemCount = Requisition.Items.Where(i => i.Status == OrderItemStatus.ClosedByShip).Count();
+                _ClosedItemCount = Requisition.Items.Where(i => i.Status == OrderItemStatus.Closed).Count();
             }
             CloseCommand.RaiseCanExecuteChanged();
         }
@@ -179,7 +179,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
         {
             if (_ReloadRequisitionListAfterClosingItems != null && Requisition != null && Requisition.Items != null)
             {
-                var newCount = Requisition.Items.Where(i => i.Status == OrderItemStatus.ClosedByShip).Count();
+                var newCount = Requisition.Items.Where(i => i.Status == OrderItemStatus.Closed).Count();
                 // The list is reloaded if more items were closed while this window was open, for
                 // example from 2 to 3, or if the whole requisition was closed.
                 if (newCount > _ClosedItemCount||Requisition.Status==UIRequisitionStatus.ClosedByShip)

@@ -192,7 +192,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             // The file manager wraps RequisitionFiles, so this has to run after the model has
             // created or loaded that collection.
             FileListManagedVM = new ViewModelBaseSolutions.FlieVM.CheckedTFileItemCollection.ManageCheckedTFileItemCollectionViewModel<PMS_RequisitionFileInfo>(RequisitionFiles, true, true,
-                    maxLengthListToUpload: ModuleSettings.MaxLengthFileToUploadForRequisition);
+                    maxLengthListToUpload: Shared.ModuleSettings.MaxLengthFileToUploadForRequisition);
         }
         /// <summary>
         /// Инициализировать справочники.
@@ -242,7 +242,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
         {
             // This applies only to requisitions of kind Requisition and only after the user
             // confirms. For any other kind the call does nothing.
-            if (ModifyTModel.Kind == RequisitionKind.Requisition
+            if (ModifyTModel.Kind == RequisitionKind.Spare
                 && UIMessager.Services.Message.MsgConfirm.Show(Properties.ResourcesMsg.mConfirmSaveReqAsCreated) == System.Windows.MessageBoxResult.Yes)
             {
                 if (Validate())
@@ -254,7 +254,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
                     if (RequisitionItems != null)
                         foreach (var item in RequisitionItems)
                         {
-                            item.ItemObject.Status = OrderItemStatus.Open;
+                            item.ItemObject.Status = OrderItemStatus.Confirmed;
                             item.ItemObject.NumberConfirm = item.ItemObject.Number;
                         }
                     // The view switches to edit mode and closes only after a successful add or
@@ -273,7 +273,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
 
         protected override UI_Requisition GetTModelForAdding()
         {
-            var newModel = new UI_Requisition(RequisitionKind.Requisition, _copyToShip == null ? Shared.CurrentShipManager.CurrentShip : _copyToShip);
+            var newModel = new UI_Requisition(RequisitionKind.Spare, _copyToShip == null ? Shared.CurrentShipManager.CurrentShip : _copyToShip);
             newModel.SetStatus_Creating();
             newModel.Date = DateTime.Now;
             if (BaseLib.AppManager.CommonInfo.Module_IsTypeCompany)
@@ -306,7 +306,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
                     bool isCopyRequisitionShipTo = BaseLib.AppManager.CommonInfo.Module_IsCompany
                         && newModel.IdShip != req.IdShip;
                     foreach (var item in req.Items)
-                        if (item.Status != OrderItemStatus.Canceled)
+                        if (item.Status != OrderItemStatus.Rejected)
                         {
                             var copyItem = new UI_SpareOrderItem();
                             copyItem.CopyItemForCopyReq(item, isCopyRequisitionShipTo, _isCopyWhithComment, newModel.IdShip);
@@ -328,36 +328,36 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
 
         protected override bool Add(UI_Requisition obj)
         {
-            var addItems = RequisitionItems.GetItemsByState(UI_CheckedState.Added);
-            var addFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.Added);
+            var addItems = RequisitionItems.GetItemsByState(UI_CheckedState.CheckForAdding);
+            var addFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
             // Only items holding at least one newly attached file produce a pair, so items without
             // new files add no empty entries.
             var addItemFiles = addItems.Where(i => i.FileCheckedItemCollection != null 
-                    && i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Added).Count > 0)
+                    && i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding).Count > 0)
                 .Select(i => new KeyValuePair<UI_SpareOrderItem, List<UI_FileItem<PMS_SpareOrderItemFileInfo>>>(i,
-                        i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Added))).ToList();
+                        i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding))).ToList();
             return new RequisitionService().AddWithItemsFiles(obj, addItems, addFiles, addItemFiles);
         }
 
         protected override bool Save(UI_Requisition obj, out bool changesHaveBeenMade)
         {
-            var itemsAdd = RequisitionItems.GetItemsByState(UI_CheckedState.Added);
-            var itemsDel = RequisitionItems.GetItemsByState(UI_CheckedState.Removed);
-            var addFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.Added);
-            var delFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.Removed);
+            var itemsAdd = RequisitionItems.GetItemsByState(UI_CheckedState.CheckForAdding);
+            var itemsDel = RequisitionItems.GetItemsByState(UI_CheckedState.CheckForDeleting);
+            var addFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
+            var delFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForDeleting);
             // Removed item files are collected only from items that are still Unchanged. Removing
             // an item takes its files with it, and a newly added item has no stored files to
             // delete.
-            var delItemFiles = RequisitionItems.GetItemsByState(UI_CheckedState.Unchanged)
-                .Where(i => i.FileCheckedItemCollection != null).SelectMany(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Removed)).ToList();
+            var delItemFiles = RequisitionItems.GetItemsByState(UI_CheckedState.None)
+                .Where(i => i.FileCheckedItemCollection != null).SelectMany(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForDeleting)).ToList();
             // Unchanged and newly added items both contribute their newly attached files. The
             // pairing with the item keeps each file bound to the item it belongs to when it is
             // stored.
-            var addItemFiles = RequisitionItems.GetItemsByState(UI_CheckedState.Unchanged).Concat(itemsAdd)
+            var addItemFiles = RequisitionItems.GetItemsByState(UI_CheckedState.None).Concat(itemsAdd)
                 .Where(i => i.FileCheckedItemCollection != null
-                            && i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Added).Count > 0)
+                            && i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding).Count > 0)
                 .Select(i => new KeyValuePair<UI_SpareOrderItem, List<UI_FileItem<PMS_SpareOrderItemFileInfo>>>(i,
-                        i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Added))).ToList();
+                        i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding))).ToList();
 
             return new RequisitionService().Save(obj, itemsAdd, itemsDel, addFiles, delFiles, addItemFiles, delItemFiles, out changesHaveBeenMade);
         }
@@ -381,21 +381,21 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             // Besides the header fields, any added or removed item or file, or an edit to an
             // existing one, counts as a change; the file lists of individual items are not checked
             // here, unlike in WasEdittingTModelChanged.
-            if (RequisitionItems.Any(i => i.State != UI_CheckedState.Unchanged || i.ItemObject.WasPropertiesValuesChanged)) return true;
-            if (RequisitionFiles.Any(f => f.State != UI_CheckedState.Unchanged || f.ItemObject.WasPropertiesValuesChanged)) return true;
+            if (RequisitionItems.Any(i => i.State != UI_CheckedState.None || i.ItemObject.WasPropertiesValuesChanged)) return true;
+            if (RequisitionFiles.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged)) return true;
             return false;
         }
 
         protected override bool WasEdittingTModelChanged()
         {
             if (base.WasEdittingTModelChanged()) return true;
-            if (RequisitionItems.Any(i => i.State != UI_CheckedState.Unchanged || i.ItemObject.WasPropertiesValuesChanged)) return true;
-            if (RequisitionFiles.Any(f => f.State != UI_CheckedState.Unchanged || f.ItemObject.WasPropertiesValuesChanged)) return true;
+            if (RequisitionItems.Any(i => i.State != UI_CheckedState.None || i.ItemObject.WasPropertiesValuesChanged)) return true;
+            if (RequisitionFiles.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged)) return true;
             // Files attached to items that are still unchanged are checked separately, because
             // edits inside those items' file lists do not alter the item's own state or property
             // flags.
-            if (RequisitionItems.Where(i => i.State == UI_CheckedState.Unchanged && i.ItemObject.FileCheckedItemCollection != null)
-                    .SelectMany(f => f.ItemObject.FileCheckedItemCollection).Any(f => f.State != UI_CheckedState.Unchanged || f.ItemObject.WasPropertiesValuesChanged)) return true;
+            if (RequisitionItems.Where(i => i.State == UI_CheckedState.None && i.ItemObject.FileCheckedItemCollection != null)
+                    .SelectMany(f => f.ItemObject.FileCheckedItemCollection).Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged)) return true;
             return false;
         }
 
@@ -474,9 +474,9 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             {
                 // Stored items come first, ordered by SortId. Newly added items follow in the
                 // order they were added, so unsaved positions always appear after saved ones.
-                var orderedItems = RequisitionItems.Where(i => i.State == UI_CheckedState.Unchanged).OrderBy(i => i.ItemObject.SortId)
+                var orderedItems = RequisitionItems.Where(i => i.State == UI_CheckedState.None).OrderBy(i => i.ItemObject.SortId)
                     .Select(i => i.ItemObject).ToList();
-                orderedItems.AddRange(RequisitionItems.Where(i => i.State == UI_CheckedState.Added).OrderBy(i => i.AddingIndexNum)
+                orderedItems.AddRange(RequisitionItems.Where(i => i.State == UI_CheckedState.CheckForAdding).OrderBy(i => i.AddingIndexNum)
                     .Select(i => i.ItemObject).ToList());
 
                 // The ship-store data is loaded for each item before it is shown, so every list

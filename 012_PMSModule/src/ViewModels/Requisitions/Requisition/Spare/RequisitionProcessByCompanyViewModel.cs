@@ -13,6 +13,7 @@ using UIMessager.Services.Message;
 using ViewModelBaseSolutions.UIEntityHelper.Files;
 using ViewModelBaseSolutions.FlieVM;
 using ViewModelBaseSolutions.FlieVM.CheckedTFileItemCollection;
+using Shared;
 
 #endregion
 
@@ -63,22 +64,22 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
 
         protected override bool Save(UI_Requisition obj, out bool changesHaveBeenMade)
         {
-            var toBeInsertedFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.Add);
-            var toBeDeletedFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.Delete);
+            var toBeInsertedFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
+            var toBeDeletedFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForDeleting);
 
             // Item files marked for deletion are gathered from every item that has a file
             // collection, as one flat list.
             var toBeDeletedItemFiles = ModifyTModel.Items
                        .Where(i => i.FileCheckedItemCollection != null)
-                       .SelectMany(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Delete))
+                       .SelectMany(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForDeleting))
                         .ToList();
 
             // Files to add stay grouped by their item, and items with nothing to add are left out,
             // so the service knows which item each new file belongs to.
             var toBeInsertedItemFiles = ModifyTModel.Items.Where(i => i.FileCheckedItemCollection != null &&
-                       i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Add).Count > 0)
+                       i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding).Count > 0)
                         .Select(i => new KeyValuePair<UI_SpareOrderItem, List<UI_FileItem<PMS_SpareOrderItemFileInfo>>>
-                (i, i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Add))).ToList();
+                (i, i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding))).ToList();
 
             // Requisition-level and item-level file changes go to the service in one Save call.
             return new RequisitionService().Save(obj, null, null, toBeInsertedFiles,
@@ -120,10 +121,10 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             // was added, deleted or edited.
             if (base.WasEdittingTModelChanged() ||
                 ModifyTModel.Items.Any(f => f.WasPropertiesValuesChanged) ||
-                RequisitionFiles.Any(f => f.State != UI_CheckedState.Current || f.ItemObject.WasPropertiesValuesChanged) ||
+                RequisitionFiles.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged) ||
                 ModifyTModel.Items.Where(i => i.FileCheckedItemCollection != null)
                                   .SelectMany(i => i.FileCheckedItemCollection)
-                                  .Any(f => f.State != UI_CheckedState.Current || f.ItemObject.WasPropertiesValuesChanged))
+                                  .Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
                 return true;
 
             return false;

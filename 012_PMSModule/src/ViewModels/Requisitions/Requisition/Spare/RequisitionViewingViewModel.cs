@@ -35,7 +35,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             _DoingAfterMovingToHistory = doingAfterMovingToHistory;
             // The company side always sees company info; the ship side sees it only once the
             // requisition has reached Confirmed or a later status.
-            ShowInfoFromCompany = (AppManager.CommonInfo.Module_IsCompany || requisition.Status >= UIRequisitionStatus.Confirmed);
+            ShowInfoFromCompany = (AppManager.CommonInfo.Module_IsCompany || requisition.Status >= UIRequisitionStatus.PendingByCompany);
 
             IsEnableToCloseRequisitionByCompany = IsCompanyModule && 
                 requisition.Status == UIRequisitionStatus.ClosedByShip;

@@ -279,12 +279,12 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
                 // other choice does not narrow the list.
                 switch (this.JobFilterAndSearchConditionVM.JobType.Type)
                 {
-                    case global::UI.UI_TypeItem.Empty:
+                    case global::UI.UI_TypeItem.None:
                         if (job.IdJobType != null)
                             return false;
                         break;
 
-                    case global::UI.UI_TypeItem.InList:
+                    case global::UI.UI_TypeItem.Class:
                         if ((job.IdJobType == null) || (job.IdJobType != this.JobFilterAndSearchConditionVM.JobType.ItemObject.Id))
                             return false;
                         break;
@@ -295,12 +295,12 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
 
                 switch (this.JobFilterAndSearchConditionVM.Responsible.Type)
                 {
-                    case global::UI.UI_TypeItem.Empty:
+                    case global::UI.UI_TypeItem.None:
                         if (job.IdResponsibleRank != null)
                             return false;
                         break;
 
-                    case global::UI.UI_TypeItem.InList:
+                    case global::UI.UI_TypeItem.Class:
                         if ((job.IdResponsibleRank == null) || (job.IdResponsibleRank != this.JobFilterAndSearchConditionVM.Responsible.ItemObject.Id))
                             return false;
                         break;

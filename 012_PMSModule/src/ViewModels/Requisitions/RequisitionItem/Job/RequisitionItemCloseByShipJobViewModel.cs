@@ -83,7 +83,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
         {
             // Status is set before execution so the job order item handed to the execute model
             // already reads as executed.
-            obj.Status = OrderItemStatus.Executed;
+            obj.Status = OrderItemStatus.Closed;
 
             ExecuteJobVM.JobOrderItem = obj;
             ExecuteJobVM.OnExecuteCommand_Executed();

@@ -17,6 +17,7 @@ using PMSModule.Forms.FileLibrary;
 using PMSModule.ViewModels.Services.Requisitions;
 
 using PMSModule.Properties;
+using Shared;
 
 namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
 {
@@ -133,7 +134,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
 
             // Relies on the status enum order: Limited and every later status show company and
             // receipt info.
-            IsShowInfoFromCompany = _Requisition.Status >= RequisitionStatus.Limited;
+            IsShowInfoFromCompany = _Requisition.Status >= UIRequisitionStatus.PendingByCompany;
             IsShowReceiptInfo = IsShowInfoFromCompany;
         }
         void Commands_Initialize()
@@ -141,11 +142,11 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
             AddNewCommand = new DelegateCommand(OnAddNew);
             // Only draft items or items with no status yet can be edited.
             EditCommand = new DelegateCommand(OnEdit, () => { return ItemList != null && ItemList.CurrentItem != null 
-                && (!(ItemList.CurrentItem as UI_JobOrderItem).Status.HasValue || (ItemList.CurrentItem as UI_JobOrderItem).Status.Value == OrderItemStatus.Draft); });
+                && (!(ItemList.CurrentItem as UI_JobOrderItem).Status.HasValue || (ItemList.CurrentItem as UI_JobOrderItem).Status.Value == OrderItemStatus.Confirmed); });
             DeleteCommand = new DelegateCommand(OnDelete, () => { return ItemList != null && ItemList.CurrentItem != null; });
             // Only registered items can be closed.
             CloseCommand = new DelegateCommand(OnClose, () => { return ItemList != null && ItemList.CurrentItem != null && 
-                (ItemList.CurrentItem as UI_JobOrderItem).Status == OrderItemStatus.Registered; });
+                (ItemList.CurrentItem as UI_JobOrderItem).Status == OrderItemStatus.Delivery; });
             OpenSpareFilesCommand = new DelegateCommand(OnOpenSpareFiles, () => { return ItemList != null && ItemList.CurrentItem != null; });
             OpenItemFilesCommand = new DelegateCommand(OnOpenItemFiles, () => { return ItemList != null && ItemList.CurrentItem != null; });
         }
@@ -241,7 +242,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
             // Runs after the close window returns; checks whether any item is still draft,
             // registered or without status.
             List<UI_JobOrderItem> itemList = ItemList.SourceCollection.Cast<UI_JobOrderItem>().ToList();
-            List<OrderItemStatus> enableToCloseStatuses = new List<OrderItemStatus>() { OrderItemStatus.Draft, OrderItemStatus.Registered };
+            List<OrderItemStatus> enableToCloseStatuses = new List<OrderItemStatus>() { OrderItemStatus.Confirmed, OrderItemStatus.Delivery };
             if (!itemList.Where(i => i.Status == null || enableToCloseStatuses.Contains(i.Status.Value)).Any())
             {
                 // Without a close-requisition callback the list never offers to close the

@@ -71,7 +71,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
         private void StatusList_Initialize()
         {
             List<UI_EnumItem<OrderItemStatus, RequisitionItemStatusForCompanyEditConverter>> statusList = UI_EnumItem<OrderItemStatus, RequisitionItemStatusForCompanyEditConverter>.GetValues();
-            var deleteItem = statusList.Find(i => i.Value == OrderItemStatus.Deleted);
+            var deleteItem = statusList.Find(i => i.Value == OrderItemStatus.Closed);
             statusList.Remove(deleteItem);
             // A null entry heads the list so the status can be left unset; Deleted is removed so
             // it cannot be chosen here.
@@ -100,8 +100,8 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
 
             switch (this.ModifyTModel.Status.Value)
             {
-                case OrderItemStatus.NotGot:
-                case OrderItemStatus.Substituted:
+                case OrderItemStatus.Confirmed:
+                case OrderItemStatus.Delivery:
                     // A quantity already entered is kept; otherwise it starts from the requested
                     // number, and focus moves to it for correction.
                     if (this.ModifyTModel.NumberConfirm == null)
@@ -109,7 +109,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
                     this.IsFocusedToNumber = true;
                     break;
 
-                case OrderItemStatus.Got:
+                case OrderItemStatus.Rejected:
                     // Got clears both comments and the confirmed quantity.
                     this.ModifyTModel.SuperintendentComment = null;
                     this.ModifyTModel.PerformerCompanyComment = null;

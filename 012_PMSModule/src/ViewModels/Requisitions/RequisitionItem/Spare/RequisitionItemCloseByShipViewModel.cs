@@ -13,6 +13,7 @@ using ViewModelBaseSolutions.FlieVM;
 using ViewModelBaseSolutions.ModifyVM;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper.Files;
+using Shared;
 
 namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
 {
@@ -250,7 +251,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
             // Если нет информации о полученном количестве, спрашиваем пользователя, может это просчет - но надо поставить нули
             if (obj.NumberReceipt == null || Decimal.Compare(obj.NumberReceipt.Value, 0M) == 0)
             {
-                if (UIMessager.Services.Message.MsgConfirm.Show(String.Format(ResourcesMsg.mConfirmReqItemCloseWithNullReceipt,Resources.txtQuantityReception )) != System.Windows.MessageBoxResult.Yes)
+                if (UIMessager.Services.Message.MsgConfirm.Show(String.Format(ResourcesMsg.mConfirmReqItemCloseWithNullReceipt,Properties.Resources.txtQuantityReception )) != System.Windows.MessageBoxResult.Yes)
                 {
                     changesHaveBeenMade = false;
                     return false;
@@ -261,8 +262,8 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
 
             // Both lists stay null when the file editor was never opened, so CloseItem gets nulls
             // rather than empty lists.
-            var addCheckedItems = obj.FileCheckedItemCollection != null ? obj.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Add) : null;
-            var delCheckedItems = obj.FileCheckedItemCollection != null ? obj.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.Del) : null;
+            var addCheckedItems = obj.FileCheckedItemCollection != null ? obj.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForAdding) : null;
+            var delCheckedItems = obj.FileCheckedItemCollection != null ? obj.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForDeleting) : null;
 
             changesHaveBeenMade = new SpareOrderItemService().CloseItem(obj, addCheckedItems, delCheckedItems, IsNeedWriteReceiptToStore);
             return changesHaveBeenMade;
@@ -277,7 +278,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
             else if (ModifyTModel.DateReceipt != null && defaultCloseDate != null  && DateTime.Compare(ModifyTModel.DateReceipt.Value, defaultCloseDate.Value) != 0)
                     return true;
 
-            else if (ModifyTModel.FileCheckedItemCollection != null && ModifyTModel.FileCheckedItemCollection.Any(f => f.State != UI_CheckedState.Original || f.ItemObject.WasPropertiesValuesChanged))
+            else if (ModifyTModel.FileCheckedItemCollection != null && ModifyTModel.FileCheckedItemCollection.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
                 return true;
             // Проверяем не был ли изменен какой-либо из аттрибутов    
             return ModifyTModel.WasPropertiesValuesChanged;

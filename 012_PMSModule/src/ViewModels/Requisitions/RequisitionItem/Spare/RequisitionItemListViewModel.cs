@@ -16,6 +16,7 @@ using ViewModelBaseSolutions.UIEntityHelper.Files;
 using UIMessager.Services.Message;
 using BaseLib;
 using UI;
+using Shared;
 
 #endregion
 
@@ -111,11 +112,11 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
             CanCloseItem = _ModeVM == Mode.Closing;
             // These checks depend on the order of the status enum values: everything from
             // InWorkCompany on counts as having reached the office.
-            IsShowStatus = _Requisition.Status >= UIRequisitionStatus.InWorkCompany;
+            IsShowStatus = _Requisition.Status >= UIRequisitionStatus.PendingByCompany;
             // The office module always sees the office fields. The other side sees them only once
             // the requisition has reached InWorkCompany.
-            IsShowInfoFromCompany = AppManager.CommonInfo.Module_IsCompany || !(_Requisition.Status < UIRequisitionStatus.InWorkCompany);
-            IsShowReceiptInfo = (AppManager.CommonInfo.Module_IsCompany && _Requisition.Status >= UIRequisitionStatus.Received) || !(_Requisition.Status < UIRequisitionStatus.InWorkCompany);
+            IsShowInfoFromCompany = AppManager.CommonInfo.Module_IsCompany || !(_Requisition.Status < UIRequisitionStatus.PendingByCompany);
+            IsShowReceiptInfo = (AppManager.CommonInfo.Module_IsCompany && _Requisition.Status >= UIRequisitionStatus.ClosedByShip) || !(_Requisition.Status < UIRequisitionStatus.PendingByCompany);
         }
         private void Commands_Initialize()
         {
@@ -126,7 +127,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
             // Edit is allowed only for an item with no status yet or with status Unhandled. Items
             // the office has already handled stay read-only.
             EditCommand = new DelegateCommand(OnEdit, () => ItemList != null && ItemList.CurrentItem != null &&
-            (!(ItemList.CurrentItem as UI_SpareOrderItem).Status.HasValue || (ItemList.CurrentItem as UI_SpareOrderItem).Status.Value == OrderItemStatus.Unhandled));
+            (!(ItemList.CurrentItem as UI_SpareOrderItem).Status.HasValue || (ItemList.CurrentItem as UI_SpareOrderItem).Status.Value == OrderItemStatus.Confirmed));
 
             DeleteCommand = new DelegateCommand(OnDelete, () => ItemList != null && ItemList.CurrentItem != null);
 
@@ -134,7 +135,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
 
             // Only an item with status Received can be closed.
             CloseCommand = new DelegateCommand(OnClose, () => ItemList != null && ItemList.CurrentItem != null &&
-              (ItemList.CurrentItem as UI_SpareOrderItem).Status == OrderItemStatus.Received);
+              (ItemList.CurrentItem as UI_SpareOrderItem).Status == OrderItemStatus.Delivery);
 
             // Spare-library files exist only for items of type SpareLib.
             OpenSpareFilesCommand = new DelegateCommand(OnOpenSpareFiles, () => ItemList != null && ItemList.CurrentItem != null
@@ -242,10 +243,10 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
             // more than once. They get the store item of the closed item, but only while that
             // item's status is Pending.
             var dublItems = items.Where(i => i.IdSpare_Ship == (ItemList.CurrentItem as UI_SpareOrderItem).IdSpare_Ship && i.IndexNum != (ItemList.CurrentItem as UI_SpareOrderItem).IndexNum
-                && (ItemList.CurrentItem as UI_SpareOrderItem).Status == OrderItemStatus.Pending).ToList();
+                && (ItemList.CurrentItem as UI_SpareOrderItem).Status == OrderItemStatus.Closed).ToList();
             foreach (var dubl in dublItems)
                 dubl.StoreItem = (ItemList.CurrentItem as UI_SpareOrderItem).StoreItem;
-            var enableToCloseStatuses = new List<OrderItemStatus> { OrderItemStatus.Unhandled, OrderItemStatus.Received };
+            var enableToCloseStatuses = new List<OrderItemStatus> { OrderItemStatus.Confirmed, OrderItemStatus.Delivery };
             // The requisition can be closed only when no item is left without a status or in
             // Unhandled or Received, meaning every item already has a final status. An empty list
             // also passes this check.
@@ -296,6 +297,19 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
 
         private ICollectionView _StatusList;
         private UI_SpareOrderItem _ItemForEditSource;
+
+        /// <summary>
+        /// Edit by the company: changes go onto a copy and reach itemForEdit only in Save. The spare
+        /// is chosen for no particular ship, as the company does.
+        /// </summary>
+        public RequisitionItemModifyByCompanyViewModel(UI_SpareOrderItem itemForEdit)
+            : base(null)
+        {
+            _ItemForEditSource = itemForEdit;
+            this.Initialize_ActionEdit();
+            VM_Initialize();
+        }
+
         protected override void VM_Initialize()
         {
             base.VM_Initialize(); StatusList_Initialize();
@@ -305,7 +319,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
             // The office may not set an item back to Pending, so that value is removed. A null
             // entry is put first so that "no status" can be chosen.
             var statuses = UI_EnumItem<OrderItemStatus, RequisitionItemStatusForCompanyEditConverter>.GetValues();
-            var pendingStatus = statuses.Find(i => i.Value == OrderItemStatus.Pending);
+            var pendingStatus = statuses.Find(i => i.Value == OrderItemStatus.Closed);
             statuses.Remove(pendingStatus);
             statuses.Insert(0, new UI_EnumItem<OrderItemStatus, RequisitionItemStatusForCompanyEditConverter>(null));
             StatusList = new ListCollectionView(statuses);
@@ -327,15 +341,15 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
             else
                 switch (ModifyTModel.Status.Value)
                 {
-                    case OrderItemStatus.Unhandled:
-                    case OrderItemStatus.Received:
+                    case OrderItemStatus.Confirmed:
+                    case OrderItemStatus.Delivery:
                         // When the status is Unhandled or Received, the confirmed quantity
                         // defaults to the requested Number, and only if it is still empty. For
                         // example, with Number 5 and no confirmed quantity, NumberConfirm becomes
                         // 5. Focus moves to the quantity whether or not a value was already set.
                         if (!ModifyTModel.NumberConfirm.HasValue) ModifyTModel.NumberConfirm = ModifyTModel.Number; IsFocusedToNumber = true;
                         break;
-                    case OrderItemStatus.Canceled:
+                    case OrderItemStatus.Rejected:
                         // A canceled item loses all comments and its confirmed quantity.
                         ModifyTModel.SuperintendentComment = null; ModifyTModel.ProviderComment = null; ModifyTModel.PerformerCompanyComment = null;
                         ModifyTModel.NumberConfirm = null;

@@ -279,7 +279,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
                         case "IdObject":
                             // Returns an error for the ID only while a selection is requested
                             // without an ID; all other columns have no error.
-                            if (ObjectSelected && IdObject == null) return Resources.txtSelectObjectForSpareOrderItem;
+                            if (ObjectSelected && IdObject == null) return Properties.Resources.txtSelectObjectForSpareOrderItem;
                             else return null;
                         default:
                             return null;
