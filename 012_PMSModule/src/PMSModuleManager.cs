@@ -376,6 +376,22 @@ namespace PMSModule
         public delegate bool ReloadItemsInDataGrid<TSorter>(TSorter sorter);
 
         /// <summary>
+        /// Сортировка списка, который сортирует источник данных: the sorter is made from the
+        /// column's SortMemberPath and the next direction (TSorter(string, ListSortDirection?)),
+        /// the items are reloaded with it, and the column shows the direction when they were.
+        /// </summary>
+        public static void Grid_Sorting<TSorter>(ref DataGridSortingEventArgs e, ReloadItemsInDataGrid<TSorter> reloadItems)
+        {
+            e.Handled = true;
+            DataGridColumn column = e.Column;
+            System.ComponentModel.ListSortDirection direction = column.SortDirection == System.ComponentModel.ListSortDirection.Ascending
+                ? System.ComponentModel.ListSortDirection.Descending : System.ComponentModel.ListSortDirection.Ascending;
+            TSorter sorter = (TSorter)Activator.CreateInstance(typeof(TSorter), column.SortMemberPath, (System.ComponentModel.ListSortDirection?)direction);
+            if (reloadItems(sorter))
+                column.SortDirection = direction;
+        }
+
+        /// <summary>
         /// Обновляет представления, если необходимо, после открытия и закрытия редактора шаблона
         /// </summary>
         public delegate bool UpdateAfterComeBackFromTemplateEditor();

@@ -11,7 +11,7 @@ namespace PMSModule.Forms.Exchange1C
         //--
         public Exchange1CView()
         {
-            // The window has no logic beyond its XAML, which holds an empty grid.
+            // The window has no logic beyond its XAML, which binds the exchange view model.
             InitializeComponent();
         }
     }
