@@ -1,5 +1,4 @@
 using DBServices.EDM;
-using DBServices.Service;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,8 +8,9 @@ using DBServices.PMS;
 using BaseLib;
 using UIMessager.Services;
 using UIMessager.Services.UserMsgManager;
-using UIMessager.Services.Message.MsgSpecialConfirm;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgSpecialConfirm;
+using static UIMessager.Services.Message.MsgError;
+using UIMessager.Services.Message;
 using System.Windows;
 using UIMessager.Forms;
 using PMSModule.Properties;

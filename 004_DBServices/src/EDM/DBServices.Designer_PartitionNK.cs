@@ -604,6 +604,23 @@ namespace DBServices.EDM
         partial void OnIsHideFullPathChanging(global::System.Boolean value);
         partial void OnIsHideFullPathChanged();
 
+        /// <summary>
+        /// Логический атрибут «DisallowMinNumberOnShip» (column added by the schema of version 27).
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Boolean DisallowMinNumberOnShip
+        {
+            get { return _DisallowMinNumberOnShip; }
+            set
+            {
+                ReportPropertyChanging("DisallowMinNumberOnShip");
+                _DisallowMinNumberOnShip = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("DisallowMinNumberOnShip");
+            }
+        }
+        private global::System.Boolean _DisallowMinNumberOnShip;
+
         #endregion
 
         #region Навигационные свойства

@@ -76,6 +76,46 @@ namespace DBServices.PMS
             }
         }
 
+
+        /// <summary>
+        /// Не давать судам задавать минимальное количество запаса (the company's minimum only)
+        /// </summary>
+        public bool DisallowMinNumberOnShip
+        {
+            get { return _entity.DisallowMinNumberOnShip; }
+            set
+            {
+                _entity.DisallowMinNumberOnShip = value;
+                RaisePropertyChanged(() => DisallowMinNumberOnShip);
+            }
+        }
+
+        private bool _UseLastExportDate;
+        private bool _WasUseLastExportDateChanged;
+        /// <summary>
+        /// Статистика судов по дате их последнего экспорта. Kept in pms_InnerCompanySetting (schema
+        /// 25), which is not sent to ships; written only when it was set.
+        /// </summary>
+        public bool UseLastExportDate
+        {
+            get { return _UseLastExportDate; }
+            set
+            {
+                _UseLastExportDate = value;
+                _WasUseLastExportDateChanged = true;
+                RaisePropertyChanged(() => UseLastExportDate);
+            }
+        }
+
+        void SaveInnerSettingInTransact(MainContext context)
+        {
+            if (!_WasUseLastExportDateChanged) return;
+            // The single row of the inner settings shares the change-info record of the settings.
+            if (context.ExecuteStoreCommand("UPDATE [dbo].[pms_InnerCompanySetting] SET [UseLastExportDate] = {0}", UseLastExportDate) == 0)
+                context.ExecuteStoreCommand("INSERT INTO [dbo].[pms_InnerCompanySetting] ([IdChangeInfo], [UseLastExportDate]) VALUES ({0}, {1})", IdChangeInfo, UseLastExportDate);
+            _WasUseLastExportDateChanged = false;
+        }
+
         #endregion
         #region Файл
 
@@ -209,6 +249,7 @@ namespace DBServices.PMS
                 try
                 {
                     AddInTransact(ref listUsedContext);
+                    SaveInnerSettingInTransact(EnsureContext());
                     // The owner id is assigned after AddInTransact, because the settings Id is
                     // only known once the settings row has been added.
                     if (logo != null) logo.IdOwner = Id;
@@ -236,6 +277,7 @@ namespace DBServices.PMS
             // Changed logo data is prepared before the base save, so it is written in the same
             // transaction.
             if (Logo != null && Logo.WasPropertiesValuesChanged) Logo.PrepareFileDataBeforSaving(true);
+            SaveInnerSettingInTransact(EnsureContext());
             return base.SaveInTransact(ref listUsedContext);
         }
 
@@ -300,9 +342,11 @@ namespace DBServices.PMS
 
             if (dtSetting != null)
             {
+                bool useLastExportDate = context.ExecuteStoreQuery<bool>("SELECT TOP 1 [UseLastExportDate] FROM [dbo].[pms_InnerCompanySetting]").FirstOrDefault();
                 // A read-only object is built without the context, which is then disposed. An
                 // editable object keeps the context alive for later saves, so the caller owns it.
                 setting = readOnly ? new PMS_CompanySetting(dtSetting) : new PMS_CompanySetting(dtSetting, context);
+                setting._UseLastExportDate = useLastExportDate;
 
                 pms_FileInfo dtLogoInfo = context.pms_CompanySetting_LogoFiles
                     .Where(i=>i.IdCompanySetting==setting.Id).Select(i=>i.pms_FileInfo).FirstOrDefault();

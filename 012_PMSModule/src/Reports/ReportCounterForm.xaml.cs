@@ -1,5 +1,4 @@
 using BaseLib.AdditionalTypes;
-using BaseLib.Resource;
 using DBServices;
 using DBServices.PMS;
 using DBServices.UsualEntity;

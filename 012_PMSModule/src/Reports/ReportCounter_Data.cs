@@ -1,9 +1,6 @@
-using BaseClasses.ViewModel.UImport.Directories;
 using BaseLib;
 using BaseLib.AdditionalTypes;
-using ConvertersCore.Common.Additional;
 using DBServices;
-using DBServices.Directory;
 using DBServices.PMS;
 using DBServices.UsualEntity;
 using PMSModule.Properties;

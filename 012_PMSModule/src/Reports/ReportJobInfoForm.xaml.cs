@@ -14,7 +14,6 @@ using UI;
 using ViewModelBaseSolutions.UIEntityHelper.Files;
 using PMSModule.UIEntities;
 using PMSModule.UI.CompanySettings;
-using ReportsHelper.XMLExportAndImport;
 
 namespace PMSModule.Reports
 {

@@ -2,7 +2,6 @@ using BaseLib;
 using DBServices;
 using ReportsHelper;
 using Resources.Properties;
-using Shared.BaseViewModels;
 using System.Windows;
 using static PMSModule.Reports.ReportStoreInventory_Data;
 

@@ -6,8 +6,6 @@ using DBServices.PMS;
 using DBServices.UsualEntity;
 using ReportsHelper;
 using Resources.Properties;
-using Shared.BaseViewModels;
-using Shared.ShipLib;
 using Shared.User;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -263,16 +263,24 @@ namespace DBServices.PMS
         }
 
         /// <summary>
-        /// Файлы библиотеки, имя или описание которых содержит текст (все - при пустом тексте)
+        /// Файлы библиотеки по условию поиска; onlyWithConfirmStates - без ожидающих принятия. In
+        /// the company-side modules the owner type counts template links too, elsewhere only the
+        /// ship catalogues' links.
         /// </summary>
-        public static List<PMS_FileLibInfo> GetResultOfSearch(string text)
+        public static ObservableCollection<PMS_FileLibInfo> GetResultOfSearch(FileFilterCondition filter, BaseLib.CommonProgrammInfo.TypeModule module, bool onlyWithConfirmStates)
         {
             using (MainContext context = CreateCurrentContext())
             {
                 IQueryable<pms_FileLibInfo> query = context.pms_FileLibInfos.Include(ChangeInfoRecord.EntityName);
-                if (!string.IsNullOrWhiteSpace(text))
-                    query = query.Where(item => item.FileName.Contains(text) || item.Description.Contains(text));
-                return query.OrderBy(item => item.FileName).ToList().Select(item => new PMS_FileLibInfo(item)).ToList();
+                if (onlyWithConfirmStates)
+                {
+                    int waiting = (int)UsualEntity.EntityState.Waiting;
+                    query = query.Where(item => item.C_ChangeInfo.State != waiting);
+                }
+                if (filter != null)
+                    query = filter.Apply(query, module == BaseLib.CommonProgrammInfo.TypeModule.Company || module == BaseLib.CommonProgrammInfo.TypeModule.Fleet
+                        || module == BaseLib.CommonProgrammInfo.TypeModule.AutoCompany);
+                return new ObservableCollection<PMS_FileLibInfo>(query.OrderBy(item => item.FileName).ToList().Select(item => new PMS_FileLibInfo(item)));
             }
         }
 

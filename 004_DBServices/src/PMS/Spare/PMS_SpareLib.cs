@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Objects;
 using System.Linq;
+using BaseLib;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 
@@ -306,28 +307,43 @@ namespace DBServices.PMS
             }
         }
 
-        public static List<PMS_SpareLib> GetAllForCatalogSection(PMS_MaterialCatalogueSection section)
+        public static ObservableCollection<PMS_SpareLib> GetAllForCatalogSection(PMS_MaterialCatalogueSection section)
         {
             using (MainContext context = CreateCurrentContext())
             {
                 int id = section.Id;
-                return Load(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName).Where(item => item.IdMCatalogSection == id));
+                return new ObservableCollection<PMS_SpareLib>(Load(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName).Where(item => item.IdMCatalogSection == id)));
             }
         }
 
         /// <summary>Все запасные части библиотеки; onlyWithConfirmStates - без ожидающих принятия</summary>
-        public static List<PMS_SpareLib> GetSparesOfSwarm(bool onlyWithConfirmStates)
+        public static ObservableCollection<PMS_SpareLib> GetSparesOfSwarm(bool onlyWithConfirmStates)
+        {
+            using (MainContext context = CreateCurrentContext())
+                return new ObservableCollection<PMS_SpareLib>(Load(Confirmed(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName), onlyWithConfirmStates)));
+        }
+
+        /// <summary>
+        /// Запасные части библиотеки по условию поиска; onlyWithConfirmStates - без ожидающих
+        /// принятия. Outside the company-side modules spares made inactive are left out.
+        /// </summary>
+        public static ObservableCollection<PMS_SpareLib> GetResultOfSearch(PMS_SpareFilterCondition filter, CommonProgrammInfo.TypeModule module, bool onlyWithConfirmStates)
         {
             using (MainContext context = CreateCurrentContext())
             {
-                IQueryable<pms_SpareLib> query = context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName);
-                if (onlyWithConfirmStates)
-                {
-                    int waiting = (int)UsualEntity.EntityState.Waiting;
-                    query = query.Where(item => item.C_ChangeInfo.State != waiting);
-                }
-                return Load(query);
+                IQueryable<pms_SpareLib> query = Confirmed(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName), onlyWithConfirmStates);
+                if (filter != null) query = filter.Apply(query);
+                if (module != CommonProgrammInfo.TypeModule.Company && module != CommonProgrammInfo.TypeModule.Fleet && module != CommonProgrammInfo.TypeModule.AutoCompany)
+                    query = query.Where(item => item.IsActive);
+                return new ObservableCollection<PMS_SpareLib>(Load(query));
             }
+        }
+
+        static IQueryable<pms_SpareLib> Confirmed(IQueryable<pms_SpareLib> query, bool onlyWithConfirmStates)
+        {
+            if (!onlyWithConfirmStates) return query;
+            int waiting = (int)UsualEntity.EntityState.Waiting;
+            return query.Where(item => item.C_ChangeInfo.State != waiting);
         }
 
         /// <summary>Добавляет запасные части из обмена с 1С в одной транзакции</summary>

@@ -1,6 +1,4 @@
 using Resources.Services;
-using DBServices.CatalogEntity;
-using Microsoft.Practices.Prism.Logging;
 using DBServices;
 using DBServices.UsualEntity;
 using System.Windows;
@@ -8,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using System.Windows.Threading;
-using DBServices.Diagnostics;
 
 namespace PMSModule.Forms.Directories
 {

@@ -1,5 +1,4 @@
 using DBServices.PMS;
-using DBServices.SyncObjectChanging;
 using System;
 using UIMessager.Services.Message;
 using UIMessager.Services.UserMsgManager;

@@ -1,11 +1,9 @@
 using BaseLib;
 using BaseLib.Services;
 using DBServices;
-using DBServices.Extentions.EntityState;
+using DBServices.PMS;
 using DBServices.UsualEntity;
-using PMSModule.Classes;
 using Resources.Services;
-using Resources.Windows.Views;
 using Shared;
 using System;
 using System.Collections.ObjectModel;

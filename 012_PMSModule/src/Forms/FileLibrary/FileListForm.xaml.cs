@@ -1,6 +1,5 @@
 using BaseLib.Services;
 using DBServices;
-using PMSModule.Forms.TemplatesManaging.TemplateDissection.BasicForms;
 using PMSModule.Properties;
 using System;
 using System.Windows;

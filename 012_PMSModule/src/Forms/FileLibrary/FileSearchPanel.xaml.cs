@@ -10,7 +10,6 @@ using Resources.Validators;
 using DBServices;
 using DBServices.PMS;
 using System.Runtime.CompilerServices;
-using BaseLib.AppLevel.Exceptions;
 using UIMessager.Properties;
 
 

@@ -7,11 +7,11 @@ using System.Windows.Input;
 using UIMessager.Services.Message;
 
 using DBServices;
+using DBServices.PMS;
 using DBServices.UsualEntity;
 using Shared.Services;
 
 using BaseLib.Services;
-using Shared.Services.FilesOnServer;
 
 using Resources.Validators;
 using Resources;

@@ -4,11 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 
 using DBServices;
+using DBServices.PMS;
 using BaseLib.Services;
 
 using Resources;
 using Shared.Services;
-using Shared.Services.FilesOnServer;
 using UIMessager.Services.Message;
 
 namespace PMSModule.Forms.FileLibrary

@@ -4,9 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 
 using DBServices;
+using DBServices.PMS;
 using Shared;
 using Shared.Services;
-using Shared.Services.FilesOnServer;
 
 using BaseLib.Services;
 using Resources.Validators;

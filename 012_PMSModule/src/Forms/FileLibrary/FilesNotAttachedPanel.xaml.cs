@@ -1,6 +1,4 @@
 using DBServices.PMS;
-using DBServices.SQLFilters;
-using DBServices.SyncObjectChanging;
 using System.Windows;
 using System.Windows.Controls;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,4 @@
 using DBServices.PMS;
-using DBServices.SyncObjectChanging;
 using System.Windows;
 using System.Windows.Controls;
 using System.Runtime.CompilerServices;

@@ -1,6 +1,5 @@
 using DBServices;
 using DBServices.PMS;
-using PMSModule.UI.UIEntities.SpareLibrary;
 using System;
 using System.Windows;
 using System.Windows.Controls;

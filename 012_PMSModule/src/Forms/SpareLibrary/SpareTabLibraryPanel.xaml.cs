@@ -6,7 +6,6 @@ using Resources.Services;
 using BaseLib;
 using BaseLib.Services;
 using DBServices.PMS;
-using DBServices.ReadOnly;
 using UIMessager.Services;
 
 namespace PMSModule.Forms.SpareLibrary

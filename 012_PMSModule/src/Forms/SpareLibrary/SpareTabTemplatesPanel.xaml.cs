@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using BaseApplicationClasses.Resources.Panels;
 using DBServices.EDM;
 using DBServices.PMS;
 using PMSModule.Forms.Templates;

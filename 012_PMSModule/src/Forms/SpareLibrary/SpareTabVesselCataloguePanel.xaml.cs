@@ -2,27 +2,13 @@ using System.Windows;
 using System.Windows.Controls;
 using BaseLib;
 using DBServices;
-using DBServices.Profile;
 using DBServices.UsualEntity;
-using ImportExport.PMSTemplate;
 using PMSModule.Forms.Fleet.VesselCatalogue;
-using PortableClasses.Lib;
-using PortableClasses.Lib.EntityWrapper;
 using Shared;
 using System.Collections.ObjectModel;
-using DBServices.File;
-using PortableClasses.Lib.EntityWrapper.Sparepart;
 using DBServices.PMS;
 using DBServices.HSEQ;
-using DBServices.Security;
-using DBServices.Sparepart;
-using ReportsHelper.PMSReports.Guidance;
 using System.Windows.Xps.Serialization;
-using ImportExport.PMSTransfer;
-using PMS_ImportExport.Human;
-using PortableClasses;
-using PMSModule.Forms.Human.Personnal;
-using PMSModule.Forms.Fleet.VesselCatalogue.ItemCreator;
 
 namespace PMSModule.Forms.SpareLibrary
 {

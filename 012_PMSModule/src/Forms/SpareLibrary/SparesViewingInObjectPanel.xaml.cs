@@ -1,7 +1,6 @@
 using BaseLib;
 using DBServices;
 using DBServices.PMS;
-using PMSModule.UI.UIEntities.SpareLibrary;
 using System.Windows;
 using System.Windows.Controls;
 using UIMessager.Services.Message;

@@ -10,7 +10,6 @@ using BaseLib.Tree;
 using Resources.Services;
 
 using DBServices.PMS;
-using PMSModule.DAO;
 
 namespace PMSModule.Forms.Templates
 {

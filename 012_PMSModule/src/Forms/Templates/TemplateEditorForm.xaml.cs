@@ -1,11 +1,7 @@
 using BaseApplicationClasses.Services;
-using BaseLib.MVVM.ViewModelBase.Command;
 using BaseLib.Services;
 using DBServices.PMS;
 using PMSModule.Managers;
-using PMSModule.PMSTemplatesExportImport.Exporters;
-using PMSModule.PMSTemplatesExportImport.Importers;
-using ReportHelper;
 using System;
 using System.Linq;
 using System.Windows;

@@ -7,7 +7,6 @@ using UIMessager.Services.Message;
 using UIMessager.Services.UserMsgManager;
 using DBServices;
 using PMSModule.Properties;
-using BaseApplicationClasses.Forms;
 using DBServices.PMS;
 
 namespace PMSModule.Forms.Templates

@@ -1,4 +1,3 @@
-using BaseLib.Services.Default;
 using DBServices.UsualEntity;
 using Microsoft.Practices.Prism.ViewModel;
 using PMSModule.UI.Directories;
@@ -9,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Data;
 using UIMessager.Services.Message;
-using UIMessager.Services.UserMsg;
 using ViewModelBaseSolutions.UIEntityHelper;
 using ViewModelBaseSolutions.ModifyVM;
 using System.Windows;

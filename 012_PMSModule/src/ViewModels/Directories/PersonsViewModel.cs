@@ -1,4 +1,3 @@
-using BaseLib.Services.Default;
 using DBServices.UsualEntity;
 using ImportExport;
 using Microsoft.Practices.Prism.Commands;
@@ -11,7 +10,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Data;
 using UIMessager.Services.Message;
-using UIMessager.Services.UserMsg;
 using ViewModelBaseSolutions.ModifyVM;
 
 namespace PMSModule.ViewModels.Directories

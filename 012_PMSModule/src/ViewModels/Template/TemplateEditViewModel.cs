@@ -27,7 +27,7 @@ namespace PMSModule.ViewModels.Template
         /// </summary>
         public DelegateCommand CancelCommand { get; private set; }
 
-        public WindowExtension.ClosingWindowEventHandler ClosingWindowCommand { get; private set; }
+        public MVVMHelper.WindowExtension.ClosingWindowEventHandler ClosingWindowCommand { get; private set; }
 
         private ListCollectionView _GroupList;
         public ListCollectionView GroupList

@@ -14,7 +14,7 @@ using UIMessager;
 using UIMessager.Services;
 using BaseLib.Services;
 using Shared.Managers;
-using Shared.Module;
+using static Shared.Module;
 using DBServices.PMS;
 using System.ComponentModel;
 

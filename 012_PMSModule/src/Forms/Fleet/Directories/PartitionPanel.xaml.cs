@@ -13,7 +13,7 @@ using PMSModule.Properties;
 using ResourcesMsg = PMSModule.Properties.ResourcesMsg;
 using resourcesValidator = Resources.Validators.ValidateHelper;
 using Resources.Services;
-using Shared.Module;
+using static Shared.Module;
 
 namespace PMSModule.Forms.Fleet.Directories
 {

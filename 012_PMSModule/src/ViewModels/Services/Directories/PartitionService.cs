@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using BaseLib;
 using ViewModelBaseSolutions.Services;
-using UIEntities = PMSModule.UI.Directories;
+using UIDirectories = PMSModule.UI.Directories;
 
 namespace PMSModule.ViewModels.Services.Directories
 {
-    class PartitionService : ViewModelBaseSolutions.Services.TService<UIEntities.UI_Partition>
+    class PartitionService : ViewModelBaseSolutions.Services.TService<UIDirectories.UI_Partition>
     {
         #region GetAvailablePartitions
         public static List<DBServices.PMS.PMS_Partition> GetAvailablePartitions()
@@ -79,15 +79,15 @@ namespace PMSModule.ViewModels.Services.Directories
         /// <summary>
         /// Returns Partitions from DB. Added All items
         /// </summary>
-        public static List<global::UI.UI_Item<UIEntities.UI_Partition>> GetPartitions_UIItems_WithNonSelectAndAllItem()
+        public static List<global::UI.UI_Item<UIDirectories.UI_Partition>> GetPartitions_UIItems_WithNonSelectAndAllItem()
         {
             var list = GetAvailablePartitions();
-            global::UI.UI_ItemCollection<UIEntities.UI_Partition> ui_list = null;
+            global::UI.UI_ItemCollection<UIDirectories.UI_Partition> ui_list = null;
 
             var newList = ViewModelBaseSolutions.UIEntityHelper.UIEntityListConvertor.
-                Convert<DBServices.PMS.PMS_Partition, UIEntities.UI_Partition>(list);
+                Convert<DBServices.PMS.PMS_Partition, UIDirectories.UI_Partition>(list);
 
-            ui_list = new global::UI.UI_ItemCollection<UIEntities.UI_Partition>(newList, true, true);
+            ui_list = new global::UI.UI_ItemCollection<UIDirectories.UI_Partition>(newList, true, true);
 
             return ui_list;
         }

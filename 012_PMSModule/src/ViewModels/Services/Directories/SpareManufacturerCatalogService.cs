@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Windows;
 using UI;
 using UIMessager.Services.Message;
-using UIMessager.Services.Message.MsgError;
+using static UIMessager.Services.Message.MsgError;
 using UIMessager.Services.UserMsgManager;
 using ViewModelBaseSolutions.Services;
 
