@@ -58,7 +58,7 @@ namespace PMS.Services
         // Assumes the window passed in is a MainWindow; any other MainWindowBase makes this cast
         // throw when the reload runs.
         var mainForm = (MainWindow)mainWindow;
-        mainForm.HideContent(allowHideDatetime: false, allowHideSplashScreen: true);
+        mainForm.HideContent(DBIsReady: false, dBVersionIsActual: true);
         Analyzer.AnalyzeAll(null,
           GlobalIEManager.ConfirmIfUploadingOrDownloadingIsRunning,
           GlobalIEManager.DatabaseChanged);
