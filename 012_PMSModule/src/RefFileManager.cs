@@ -210,10 +210,9 @@ namespace PMSModule
             WasSaved = false;
             try
             {
-                // Change info is stamped on both the info record and its file before Save, so both
-                // carry the same editor and time.
+                // Change info is stamped on the info record before Save; Save stamps the record of
+                // the file data when new data is written.
                 PMSModuleManager.UpdateChangeInfo(file, true);
-                PMSModuleManager.UpdateChangeInfo(file.File, true);
                 // The return value means no error occurred; WasSaved separately reports whether
                 // Save actually wrote anything.
                 WasSaved = file.Save();
@@ -242,8 +241,7 @@ namespace PMSModule
             {
                 //для шаблонных файлов првоерка - в библиотеке есть файлы с каталогом
                 if ((refFile is PMS_IRefTemplEntityFile) &&
-                    ((PMS_IRefTemplEntityFile)refFile).State != EntityState.Added &&
-                    ((PMS_IRefTemplEntityFile)refFile).State != EntityState.Edited &&
+                    ((PMS_IRefFile)refFile).State != EntityState.NormalOnlyEdit &&
                     ((PMS_IRefTemplEntityFile)refFile).IsExistRefFilesUsedThisTRefFile())
                 {
                     //спросить про каталог

@@ -168,7 +168,7 @@ namespace PMSModule
 
         internal static void DeleteTObjWithObjects(PMS_TObject obj)
         {
-            List<PMS_Object> objsList = PMS_Object.GetObjectsUsedThisTObj(obj, false);
+            List<PMS_Object> objsList = PMS_Object.GetObjectsUsedThisTObj(obj, false, false, false);
             // Change info is updated on kept entities and removal commands are issued for each
             // deleted ship-owned entity through the passed delegates.
             obj.DeleteWithObjects(objsList, PMSModuleManager.UpdateChangeInfo, PMSModuleManager.CreateRemovingCommandIfRequired);
@@ -199,7 +199,7 @@ namespace PMSModule
                         {
                             // Objects are collected from the root template object only; the
                             // template delete handles the rest of the tree.
-                            List<PMS_Object> objs = PMS_Object.GetObjectsUsedThisTObj(rootTobj, false);
+                            List<PMS_Object> objs = PMS_Object.GetObjectsUsedThisTObj(rootTobj, false, false, false);
                             templ.DeleteWithObjects(objs, PMSModuleManager.UpdateChangeInfo, PMSModuleManager.CreateRemovingCommandIfRequired);
                         }
                         else if (lstVariants[1].IsSelected)
@@ -239,7 +239,7 @@ namespace PMSModule
             try
             {
                 // The tree must be loaded before releasing objects, since the release walks it.
-                if (!templ.IsLoadedTree) templ.LoadTemplateTree();
+                if (!templ.IsLoadedTree) templ.LoadTemplateTree(null);
                 templ.DeleteAndReleaseObjectsFromTempl(PMSModuleManager.UpdateChangeInfo);
                 return true;
             }

@@ -126,6 +126,36 @@ namespace DBServices.UsualEntity
             }
         }
 
+        /// <summary>Делает лицо недействующим (через имитатор)</summary>
+        public bool MakeInActive()
+        {
+            Person imitator = CreateSelfImitator() as Person;
+            imitator.AttachEntityToNewContext();
+            imitator.IsActive = false;
+            return imitator.SaveComplex();
+        }
+
+        /// <summary>Отвечает ли лицо за задания каталогов судов</summary>
+        public bool HasJobs()
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                int id = Id;
+                return context.pms_Jobs.Any(item => item.IdResponsible == id);
+            }
+        }
+
+        /// <summary>Выполняло ли лицо задания или планировались ли они ему</summary>
+        public bool DoOrPlanJobs()
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                int id = Id;
+                return context.pms_JobHistoryRecords.Any(item => item.IdResponsible == id)
+                    || context.pms_JobPlans.Any(item => item.IdResponsible == id);
+            }
+        }
+
         /// <summary>Есть ли лица с этой должностью</summary>
         public static bool HasRank(int idRank)
         {

@@ -209,6 +209,12 @@ namespace PMSModule.Properties {
             }
         }
         
+        public static string mConfirmDelPerson {
+            get {
+                return ResourceManager.GetString("mConfirmDelPerson", resourceCulture);
+            }
+        }
+        
         public static string mConfirmDelRequisition {
             get {
                 return ResourceManager.GetString("mConfirmDelRequisition", resourceCulture);

@@ -152,7 +152,7 @@ namespace PMSModule.Reports
         {
             // The ship is fixed when the report opens; later changes to Module.CurrentShip are not
             // picked up.
-            CurrentShip = Module.CurrentShip;
+            CurrentShip = Shared.Module.CurrentShip;
             // Loads the ship type in company mode before the ship is used.
             if (AppManager.CommonInfo.Module_IsTypeCompany)
                 Shared.ShipManager.LoadShipType(CurrentShip);
@@ -178,7 +178,7 @@ namespace PMSModule.Reports
 
             List<EntityItem<PMS_Partition>> list = new List<EntityItem<PMS_Partition>>();
             //есди выбраны ВСЕ разделы
-            if (item.Type == TypeItem.Unknown)
+            if (item.Type == TypeItem.All)
             {              
                 ObservableCollection<PMS_Partition> listPartition = DirectoriesManager.GetAvailablePartitions(); // только доступные разделы                                
                 foreach (PMS_Partition value in listPartition)
@@ -187,7 +187,7 @@ namespace PMSModule.Reports
                 }
                 // Counters without a section appear in their own group, titled
                 // txtWithoutPartition.
-                list.Add(new EntityItem<PMS_Partition>(TypeItem.NO, "")); // добавляем в список для вывода пустой раздел
+                list.Add(new EntityItem<PMS_Partition>(TypeItem.None, "")); // добавляем в список для вывода пустой раздел
             }
             else
                 list.Add(item);
@@ -198,10 +198,10 @@ namespace PMSModule.Reports
                 // Types other than NO and Known leave the title null.
                 switch (row.Type)
                 {
-                    case TypeItem.NO:
-                        str = Resources.txtWithoutPartition;
+                    case TypeItem.None:
+                        str = Properties.Resources.txtWithoutPartition;
                         break;
-                    case TypeItem.Known:
+                    case TypeItem.Specific:
                         str = row.NameItem;
                         break;
                 }

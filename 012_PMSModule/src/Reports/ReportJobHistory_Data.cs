@@ -133,7 +133,7 @@ namespace PMSModule.Reports
         public ReportJobHistory_Data(PMS_Object object_Node, Period period)
             : base(period, ModuleSettings.ReportPeriodMounth)
         {
-            CurrentShip = Module.CurrentShip;
+            CurrentShip = Shared.Module.CurrentShip;
             // Ship type is loaded only in company mode.
             if (AppManager.CommonInfo.Module_IsTypeCompany) ShipManager.LoadShipType(CurrentShip);
 
@@ -201,7 +201,7 @@ namespace PMSModule.Reports
             RaisePropertyChanged(() => this.Responsible);
 
             //Подготавливаем данные
-            PMS_JobHistoryRecord.CalculateStatus(Module.CurrentShipId, DateFrom.Value, DateTo.Value);
+            PMS_JobHistoryRecord.CalculateStatus(Shared.Module.CurrentShipId, DateFrom.Value, DateTo.Value);
 
             //Загрузка информации
             var list = new ObservableCollection<ItemObjectsHistoryJobForReportViewModel>();

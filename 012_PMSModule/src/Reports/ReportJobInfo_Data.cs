@@ -60,7 +60,7 @@ namespace PMSModule.Reports
                 // periods also appear in the report.
                 PeriodList = Job.PeriodList;
             }
-            catch (UserMsgManager.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex)
             {
                 // Errors that are not user messages are shown as a contact-the-developer error

@@ -143,7 +143,7 @@ namespace PMSModule.Reports
         /// <param name="Object_Node">Root object</param>
         public ReportJobPerformanceData_Data(PMS_Object Object_Node)
         {
-            CurrentShip = Module.CurrentShip;
+            CurrentShip = Shared.Module.CurrentShip;
             // The ship type is loaded only when the module runs as the company type.
             if (AppManager.CommonInfo.Module_IsTypeCompany) ShipManager.LoadShipType(CurrentShip);
             UseLastExportDate = Module.UseLastExportDate;

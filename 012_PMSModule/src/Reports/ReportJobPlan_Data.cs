@@ -64,7 +64,7 @@ namespace PMSModule.Reports
             // This must be set before LoadFilters below, which reads _responsible_Initial.
             this._responsible_Initial = responsible;
 
-            CurrentShip = Module.CurrentShip;
+            CurrentShip = Shared.Module.CurrentShip;
             if (AppManager.CommonInfo.Module_IsTypeCompany)
                 ShipManager.LoadShipType(CurrentShip);
 
@@ -208,7 +208,7 @@ namespace PMSModule.Reports
         {
             get
             {
-                return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMSVessel;
+                return AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Ship;
             }
         }
 
@@ -339,7 +339,7 @@ namespace PMSModule.Reports
                 return;
 
             //Загрузка ТПО Counter
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMSVessel && AppManager.CommonInfo.Craft == CommonProgrammInfo.TypeCraft.Ship)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship && AppManager.CommonInfo.Craft == CommonProgrammInfo.TypeCraft.Ship)
                 MainCounterList =
                     CounterManager.GetCountersWithCurrentValueForSelectPartitionOfShip(
                         JobFilterAndSearchConditionVM.Partition, true);

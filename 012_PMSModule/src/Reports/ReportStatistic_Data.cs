@@ -125,7 +125,7 @@ namespace PMSModule.Reports
                 return;
             // A header or all row covers the whole fleet; any other row keeps only ships of that
             // group.
-            if (currentShipGroup.Type != ModuleSettings.VisualizationType.HeaderOrAll)
+            if (currentShipGroup.Type != global::UI.UI_TypeItem.All)
             {
                 //выбранная в списке группа
                 int IdCurrentGroup = currentShipGroup.ItemObject.Id;

@@ -263,6 +263,25 @@ namespace DBServices.PMS
         }
 
         /// <summary>
+        /// Файлы "роя": attached to no template object, job or library spare and used by no ship;
+        /// onlyWithConfirmStates - без ожидающих принятия.
+        /// </summary>
+        public static ObservableCollection<PMS_FileLibInfo> GetFilesOfSwarm(bool onlyWithConfirmStates)
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                IQueryable<pms_FileLibInfo> query = context.pms_FileLibInfos.Include(ChangeInfoRecord.EntityName)
+                    .Where(item => !item.pms_TObject_Files.Any() && !item.pms_TJob_Files.Any() && !item.pms_SpareLib_Files.Any() && !item.pms_FileInfo_Ships.Any());
+                if (onlyWithConfirmStates)
+                {
+                    int waiting = (int)UsualEntity.EntityState.Waiting;
+                    query = query.Where(item => item.C_ChangeInfo.State != waiting);
+                }
+                return new ObservableCollection<PMS_FileLibInfo>(query.OrderBy(item => item.FileName).ToList().Select(item => new PMS_FileLibInfo(item)));
+            }
+        }
+
+        /// <summary>
         /// Файлы библиотеки по условию поиска; onlyWithConfirmStates - без ожидающих принятия. In
         /// the company-side modules the owner type counts template links too, elsewhere only the
         /// ship catalogues' links.

@@ -59,6 +59,13 @@ namespace DBServices.PMS
             return new PMS_MaterialCatalogue() as T;
         }
 
+        private PMS_CatalogueTree _CatalogueTree;
+        /// <summary>Дерево этого каталога и его разделов (built, with the sections, on first use)</summary>
+        public PMS_CatalogueTree CatalogueTree
+        {
+            get { return _CatalogueTree ?? (_CatalogueTree = new PMS_CatalogueTree(new[] { this })); }
+        }
+
         /// <summary>Загружает разделы каталога деревом</summary>
         public void LoadSections()
         {
@@ -68,12 +75,12 @@ namespace DBServices.PMS
             }
         }
 
-        public static List<PMS_MaterialCatalogue> GetAll()
+        public static ObservableCollection<PMS_MaterialCatalogue> GetAll()
         {
             using (MainContext context = CreateCurrentContext())
             {
-                return context.pms_MaterialCatalogues.Include(ChangeInfoRecord.EntityName).OrderBy(item => item.Name)
-                    .ToList().Select(item => new PMS_MaterialCatalogue(item)).ToList();
+                return new ObservableCollection<PMS_MaterialCatalogue>(context.pms_MaterialCatalogues.Include(ChangeInfoRecord.EntityName).OrderBy(item => item.Name)
+                    .ToList().Select(item => new PMS_MaterialCatalogue(item)));
             }
         }
 

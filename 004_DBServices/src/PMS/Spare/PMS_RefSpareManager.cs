@@ -60,7 +60,7 @@ namespace DBServices.PMS
         public static ObservableCollection<PMS_SpareLib> GetAllSpareLibForOwner(IChangingEntity owner, bool onlyWithConfirmStates)
         {
             HashSet<int> used = new HashSet<int>(GetAllForOwner(owner, false, false).Select(item => item.IdSpareLib));
-            return new ObservableCollection<PMS_SpareLib>(PMS_SpareLib.GetSparesOfSwarm(onlyWithConfirmStates).Where(item => !used.Contains(item.Id)));
+            return new ObservableCollection<PMS_SpareLib>(PMS_SpareLib.GetAll(onlyWithConfirmStates).Where(item => !used.Contains(item.Id)));
         }
 
         /// <summary>Есть ли у владельца ссылка на эту запасную часть библиотеки</summary>

@@ -145,6 +145,8 @@ namespace DBServices.PMS
         }
 
         /// <summary>Название каталога материалов запасной части (null, если её нет в каталоге)</summary>
+        public PMS_MaterialCatalogue MaterialCatalogue { get { return Section != null ? Section.Catalogue : null; } }
+
         public string Catalogue { get { return Section != null && Section.Catalogue != null ? Section.Catalogue.Name : null; } }
 
         public PMS_SpareManufacturerCatalog ManufacturerCatalog
@@ -254,6 +256,26 @@ namespace DBServices.PMS
             return imitator.SaveComplex();
         }
 
+        /// <summary>
+        /// Делает запасную часть недействующей, when it cannot be deleted. The removing commands
+        /// made for its ship links are stored with it (each ship removes its copy), except for
+        /// unChangeableLinks, which stay as they are.
+        /// </summary>
+        public bool SetUnActive(List<PMS_Spare_Ship> unChangeableLinks)
+        {
+            bool result = false;
+            ExecuteInTransaction(list =>
+            {
+                foreach (PMS_Spare_Ship link in (Spare_ShipList ?? new List<PMS_Spare_Ship>()).Where(item => !unChangeableLinks.Contains(item)))
+                    ChangingEntityManager.AddRemoveCommandInTransact(link.RemoveCommand, ref list);
+                PMS_SpareLib imitator = CreateSelfImitator() as PMS_SpareLib;
+                imitator.AttachEntityToNewContext();
+                imitator.IsActive = false;
+                result = imitator.SaveInTransact(ref list);
+            });
+            return result;
+        }
+
         public void DeleteWithRelatedEntities()
         {
             ExecuteInTransaction(list => DeleteWithRelatedEntitiesInTransact(ref list));
@@ -317,10 +339,21 @@ namespace DBServices.PMS
         }
 
         /// <summary>Все запасные части библиотеки; onlyWithConfirmStates - без ожидающих принятия</summary>
-        public static ObservableCollection<PMS_SpareLib> GetSparesOfSwarm(bool onlyWithConfirmStates)
+        public static ObservableCollection<PMS_SpareLib> GetAll(bool onlyWithConfirmStates)
         {
             using (MainContext context = CreateCurrentContext())
                 return new ObservableCollection<PMS_SpareLib>(Load(Confirmed(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName), onlyWithConfirmStates)));
+        }
+
+        /// <summary>
+        /// Запасные части "роя": not included in any material catalogue (the not-attached tab of
+        /// the library); onlyWithConfirmStates - без ожидающих принятия.
+        /// </summary>
+        public static ObservableCollection<PMS_SpareLib> GetSparesOfSwarm(bool onlyWithConfirmStates)
+        {
+            using (MainContext context = CreateCurrentContext())
+                return new ObservableCollection<PMS_SpareLib>(Load(Confirmed(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName), onlyWithConfirmStates)
+                    .Where(item => item.IdMCatalogSection == null)));
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace PMSModule.Forms.FileLibrary
         private Boolean HasAccessOnModify
         {
             // No UserAccess means no right to modify.
-            get { return Module.UserAccess != null ? Module.UserAccess.IsShipCatalogue_create : false; }
+            get { return Shared.Module.UserAccess != null ? Shared.Module.UserAccess.IsShipCatalogue_create : false; }
         }
 
         public FileLibListPanel()
@@ -162,11 +162,11 @@ namespace PMSModule.Forms.FileLibrary
             // the swarm.
             MBtnEdit.Visibility = MCBtnEdit.Visibility = CanEditing ? Visibility.Visible : Visibility.Collapsed;
 
-            MBtnDel.Visibility = MCBtnDel.Visibility = CanEditing && CanDel && BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Hseq ? Visibility.Visible : Visibility.Collapsed;
+            MBtnDel.Visibility = MCBtnDel.Visibility = CanEditing && CanDel && BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.HSEQ ? Visibility.Visible : Visibility.Collapsed;
 
             col_NeedConfirmForIncludeInLib.Visibility = 
-                (BaseLib.AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Hseq ||
-                BaseLib.AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Pms) &&
+                (BaseLib.AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.HSEQ ||
+                BaseLib.AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship) &&
                 CanEditing && !IsFileListOwnedBySwarm
                 ? Visibility.Visible : Visibility.Collapsed;
         }
@@ -223,7 +223,7 @@ namespace PMSModule.Forms.FileLibrary
                 Select(SelectFile);
                 return true;
             }
-            catch(UserMsgManager.UserMsgException e){
+            catch(UserMsgException e){
                 e.Show();
             }catch(Exception e){
                 new UserMsg().Show(MsgError.BaseType.Common, e, true);
@@ -246,13 +246,13 @@ namespace PMSModule.Forms.FileLibrary
         private void cmdOpenFile_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             if (SelectedFile == null) return;
-            FileManager.OpenFile(SelectedFile);
+            Shared.FileManager.OpenFile(SelectedFile);
         }
 
         private void cmdDownloadFile_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             if (SelectedFile == null) return;
-            FileManager.DownloadFile(SelectedFile);
+            Shared.FileManager.DownloadFile(SelectedFile);
         }
 
         private void cmdEdit_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -277,7 +277,7 @@ namespace PMSModule.Forms.FileLibrary
         private void FilesGrid_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             if (SelectedFile == null) return;
-            FileManager.OpenFile(SelectedFile);
+            Shared.FileManager.OpenFile(SelectedFile);
         }
 
         private void BtnView_Click(object sender, RoutedEventArgs e)
@@ -310,7 +310,7 @@ namespace PMSModule.Forms.FileLibrary
         {
             // Only files in the Changed or UnChanged state can be edited; Delete below does not
             // check state.
-            e.CanExecute = CanEditing && HasAccessOnModify && SelectedFile != null && (SelectedFile.State == EntityState.Changed || SelectedFile.State == EntityState.UnChanged);
+            e.CanExecute = CanEditing && HasAccessOnModify && SelectedFile != null && (SelectedFile.State == EntityState.NormalOnlyEdit || SelectedFile.State == EntityState.Normal);
         }
 
         private void cmdDel_CanExecute(object sender, CanExecuteRoutedEventArgs e)

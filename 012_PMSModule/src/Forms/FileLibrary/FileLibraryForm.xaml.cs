@@ -71,7 +71,7 @@ namespace PMSModule.Forms.FileLibrary
             }
             // Constructor mode needs both unrestricted files and the right to create ship
             // catalogues.
-            if (!forUsingOnlyConfirmFiles && Module.UserAccess.IsShipCatalogue_create)
+            if (!forUsingOnlyConfirmFiles && Shared.Module.UserAccess.IsShipCatalogue_create)
             {
                 fileTabLibrary.IsConstructorMode = true;
                 fileSearchPanel.IsConstructorMode = true;
@@ -90,7 +90,7 @@ namespace PMSModule.Forms.FileLibrary
         private void BtnExpandFullSizeSearch_Click(object sender, RoutedEventArgs e)
         {
             PanelInFullSize = FileLibPanelType.Search;
-            fileSearchPanel.Action = ActionMode.Search;
+            fileSearchPanel.Action = ActionMode.View;
         }
 
         private void BtnExpandTabs_Click(object sender, RoutedEventArgs e)
@@ -106,7 +106,7 @@ namespace PMSModule.Forms.FileLibrary
 
         private void BtnExpandSearch_Click(object sender, RoutedEventArgs e)
         {
-            fileSearchPanel.Action = ActionMode.Search;
+            fileSearchPanel.Action = ActionMode.View;
         }
         #endregion
 
@@ -124,7 +124,7 @@ namespace PMSModule.Forms.FileLibrary
                 fileSelected.RefreshProperties();
                 // A Deleted file can be picked only after the user confirms; the flag remembers
                 // this for the steps below.
-                if (fileSelected.State == EntityState.Deleted)
+                if (fileSelected.State == EntityState.NormalOnlyUse)
                 {
                     if (MsgConfirm.Show(ResourcesMsg.mSelectFileWithComfirm) != MessageBoxResult.Yes) return;
                     noteOnFileChanging = true;
@@ -144,7 +144,7 @@ namespace PMSModule.Forms.FileLibrary
                 {
                     // A refused file that was Deleted gets its ChangeInfo.State set back to
                     // Deleted.
-                    if (noteOnFileChanging) fileSelected.ChangeInfo.State = EntityState.Deleted;
+                    if (noteOnFileChanging) fileSelected.ChangeInfo.State = EntityState.NormalOnlyUse;
                 }
             }
         }

@@ -96,7 +96,7 @@ namespace PMSModule.Forms.FileLibrary
         private bool HasAccessOnModify
         {
             // With no user access loaded, every modifying command is disabled.
-            get { return Module.UserAccess != null ? Module.UserAccess.IsShipCatalogue_create : false; }
+            get { return Shared.Module.UserAccess != null ? Shared.Module.UserAccess.IsShipCatalogue_create : false; }
         }
 
         private bool HasBeenDeclaredOwner { get; set; }
@@ -193,33 +193,33 @@ namespace PMSModule.Forms.FileLibrary
 
             this.MBtnAddFromLib.Visibility = CanEditing && CanAddFromLib ? Visibility.Visible : Visibility.Collapsed;
 
-            Btn_IncludeInTempl.Visibility = BtnCM_IncludeInTempl.Visibility = BaseLib.AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.AdminModule
+            Btn_IncludeInTempl.Visibility = BtnCM_IncludeInTempl.Visibility = BaseLib.AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Independent
                 || !CanEditing
                 || NotifyOnlyAboutFileNeedConfirmForIncludeInLib
                 || FileOwner == null
                 || FileOwner.IsTemplateEntity
-                || FileOwner.EntityType == EntityTypeVariant.Object_PTM
+                || FileOwner.EntityType == EntityTypeVariant.Object
                 ? Visibility.Collapsed : Visibility.Visible;
 
-            col_TemplImg.Visibility = BaseLib.AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.AdminModule
+            col_TemplImg.Visibility = BaseLib.AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Independent
                 || !CanEditing
                 || NotifyOnlyAboutFileNeedConfirmForIncludeInLib
                 || FileOwner == null
                 || FileOwner.IsTemplateEntity
-                || FileOwner.EntityType == EntityTypeVariant.Object_PTM
+                || FileOwner.EntityType == EntityTypeVariant.Object
                 ? Visibility.Collapsed : Visibility.Visible;
 
             col_ProposeItem.Visibility = BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Ship
-                && BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.AdminModule
+                && BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Independent
                 || !CanEditing
                 || NotifyOnlyAboutFileNeedConfirmForIncludeInLib
                 || FileOwner == null
                 || FileOwner.IsTemplateEntity
-                || FileOwner.EntityType == EntityTypeVariant.Object_PTM
+                || FileOwner.EntityType == EntityTypeVariant.Object
                 ? Visibility.Collapsed : Visibility.Visible;
 
             col_NeedConfirmForIncludeInLib.Visibility = BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Ship
-                && BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.AdminModule
+                && BaseLib.AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Independent
                 || !CanEditing
                 || !NotifyOnlyAboutFileNeedConfirmForIncludeInLib
                 || FileOwner == null
@@ -365,7 +365,7 @@ namespace PMSModule.Forms.FileLibrary
             if (SelectedFile == null)
                 return;
 
-            FileManager.OpenFile(SelectedFile.File);
+            Shared.FileManager.OpenFile(SelectedFile.File);
         }
 
         private void cmdDownloadFile_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -373,7 +373,7 @@ namespace PMSModule.Forms.FileLibrary
             if (SelectedFile == null)
                 return;
 
-            FileManager.DownloadFile(SelectedFile.File);
+            Shared.FileManager.DownloadFile(SelectedFile.File);
         }
 
         private void cmdAdd_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -440,7 +440,7 @@ namespace PMSModule.Forms.FileLibrary
             if (SelectedFile == null)
                 return;
 
-            FileManager.OpenFile(SelectedFile.File);
+            Shared.FileManager.OpenFile(SelectedFile.File);
         }
 
         #region DependencyProperty Event Handlers
@@ -508,11 +508,11 @@ namespace PMSModule.Forms.FileLibrary
                 (
                         FileOwner.IsTemplateEntity
                         ||
-                    FileOwner.EntityType == EntityTypeVariant.Object_PTM
-                    && (FileOwner.State == UsualEntity.EntityState.New || FileOwner.State == UsualEntity.EntityState.Modified)
+                    FileOwner.EntityType == EntityTypeVariant.Object
+                    && (FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit || FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit)
                         ||
-                    FileOwner.EntityType != EntityTypeVariant.Object_PTM
-                    && FileOwner.State != UsualEntity.EntityState.Deleted
+                    FileOwner.EntityType != EntityTypeVariant.Object
+                    && FileOwner.State != DBServices.UsualEntity.EntityState.NormalOnlyUse
                 );
         }
 
@@ -530,11 +530,11 @@ namespace PMSModule.Forms.FileLibrary
                 (
                         FileOwner.IsTemplateEntity
                         ||
-                    FileOwner.EntityType == EntityTypeVariant.Object_PTM
-                    && (FileOwner.State == UsualEntity.EntityState.New || FileOwner.State == UsualEntity.EntityState.Modified)
+                    FileOwner.EntityType == EntityTypeVariant.Object
+                    && (FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit || FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit)
                         ||
-                    FileOwner.EntityType != EntityTypeVariant.Object_PTM
-                    && FileOwner.State != UsualEntity.EntityState.Deleted
+                    FileOwner.EntityType != EntityTypeVariant.Object
+                    && FileOwner.State != DBServices.UsualEntity.EntityState.NormalOnlyUse
                 );
         }
 
@@ -548,8 +548,8 @@ namespace PMSModule.Forms.FileLibrary
                 && SelectedFile != null
                 && 
                 (
-                    (SelectedFile.File.State == UsualEntity.EntityState.New)
-                    || SelectedFile.File.State == UsualEntity.EntityState.Modified
+                    (SelectedFile.File.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit)
+                    || SelectedFile.File.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit
                 );
         }
 
@@ -567,8 +567,8 @@ namespace PMSModule.Forms.FileLibrary
                     (SelectedFile is PMS_IRefTemplEntityFile || !(SelectedFile as PMS_IRefEntityFile).IsUseTemplate)
                     &&
                     (
-                        (SelectedFile.State == UsualEntity.EntityState.New)
-                        || SelectedFile.State == UsualEntity.EntityState.Modified
+                        (SelectedFile.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit)
+                        || SelectedFile.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit
                     )
                 );
         }
@@ -582,8 +582,8 @@ namespace PMSModule.Forms.FileLibrary
             e.CanExecute = CanEditing
                 && HasAccessOnModify
                 && SelectedFile != null && SelectedFile.CanBeUse
-                && Module.UserAccess != null
-                && Module.UserAccess.IsTemplateEditor_manage
+                && Shared.Module.UserAccess != null
+                && Shared.Module.UserAccess.IsTemplateEditor_manage
                 && SelectedFile is PMS_IRefEntityFile && !(SelectedFile as PMS_IRefEntityFile).IsUseTemplate
                 && FileOwner is IPMS_EntityObeyTemplate && (this.FileOwner as IPMS_EntityObeyTemplate).IsUseTemplate;
         }

@@ -33,7 +33,7 @@ namespace PMSModule.Forms.FileLibrary
 
         #region Свойство Action - тип действия над элементом SparePartList
 
-        public static DependencyProperty ActionProperty = DependencyProperty.Register("Action", typeof(ActionMode), typeof(FileSearchPanel), new FrameworkPropertyMetadata(ActionMode.select));
+        public static DependencyProperty ActionProperty = DependencyProperty.Register("Action", typeof(ActionMode), typeof(FileSearchPanel), new FrameworkPropertyMetadata(ActionMode.None));
 
         public ActionMode Action { get { return (ActionMode)GetValue(ActionProperty); } set { SetValue(ActionProperty, value); } }
 
@@ -102,7 +102,7 @@ namespace PMSModule.Forms.FileLibrary
             }
 
             {
-                CommandBinding bind = new CommandBinding(Resources.Services.MenuCommands.Search);
+                CommandBinding bind = new CommandBinding(global::Resources.Services.MenuCommands.Search);
                 bind.Executed += new ExecutedRoutedEventHandler(cmdSearch_Executed);
                 bind.CanExecute += cmdSearch_CanExecute;
                 CommandBindings.Add(bind);
@@ -125,7 +125,7 @@ namespace PMSModule.Forms.FileLibrary
 
             CurrentFilterCondition = new FileFilterCondition()
             {
-                OwnerType = DBServices.PMS.FileOwnerTypeVariant.AnyObject
+                OwnerType = DBServices.PMS.FileOwnerTypeVariant.None
             };
 
             cmb_OwnerTypeList.ItemsSource = FileOwner.GetValues();
@@ -167,7 +167,7 @@ namespace PMSModule.Forms.FileLibrary
 
             if (LoadByFilterCondition(CurrentFilterCondition)) {
                 ActualFilterCondition = new FileFilterCondition(CurrentFilterCondition);
-                if (fileListPanel.FilesCount == 0) UIMessager.Services.Message.InfoMessage.Show(Resources.Properties.Resources.mNoResultSearch, sizeMode: UIMessager.Helpers.MessageBoxSizeMode.S1);
+                if (fileListPanel.FilesCount == 0) UIMessager.Services.Message.InfoMessage.Show(global::Resources.Properties.Resources.mNoResultSearch, sizeMode: UIMessager.Helpers.MessageBoxSizeMode.S1);
             }
         }
         private void cmdSelect_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -183,8 +183,8 @@ namespace PMSModule.Forms.FileLibrary
         {
             e.CanExecute = IsSelectingMode
                            && FileSelected != null
-                           && (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.PMS
-                               || FileSelected.State != DBServices.UsualEntity.EntityState.New);
+                           && (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Ship
+                               || FileSelected.State != DBServices.UsualEntity.EntityState.NormalOnlyEdit);
         }
 
         private void cmdSearch_CanExecute(object sender, CanExecuteRoutedEventArgs e)

@@ -153,7 +153,7 @@ namespace PMSModule.Forms.FileLibrary
         private void ManagingTabs()
         {
             // In the PMS module the Templates tab is hidden.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
                 tab_Templates.Visibility = Visibility.Collapsed;
         }
 
@@ -221,9 +221,9 @@ namespace PMSModule.Forms.FileLibrary
             // skip the state check.
             e.CanExecute = IsSelectingMode
                 && SelectFileOnActiveTab != null
-                && (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS
+                && (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship
                 ? (SelectFileOnActiveTab.State == null
-                || SelectFileOnActiveTab.State != EntityState.Deleted)
+                || SelectFileOnActiveTab.State != EntityState.NormalOnlyUse)
                 : true);
         }
         #endregion

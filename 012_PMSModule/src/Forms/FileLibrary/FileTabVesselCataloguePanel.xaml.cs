@@ -44,8 +44,8 @@ namespace PMSModule.Forms.FileLibrary
         {
             // In these modules the user picks the ship. Elsewhere the combo is hidden and the
             // catalogue is fixed to Module.CurrentShip.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS ||
-                AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SuperIntendant)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company ||
+                AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet)
             {
                 ShipList = ShipManager.GetShipList(false, false, false);
                 // Success here means only that a list was returned. The tree loads once a ship is
@@ -55,7 +55,7 @@ namespace PMSModule.Forms.FileLibrary
             else
             {
                 cmbShip.Visibility = Visibility.Collapsed;
-                VesselCatPanel.CurrentShip = Module.CurrentShip;
+                VesselCatPanel.CurrentShip = Shared.Module.CurrentShip;
                 return VesselCatPanel.LoadTree(null);
             }
         }

@@ -53,7 +53,7 @@ namespace PMSModule.Forms.FileLibrary
         {
             FilePanel.RefreshFileListAfterAdding += RefreshMethod;
             //
-            Action = ActionMode.Create;
+            Action = ActionMode.Add;
 
             FilePanel.GetReadyForAddingTo(fileOwner);
 

@@ -222,7 +222,7 @@ namespace PMSModule.Forms.FileLibrary
             // True keeps the user working. In Create mode this needs an unsaved reference (Id <=
             // 0) with some input; in Edit mode it needs changed values or input errors. Then it is
             // true only when Complate returns false.
-            return Action == ActionMode.Create
+            return Action == ActionMode.Add
                 && CurrentFileRef.Id <= 0
                 && WasAddingRefFileChanged()
                 || Action == ActionMode.Edit

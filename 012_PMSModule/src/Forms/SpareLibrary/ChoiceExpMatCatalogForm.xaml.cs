@@ -86,7 +86,7 @@ namespace PMSModule.Forms.SpareLibrary
                 // If the copy still reports Unchanged after the section is set, it goes through
                 // Accept and needs the user's confirmation; otherwise it gets change info and is
                 // saved directly.
-                if (copy_spare.State == DBServices.UsualEntity.EntityState.Unchanged)
+                if (copy_spare.State == DBServices.UsualEntity.EntityState.Normal)
                 {
                     if (UIMessager.Services.Message.MsgConfirm.Show(PMSModule.Properties.ResourcesMsg.mIncludeSpareToMCatalogueWithComfirm) != MessageBoxResult.Yes) return false;
                     copy_spare.Accept(PMSModuleManager.UpdateChangeInfo<DBServices.PMS_IChangingEntityExpansion>);

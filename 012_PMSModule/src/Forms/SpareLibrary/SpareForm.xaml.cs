@@ -104,7 +104,7 @@ namespace PMSModule.Forms.SpareLibrary
         {
             Action = action;
             // The company field is shown only in the NavClassApp module.
-            VisibleInCompany = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.NavClassApp ? Visibility.Visible : Visibility.Collapsed;
+            VisibleInCompany = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company ? Visibility.Visible : Visibility.Collapsed;
             InitializeComponent();
         }
 
@@ -237,7 +237,7 @@ namespace PMSModule.Forms.SpareLibrary
                 Units = Unit.GetValues();
                 return true;
             }
-            catch (UserMsgManager.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.DatabaseError, ex); }
 
             return false;
@@ -291,7 +291,7 @@ namespace PMSModule.Forms.SpareLibrary
                     }
 
                 }
-                catch (UserMsgManager.UserMsgException ex) { ex.Show(); }
+                catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
                 catch (Exception ex) { new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.DatabaseError, ex); }
             }
 
@@ -327,7 +327,7 @@ namespace PMSModule.Forms.SpareLibrary
                 // closes.
                 return CurrentRefSpare != null ? RefSpareManager.AddNewRefSpare(CurrentRefSpare) : RefSpareManager.AddNewSpareLib(CurrentSpareLib);
             }
-            catch (UserMsgManager.UserMsgException ex) { ex.Show(); }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.DatabaseGeneralError, ex); }
 
             return false;
@@ -366,7 +366,7 @@ namespace PMSModule.Forms.SpareLibrary
             // The spare counts as empty only when every edit field is blank, Unit is None and no
             // manufacturer catalogue is chosen.
             return String.IsNullOrEmpty(CurrentSpareLib.Name) &&
-                    CurrentSpareLib.Unit == UnitValue.None &&
+                    CurrentSpareLib.Unit == UnitValue.pcs &&
                     String.IsNullOrEmpty(CurrentSpareLib.Parameters) &&
                     String.IsNullOrEmpty(CurrentSpareLib.AdditionalInfo) &&
                     String.IsNullOrEmpty(CurrentSpareLib.CatalogueNumber) &&

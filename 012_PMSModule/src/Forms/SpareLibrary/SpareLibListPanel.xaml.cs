@@ -119,7 +119,7 @@ namespace PMSModule.Forms.SpareLibrary
             // The confirmation column shows only in the ship or undefined module, when editing,
             // and only for lists that come from neither a section nor a swarm.
             col_NeedConfirmForIncludeInLib.Visibility = (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship
-                                                         || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Undefined)
+                                                         || AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.None)
                                                         && CanEditing && !IsSpareListOwnedByCatalogueSection && !IsSpareListOwnedBySwarm 
                 ? Visibility.Visible : Visibility.Collapsed;
             column_Catalog.Visibility = IsSpareListOwnedByCatalogueSection || IsSpareListOwnedBySwarm
@@ -238,8 +238,8 @@ namespace PMSModule.Forms.SpareLibrary
             else if (SelectSpare == null && SelectedSpare != null) 
                 SelectSpare = SelectedSpare;
 
-            ObservableCollection<PMS_SpareLib> spareList;
-            if (RefSpareManager.LoadSparesByMCatalogueSection(out spareList, CatalogueSection))
+            ObservableCollection<PMS_SpareLib> spareList = null;
+            if (RefSpareManager.LoadSparesByMCatalogueSection(ref spareList, CatalogueSection))
             {
                 SpareList = spareList;
                 Select(SelectSpare);
@@ -256,8 +256,8 @@ namespace PMSModule.Forms.SpareLibrary
             if (SelectSpare == null && SelectedSpare != null) 
                 SelectSpare = SelectedSpare;
 
-            ObservableCollection<PMS_SpareLib> spareList;
-            if (RefSpareManager.LoadSparesOfSwarm(out spareList, LoadSparesWithOnlyConfirmedState))
+            ObservableCollection<PMS_SpareLib> spareList = null;
+            if (RefSpareManager.LoadSparesOfSwarm(ref spareList, LoadSparesWithOnlyConfirmedState))
             {
                 // The swarm flag is set only after a successful load and is never cleared here, so
                 // a later section or filter load still hides the catalogue column and the unset
@@ -329,9 +329,9 @@ namespace PMSModule.Forms.SpareLibrary
         private void cmdDel_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             if (SelectedSpare == null) return;
-            // In a swarm list, items not contained elsewhere are kept; in any other list they are
-            // deleted along with the spare.
-            if (RefSpareManager.DeleteSpareFromLib(SelectedSpare, deleteNotContainedItems: !IsSpareListOwnedBySwarm))
+            // Spares of the swarm list are attached to nothing, so only the other lists warn about
+            // the links on the spare.
+            if (RefSpareManager.DeleteSpareFromLib(SelectedSpare, requiresCheckingForLinks: !IsSpareListOwnedBySwarm))
                 ReloadCurrentSpareList(null);
         }
         private void cmdSetToCatalog_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -387,8 +387,8 @@ namespace PMSModule.Forms.SpareLibrary
             // Editing is limited to spares that are ConfirmedAndNotSent or Changed; every other
             // state is read-only.
             e.CanExecute = CanEditing && HasAccessOnModify && 
-                            SelectedSpare != null && (SelectedSpare.State == EntityState.ConfirmedAndNotSent 
-                                                      || SelectedSpare.State == EntityState.Changed);
+                            SelectedSpare != null && (SelectedSpare.State == EntityState.Normal 
+                                                      || SelectedSpare.State == EntityState.NormalOnlyEdit);
         }
         private void cmdDel_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
@@ -400,14 +400,14 @@ namespace PMSModule.Forms.SpareLibrary
             // Spares that are not yet confirmed cannot be put into or taken out of the material
             // catalogue.
             e.CanExecute = CanEditing
-                           && SelectedSpare != null && SelectedSpare.State != EntityState.NotConfirmed;
+                           && SelectedSpare != null && SelectedSpare.State != EntityState.Waiting;
         }
         private void cmdUnSetFromCatalog_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
             e.CanExecute = CanEditing
                            && SelectedSpare != null
                            && SelectedSpare.IsContainInMaterialCatalogue
-                           && SelectedSpare.State != EntityState.NotConfirmed;
+                           && SelectedSpare.State != EntityState.Waiting;
         }
         private void cmdFiles_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {

@@ -174,7 +174,7 @@ namespace PMSModule.Forms.SpareLibrary
         {
             PanelInFullSize = SpareLibraryPanelType.Search;
             // The maximized search panel switches to view mode.
-            spareSearchPanel.Action = ActionMode.view;
+            spareSearchPanel.Action = ActionMode.View;
         }
 
         private void BtnExpandTabs_Click(object sender, RoutedEventArgs e)
@@ -185,13 +185,13 @@ namespace PMSModule.Forms.SpareLibrary
         private void BtnShrinkSearch_Click(object sender, RoutedEventArgs e)
         {
             // Shrinking the search panel restores search mode before the tabs are maximized again.
-            spareSearchPanel.Action = ActionMode.search;
+            spareSearchPanel.Action = ActionMode.None;
             PanelInFullSize = SpareLibraryPanelType.Catalogs;
         }
 
         private void BtnExpandSearch_Click(object sender, RoutedEventArgs e)
         {
-            spareSearchPanel.Action = ActionMode.view;
+            spareSearchPanel.Action = ActionMode.View;
         }
         #endregion
 
@@ -214,7 +214,7 @@ namespace PMSModule.Forms.SpareLibrary
                 // A deleted spare reaches here only outside the PMS module, because the Select
                 // command is disabled there for deleted spares. The user must confirm before it is
                 // passed on.
-                if (spareSelected.State == EntityState.Delete)
+                if (spareSelected.State == EntityState.NormalOnlyUse)
                 {
                     if (UIMessager.Services.Message.MsgConfirm.Show(global::PMSModule.Properties.ResourcesMsg.mSelectSpareWithComfirm) != System.Windows.MessageBoxResult.Yes)
                         return;
@@ -249,7 +249,7 @@ namespace PMSModule.Forms.SpareLibrary
                 {
                     // The handler rejected the spare, so its Delete state is put back.
                     if (_wasRefresh)
-                        spareSelected.ChangeInfo.State = EntityState.Delete;
+                        spareSelected.ChangeInfo.State = EntityState.NormalOnlyUse;
                 }
             }
         }
@@ -302,7 +302,7 @@ namespace PMSModule.Forms.SpareLibrary
     {
         public static DependencyProperty IsMaximazedModeProperty = DependencyProperty.Register("IsMaximazedMode", typeof(bool), typeof(SpareSearchPanel), new FrameworkPropertyMetadata(false));
        
-        public static DependencyProperty ActionProperty = DependencyProperty.Register("Action", typeof(ActionMode), typeof(SpareSearchPanel), new FrameworkPropertyMetadata(ActionMode.view));
+        public static DependencyProperty ActionProperty = DependencyProperty.Register("Action", typeof(ActionMode), typeof(SpareSearchPanel), new FrameworkPropertyMetadata(ActionMode.View));
         public static DependencyProperty IsConstructorModeProperty = DependencyProperty.Register("IsConstructorMode",
         typeof(bool), typeof(SpareSearchPanel), new FrameworkPropertyMetadata(false));
 
@@ -406,7 +406,7 @@ namespace PMSModule.Forms.SpareLibrary
         public bool Load()
         {
             // Each load resets the filter to "no catalogue selected".
-            CurrentFilterCondition = new PMS_SpareFilterCondition() { IdMaterialCatalog = (int)TypeItem.NotSelect };
+            CurrentFilterCondition = new PMS_SpareFilterCondition() { IdMaterialCatalog = (int)TypeItem.None };
 
             var catalogs = LoadCatalogList();
             // Null means loading failed and the error has already been shown. The window closes
@@ -414,7 +414,7 @@ namespace PMSModule.Forms.SpareLibrary
             if (catalogs == null) return false;
 
             ObservableCollection<EntityItem<PMS_MaterialCatalogue>> catLst = new ObservableCollection<EntityItem<PMS_MaterialCatalogue>>();
-            var itemNS = new EntityItem<PMS_MaterialCatalogue>(TypeItem.NotSelect, global::Resources.Properties.Resources.txtNotSelected);
+            var itemNS = new EntityItem<PMS_MaterialCatalogue>(TypeItem.None, global::Resources.Properties.Resources.txtNotSelected);
             catLst.Add(itemNS);
 
             // The "All" item appears only when there is more than one catalogue. For example, 3
@@ -509,8 +509,8 @@ namespace PMSModule.Forms.SpareLibrary
             // In the PMS module deleted spares can never be selected. Other modules allow them,
             // and the form then asks for confirmation.
             e.CanExecute = IsSelectingMode && SpareSelected != null
-                && (BaseLib.AppManager.CommonInfo.Module != BaseLib.CommonProgrammInfo.TypeModule.PMS
-                    || SpareSelected.State != EntityState.Delete);
+                && (BaseLib.AppManager.CommonInfo.Module != BaseLib.CommonProgrammInfo.TypeModule.Ship
+                    || SpareSelected.State != EntityState.NormalOnlyUse);
         }
 
         // Поиск

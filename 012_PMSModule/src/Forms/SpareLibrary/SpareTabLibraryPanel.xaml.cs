@@ -110,7 +110,7 @@ namespace PMSModule.Forms.SpareLibrary
         private void ManagingTabs()
         {
             // The purchasing module never shows the templates tab.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PurchasingModule) tab_Templates.Visibility = Visibility.Collapsed;
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Terminal) tab_Templates.Visibility = Visibility.Collapsed;
         }
         #endregion
 
@@ -181,7 +181,7 @@ namespace PMSModule.Forms.SpareLibrary
             // Selection needs selecting mode and a picked spare. In the purchasing module, a spare
             // whose state is Remove cannot be picked.
             e.CanExecute = IsSelectingMode && SelectSpareOnActiveTab != null
-                           && (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PurchasingModule ? SelectSpareOnActiveTab.State != DBServices.UsualEntity.EntityState.Remove : true); // Эта проверка при загрузке спар из РМ в ЗЗЧ
+                           && (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Terminal ? SelectSpareOnActiveTab.State != DBServices.UsualEntity.EntityState.NormalOnlyUse : true); // Эта проверка при загрузке спар из РМ в ЗЗЧ
         }
         #endregion
 

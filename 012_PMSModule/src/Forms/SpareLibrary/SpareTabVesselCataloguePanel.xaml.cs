@@ -46,8 +46,8 @@ namespace PMSModule.Forms.SpareLibrary
 
         bool LoadVessels()
         {
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SHIP_DEFAULTMODULE ||
-                AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SHORE_DEFAULT_MODULE)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company ||
+                AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Fleet)
             {
                 ShipList= ShipManager.GetShipList();
                 // In the ship-list modules Load reports only whether the list arrived. The

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using DBServices.PMS;
-using PMSModule.AccessoryMethods;
 using PMSModule.UIEntities;
 using Resources.Services;
 using BaseLib.Tree;
@@ -106,8 +105,8 @@ namespace PMSModule.Forms.Templates
             InitializeComponent();
             CopyAction = action;
             TNodeSourceForCopy = nodeForCopy;
-            TemplListPanelFrom.TemplTreeState = PMS_TemplateTree.ModeAction.View;
-            TemplListPanelTo.TemplTreeState = PMS_TemplateTree.ModeAction.Add;
+            TemplListPanelFrom.TemplTreeState = PMS_TemplateTree.ModeAction.CopyFrom;
+            TemplListPanelTo.TemplTreeState = PMS_TemplateTree.ModeAction.CopyTo;
 
             // Subscribed so the user's recursive choice is reapplied whenever the source template
             // changes.

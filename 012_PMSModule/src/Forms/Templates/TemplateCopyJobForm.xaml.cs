@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using DBServices.PMS;
-using PMSModule.AccessoryMethods;
 using PMSModule.UIEntities;
 using Resources.Services;
 using UIMessager.Services.Message;

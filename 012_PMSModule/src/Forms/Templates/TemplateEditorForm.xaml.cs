@@ -6,6 +6,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 
 namespace PMSModule.Forms.Templates {
     public partial class TemplateEditorForm {
@@ -66,7 +67,7 @@ namespace PMSModule.Forms.Templates {
             try {
                 EditedTemplate = new PMS_Template(OriginalTemplate.Id);
                 return true;
-            } catch (UserMsgManager.UserMsgException ue) { ue.Show(); }
+            } catch (UIMessager.Services.UserMsgManager.UserMsgException ue) { ue.Show(); }
             catch (Exception se) { new UserMsg().Show(Message.MsgError.BaseType.SaveObject, se, true); }
             return false;
         }
@@ -78,7 +79,7 @@ namespace PMSModule.Forms.Templates {
             try {
                 EditedTemplate.AddComplex();
                 return true;
-            } catch (UserMsgManager.UserMsgException ue) { ue.Show(); }
+            } catch (UIMessager.Services.UserMsgManager.UserMsgException ue) { ue.Show(); }
             catch (Exception se) { new UserMsg().Show(Message.MsgError.BaseType.AddObject, se, true); }
             return false;
         }

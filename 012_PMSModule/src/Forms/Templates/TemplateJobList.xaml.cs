@@ -49,7 +49,7 @@ namespace PMSModule.Forms.Templates
             var metadata = new FrameworkPropertyMetadata(false, IsMaximazedModeProperty_OnChanged);
             IsMaximazedModeProperty = DependencyProperty.Register("IsMaximazedMode", typeof(bool), typeof(TemplateJobList), metadata);
 
-            var metadata2 = new FrameworkPropertyMetadata(ActionMode.NONE);
+            var metadata2 = new FrameworkPropertyMetadata(ActionMode.None);
             ActionProperty = DependencyProperty.Register("Action", typeof(ActionMode), typeof(TemplateJobList), metadata2);
         }
         //Commands
@@ -146,7 +146,7 @@ namespace PMSModule.Forms.Templates
         }
         private void SetDefaultMode()
         {
-            Action = SelectedTJob != null ? ActionMode.VIEW : ActionMode.NONE;
+            Action = SelectedTJob != null ? ActionMode.View : ActionMode.None;
         }
         //Command Handlers
         private void cmdAddTJob_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -154,13 +154,13 @@ namespace PMSModule.Forms.Templates
             // Clears the selection so the reload after saving does not select the previously
             // selected job again.
             JobsGrid.UnselectAll();
-            JobEditForm f = new JobEditForm(ActionMode.ADD, null, OriginalTObject, new JobEditForm.OnSavingChanges(LoadJobList));
+            JobEditForm f = new JobEditForm(ActionMode.Add, null, OriginalTObject, new JobEditForm.OnSavingChanges(LoadJobList));
             f.ShowDialog();
         }
         private void cmdEditTJob_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             if (SelectedTJob == null) return;
-            JobEditForm f = new JobEditForm(ActionMode.EDIT, SelectedTJob, OriginalTObject, new JobEditForm.OnSavingChanges(LoadJobList));
+            JobEditForm f = new JobEditForm(ActionMode.Edit, SelectedTJob, OriginalTObject, new JobEditForm.OnSavingChanges(LoadJobList));
             f.ShowDialog();
         }
         private void cmdDelTJob_Executed(object sender, ExecutedRoutedEventArgs e)

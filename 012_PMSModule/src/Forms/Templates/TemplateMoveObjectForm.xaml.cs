@@ -25,8 +25,8 @@ namespace PMSModule.Forms.Templates
         public TemplateMoveObjectForm(PMS_TemplateNode nodeForMove)
         {
             InitializeComponent();
-            TemplListPanelMoveFrom.TemplTreeState = PMS_TemplateTree.ModeAction.NewTemplate_ReadOnly;
-            TemplListPanelMoveTo.TemplTreeState = PMS_TemplateTree.ModeAction.NewTemplate_FullUnlocked;
+            TemplListPanelMoveFrom.TemplTreeState = PMS_TemplateTree.ModeAction.MoveFrom;
+            TemplListPanelMoveTo.TemplTreeState = PMS_TemplateTree.ModeAction.MoveTo;
             TNodeSourceForMove = nodeForMove;
         }
         #endregion constructors
@@ -78,7 +78,7 @@ namespace PMSModule.Forms.Templates
         {
             // The source tree shows a fixed copy of the main template with the moving node
             // selected recursively.
-            if (TemplListPanelMoveFrom.LoadFixedTmpCopy(TNodeSourceForMove.Tree.MainTemplate, TNodeSourceForMove))
+            if (TemplListPanelMoveFrom.LoadFixedTmpCopy(((PMS_TemplateTree)TNodeSourceForMove.Tree).MainTemplate, TNodeSourceForMove))
             {
                 TemplListPanelMoveFrom.TemplateSelected.TemplateTree.IsRecursiveSelection = true;
                 return true;
@@ -87,12 +87,12 @@ namespace PMSModule.Forms.Templates
         }
         bool LoadPanelMoveTo()
         {
-            if (TemplListPanelMoveTo.LoadFixedTmpCopy(TNodeSourceForMove.Tree.MainTemplate, null))
+            if (TemplListPanelMoveTo.LoadFixedTmpCopy(((PMS_TemplateTree)TNodeSourceForMove.Tree).MainTemplate, null))
             {
                 // The target tree is told which node is moving and is expanded to it, so the user
                 // starts next to the current position.
                 TemplListPanelMoveTo.TemplateSelected.TemplateTree.TNodeSourceMoving = TNodeSourceForMove;
-                TemplListPanelMoveTo.TemplateSelected.TemplateTree.ExpandNodeByID(TNodeSourceForMove.ID, false);
+                TemplListPanelMoveTo.TemplateSelected.TemplateTree.ExpandNodeByID(TNodeSourceForMove.ID, false, false);
                 return true;
             }
             return false;

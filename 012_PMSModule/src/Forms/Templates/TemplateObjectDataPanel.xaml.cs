@@ -290,7 +290,7 @@ namespace PMSModule.Forms.Templates
         private void BtnSave_Click(object sender, RoutedEventArgs e)
         {
             // Only valid in Update mode. A stray click in another mode does nothing.
-            if (EditingTObject == null || Action != ActionMode.Update) return;
+            if (EditingTObject == null || Action != ActionMode.Edit) return;
 
             bool WasSaved;
             if (Save(out WasSaved, EditingTObject))
@@ -350,7 +350,7 @@ namespace PMSModule.Forms.Templates
             if (ReLoad())
             {
                 IsEditableMode = true;
-                Action = ActionMode.Update;
+                Action = ActionMode.Edit;
                 txt_Name.Focus();
             }
         }
@@ -369,13 +369,13 @@ namespace PMSModule.Forms.Templates
 
             if (ReLoad())
             {
-                ActionForSubLinkTempl = ActionMode.Update;
+                ActionForSubLinkTempl = ActionMode.Edit;
                 txt_Postfix.Focus();
             }
         }
         private void btn_SaveTemplLink_Click(object sender, RoutedEventArgs e)
         {
-            if (EditingTObjectLink == null || ActionForSubLinkTempl != ActionMode.Update) return;
+            if (EditingTObjectLink == null || ActionForSubLinkTempl != ActionMode.Edit) return;
 
             // A name is required unless the link uses a postfix.
             if (!EditingTObjectLink.UsePostfix && string.IsNullOrWhiteSpace(EditingTObjectLink.Name))

@@ -37,6 +37,12 @@ namespace PMSModule.ViewModels.Directories
         #endregion Properties
         #region Constructor
 
+        public PersonModifyViewModel(AfterSavingChanges onModifyCommandExecute, PersonMode mode)
+            : base(onModifyCommandExecute)
+        {
+            _Mode = mode;
+        }
+
         /// <summary>
         /// Stores the list selection, which may be null, and switches back to viewing it.
         /// </summary>

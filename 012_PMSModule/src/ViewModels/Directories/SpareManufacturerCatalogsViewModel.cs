@@ -5,6 +5,7 @@ using PMSModule.UI.Directories;
 using PMSModule.ViewModels.Services.Directories;
 using System.Windows.Data;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 
 namespace PMSModule.ViewModels.Directories
 {

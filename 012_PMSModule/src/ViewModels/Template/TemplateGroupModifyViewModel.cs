@@ -99,7 +99,7 @@ namespace PMSModule.ViewModels.Template
         {
             if (!_ModifyTGroup.IsValid())
             {
-                UIMessager.Services.Message.MsgError.Show(Resources.mErIncorrectInputDate);
+                UIMessager.Services.Message.MsgError.Show(global::Resources.Properties.Resources.mErIncorrectInputDate);
                 // Re-setting the flag asks the view to move focus back into the input fields after
                 // an error.
                 IsFocusedToStartModify = true;

@@ -149,7 +149,7 @@ namespace PMSModule.Forms.Fleet.Directories
         }
         private void BtnShowChangeInfo_Click(object sender, RoutedEventArgs e)
         {
-            if (SelectCounterType != null && ChangeInfoManager.LoadChangeInfo(SelectCounterType, true))
+            if (SelectCounterType != null && PMSModuleManager.LoadChangeInfo(SelectCounterType, true))
                 popupForViewChangeInfo.IsOpen = true;
         }
 
@@ -224,10 +224,10 @@ namespace PMSModule.Forms.Fleet.Directories
                 // Units are filled before the list so the combo already has its items when
                 // selecting a row rebinds the edit panel.
                 SpecialUnits = SpecialUnit.GetValues();
-                TypesList = PMS_CounterType.GetAll();
+                TypesList = new ObservableCollection<PMS_CounterType>(PMS_CounterType.GetAll());
                 Select(selectType); return true;
             }
-            catch (UserMsgManager.UserMsgException e)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException e)
             { e.Show(); return false; }
             catch (Exception e)
             { new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.LoadData, e, true); return false; }
@@ -243,7 +243,7 @@ namespace PMSModule.Forms.Fleet.Directories
         private void ShowSelectCounterType()
         {
             EditingCounterType = SelectCounterType;
-            Action = SelectCounterType == null ? ActionMode.None : ActionMode.Show;
+            Action = SelectCounterType == null ? ActionMode.None : ActionMode.View;
             // The standard-unit radio is checked exactly when the shown type has a SpecialUnit.
             UseSpecialUnitType = (SelectCounterType != null && EditingCounterType.SpecialUnit.HasValue);
         }
@@ -262,7 +262,7 @@ namespace PMSModule.Forms.Fleet.Directories
                 EditingCounterType = new PMS_CounterType(SelectCounterType.Id); Action = ActionMode.Edit; txtName.Focus(); 
                 return true;
             }
-            catch (UserMsgManager.UserMsgException e)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException e)
             { e.Show(); return false; }
             catch (Exception e)
             { new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.LoadData, e, true); return false; }
@@ -278,7 +278,7 @@ namespace PMSModule.Forms.Fleet.Directories
                 PrepareUnitTypeAndUnit();
                 EditingCounterType.AddComplex(); return true;
             }
-            catch (UserMsgManager.UserMsgException e)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException e)
             { e.Show(); return false; }
             catch (Exception e)
             { new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.AddData, e, true); return false; }
@@ -294,7 +294,7 @@ namespace PMSModule.Forms.Fleet.Directories
                 PrepareUnitTypeAndUnit();
                 WasSaved = EditingCounterType.Save(); return true;
             }
-            catch (UserMsgManager.UserMsgException e)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException e)
             { e.Show(); return false; }
             catch (Exception e)
             { new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.SaveData, e, true); return false; }
@@ -337,7 +337,7 @@ namespace PMSModule.Forms.Fleet.Directories
                 }
                 return false;
             }
-            catch (UserMsgManager.UserMsgException e)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException e)
             { e.Show(); return false; }
             catch (Exception e)
             { new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.DeleteData, e, true); }

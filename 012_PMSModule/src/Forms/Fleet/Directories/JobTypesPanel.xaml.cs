@@ -16,6 +16,7 @@ using UIMessager.Services.Message;
 using UIMessager.Services.UserMsgManager;
 using ServiceMenuCommands = Resources.Services.MenuCommands;
 using ErrorTypes = UIMessager.Services.Message.MsgError.BaseType;
+using Message = UIMessager.Services.Message;
 
 namespace PMSModule.Forms.Fleet.Directories
 {
@@ -173,7 +174,7 @@ namespace PMSModule.Forms.Fleet.Directories
         private void BtnShowChangeInfo_Click(object sender, RoutedEventArgs e)
         {
             // The popup opens only when change info was actually loaded for the selected type.
-            if (SelectJobType != null && ChangeInfoManager.LoadChangeInfo(SelectJobType,true)) popupForViewChangeInfo.IsOpen = true;
+            if (SelectJobType != null && PMSModuleManager.LoadChangeInfo(SelectJobType,true)) popupForViewChangeInfo.IsOpen = true;
         }
 
         #endregion
@@ -268,7 +269,7 @@ namespace PMSModule.Forms.Fleet.Directories
             // The selected instance itself becomes the edit context in read-only mode. The edit
             // and add paths replace it with a separate instance first.
             EditingJobType = SelectJobType;
-            Action = SelectJobType !=null ? BaseLib.Services.ActionMode.ReadOnly : BaseLib.Services.ActionMode.None;
+            Action = SelectJobType !=null ? BaseLib.Services.ActionMode.View : BaseLib.Services.ActionMode.None;
         }
 
         private void GetReadyForAdding()

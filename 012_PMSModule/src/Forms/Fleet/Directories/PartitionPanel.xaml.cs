@@ -80,7 +80,7 @@ namespace PMSModule.Forms.Fleet.Directories
             }
             catch (Exception exc)
             {
-                new PMSModule.UserMsg().Show(UserMsg.BaseType.Load, exc);
+                new PMSModule.UserMsg().Show(MsgError.BaseType.Load, exc);
             }
             return false;
         }
@@ -106,7 +106,7 @@ namespace PMSModule.Forms.Fleet.Directories
             // drops an add or edit in progress. In View mode the panel shows the grid's own item,
             // not a copy.
             EditingPartition = SelectPartition;
-            Action = SelectPartition == null ? ActionMode.ReadOnly : ActionMode.View;
+            Action = SelectPartition == null ? ActionMode.None : ActionMode.View;
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace PMSModule.Forms.Fleet.Directories
             }
             catch (Exception exc)
             {
-                new PMSModule.UserMsg().Show(UserMsg.BaseType.Load, exc);
+                new PMSModule.UserMsg().Show(MsgError.BaseType.Load, exc);
             }
             return false;
         }
@@ -173,7 +173,7 @@ namespace PMSModule.Forms.Fleet.Directories
             }
             catch (Exception exc)
             {
-                new PMSModule.UserMsg().Show(UserMsg.BaseType.Add, exc);
+                new PMSModule.UserMsg().Show(MsgError.BaseType.Add, exc);
             }
             return false;
         }
@@ -213,7 +213,7 @@ namespace PMSModule.Forms.Fleet.Directories
             }
             catch (Exception exc)
             {
-                new PMSModule.UserMsg().Show(UserMsg.BaseType.Save, exc);
+                new PMSModule.UserMsg().Show(MsgError.BaseType.Save, exc);
             }
             return false;
         }
@@ -249,7 +249,7 @@ namespace PMSModule.Forms.Fleet.Directories
             }
             catch (Exception exc)
             {
-                new PMSModule.UserMsg().Show(UserMsg.BaseType.Delete, exc);
+                new PMSModule.UserMsg().Show(MsgError.BaseType.Delete, exc);
             }
             return false;
         }
@@ -397,7 +397,7 @@ namespace PMSModule.Forms.Fleet.Directories
         {
             if (SelectPartition == null) return;
             // The popup opens only when the change history loaded.
-            if (Shared.Managers.ChangeInfoManager.LoadChangeInfo(SelectPartition, true))
+            if (PMSModuleManager.LoadChangeInfo(SelectPartition, true))
                 popupForViewChangeInfo.IsOpen = true;
         }
 
@@ -414,7 +414,7 @@ namespace PMSModule.Forms.Fleet.Directories
                            DependencyProperty.Register("Action",
                            typeof(ActionMode),
                            typeof(PartitionPanel),
-                           new FrameworkPropertyMetadata(ActionMode.ReadOnly));
+                           new FrameworkPropertyMetadata(ActionMode.None));
 
         /// <summary>
         /// Выбранный Раздел

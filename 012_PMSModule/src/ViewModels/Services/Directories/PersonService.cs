@@ -53,7 +53,7 @@ namespace PMSModule.ViewModels.Services.Directories
                         break;
 
                     case PersonMode.CompanyFleetResponsibles:
-                        person_list = Person.GetAllForCompany(Rank.Type.Offshore);
+                        person_list = Person.GetAllForCompany(Rank.Type.Responsible);
                         break;
 
                     case PersonMode.ShipFleetResponsibles:

@@ -30,11 +30,11 @@ namespace PMSModule.Forms.Templates
             set { SetValue(ActionProperty, value); }
         }
         /// <summary>
-        /// Defaults to ActionMode.Show, so a template that never sets Action starts in show mode.
+        /// Defaults to ActionMode.View, so a template that never sets Action starts in view mode.
         /// </summary>
         public static readonly DependencyProperty ActionProperty =
             DependencyProperty.Register("Action", typeof(ActionMode), typeof(TemplateSpareList),
-            new FrameworkPropertyMetadata(ActionMode.Show));
+            new FrameworkPropertyMetadata(ActionMode.View));
 
         public TemplateSpareList()
         {
