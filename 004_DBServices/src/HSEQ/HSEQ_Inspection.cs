@@ -211,7 +211,7 @@ namespace DBServices.HSEQ
         /// Counts the open fleet inspections of a ship that are overdue, and those only due, at
         /// checkdate.
         /// </summary>
-        public static void CalculateInspectionStatusStatisticsForShip(int idShip, DateTime checkdate, out int countOverdue, out int countNotify)
+        public static void CalculateInspectionStatusStatisticsForShip(int? idShip, DateTime checkdate, out int countOverdue, out int countNotify)
         {
             countStatus(i => i.IdShip == idShip, checkdate, out countOverdue, out countNotify);
         }

@@ -107,7 +107,7 @@ namespace DBServices.MRV
         /// <summary>
         /// The fuel types assigned to the ship, active or not.
         /// </summary>
-        public static List<MRV_FuelType> GetAllAssignedToShipFuelTypeList(int idShip)
+        public static List<MRV_FuelType> GetAllAssignedToShipFuelTypeList(int? idShip)
         {
             return getList(q => q.Where(i => i.mrv_FuelType_Ships.Any(s => s.IdShip == idShip)));
         }

@@ -127,9 +127,10 @@ namespace DBServices.MRV
         /// <summary>
         /// With IsShip true every row is returned, since the database on a ship is assumed to hold
         /// only that ship's sources, and IdShip is ignored. Otherwise only rows matching IdShip are
-        /// returned; a null IdShip compares against null in the query.
+        /// returned; a null IdShip compares against null in the query. forEdit is true when not given,
+        /// as the directory that lists the sources edits them in place.
         /// </summary>
-        public static System.Collections.Generic.List<MRV_Report_EmissionSource> GetForShip(int? IdShip, bool IsShip, bool forEdit)
+        public static System.Collections.Generic.List<MRV_Report_EmissionSource> GetForShip(int? IdShip, bool IsShip, bool forEdit = true)
         {
             System.Collections.Generic.List<MRV_Report_EmissionSource> resultList = new System.Collections.Generic.List<MRV_Report_EmissionSource>();
             MainContext cnt = MainContext.CreateCurrentContext();

@@ -292,7 +292,7 @@ namespace DBServices.MRV
         /// period yet is listed too. Each comes with its first and last period, distance, MRV flag
         /// and the unseen-changes flag.
         /// </summary>
-        public static List<MRV_Voyage> GetAllForShipByPeriod(int idShip, DateTime dateFrom, DateTime dateTo)
+        public static List<MRV_Voyage> GetAllForShipByPeriod(int? idShip, DateTime dateFrom, DateTime dateTo)
         {
             var result = new List<MRV_Voyage>();
             using (var context = CreateCurrentContext())
@@ -368,7 +368,7 @@ namespace DBServices.MRV
         /// <summary>
         /// The greatest voyage number of the ship; null when it has no voyage.
         /// </summary>
-        public static int? GetMaxNumber(int idShip)
+        public static int? GetMaxNumber(int? idShip)
         {
             using (var context = CreateCurrentContext())
             {
@@ -379,7 +379,7 @@ namespace DBServices.MRV
         /// <summary>
         /// True when another voyage of the ship (not idVoyage) has this number.
         /// </summary>
-        public static bool IsExistVoyageWithSameNumber(int number, int idVoyage, int idShip)
+        public static bool IsExistVoyageWithSameNumber(int number, int idVoyage, int? idShip)
         {
             using (var context = CreateCurrentContext())
             {
