@@ -22,6 +22,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using UIMessager.Properties;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using ViewModelBaseSolutions.Services;
 using PMSModule.Forms.Fleet.VesselCatalogue.Job.Performance;
 using PMSModule.Forms.Panels.AttachedFiles;
@@ -381,7 +382,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
         {
             // The prompt lets the user save before closing; the window closes only if the
             // completion helper returns true, which includes a successful ExecuteJob.
-            return WindowActionsCompletion.Complate(ActionMode.Execute, null, () =>
+            return WindowActionsCompletion.Complate(ActionMode.Edit, null, () =>
             {
                 return ExecuteJob();
             });
