@@ -11,6 +11,7 @@ namespace ImportExport
     /// </summary>
     public enum ADEPeriodVariantValue
     {
+        None = 0,
         var_10 = 10,
         var_30 = 30,
         var_60 = 60,

@@ -38,7 +38,7 @@ namespace ImportExport
         {
             get
             {
-                return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SHIP
+                return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship
                     ? SHIP_EXPORT_EXTENTION : COMP_EXPORT_EXTENTION;
             }
         }
@@ -47,7 +47,7 @@ namespace ImportExport
         {
             get
             {
-                return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SHIP
+                return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship
                     ? COMP_EXPORT_EXTENTION : SHIP_EXPORT_EXTENTION;
             }
         }
@@ -55,8 +55,15 @@ namespace ImportExport
         public static ModuleSettings Settings;
         public static List<CommonProgrammInfo.ProjectName> Projects;
 
-        public static void Initialize(bool showOperCommentsToShip)
+        /// <summary>
+        /// True while the program runs only to update its database: no exchange with the server
+        /// is started then.
+        /// </summary>
+        public static bool IsProgramInModeUpdate { get; private set; }
+
+        public static void Initialize(bool isProgramInModeUpdate, bool showOperCommentsToShip = false)
         {
+            IsProgramInModeUpdate = isProgramInModeUpdate;
             Settings = new ModuleSettings(showOperCommentsToShip);
         }
 

@@ -41,38 +41,23 @@ namespace ImportExport.Managers
 		private static void Initialize(SerializableChangeInfo serializeChangeInfo, ChangeInfoRecord changeInfo,
 			IChangeInfo changeInfoForTransformerData, string shipName)
 		{
-			// Maps CREATED_OUTER to CREATED_LOCALLY, CHANGED_LOCALLY to ONLY_UPDATE_IS_NEEDED, and
-			// ONLY_UPDATE_IS_NEEDED to CHANGED_LOCALLY. Any other state throws, so such records
-			// cannot be exported.
-			switch (changeInfo.State)
-			{
-				case EntityState.CREATED_OUTER:
-					serializeChangeInfo.FutureState = EntityState.CREATED_LOCALLY;
-					break;
-				case EntityState.CHANGED_LOCALLY:
-					serializeChangeInfo.FutureState = EntityState.ONLY_UPDATE_IS_NEEDED;
-					break;
-				case EntityState.ONLY_UPDATE_IS_NEEDED:
-					serializeChangeInfo.FutureState = EntityState.CHANGED_LOCALLY;
-					break;
-				default:
-					throw new NotImplementedException("Не сопоставлено значение Статуса при экспорте");
-			}
+			// The receiver takes the record's state as it is here (waiting for acceptance or in use).
+			serializeChangeInfo.FutureState = changeInfo.State;
 
 			serializeChangeInfo.IsNotUsed = changeInfo.IsNotUsed;
 			serializeChangeInfo.CreateDate = changeInfoForTransformerData.CreateDate;
 			serializeChangeInfo.ModifyDate = changeInfoForTransformerData.ModifyDate;
 			// Non-office modules always send the creator. The office sends it only when
 			// WasCreatedByOuter is explicitly false, and a null value leaves UserCreator unset.
-			if (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.GR_OFFICE
+			if (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company
 				|| (changeInfo.WasCreatedByOuter.HasValue && !changeInfo.WasCreatedByOuter.Value))
 			{
 				// On the ship, the ship name is appended after a space, as "{user} {ship}".
-				if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.GR_SHIP) 
+				if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship) 
 					serializeChangeInfo.UserCreator = string.Format("{0} {1}", changeInfoForTransformerData.UserCreatorName, shipName);
 				else serializeChangeInfo.UserCreator = changeInfoForTransformerData.UserCreatorName;
 			}
-			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.GR_SHIP) 
+			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship) 
 				serializeChangeInfo.UserEditor = string.Format("{0} {1}", changeInfoForTransformerData.UserEditorSelfName, shipName);
 			else serializeChangeInfo.UserEditor = changeInfoForTransformerData.UserEditorSelfName;
 			serializeChangeInfo.IsModifiedBySuperUser = false;
@@ -129,11 +114,23 @@ namespace ImportExport.Managers
 			ModifyChangeInfo(serialChangeInfo, changeInfo);
 		}
 
+		/// <summary>
+		/// A recovery package rebuilds the ship's database: every record goes into it as added,
+		/// and a record the ship itself created keeps the ship's creator, which Initialize leaves
+		/// out at the office.
+		/// </summary>
+		public static void SetFieldsForRecovering(SerializableChangeInfo serializeChangeInfo, ChangeInfoRecord changeInfo)
+		{
+			serializeChangeInfo.IsAdding = true;
+			if (changeInfo.WasCreatedByOuter == true)
+				serializeChangeInfo.UserCreator = changeInfo.UserOuterCreator;
+		}
+
 		public static void SetWasChangedByImport(SerializableChangeInfo serializeChangeInfo, ChangeInfoRecord changeInfo, DateTime date)
 		{
-			// Only the office, and only for records not arriving as CREATED_LOCALLY, stamps the
-			// current user and the given date as the local modifier.
-			if (serializeChangeInfo.FutureState != EntityState.CREATED_LOCALLY && AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.GR_OFFICE)
+			// Only the office, and only for records not arriving as added, stamps the current user
+			// and the given date as the local modifier.
+			if (!serializeChangeInfo.IsAdding && AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
 			{
 				changeInfo.ModifyDate = date;
 				changeInfo.IdUser = AppManager.CurrentUser.Id;

@@ -27,7 +27,7 @@ namespace ImportExport.Managers
         /// Returns true when the referenced row cannot be found; setNewEntityComplexId is true only
         /// when entityComplexId was changed.
         /// </summary>
-        internal bool CheckComplexField<T>(ref int? entityComplexId, out bool setNewEntityComplexId, int? complexId, int? complexIdOuter) where T: IChangingEntity
+        internal bool CheckComplexField<T>(ref int? entityComplexId, out bool setNewEntityComplexId, int? complexId = null, int? complexIdOuter = null) where T: IChangingEntity
         {
             bool constraintViolated = false;
             setNewEntityComplexId = false;

@@ -34,6 +34,49 @@ namespace ImportExport.Managers
             serializableEntity.FileDataChangeInfo.IsAdding = serializableEntity.ChangeInfo.IsAdding;
         }
 
+        /// <summary>
+        /// As above, for a file entity of the converters' own type; in a recovery package the file
+        /// data goes as added like its record (see ChangeInfoManager.SetFieldsForRecovering).
+        /// </summary>
+        internal static void SetFieldsInSerializeEntity<DbE>(ISerializableFileInfo serializableEntity, DbE dbEntity,
+            string shipName, bool isRecovering, bool loadChangeInfoFileDataWithUsers)
+            where DbE : DBServices.Files.IChangingEntityFileInfo
+        {
+            SetFieldsInSerializeEntity(serializableEntity, dbEntity, shipName, loadChangeInfoFileDataWithUsers);
+            if (isRecovering)
+                ChangeInfoManager.SetFieldsForRecovering(serializableEntity.FileDataChangeInfo, dbEntity.ChangeInfoFileData);
+        }
+
+        /// <summary>
+        /// The file data's change record of an imported file. With stampImport it takes the
+        /// import date and package, as the record itself does. A recovered file is what the ship
+        /// had, not news from the last import, so it is not marked as added by it.
+        /// </summary>
+        internal static void SetChangeInfoForAdding_InDbEntity(ISerializableFileInfo serializeEntity,
+            DBServices.Files.IChangingEntityFileInfo newEntity, bool stampImport, ImportArgs importArgs, bool isRecovering)
+        {
+            if (stampImport)
+                SetChangeInfoForAdding_InDbEntity(serializeEntity, newEntity, importArgs);
+            else
+            {
+                newEntity.ChangeInfoFileData = new ChangeInfoRecord();
+                ChangeInfoManager.SetChangeInfoForNewEntity(newEntity.ChangeInfoFileData, serializeEntity.FileDataChangeInfo);
+            }
+            if (isRecovering)
+                newEntity.ChangeInfoFileData.WasAddedByLastImport = false;
+        }
+
+        internal static void SetChangeInfoForModify_InDbEntity(ISerializableFileInfo serializeEntity,
+            DBServices.Files.IChangingEntityFileInfo entity, bool stampImport, ImportArgs importArgs, bool isRecovering)
+        {
+            if (stampImport)
+                SetChangeInfoForModify_InDbEntity(serializeEntity, entity, importArgs);
+            else
+                SetChangeInfoForModify_InDbEntity(serializeEntity, entity);
+            if (isRecovering)
+                entity.ChangeInfoFileData.WasAddedByLastImport = false;
+        }
+
         internal static void SetChangeInfoForAdding_InDbEntity(ISerializableFileInfo serializeEntity, 
             DBServices.Files.IChangingEntityFileInfo newEntity,  ImportArgs importArgs)
         {

@@ -33,5 +33,8 @@ namespace ImportExport.Managers
 
         SpareOrderItemFile = 11,
         JobOrderItemFile = 12,
+
+        HSEQ_InspectionFile = 13,
+        HSEQ_ObservationFile = 14,
     }
 }

@@ -10,10 +10,12 @@ using ImportExport.Properties;
 using ImportExport.Services;
 using System.Windows;
 using Shared.Managers;
-using BaseApplicationClasses.Helpers;
+using DBSettings.Services;
+using Message = UIMessager.Services.Message;
 
 namespace ImportExport.Managers
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// Single static point that coordinates the upload, download, import and export managers, the
     /// server ping, and shutdown while transfers are running.
@@ -51,7 +53,7 @@ namespace ImportExport.Managers
         /// <summary>
         /// чтобы обновить вьюху
         /// </summary>
-        public static ADEInfoViewModel Initialize(Action<bool> onShowLoadingText, Action closeAplication, Action onImportExecuted)
+        public static ADEInfoViewModel Initialize(Action<bool> onShowLoadingText, Action closeAplication, Action onImportExecuted, Action onExportExecuted = null)
         {
             OnShowLoadingText = onShowLoadingText;
             OnCloseAplication = closeAplication;
@@ -63,7 +65,7 @@ namespace ImportExport.Managers
                 // A successful ping clears the failure flag and a failed ping sets it.
                 _BW_Ping = new BaseBackgroundWorker(Ping, () => { ADEInfoVM.ConnectToServerFailed = false; }, () => { ADEInfoVM.ConnectToServerFailed = true; });
                 UploadManager = new ADEUploadManager();
-                ExportManager = new ADEExportManager();
+                ExportManager = new ADEExportManager(onExportExecuted);
                 ImportManager = new ADEImportManager(onImportExecuted);
                 DownloadManager = new ADEDownloadManager();
 
@@ -167,7 +169,7 @@ namespace ImportExport.Managers
         /// </summary>
         public static void OnUserChanged()
         {
-            if (AccessManager.CheckModule())
+            if (AccessManager.CheckModule() && !Module.IsProgramInModeUpdate)
             {
                 if (AppManager.CurrentUser != null)
                 {

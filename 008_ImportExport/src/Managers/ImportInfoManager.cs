@@ -25,5 +25,23 @@ namespace ImportExport.Managers
             }
             return null;
         }
+
+        /// <summary>
+        /// On a ship: the last package this ship exported (to the office). Like the method above, a
+        /// failure is logged and gives null.
+        /// </summary>
+        public static ExportImportPackage GetLastExportPackageFromShip()
+        {
+            try
+            {
+                // A ship's database holds only its own ship, so no id is needed.
+                return ExportImportPackage.LoadLastExportInfo(null);
+            }
+            catch (Exception e)
+            {
+                AppManager.WriteLog(e, "Inner exeption: loading last export package failed.");
+            }
+            return null;
+        }
     }
 }

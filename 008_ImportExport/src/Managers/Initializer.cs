@@ -11,7 +11,7 @@ namespace ImportExport.Managers
     /// messages, and the converters that write and read it. The class holds no state, and every
     /// list it hands out is built at the moment of the call.
     /// </summary>
-    public class Initializer
+    public partial class Initializer
     {
         /// <summary>
         /// Builds the full registry: the kinds listed inline here followed by the spare, file,
@@ -66,13 +66,6 @@ namespace ImportExport.Managers
                     ResourcesPMS.txtResponsibleEdited,
                     new PersonToSerializeConverter(),
                     new PersonFromSerializeConverter()),
-                new ConverterInfo(
-                    ImportStepEnum.PersonServiceTime_Add,
-                    ImportStepEnum.PersonServiceTime_Edit,
-                    ResourcesPMS.txtPersonServiceTimeAdded,
-                    ResourcesPMS.txtPersonServiceTimeEdited,
-                    new PersonServiceTimeToSerializeConverter(),
-                    new PersonServiceTimeFromSerializeConverter()),
                 new ConverterInfo(
                     ImportStepEnum.Partition_Add,
                     ImportStepEnum.Partition_Edit,
@@ -349,8 +342,15 @@ namespace ImportExport.Managers
             conv.AddRange(GetConvertersForFiles());
             conv.AddRange(GetConvertersForCounter());
             conv.AddRange(GetConvertersForJob());
+            AddPersonServiceTimeConverters(conv);
             return conv;
         }
+
+        /// <summary>
+        /// Crew service periods, right after the persons, where DBServices has them
+        /// (Initializer.PersonServiceTime.cs).
+        /// </summary>
+        static partial void AddPersonServiceTimeConverters(List<ConverterInfo> conv);
 
         /// <summary>
         /// Entries for spares and the links of spares to objects and to jobs. This method is public

@@ -6,6 +6,8 @@ using ImportExport.Properties;
 using DBServices.EI.Export;
 using ImportExport.SerializableEntities;
 using DBServices.EI.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
+using ImportExport.Managers.Initialization;
 
 namespace ImportExport.Managers
 {

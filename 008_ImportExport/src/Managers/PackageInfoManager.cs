@@ -51,7 +51,8 @@ namespace ImportExport.Managers
                   PackageNumber = package.PackageNumber,
                   ShipName = package.ShipName,
                   ShipNumber = package.ShipNumber,
-                  CreateDate = package.CreateDate
+                  CreateDate = package.CreateDate,
+                  LastExportPackageNumber = package.LastExportPackageNumber
               };
             return packageInfo;
         }

@@ -6,6 +6,8 @@ using ImportExport.Managers.Converters.OldVersionConverter;
 using ImportExport.Managers.Import;
 using ImportExport.Properties;
 using DBServices.EI.Services;
+using ImportExport.Managers.Initialization;
+using ImportExport.Managers.Converters;
 
 namespace ImportExport.Managers
 {
@@ -223,12 +225,14 @@ namespace ImportExport.Managers
         {
             // Steps keep the import sequence order, which is the order the statistic lists them.
             var steps = ImportStepSequence.GetOrderedSteps();
+            var helper = new ConverterManager();
+            var fileHelper = new FileConverterManager();
             List<ImportStep> results = new List<ImportStep>();
 
             foreach (var enumStep in steps)
             {
                 if (excludeSteps == null || excludeSteps.Where(i => i == enumStep).Count() == 0)
-                    results.Add(ImportStepSequence.GenerateStep(package, enumStep, archivePacketPath, dontCountFiles));
+                    results.Add(StepHelper.GenerateStep(helper, fileHelper, package, enumStep, archivePacketPath, dontCountFiles));
             }
             return results;
         }
@@ -240,16 +244,18 @@ namespace ImportExport.Managers
             BaseApplicationClasses.Helpers.LanguageHelper.SetLanguage();
             OwnedFileInitializer.RefreshTextLabels();
             System.Text.StringBuilder record = new System.Text.StringBuilder();
+            var helper = new ConverterManager();
+            var fileHelper = new FileConverterManager();
             foreach (ExportImportStepStatistic stepStatistic in statistic)
                 if (showProcessed)
                     record.AppendLine(String.Format("{0} {1} {2} {3}",
-                        ImportStepSequence.GetText(stepStatistic),
+                        StepHelper.GetText(helper, fileHelper, stepStatistic),
                         stepStatistic.NumberProcessed,
                         ResourcesPMS.txtOf,
                         stepStatistic.NumberInPackage));
                 else
                     record.AppendLine(String.Format("{0} {1}",
-                        ImportStepSequence.GetText(stepStatistic),
+                        StepHelper.GetText(helper, fileHelper, stepStatistic),
                         stepStatistic.NumberInPackage
                     ));
 

@@ -1252,5 +1252,104 @@ namespace ImportExport.Properties {
                 return ResourceManager.GetString("txtWarning", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Неверный код восстановления.
+        /// </summary>
+        public static string erBadRecoveryCode {
+            get {
+                return ResourceManager.GetString("erBadRecoveryCode", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Не удалось создать пакет восстановления для судна {0}.
+        /// </summary>
+        public static string erCreateRecoverPackage {
+            get {
+                return ResourceManager.GetString("erCreateRecoverPackage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Не удалось загрузить пакет восстановления.
+        /// </summary>
+        public static string erLoadRecoverPackage {
+            get {
+                return ResourceManager.GetString("erLoadRecoverPackage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Пакет №{1} от судна {0} импортирован не полностью. Завершите импорт, прежде чем создавать пакет восстановления.
+        /// </summary>
+        public static string erNotFullImportedPackageCantDoRecovery {
+            get {
+                return ResourceManager.GetString("erNotFullImportedPackageCantDoRecovery", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Файл восстановления поврежден или имеет неверный формат.
+        /// </summary>
+        public static string erRecoveringFileIsIncorrect {
+            get {
+                return ResourceManager.GetString("erRecoveringFileIsIncorrect", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на База данных занята обменом данными или обновлением. Восстановление сейчас невозможно.
+        /// </summary>
+        public static string mCantRecoveringBecauseDataExchage {
+            get {
+                return ResourceManager.GetString("mCantRecoveringBecauseDataExchage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Создать пакет восстановления для судна {0}?.
+        /// </summary>
+        public static string mConfirmRecoverPackageCreation {
+            get {
+                return ResourceManager.GetString("mConfirmRecoverPackageCreation", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Текущие данные судна будут заменены данными из пакета восстановления. Продолжить?.
+        /// </summary>
+        public static string mConfirmRecoverStartAtShip {
+            get {
+                return ResourceManager.GetString("mConfirmRecoverStartAtShip", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Пакет восстановления создан.
+        /// </summary>
+        public static string mCreateRecoverPackage {
+            get {
+                return ResourceManager.GetString("mCreateRecoverPackage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Идет создание пакета восстановления, прервать его нельзя.
+        /// </summary>
+        public static string mRecoveringShipNoAbort {
+            get {
+                return ResourceManager.GetString("mRecoveringShipNoAbort", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Создание ответа на пакет восстановления.
+        /// </summary>
+        public static string txtCreationOfRecoveryAnswer {
+            get {
+                return ResourceManager.GetString("txtCreationOfRecoveryAnswer", resourceCulture);
+            }
+        }
     }
 }

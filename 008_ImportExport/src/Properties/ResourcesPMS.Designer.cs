@@ -1063,5 +1063,275 @@ namespace ImportExport.Properties {
                 return ResourceManager.GetString("txtStoreSectionEdited", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены значения счетчиков.
+        /// </summary>
+        public static string txtCounterValuesEdited {
+            get {
+                return ResourceManager.GetString("txtCounterValuesEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены файлы инспекций.
+        /// </summary>
+        public static string txtHSEQ_InspectionFilesAdded {
+            get {
+                return ResourceManager.GetString("txtHSEQ_InspectionFilesAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены файлы инспекций.
+        /// </summary>
+        public static string txtHSEQ_InspectionFilesEdited {
+            get {
+                return ResourceManager.GetString("txtHSEQ_InspectionFilesEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены названия инспекций.
+        /// </summary>
+        public static string txtHSEQ_InspectionName_Added {
+            get {
+                return ResourceManager.GetString("txtHSEQ_InspectionName_Added", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены названия инспекций.
+        /// </summary>
+        public static string txtHSEQ_InspectionName_Edited {
+            get {
+                return ResourceManager.GetString("txtHSEQ_InspectionName_Edited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены инспекции.
+        /// </summary>
+        public static string txtHSEQ_Inspection_Added {
+            get {
+                return ResourceManager.GetString("txtHSEQ_Inspection_Added", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены инспекции.
+        /// </summary>
+        public static string txtHSEQ_Inspection_Edited {
+            get {
+                return ResourceManager.GetString("txtHSEQ_Inspection_Edited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены инспекторы.
+        /// </summary>
+        public static string txtHSEQ_Inspector_Added {
+            get {
+                return ResourceManager.GetString("txtHSEQ_Inspector_Added", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены инспекторы.
+        /// </summary>
+        public static string txtHSEQ_Inspector_Edited {
+            get {
+                return ResourceManager.GetString("txtHSEQ_Inspector_Edited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены файлы замечаний.
+        /// </summary>
+        public static string txtHSEQ_ObservationFilesAdded {
+            get {
+                return ResourceManager.GetString("txtHSEQ_ObservationFilesAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены файлы замечаний.
+        /// </summary>
+        public static string txtHSEQ_ObservationFilesEdited {
+            get {
+                return ResourceManager.GetString("txtHSEQ_ObservationFilesEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены замечания.
+        /// </summary>
+        public static string txtHSEQ_Observation_Added {
+            get {
+                return ResourceManager.GetString("txtHSEQ_Observation_Added", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены замечания.
+        /// </summary>
+        public static string txtHSEQ_Observation_Edited {
+            get {
+                return ResourceManager.GetString("txtHSEQ_Observation_Edited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены прикрепленные файлы к записям о работах.
+        /// </summary>
+        public static string txtJobHistoryAttachedFileEdited {
+            get {
+                return ResourceManager.GetString("txtJobHistoryAttachedFileEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены записи о работах.
+        /// </summary>
+        public static string txtJobHistoryRecordEdited {
+            get {
+                return ResourceManager.GetString("txtJobHistoryRecordEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены виды топлива.
+        /// </summary>
+        public static string txtMRV_FuelTypeAdded {
+            get {
+                return ResourceManager.GetString("txtMRV_FuelTypeAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены виды топлива.
+        /// </summary>
+        public static string txtMRV_FuelTypeEdited {
+            get {
+                return ResourceManager.GetString("txtMRV_FuelTypeEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены виды топлива судов.
+        /// </summary>
+        public static string txtMRV_FuelTypeShipAdded {
+            get {
+                return ResourceManager.GetString("txtMRV_FuelTypeShipAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены расходы топлива за периоды рейсов.
+        /// </summary>
+        public static string txtMRV_FuelTypeVoyagePeriodAdded {
+            get {
+                return ResourceManager.GetString("txtMRV_FuelTypeVoyagePeriodAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены расходы топлива за периоды рейсов.
+        /// </summary>
+        public static string txtMRV_FuelTypeVoyagePeriodEdited {
+            get {
+                return ResourceManager.GetString("txtMRV_FuelTypeVoyagePeriodEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены порты.
+        /// </summary>
+        public static string txtMRV_PortAdded {
+            get {
+                return ResourceManager.GetString("txtMRV_PortAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены порты.
+        /// </summary>
+        public static string txtMRV_PortEdited {
+            get {
+                return ResourceManager.GetString("txtMRV_PortEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены источники выбросов.
+        /// </summary>
+        public static string txtMRV_Report_EmissionSourceAdded {
+            get {
+                return ResourceManager.GetString("txtMRV_Report_EmissionSourceAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены источники выбросов.
+        /// </summary>
+        public static string txtMRV_Report_EmissionSourceEdited {
+            get {
+                return ResourceManager.GetString("txtMRV_Report_EmissionSourceEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены рейсы.
+        /// </summary>
+        public static string txtMRV_VoyageAdded {
+            get {
+                return ResourceManager.GetString("txtMRV_VoyageAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены рейсы.
+        /// </summary>
+        public static string txtMRV_VoyageEdited {
+            get {
+                return ResourceManager.GetString("txtMRV_VoyageEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены периоды рейсов.
+        /// </summary>
+        public static string txtMRV_VoyagePeriodAdded {
+            get {
+                return ResourceManager.GetString("txtMRV_VoyagePeriodAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены периоды рейсов.
+        /// </summary>
+        public static string txtMRV_VoyagePeriodEdited {
+            get {
+                return ResourceManager.GetString("txtMRV_VoyagePeriodEdited", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Добавлены сроки службы членов экипажа.
+        /// </summary>
+        public static string txtPersonServiceTimeAdded {
+            get {
+                return ResourceManager.GetString("txtPersonServiceTimeAdded", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Изменены сроки службы членов экипажа.
+        /// </summary>
+        public static string txtPersonServiceTimeEdited {
+            get {
+                return ResourceManager.GetString("txtPersonServiceTimeEdited", resourceCulture);
+            }
+        }
     }
 }

@@ -79,6 +79,39 @@ namespace ImportExport.SerializableEntities
             set { createdUser = value; }
         }
 
+        /// <summary>
+        /// A recovery package carries the whole database of a ship (from the company) or the answer to it (from the ship).
+        /// </summary>
+        private bool isRecoverPackage;
+        public bool IsRecoverPackage
+        {
+            get { return isRecoverPackage; }
+            set { isRecoverPackage = value; }
+        }
+
+        /// <summary>
+        /// For a recovery package: the number of the last package of the ship that the company has
+        /// imported; the ship goes on numbering its exports after it.
+        /// </summary>
+        private int lastExportPackageNumber;
+        public int LastExportPackageNumber
+        {
+            get { return lastExportPackageNumber; }
+            set { lastExportPackageNumber = value; }
+        }
+
+        /// <summary>
+        /// For a recovery package and its answer: the number of the company's recovery package, by
+        /// which the company knows that the answer came.
+        /// </summary>
+        private int recoveryNumber;
+        public int RecoveryNumber
+        {
+            get { return recoveryNumber; }
+            set { recoveryNumber = value; }
+        }
+
+
 
 
 
@@ -785,6 +818,167 @@ namespace ImportExport.SerializableEntities
             set { fileContentList = value; }
         }
 
+
+        private List<SerializablePersonServiceTime> personServiceTimesToAdd;
+        public List<SerializablePersonServiceTime> PersonServiceTimesToAdd
+        {
+            get { return personServiceTimesToAdd; }
+            set { personServiceTimesToAdd = value; }
+        }
+
+        private List<SerializablePersonServiceTime> personServiceTimesToModify;
+        public List<SerializablePersonServiceTime> PersonServiceTimesToModify
+        {
+            get { return personServiceTimesToModify; }
+            set { personServiceTimesToModify = value; }
+        }
+
+        private List<SerializableMRV_FuelType> mRV_FuelTypesToAdd;
+        public List<SerializableMRV_FuelType> MRV_FuelTypesToAdd
+        {
+            get { return mRV_FuelTypesToAdd; }
+            set { mRV_FuelTypesToAdd = value; }
+        }
+
+        private List<SerializableMRV_FuelType> mRV_FuelTypesToModify;
+        public List<SerializableMRV_FuelType> MRV_FuelTypesToModify
+        {
+            get { return mRV_FuelTypesToModify; }
+            set { mRV_FuelTypesToModify = value; }
+        }
+
+        private List<SerializableMRV_FuelTypeShip> mRV_FuelTypeShipsToAdd;
+        public List<SerializableMRV_FuelTypeShip> MRV_FuelTypeShipsToAdd
+        {
+            get { return mRV_FuelTypeShipsToAdd; }
+            set { mRV_FuelTypeShipsToAdd = value; }
+        }
+
+        private List<SerializableMRV_Port> mRV_PortsToAdd;
+        public List<SerializableMRV_Port> MRV_PortsToAdd
+        {
+            get { return mRV_PortsToAdd; }
+            set { mRV_PortsToAdd = value; }
+        }
+
+        private List<SerializableMRV_Port> mRV_PortsToModify;
+        public List<SerializableMRV_Port> MRV_PortsToModify
+        {
+            get { return mRV_PortsToModify; }
+            set { mRV_PortsToModify = value; }
+        }
+
+        private List<SerializableMRV_Voyage> mRV_VoyagesToAdd;
+        public List<SerializableMRV_Voyage> MRV_VoyagesToAdd
+        {
+            get { return mRV_VoyagesToAdd; }
+            set { mRV_VoyagesToAdd = value; }
+        }
+
+        private List<SerializableMRV_Voyage> mRV_VoyagesToModify;
+        public List<SerializableMRV_Voyage> MRV_VoyagesToModify
+        {
+            get { return mRV_VoyagesToModify; }
+            set { mRV_VoyagesToModify = value; }
+        }
+
+        private List<SerializableMRV_VoyagePeriod> mRV_VoyagePeriodsToAdd;
+        public List<SerializableMRV_VoyagePeriod> MRV_VoyagePeriodsToAdd
+        {
+            get { return mRV_VoyagePeriodsToAdd; }
+            set { mRV_VoyagePeriodsToAdd = value; }
+        }
+
+        private List<SerializableMRV_VoyagePeriod> mRV_VoyagePeriodsToModify;
+        public List<SerializableMRV_VoyagePeriod> MRV_VoyagePeriodsToModify
+        {
+            get { return mRV_VoyagePeriodsToModify; }
+            set { mRV_VoyagePeriodsToModify = value; }
+        }
+
+        private List<SerializableMRV_FuelTypeVoyagePeriod> mRV_FuelTypeVoyagePeriodsToAdd;
+        public List<SerializableMRV_FuelTypeVoyagePeriod> MRV_FuelTypeVoyagePeriodsToAdd
+        {
+            get { return mRV_FuelTypeVoyagePeriodsToAdd; }
+            set { mRV_FuelTypeVoyagePeriodsToAdd = value; }
+        }
+
+        private List<SerializableMRV_FuelTypeVoyagePeriod> mRV_FuelTypeVoyagePeriodsToModify;
+        public List<SerializableMRV_FuelTypeVoyagePeriod> MRV_FuelTypeVoyagePeriodsToModify
+        {
+            get { return mRV_FuelTypeVoyagePeriodsToModify; }
+            set { mRV_FuelTypeVoyagePeriodsToModify = value; }
+        }
+
+        private List<SerializableMRV_Report_EmissionSource> mRV_Report_EmissionSourcesToAdd;
+        public List<SerializableMRV_Report_EmissionSource> MRV_Report_EmissionSourcesToAdd
+        {
+            get { return mRV_Report_EmissionSourcesToAdd; }
+            set { mRV_Report_EmissionSourcesToAdd = value; }
+        }
+
+        private List<SerializableMRV_Report_EmissionSource> mRV_Report_EmissionSourcesToModify;
+        public List<SerializableMRV_Report_EmissionSource> MRV_Report_EmissionSourcesToModify
+        {
+            get { return mRV_Report_EmissionSourcesToModify; }
+            set { mRV_Report_EmissionSourcesToModify = value; }
+        }
+
+        private List<SerializableHSEQ_Inspector> hSEQ_InspectorsToAdd;
+        public List<SerializableHSEQ_Inspector> HSEQ_InspectorsToAdd
+        {
+            get { return hSEQ_InspectorsToAdd; }
+            set { hSEQ_InspectorsToAdd = value; }
+        }
+
+        private List<SerializableHSEQ_Inspector> hSEQ_InspectorsToModify;
+        public List<SerializableHSEQ_Inspector> HSEQ_InspectorsToModify
+        {
+            get { return hSEQ_InspectorsToModify; }
+            set { hSEQ_InspectorsToModify = value; }
+        }
+
+        private List<SerializableHSEQ_InspectionName> hSEQ_InspectionNamesToAdd;
+        public List<SerializableHSEQ_InspectionName> HSEQ_InspectionNamesToAdd
+        {
+            get { return hSEQ_InspectionNamesToAdd; }
+            set { hSEQ_InspectionNamesToAdd = value; }
+        }
+
+        private List<SerializableHSEQ_InspectionName> hSEQ_InspectionNamesToModify;
+        public List<SerializableHSEQ_InspectionName> HSEQ_InspectionNamesToModify
+        {
+            get { return hSEQ_InspectionNamesToModify; }
+            set { hSEQ_InspectionNamesToModify = value; }
+        }
+
+        private List<SerializableHSEQ_Inspection> hSEQ_InspectionsToAdd;
+        public List<SerializableHSEQ_Inspection> HSEQ_InspectionsToAdd
+        {
+            get { return hSEQ_InspectionsToAdd; }
+            set { hSEQ_InspectionsToAdd = value; }
+        }
+
+        private List<SerializableHSEQ_Inspection> hSEQ_InspectionsToModify;
+        public List<SerializableHSEQ_Inspection> HSEQ_InspectionsToModify
+        {
+            get { return hSEQ_InspectionsToModify; }
+            set { hSEQ_InspectionsToModify = value; }
+        }
+
+        private List<SerializableHSEQ_Observation> hSEQ_ObservationsToAdd;
+        public List<SerializableHSEQ_Observation> HSEQ_ObservationsToAdd
+        {
+            get { return hSEQ_ObservationsToAdd; }
+            set { hSEQ_ObservationsToAdd = value; }
+        }
+
+        private List<SerializableHSEQ_Observation> hSEQ_ObservationsToModify;
+        public List<SerializableHSEQ_Observation> HSEQ_ObservationsToModify
+        {
+            get { return hSEQ_ObservationsToModify; }
+            set { hSEQ_ObservationsToModify = value; }
+        }
 
         /// <summary>
         /// The progress counts below are plain integers with no link to the lists they describe.

@@ -18,6 +18,11 @@ namespace ImportExport.SerializableEntities
         /// </summary>
         private int _PackageNumber;
         private DateTime? _CreateDate;
+        /// <summary>
+        /// For a recovery package, as SerializablePackage.LastExportPackageNumber; 0 in packages
+        /// written before it.
+        /// </summary>
+        private int _LastExportPackageNumber;
         
         #endregion
 
@@ -44,6 +49,12 @@ namespace ImportExport.SerializableEntities
         {
             get { return _CreateDate; }
             set { _CreateDate = value; }
+        }
+
+        public int LastExportPackageNumber
+        {
+            get { return _LastExportPackageNumber; }
+            set { _LastExportPackageNumber = value; }
         }
         
 

@@ -5,10 +5,10 @@ using ImportExport.Managers;
 using System.Collections.ObjectModel;
 using BaseLib;
 using ImportExport.SerializableEntities;
-using Resources = ImportExport.Properties.Resources;
 
 namespace ImportExport.UI
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// A package found for import, with the packages it depends on and a version check against the
     /// program.

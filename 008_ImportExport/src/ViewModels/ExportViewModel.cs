@@ -22,9 +22,12 @@ using Microsoft.Win32;
 using System.IO;
 using Converters.ToStringFormat;
 using System.Windows.Controls;
+using Message = UIMessager.Services.Message;
+using FileManager = BaseLib.FileManager;
 
 namespace ImportExport.ViewModels
 {
+    using Resources = ImportExport.Properties.Resources;
     #region ExportViewModel
 
     /// <summary>

@@ -7,6 +7,7 @@ using Shared;
 using UIMessager.Services;
 using UIMessager;
 using ImportExport.Managers.Import;
+using Message = UIMessager.Services.Message;
 
 namespace ImportExport.ViewModels
 {

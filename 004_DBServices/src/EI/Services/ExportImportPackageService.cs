@@ -87,8 +87,44 @@ namespace DBServices.EI.Services
         }
 
 
+        /// <summary>
+        /// The same for a recovery package (the company's, with the ship's whole data, or the
+        /// ship's answer to it) or for a package standing for earlier ones: recoveryNumber is the
+        /// number of the company's recovery package.
+        /// </summary>
+        public static ExportImportPackage CreateNewExportPackage(int? idShip, byte[] packageData, int packageSize, int packageNum, DateTime packageCreateDate, bool hasFiles,
+                                                  List<ExportImportStepStatistic> statistics, int recoveryNumber, bool isRecoveryPackage)
+        {
+            var package = CreateNewExportPackage(idShip, packageData, packageSize, packageNum, packageCreateDate, hasFiles, statistics);
+            package.RecoveryNumber = recoveryNumber;
+            package.IsRecoveryPackage = isRecoveryPackage;
+            return package;
+        }
+
         #endregion
 
+        /// <summary>
+        /// For the company: the last package sent to the ship is a recovery package and its answer
+        /// (the ship's recovery package with the same recovery number) is not fully loaded yet.
+        /// </summary>
+        public static bool IsAnswerRecoveryPackageNotLoaded(int idShip)
+        {
+            ExportImportPackage lastExport = ExportImportPackage.LoadLastExportInfo(idShip);
+            if (lastExport == null || !lastExport.IsRecoveryPackage)
+                return false;
+            ExportImportPackage lastImport = ExportImportPackage.LoadLastImportInfo(idShip);
+            return lastImport == null || !lastImport.IsRecoveryPackage || lastImport.RecoveryNumber != lastExport.RecoveryNumber
+                   || lastImport.WasNotFullLoaded == true;
+        }
+
+        /// <summary>
+        /// For the ship: the last import was a recovery package and its loading stopped before the
+        /// end.
+        /// </summary>
+        public static bool IsLastImportPackageIsRecoveryAndWasNotFullLoaded()
+        {
+            return ExportImportPackage.IsLastImportPackageIsRecoveryAndWasNotFullLoaded();
+        }
 
         /// <summary>
         /// Метод проверяет, был ли последний пакет данного корпуса полностью загружен

@@ -12,7 +12,7 @@ namespace DBServices.PMS
     /// Файл библиотеки файлов компании (описание файла; данные - в pms_FileLib). Суда получают
     /// файлы библиотеки через PMS_FileInfo_Ship.
     /// </summary>
-    public class PMS_FileLibInfo : PMS_ChangingEntity, UsualEntity.IFileExportImport
+    public class PMS_FileLibInfo : PMS_ChangingEntity, Files.IChangingEntityFileInfo
     {
         internal static string EntitySetName { get { return "pms_FileLibInfos"; } }
         internal static string EntityName { get { return "pms_FileLibInfo"; } }
@@ -113,6 +113,15 @@ namespace DBServices.PMS
                 return _ChangeInfoFileData;
             }
             set { _ChangeInfoFileData = value; RaisePropertyChanged(() => ChangeInfoFileData); }
+        }
+
+        /// <summary>
+        /// The data's change record with its users, read by id when not loaded yet (for export).
+        /// </summary>
+        public void LoadChangeInfoFileDataWithUsers()
+        {
+            if (ChangeInfoFileData == null) ChangeInfoFileData = new ChangeInfoRecord(IdChangeInfoFileData, _currentContext);
+            if (!ChangeInfoFileData.IsFullUserInfoLoaded) ChangeInfoFileData.LoadUsers();
         }
 
         public string FileFullName { get { return string.Format("{0}{1}", FileName, FileExtension); } }

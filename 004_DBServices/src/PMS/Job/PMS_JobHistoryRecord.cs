@@ -294,6 +294,18 @@ namespace DBServices.PMS
             }
         }
 
+        /// <summary>
+        /// The same last record as an entity, with its counter records when asked; null when none.
+        /// </summary>
+        public static PMS_JobHistoryRecord GetLastHistRecordForJobByTypes(int idJob, bool withCountersRecords, List<JobHistRecordType> types)
+        {
+            var entity = (pms_JobHistoryRecord)getLastHistRecordForJobByTypes(idJob, types, withCountersRecords);
+            if (entity == null) return null;
+            var record = new PMS_JobHistoryRecord(entity);
+            if (withCountersRecords) record.DefineHistoryCounterRecordsProperty();
+            return record;
+        }
+
         /// <summary>Записи работы за период, newest first</summary>
         public static List<PMS_JobHistoryRecord> GetHistoryForJobByPeriod(PMS_Job job, DateTime dateFrom, DateTime dateTo)
         {

@@ -10,9 +10,12 @@ using System.Linq;
 using Shared;
 using static ImportExport.Services.ADESettings;
 using ImportExport.ViewModels.ADE;
+using Message = UIMessager.Services.Message;
+using ModuleSettings = ImportExport.Services.ModuleSettings;
 
 namespace ImportExport.Managers.ADE
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// Checks the server for waiting packages and downloads them in the background, with one worker
     /// for the check and one for the download.
@@ -112,7 +115,7 @@ namespace ImportExport.Managers.ADE
                         {
                             // Tells the cancel callback that import was already started from here.
                             importExportManagerIsFinised = true;
-                            this.GlobalIEManager.ImportManager.ImportAtAutoMode();
+                            GlobalIEManager.ImportManager.ImportAtAutoMode();
                         }
                     }
                 }
@@ -196,7 +199,7 @@ namespace ImportExport.Managers.ADE
                     }
 
                     importExportManagerIsFinised = true;
-                    this.GlobalIEManager.ImportManager.ImportAtAutoMode();
+                    GlobalIEManager.ImportManager.ImportAtAutoMode();
                 }
             }
             // With a pending cancel callback, that callback replaces the mode-specific follow-up
@@ -205,9 +208,9 @@ namespace ImportExport.Managers.ADE
             else
             {
                 if (ADESettings.AdminSettings.ImportMode == DataChangeMode.Notification)
-                    this.GlobalIEManager.ImportManager.OnCheckPackageForImportWithTimer();
+                    GlobalIEManager.ImportManager.OnCheckPackageForImportWithTimer();
                 else if (ADESettings.AdminSettings.ImportMode == DataChangeMode.Manual)
-                    this.GlobalIEManager.ImportManager.CheckDataForImportAtManualMode();
+                    GlobalIEManager.ImportManager.CheckDataForImportAtManualMode();
             }
         }
 

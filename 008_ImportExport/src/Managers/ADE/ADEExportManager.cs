@@ -18,6 +18,11 @@ namespace ImportExport.Managers.ADE
     {
         private CheckDataForExportTimer _CheckDataForExportTimer;
         private Action _OnEndAction;
+        /// <summary>
+        /// Called after an export run that was not cancelled (the caller refreshes what shows the
+        /// last package).
+        /// </summary>
+        private Action _OnExportExecuted;
 
         #region Work with BackgroundWorkers
 
@@ -48,6 +53,12 @@ namespace ImportExport.Managers.ADE
             // The timer calls CheckDataForExport and gives it an action to run when the worker has
             // finished.
             _CheckDataForExportTimer = new CheckDataForExportTimer(CheckDataForExport);
+        }
+
+        public ADEExportManager(Action onExportExecuted)
+            : this()
+        {
+            _OnExportExecuted = onExportExecuted;
         }
         private void BW_CheckDataForExport_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -119,6 +130,8 @@ namespace ImportExport.Managers.ADE
                         GlobalIEManager.UploadManager.Upload(passedPackages);
                 }
             }
+            if (!e.Cancelled && e.Error == null && _OnExportExecuted != null)
+                _OnExportExecuted();
 
             if (_OnEndAction != null) _OnEndAction();
             if (OnCancelAllFineshed != null) OnCancelAllFineshed(hasReulst);

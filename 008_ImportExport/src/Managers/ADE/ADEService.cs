@@ -68,7 +68,7 @@ namespace ImportExport.Managers.ADE
                         var item = new VesselPackagesInfo();
                         item.IMO = ship.Number;
                         item.Name = ship.Name;
-                        var lastPackage = Import.ImportInfoManager.GetLastImportPackageByShip(ship);
+                        var lastPackage = ImportInfoManager.GetLastImportPackageByShip(ship);
                         item.LastImportedPackageNumber = lastPackage != null ? lastPackage.Number : 0;
                         item.DownloadedPackageNumbers = MultipleImportExport.MultipleImportManager.GetDownloadedPackageNumbers(ship);
                         temp.Add(item);
@@ -79,7 +79,7 @@ namespace ImportExport.Managers.ADE
             {
                 var item = new VesselPackagesInfo();
                 item.IMO = Shared.Module.CurrentShip.Number;                
-                var lastPackage = Import.ImportInfoManager.GetLastImportPackageByShip(null);
+                var lastPackage = ImportInfoManager.GetLastImportPackageByShip(null);
                 item.LastImportedPackageNumber = lastPackage != null ? lastPackage.Number : 0;                
                 item.DownloadedPackageNumbers = MultipleImportExport.MultipleImportManager.GetDownloadedPackageNumbers(null);
                 temp.Add(item);

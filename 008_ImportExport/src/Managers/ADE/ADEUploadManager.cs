@@ -148,12 +148,12 @@ namespace ImportExport.Managers.ADE
                             // are.
                             if (!packet.FromUserSelectedFolder)
                                 FileManager.DeleteFile(packet.Path);
-                            BaseLib.Logger.WriteLog(string.Format("Uploading is successfull ({0})!", packet.Path));
+                            Logger.WriteLog(string.Format("Uploading is successfull ({0})!", packet.Path));
                             Uploading_ADEInfoVM.ProcessedNumber += 1;
                         }
                         else
                         {
-                            BaseLib.Logger.WriteLog(string.Format("Uploading is FAILED ({0})!", packet.Path));
+                            Logger.WriteLog(string.Format("Uploading is FAILED ({0})!", packet.Path));
                             isSuccessUploadAll = false;
                             Uploading_ADEInfoVM.AddToDataForUpload(packet);
                         }
@@ -211,7 +211,7 @@ namespace ImportExport.Managers.ADE
                 foreach (var i in Uploading_ADEInfoVM.PackagesForReplace)
                 {
                     if(FileManager.ReplaceFile(i.Path, destinationFolder))
-                        BaseLib.Logger.WriteLog(string.Format("The user does not want to upload file ({0}) to the server. The file is moved to a folder {1}", i.Path, destinationFolder));
+                        Logger.WriteLog(string.Format("The user does not want to upload file ({0}) to the server. The file is moved to a folder {1}", i.Path, destinationFolder));
                 }
                 
                 Uploading_ADEInfoVM.DataForUpload = null;

@@ -6,6 +6,8 @@ using DBServices.UsualEntity;
 using ImportExport.Managers.Import.Paginators;
 using ImportExport.SerializableEntities;
 using System.Collections.Generic;
+using ImportExport.Managers.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 #pragma warning disable 0168
 
@@ -21,6 +23,7 @@ namespace ImportExport.Managers.Converters
 	{
 		#region ctor
 
+		protected ChangedEntityFromSerializeConverter() { }
 		public ChangedEntityFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
 			: base(package, dbImportManager, args)
 		{ }
@@ -37,6 +40,20 @@ namespace ImportExport.Managers.Converters
 
 		#endregion
 
+		#region IFromConverter
+		public void ConvertAdded(SerializablePackage package, ImportManager dbImportManager, ImportArgs args, ExportImportPackage eiPackage, ExportImportStepStatistic stepStatistic)
+		{
+			Package = package;
+			DbImportManager = dbImportManager;
+			ImportArgs = args;
+			ConvertAdded(eiPackage, stepStatistic);
+		}
+
+		public EntityTypeVariant TypeOfEntity()
+		{
+			return CreateDbEntity().EntityType;
+		}
+		#endregion
 		#region abstract
 
 		protected abstract List<SerializeE> AddedList { get; }

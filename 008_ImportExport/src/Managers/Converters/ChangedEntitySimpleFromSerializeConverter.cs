@@ -5,6 +5,7 @@ using DBServices.EI.Import.Importers;
 using DBServices.UsualEntity;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -24,6 +25,11 @@ namespace ImportExport.Managers.Converters
 
 		#region ctor
 
+		/// <summary>
+		/// A converter made without a package gets it, the import manager and the arguments with
+		/// each conversion.
+		/// </summary>
+		protected ChangedEntitySimpleFromSerializeConverter() { }
 		public ChangedEntitySimpleFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
 		{
 			DbImportManager = dbImportManager;
@@ -36,7 +42,10 @@ namespace ImportExport.Managers.Converters
 
 		#region abstract
 
-		protected abstract void SetFieldsInNewEntity(SerializeE serializeEntity, DbE entity);
+		protected virtual void SetFieldsInNewEntity(SerializeE serializeEntity, DbE entity)
+		{
+			ImportBySide(serializeEntity, entity);
+		}
 
 		protected abstract DbE CreateDbEntity();
 
@@ -53,6 +62,28 @@ namespace ImportExport.Managers.Converters
 
 		#endregion
 
+		#region by side
+		/// <summary>
+		/// Takes from a record what this side receives: the company the fields the ship manages,
+		/// the ship those the company manages.
+		/// </summary>
+		protected void ImportBySide(SerializeE serializeEntity, DbE entity)
+		{
+			if (AppManager.CommonInfo.Module_IsCompany)
+				ImportAtCompany(serializeEntity, entity);
+			else
+				ImportAtShip(serializeEntity, entity);
+		}
+
+		protected virtual void ImportAtCompany(SerializeE serializeEntity, DbE entity)
+		{ }
+
+		protected virtual void ImportAtShip(SerializeE serializeEntity, DbE entity)
+		{ }
+
+		/// <summary>Признак импорта пакета восстановления</summary>
+		protected bool IsRecovering { get { return Package != null && Package.IsRecoverPackage; } }
+		#endregion
 		#region another
 		private void FormChangeInfoForAdding(SerializeE serializeEntity, DbE newEntity)
 		{

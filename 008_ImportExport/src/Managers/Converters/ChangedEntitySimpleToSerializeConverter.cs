@@ -26,6 +26,11 @@ namespace ImportExport.Managers.Converters
 
 		#region ctor
 
+		/// <summary>
+		/// A converter made without a package gets the export manager, the package and the ship
+		/// with each Load.
+		/// </summary>
+		protected ChangedEntitySimpleToSerializeConverter() { }
 		public ChangedEntitySimpleToSerializeConverter(ExportManager exportManager, SerializablePackage package)
 		{
 			DBExportManager = exportManager;

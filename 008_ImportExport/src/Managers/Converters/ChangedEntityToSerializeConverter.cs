@@ -16,11 +16,58 @@ namespace ImportExport.Managers.Converters
 	{
 		#region ctor
 
+		protected ChangedEntityToSerializeConverter() { }
 		public ChangedEntityToSerializeConverter(ExportManager exportManager, SerializablePackage package)
 			: base(exportManager, package)
 		{ }
 		#endregion
 
+		#region IToConverter
+		/// <summary>
+		/// Where the records go and for which projects; by default both ways, for the document
+		/// project when the entity is a document one and for the maintenance project otherwise.
+		/// The management bases and the converters narrow it.
+		/// </summary>
+		protected virtual ConverterSpecificity ConverterSpecificity
+		{
+			get { return new ConverterSpecificity(true, true, true, DefaultProjects); }
+		}
+
+		protected static List<CommonProgrammInfo.ProjectName> DefaultProjects
+		{
+			get
+			{
+				return new List<CommonProgrammInfo.ProjectName> { typeof(DbE).Namespace == "DBServices.DMS" ? CommonProgrammInfo.ProjectName.SMS : CommonProgrammInfo.ProjectName.PMS };
+			}
+		}
+
+		public bool ExportToShip { get { return ConverterSpecificity.ExportToShip; } }
+		public bool ExportToCompany { get { return ConverterSpecificity.ExportToCompany; } }
+		public List<CommonProgrammInfo.ProjectName> Projects { get { return ConverterSpecificity.Projects; } }
+
+		public bool Load(bool isRealExport, ExportManager exportManager, SerializablePackage package, string shipName)
+		{
+			DBExportManager = exportManager;
+			Package = package;
+			_ShipName = shipName;
+			return Load(isRealExport);
+		}
+
+		/// <summary>
+		/// A list never made counts as empty.
+		/// </summary>
+		public virtual int GetCount_Add(SerializablePackage package)
+		{
+			Package = package;
+			return Package_ListForAdd == null ? 0 : Package_ListForAdd.Count;
+		}
+
+		public virtual void CreateAddedList(SerializablePackage package)
+		{
+			Package = package;
+			Package_ListForAdd = new List<SerializeE>();
+		}
+		#endregion
 		#region methods
 
 		#region abstract

@@ -9,6 +9,7 @@ using ImportExport.Managers.Converters.OwnedFile;
 using ImportExport.Managers.Import;
 using ImportExport.Managers.Import.Paginators;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters {
 
@@ -45,7 +46,7 @@ namespace ImportExport.Managers.Converters {
       entity.ProgramVersion = new ProgramVersion(serEntity.VersionNumberList.ToArray());
       // Only the office records which ship a command came from, taking the ship from the import
       // arguments.
-      if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.COMPANY)
+      if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
         entity.IdShip = ImpArgs.ShipId;
       entity.EntityType = (EntityTypeVariant)serEntity.EntityTypeId.Value;
       return entity;
@@ -72,7 +73,7 @@ namespace ImportExport.Managers.Converters {
     /// </summary>
     private void ImportCommands(List<SerializableCommand> list, EntityTypeVariant entityType, int skipNumberInCurrentList, int number, ExportImportPackage eiPackage, ExportImportStepStatistic stepStatistic) {
       switch (entityType) {
-        case EntityTypeVariant.Unknown:
+        case EntityTypeVariant.Object:
           new ObjectFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
@@ -84,7 +85,7 @@ namespace ImportExport.Managers.Converters {
           new JobPeriodFromSerializeConverter(Package, DBImportManager, ImpArgs, null).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.Spare:
+        case EntityTypeVariant.Spare_Ship:
           new SpareFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
@@ -92,31 +93,31 @@ namespace ImportExport.Managers.Converters {
           new CounterFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.ObjectCounter:
+        case EntityTypeVariant.Object_Counter:
           new ObjectCounterFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.ObjectFile:
+        case EntityTypeVariant.Object_File:
           new ObjectFileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.JobFile:
+        case EntityTypeVariant.Job_File:
           new JobFileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.SpareFile: 
+        case EntityTypeVariant.Spare_File: 
           new SpareFileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.OwnedFile: 
+        case EntityTypeVariant.FileInfo_Ship: 
           new FileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.ObjectSpare: 
+        case EntityTypeVariant.Object_Spare: 
           new ObjectSpareFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
         break;
-        case EntityTypeVariant.JobSpare:
+        case EntityTypeVariant.Job_Spare:
           new JobSpareFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
@@ -140,74 +141,63 @@ namespace ImportExport.Managers.Converters {
           new JobPlanFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.DMSPartition:
+        case EntityTypeVariant.dms_Partition:
           new DMS_PartitionFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.DMSDocumentTitle:
+        case EntityTypeVariant.dms_DocumentTitle:
           new DMS_DocumentTitleFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.DMSDocument:
-        // Both the plain and the protected document variants go to the same document file
-        // converter.
-        case EntityTypeVariant.DMSDocumentProtected:
+        case EntityTypeVariant.dms_DocumentFileInfo:
           new DMSDocument_FileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.DMSDocumentTitleFile:
+        case EntityTypeVariant.dms_DocumentTitleFileInfo:
           new DMS_DocumentTitle_FileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        // Commands for this type are read and then dropped without being imported.
-        case EntityTypeVariant.DMSSource:
-          break;
-        case EntityTypeVariant.SMSPartition:
+        case EntityTypeVariant.dms_smsPartition:
           new DMS_SmsPartitionFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.CompanySettingLogo:
+        case EntityTypeVariant.CompanyFileInfo:
           // This type is handled by the converter for older senders. It gets no skip or page
           // length, so every command in the group is imported in one go.
           OldVersionConverter_2_1_14.ImportRemoveCommands(eiPackage, stepStatistic, new FormCommand(FormCommand), list,
             Package, DBImportManager, ImpArgs);
           break;
-        case EntityTypeVariant.CompanySettingLogo_File:
+        case EntityTypeVariant.CompanySettingLogoFileInfo:
           new CompanySettingLogo_FileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.Requisition_File:
+        case EntityTypeVariant.RequisitionFileInfo:
           new Requisition_FileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.SpareOrderItem_File:
+        case EntityTypeVariant.SpareOrderItemFileInfo:
           new SpareOrderItem_FileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.JobOrderItem_File:
+        case EntityTypeVariant.JobOrderItemFileInfo:
           new JobOrderItem_FileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
         break;
 
-        case EntityTypeVariant.SMSDocument:
+        case EntityTypeVariant.dms_smsDocument:
           new DMS_SmsDocumentFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.SMSChangeDocument:
+        case EntityTypeVariant.dms_smsChangeDocument:
           new DMS_SmsChangeDocumentFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
           break;
-        case EntityTypeVariant.DMSDocument_File:
+        case EntityTypeVariant.dms_smsDocumentFileInfo:
           new DMS_SmsDocument_FileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
         break;
-        case EntityTypeVariant.SMSDocumentShipNotVisible:
+        case EntityTypeVariant.dms_smsDocumentShipNotVisible:
           new DMS_SmsDocumentShipNotVisibleFromSerializeConverter(Package, DBImportManager, ImpArgs).
-            ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
-        break;
-        case EntityTypeVariant.SMSSource:
-          // These commands go to the company logo file converter.
-          new CompanySettingLogo_FileFromSerializeConverter(Package, DBImportManager, ImpArgs).
             ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, new FormCommand(FormCommand), list);
         break;
 

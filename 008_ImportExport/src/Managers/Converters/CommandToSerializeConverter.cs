@@ -35,7 +35,7 @@ namespace ImportExport.Managers.Converters {
     private void Convert() {
       // A ship sends its commands to the office and the office sends its commands to the ships, so
       // the query depends on the running module.
-      List<RemoveCommand> notConverted = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SHIP 
+      List<RemoveCommand> notConverted = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship 
         ? DBExportManager.GetRemoveCommandForExportToCompany() 
         : DBExportManager.GetRemoveCommandForExportToShip();
       foreach (RemoveCommand command in notConverted)
@@ -43,7 +43,7 @@ namespace ImportExport.Managers.Converters {
     }
 
     private bool HasDataForExport() {
-      return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.COMPANY ?
+      return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company ?
         DBExportManager.IsRemoveCommandsForExportToShipExisted() :
         DBExportManager.IsRemoveCommandsForExportToCompanyExisted();
     }

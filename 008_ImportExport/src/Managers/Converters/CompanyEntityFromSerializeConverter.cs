@@ -3,6 +3,7 @@ using DBServices.EI.Import;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using DBServices.UsualEntity;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -13,6 +14,15 @@ namespace ImportExport.Managers.Converters
         where DbE : DBServices.IChangingEntity
         where SerializeE : ImportExport.SerializableEntities.DualChanged, new()
     {
+        protected ManagedByCompanyEntityToSerializeConverter() { }
+
+        /// <summary>
+        /// Records managed by the company go to the ships.
+        /// </summary>
+        protected override ConverterSpecificity ConverterSpecificity
+        {
+            get { return new ConverterSpecificity(true, false, false, DefaultProjects); }
+        }
         public ManagedByCompanyEntityToSerializeConverter(DBServices.EI.Export.ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {
@@ -37,6 +47,7 @@ namespace ImportExport.Managers.Converters
         where SerializeE : DualChanged
         where DbE : DBServices.IChangingEntity
     {
+        protected ManagedByCompanyEntityFromSerializeConverter() { }
         public ManagedByCompanyEntityFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs arg)
             : base(package, dbImportManager, arg)
         {

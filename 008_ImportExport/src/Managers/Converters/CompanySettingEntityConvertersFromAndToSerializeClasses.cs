@@ -6,6 +6,7 @@ using DBServices.PMS;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using System.Linq;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -15,6 +16,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class CompanySettingToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<PMS_CompanySetting, SerializableCompanySetting>
     {
+        public CompanySettingToSerializeConverter() { }
+
         public CompanySettingToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package){}
 
         protected override List<SerializableCompanySetting> Package_ListForAdd
@@ -38,6 +41,8 @@ namespace ImportExport.Managers.Converters
 
     public class CompanySettingFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableCompanySetting, PMS_CompanySetting>
     {
+        public CompanySettingFromSerializeConverter() { }
+
         public CompanySettingFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args) {}
 

@@ -9,6 +9,7 @@ using ImportExport.Managers.Initialization;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using Shared;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {

@@ -15,6 +15,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class CounterFromSerializeConverter : ManagedByTwoEntityFromSerializeConverter<SerializableCounter, PMS_Counter>
     {
+        public CounterFromSerializeConverter() { }
+
         public CounterFromSerializeConverter(
             SerializablePackage package,
             DBServices.EI.Import.ImportManager dbImportManager,
@@ -54,7 +56,7 @@ namespace ImportExport.Managers.Converters
             FormRefs(serializeEntity, newEntity);
 
             // An unchanged counter with no object links yields null, so it is skipped.
-            if (newEntity.State == UsualEntity.EntityState.Unchanged
+            if (newEntity.GetEntity().EntityState == System.Data.EntityState.Unchanged
                 && newEntity.ObjectCounterList.Count() == 0)
                 return null;
             return newEntity;

@@ -5,6 +5,7 @@ using DBServices.EI.Import;
 using ImportExport.Managers.Converters;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -12,16 +13,19 @@ namespace ImportExport.Managers.Converters
 	/// Import counterpart of the journal exporter; it adds nothing over the changed-entity base.
 	/// </summary>
 	public abstract class ShipJournalFromSerializeConverter<SerializeE, DbE>
-		: ChangedEntityFromSerializeConverter<SerializeE, DbE>
+		: ShipJournalFromSerializeConverter1<SerializeE, DbE>, IFromConverter
 			where SerializeE : ChangedEnt
 			where DbE : IChangingEntity
 	{
+		protected ShipJournalFromSerializeConverter() { }
 		public ShipJournalFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs arg)
 			: base(package, dbImportManager, arg) { }
 	}
 
 	public class CounterLogRecordFromSerializeConverter : ShipJournalFromSerializeConverter<SerializableCounterLogRecord, PMS_CounterLogRecord>
 	{
+		public CounterLogRecordFromSerializeConverter() { }
+
 		public CounterLogRecordFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
 			: base(package, dbImportManager, args) { }
 

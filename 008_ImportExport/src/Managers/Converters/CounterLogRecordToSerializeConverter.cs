@@ -12,10 +12,23 @@ namespace ImportExport.Managers.Converters
 	/// record goes to the add list.
 	/// </summary>
 	public abstract class ShipJournalToSerializeConverter<DbE, SerializeE>
-		: ChangedEntityToSerializeConverter<DbE, SerializeE>
+		: ChangedEntityToSerializeConverter<DbE, SerializeE>, IToConverter
 			where DbE : IChangingEntity
 			where SerializeE : ChangedEnt, new()
 	{
+		protected ShipJournalToSerializeConverter() { }
+
+		/// <summary>
+		/// Journals of the ship go to the company only, and have no edit list.
+		/// </summary>
+		protected override ConverterSpecificity ConverterSpecificity
+		{
+			get { return new ConverterSpecificity(false, true, true, DefaultProjects); }
+		}
+
+		public int GetCount_Edit(SerializablePackage package) { return 0; }
+
+		public void CreateEditedList(SerializablePackage package) { }
 		public ShipJournalToSerializeConverter(ExportManager exportManager, SerializablePackage package)
 			: base(exportManager, package) { }
 
@@ -65,6 +78,8 @@ namespace ImportExport.Managers.Converters
 	/// </summary>
 	public class CounterLogRecordToSerializeConverter : ShipJournalToSerializeConverter<PMS_CounterLogRecord, SerializableCounterLogRecord>
 	{
+		public CounterLogRecordToSerializeConverter() { }
+
 		public CounterLogRecordToSerializeConverter(ExportManager exportManager, SerializablePackage package)
 			: base(exportManager, package) { }
 

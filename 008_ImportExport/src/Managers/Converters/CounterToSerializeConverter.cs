@@ -10,6 +10,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class CounterToSerializeConverter : ManagedByTwoEntityToSerializeConverter<PMS_Counter, SerializableCounter>
     {
+        public CounterToSerializeConverter() { }
+
         public CounterToSerializeConverter(DBServices.EI.Export.ExportManager exportManager,
             SerializablePackage package)
             : base(exportManager, package)

@@ -7,6 +7,7 @@ using DBServices.PMS;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
 using BaseLib;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -15,6 +16,8 @@ namespace ImportExport.Managers.Converters
 	/// </summary>
 	class CounterTypeToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<PMS_CounterType, SerializableCounterType>
 	{
+		public CounterTypeToSerializeConverter() { }
+
 		public CounterTypeToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package) { }
 
 		protected override List<SerializableCounterType> Package_ListForAdd { get { return Package.CounterTypesToAdd; } set { Package.CounterTypesToAdd = value; } }
@@ -31,6 +34,8 @@ namespace ImportExport.Managers.Converters
 
 	public class CounterTypeFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableCounterType, PMS_CounterType>
 	{
+		public CounterTypeFromSerializeConverter() { }
+
 		public CounterTypeFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args) { }
 
 
@@ -54,7 +59,7 @@ namespace ImportExport.Managers.Converters
 		{
 			switch (AppManager.CommonInfo.Module)
 			{
-				case CommonProgrammInfo.TypeModule.PMS_Template:
+				case CommonProgrammInfo.TypeModule.Company:
 					newEntity.Name = serializeEntity.Name;
 					newEntity.Unit = serializeEntity.Unit;
 					break;

@@ -5,6 +5,7 @@ using DBServices.EI.Import;
 using DBServices.PMS;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -13,6 +14,7 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class DMS_DocumentFromSerializeConverter : ManagedByShipEntityFromSerializeConverter<SerializableDMS_Document, DMS_Document>
     {
+        public DMS_DocumentFromSerializeConverter() { }
         public DMS_DocumentFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }

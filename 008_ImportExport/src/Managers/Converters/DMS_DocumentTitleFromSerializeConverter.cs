@@ -6,6 +6,7 @@ using DBServices.EI.Import;
 using DBServices.PMS;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -14,6 +15,7 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class DMS_DocumentTitleFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableDMS_DocumentTitle, DMS_DocumentTitle>
     {
+        public DMS_DocumentTitleFromSerializeConverter() { }
         public DMS_DocumentTitleFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }

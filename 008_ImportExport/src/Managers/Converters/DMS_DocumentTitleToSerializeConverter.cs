@@ -11,6 +11,7 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class DMS_DocumentTitleToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<DMS_DocumentTitle, SerializableDMS_DocumentTitle>
     {
+        public DMS_DocumentTitleToSerializeConverter() { }
         public DMS_DocumentTitleToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }

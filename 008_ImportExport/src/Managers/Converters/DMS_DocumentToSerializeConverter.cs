@@ -11,6 +11,7 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class DMS_DocumentToSerializeConverter : ManagedByShipEntityToSerializeConverter<DMS_Document, SerializableDMS_Document>
     {
+        public DMS_DocumentToSerializeConverter() { }
         public DMS_DocumentToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }

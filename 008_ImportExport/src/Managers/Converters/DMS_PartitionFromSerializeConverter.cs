@@ -5,11 +5,13 @@ using DBServices.EI.Import;
 using BaseLib;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
 	public class DMS_PartitionFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableDMS_Partition, DMS_Partition>
 	{
+		public DMS_PartitionFromSerializeConverter() { }
 		public DMS_PartitionFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
 			: base(package, dbImportManager, args) { }
 
@@ -38,7 +40,7 @@ namespace ImportExport.Managers.Converters
 		{
 			// Only the ship installation applies incoming edits. On other modules, existing
 			// partitions keep their values.
-			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.GR_SHIP)
+			if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
 			{
 				newEntity.Name_rus = serializeEntity.Name_rus;
 				newEntity.Name_en = serializeEntity.Name_en;

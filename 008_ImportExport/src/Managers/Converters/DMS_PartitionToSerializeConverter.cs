@@ -10,6 +10,7 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class DMS_PartitionToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<DMS_Partition, SerializableDMS_Partition>
     {
+        public DMS_PartitionToSerializeConverter() { }
         public DMS_PartitionToSerializeConverter(ExportManager exportManager, SerializablePackage package)
 			: base(exportManager, package)
         {

@@ -6,6 +6,7 @@ using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using ImportExport.Services;
 using DBServices.EI.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -18,6 +19,7 @@ namespace ImportExport.Managers.Converters
     {
         private List<SerializableDMS_SmsChangeDocument> _listForEdit;
 
+        public DMS_SmsChangeDocumentToSerializeConverter() { }
         public DMS_SmsChangeDocumentToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package) { }
 
         protected override List<SerializableDMS_SmsChangeDocument> Package_ListForAdd
@@ -49,6 +51,7 @@ namespace ImportExport.Managers.Converters
     public class DMS_SmsChangeDocumentFromSerializeConverter
         : ManagedByCompanyEntityFromSerializeConverter<SerializableDMS_SmsChangeDocument, DMS_SmsChangeDocument>
     {
+        public DMS_SmsChangeDocumentFromSerializeConverter() { }
         public DMS_SmsChangeDocumentFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args) { }
 
         protected override List<SerializableDMS_SmsChangeDocument> AddedList

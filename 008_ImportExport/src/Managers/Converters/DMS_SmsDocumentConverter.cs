@@ -16,6 +16,7 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class DMS_SmsDocumentToSerializeConverter : ManagedByCompanyEntityToSerializeConverter <DMS_SmsDocument, SerializableDMS_SmsDocument>
     {
+        public DMS_SmsDocumentToSerializeConverter() { }
         public DMS_SmsDocumentToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }
@@ -62,6 +63,7 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class DMS_SmsDocumentFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableDMS_SmsDocument, DMS_SmsDocument>
     {
+        public DMS_SmsDocumentFromSerializeConverter() { }
         public DMS_SmsDocumentFromSerializeConverter(SerializablePackage package, DBServices.EI.Import.ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }
@@ -94,7 +96,7 @@ namespace ImportExport.Managers.Converters
         /// </summary>
         protected override void ModifyFields(SerializableDMS_SmsDocument serializeEntity, DMS_SmsDocument newEntity)
         {
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.DMS_Company)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
             {
                 newEntity.Name_rus = serializeEntity.Name_rus;
                 newEntity.Name_en = serializeEntity.Name_en;

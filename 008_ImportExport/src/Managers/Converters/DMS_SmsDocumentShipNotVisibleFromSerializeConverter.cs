@@ -5,6 +5,7 @@ using DBServices.EI.Import;
 using DBServices.DMS;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -14,6 +15,7 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class DMS_SmsDocumentShipNotVisibleFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableDMS_SmsDocumentShipNotVisible, DMS_SmsDocumentShipNotVisible>
     {
+        public DMS_SmsDocumentShipNotVisibleFromSerializeConverter() { }
         public DMS_SmsDocumentShipNotVisibleFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         {

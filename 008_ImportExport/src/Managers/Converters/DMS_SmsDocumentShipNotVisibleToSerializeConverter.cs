@@ -10,6 +10,7 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class DMS_SmsDocumentShipNotVisibleToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<DMS_SmsDocumentShipNotVisible, SerializableDMS_SmsDocumentShipNotVisible>
     {
+        public DMS_SmsDocumentShipNotVisibleToSerializeConverter() { }
         public DMS_SmsDocumentShipNotVisibleToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {

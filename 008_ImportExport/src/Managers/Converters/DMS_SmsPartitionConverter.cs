@@ -8,6 +8,7 @@ using DBServices.EI.Export;
 using DBServices.EI.Import;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -16,6 +17,7 @@ namespace ImportExport.Managers.Converters
 	/// </summary>
 	public class DMS_SmsPartitionToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<DMS_SmsPartition, SerializableDMS_SmsPartition>
 	{
+		public DMS_SmsPartitionToSerializeConverter() { }
 		public DMS_SmsPartitionToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package) { }
 
 		protected override List<SerializableDMS_SmsPartition> Package_ListForAdd { get { return Package.DMS_SmsPartitionsToAdd; } set { Package.DMS_SmsPartitionsToAdd = value; } }
@@ -31,6 +33,7 @@ namespace ImportExport.Managers.Converters
 
 	public class DMS_SmsPartitionFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableDMS_SmsPartition, DMS_SmsPartition>
 	{
+		public DMS_SmsPartitionFromSerializeConverter() { }
 		public DMS_SmsPartitionFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args) { }
 
 
@@ -58,7 +61,7 @@ namespace ImportExport.Managers.Converters
 		{
 			switch (AppManager.CommonInfo.Module)
 			{
-				case CommonProgrammInfo.TypeModule.PMS_Template:
+				case CommonProgrammInfo.TypeModule.Company:
 					newEntity.Name_rus = serializeEntity.Name_rus;
 					newEntity.Name_en = serializeEntity.Name_en;
 					newEntity.Number = serializeEntity.Number;

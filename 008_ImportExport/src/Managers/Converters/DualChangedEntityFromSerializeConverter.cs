@@ -6,13 +6,14 @@ using ImportExport.Managers.Import;
 using ImportExport.Managers.Import.Paginators;
 using ImportExport.SerializableEntities;
 using System.Collections.Generic;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
 	/// <summary>
 	/// Adds import of modified entries, matched to existing rows by either id.
 	/// </summary>
-	public abstract class DualChangedEntityFromSerializeConverter<SerializeE, DbE> : ChangedEntityFromSerializeConverter<SerializeE, DbE>
+	public abstract class DualChangedEntityFromSerializeConverter<SerializeE, DbE> : ChangedEntityFromSerializeConverter<SerializeE, DbE>, IFromConverter
 		where SerializeE : DualChanged
 		where DbE : IChangingEntity
 	{
@@ -23,6 +24,7 @@ namespace ImportExport.Managers.Converters
 
 		#region ctor
 
+		protected DualChangedEntityFromSerializeConverter() { }
 		public DualChangedEntityFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args)
 		{
 		}
@@ -32,7 +34,10 @@ namespace ImportExport.Managers.Converters
 		#region protected abstract
 		protected abstract List<SerializeE> ModifiedList { get; }
 
-		protected abstract void ModifyFields(SerializeE serializeEntity, DbE entity);
+		protected virtual void ModifyFields(SerializeE serializeEntity, DbE entity)
+		{
+			ImportBySide(serializeEntity, entity);
+		}
 		#endregion
 
 		#region protected
@@ -40,6 +45,13 @@ namespace ImportExport.Managers.Converters
 		#endregion
 		#region another
 
+		public void ConvertModifed(SerializablePackage package, ImportManager dbImportManager, ImportArgs args, ExportImportPackage eiPackage, ExportImportStepStatistic stepStatistic)
+		{
+			Package = package;
+			DbImportManager = dbImportManager;
+			ImportArgs = args;
+			ConvertModifed(eiPackage, stepStatistic);
+		}
 		public void ConvertModifed(ExportImportPackage eiPackage, ExportImportStepStatistic stepStatistic)
 		{
 			ConvertModifedByPages(ImportArgs.PageLength, eiPackage, stepStatistic);
@@ -161,6 +173,13 @@ namespace ImportExport.Managers.Converters
 
 		#region also
 
+		public void ImportRemoveCommands(ImportManager dbImportManager, int skipNumberInCurrentList, int number,
+			ExportImportPackage eiPackage, ExportImportStepStatistic stepStatistic,
+			FormCommand FormCommandMethod, List<SerializableCommand> list)
+		{
+			DbImportManager = dbImportManager;
+			ImportRemoveCommands(skipNumberInCurrentList, number, eiPackage, stepStatistic, FormCommandMethod, list);
+		}
 		public void ImportRemoveCommands(int skipNumberInCurrentList, int number,
 			ExportImportPackage eiPackage, ExportImportStepStatistic stepStatistic,
 			FormCommand FormCommandMethod, List<SerializableCommand> list)

@@ -9,12 +9,13 @@ namespace ImportExport.Managers.Converters
 	/// Splits exported entities into added and modified lists for entities tracked by id on both
 	/// sides.
 	/// </summary>
-	public abstract class DualChangedEntityToSerializeConverter<DbE, SerializeE> : ChangedEntityToSerializeConverter<DbE, SerializeE>
+	public abstract class DualChangedEntityToSerializeConverter<DbE, SerializeE> : ChangedEntityToSerializeConverter<DbE, SerializeE>, IToConverter
 		where DbE : IChangingEntity
 		where SerializeE : DualChanged, new()
 	{
 		#region ctor
 
+		protected DualChangedEntityToSerializeConverter() { }
 		public DualChangedEntityToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package)
 		{
 		}
@@ -23,6 +24,18 @@ namespace ImportExport.Managers.Converters
 		#region abstract
 
 		protected abstract List<SerializeE> Package_ListForEdit { get; set; }
+
+		public virtual int GetCount_Edit(SerializablePackage package)
+		{
+			Package = package;
+			return Package_ListForEdit == null ? 0 : Package_ListForEdit.Count;
+		}
+
+		public virtual void CreateEditedList(SerializablePackage package)
+		{
+			Package = package;
+			Package_ListForEdit = new List<SerializeE>();
+		}
 		#endregion
 
 		#region virtual

@@ -9,6 +9,7 @@ using ImportExport.SerializableEntities;
 using DBServices.EI.Export;
 using BaseLib;
 using Shared;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {

@@ -15,6 +15,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class FileFromSerializeConverter : ManagedByTwoEntityFromSerializeConverter<SerializableFile, PMS_FileInfo_Ship>
     {
+        public FileFromSerializeConverter() { }
+
         public FileFromSerializeConverter(
             SerializablePackage package,
             DBServices.EI.Import.ImportManager dbImportManager,
@@ -40,7 +42,7 @@ namespace ImportExport.Managers.Converters
 
             // Only the SuperUser module takes the incoming IDLib; other modules leave the new
             // library entry's IDLib as created.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SuperUser)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
             {
                 newEntity.File.IDLib = serializeEntity.IDLib;
             }
@@ -59,7 +61,7 @@ namespace ImportExport.Managers.Converters
 
             // Returning null drops an entry that is unchanged and has no object, job or spare
             // links, so nothing is written for it.
-            if (newEntity.State == UsualEntity.EntityState.Unchanged
+            if (newEntity.GetEntity().EntityState == System.Data.EntityState.Unchanged
                 && newEntity.ObjectFileList.Count() == 0
                 && newEntity.JobFileList.Count() == 0
                 && newEntity.SpareFileList.Count() == 0)
@@ -86,15 +88,16 @@ namespace ImportExport.Managers.Converters
         {
             // Shell keeps the package's own change record; other modules stamp it with this
             // import's date and package id.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Shell)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
                 ChangeInfoManager.SetChangeInfoForNewEntity(newEntity.File, serializeEntity.FileLibChangeInfo);
             else
                 ChangeInfoManager.SetChangeInfoForNewEntity(newEntity.File, ImportArgs.Date, ImportArgs.PackageId, serializeEntity.FileLibChangeInfo);
 
-            ChangeInfoManager.SetChangeInfoForNewEntity(newEntity.File.File, serializeEntity.FileDataChangeInfo);
+            newEntity.File.ChangeInfoFileData = new DBServices.UsualEntity.ChangeInfoRecord();
+            ChangeInfoManager.SetChangeInfoForNewEntity(newEntity.File.ChangeInfoFileData, serializeEntity.FileDataChangeInfo);
 
 
-            newEntity.ChangeInfoFileData = new UsualEntity.ChangeInfoRecord();
+            newEntity.ChangeInfoFileData = new DBServices.UsualEntity.ChangeInfoRecord();
             // Older packages may lack the ship-link data change record; the entity's general
             // change record is used in that case.
             if (serializeEntity.FileInfoShip_FileDataChangeInfo == null)
@@ -126,7 +129,7 @@ namespace ImportExport.Managers.Converters
 
         protected override void FormSpecialChangeInfosForModify(SerializableFile serializeEntity, PMS_FileInfo_Ship modifiedEntity)
         {
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Shell)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
                 ChangeInfoManager.ModifyChangeInfo(serializeEntity.FileLibChangeInfo, modifiedEntity.File.ChangeInfo);
             else
                 ChangeInfoManager.ModifyChangeInfo(serializeEntity.FileLibChangeInfo, modifiedEntity.File.ChangeInfo, ImportArgs.Date, ImportArgs.PackageId);

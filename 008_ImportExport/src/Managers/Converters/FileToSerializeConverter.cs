@@ -9,6 +9,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class FileToSerializeConverter : ManagedByTwoEntityToSerializeConverter<PMS_FileInfo_Ship, SerializableFile>
     {
+        public FileToSerializeConverter() { }
+
         public FileToSerializeConverter(DBServices.EI.Export.ExportManager exportManager,
             SerializablePackage package)
             : base(exportManager, package)
@@ -32,7 +34,7 @@ namespace ImportExport.Managers.Converters
             // The SuperUser module exports the library reference IDLib; every other module exports
             // the file's own Id in that field.
             serializableEntity.IDLib = BaseLib.AppManager.CommonInfo.Module ==
-                                       BaseLib.CommonProgrammInfo.TypeModule.SuperUser
+                                       BaseLib.CommonProgrammInfo.TypeModule.Ship
                 ? entity.File.IDLib
                 : entity.File.Id;
 

@@ -8,6 +8,7 @@ using DBServices.UsualEntity;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using System.Collections.Generic;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -17,6 +18,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class JobFromSerializeConverter : ManagedByTwoEntityFromSerializeConverter<SerializableJob, PMS_Job>
     {
+        public JobFromSerializeConverter() { }
+
         public JobFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs arg) : base(package, dbImportManager, arg)
         {
         }
@@ -178,8 +181,7 @@ namespace ImportExport.Managers.Converters
                 error |= fieldHelper.CheckComplexField<Person>(ref idResponsible, out hasResponsible, serializeEntity.IdResponsible, serializeEntity.IdResponsibleOuter);
                 if (hasResponsible)
                 {
-                    if (job_OldCopy != null && job_OldCopy.Set_IdResponsible(idResponsible))
-                        isCopyChanged = true;
+                    // The old copy keeps no responsible person (its table has no such column).
                     entity.IdResponsible = idResponsible;
                 }
             }

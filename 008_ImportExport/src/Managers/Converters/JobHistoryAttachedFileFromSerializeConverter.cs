@@ -10,6 +10,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class JobHistoryAttachedFileFromSerializeConverter : ShipJournalFromSerializeConverter<SerializableJobHistoryAttachedFile, PMS_FileInfoManagedByShip>
     {
+        public JobHistoryAttachedFileFromSerializeConverter() { }
+
         public JobHistoryAttachedFileFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, Import.ImportArgs args)
             : base(package, dbImportManager, args)
         { }

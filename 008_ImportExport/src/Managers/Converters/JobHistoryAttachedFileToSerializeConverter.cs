@@ -10,6 +10,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class JobHistoryAttachedFileToSerializeConverter : ShipJournalToSerializeConverter<PMS_FileInfoManagedByShip, SerializableJobHistoryAttachedFile>
     {
+        public JobHistoryAttachedFileToSerializeConverter() { }
+
         public JobHistoryAttachedFileToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }

@@ -18,6 +18,8 @@ namespace ImportExport.Managers.Converters
         private ChainListPaginator<SerializableJobHistoryRecord> _ChainListPaginator;
         private LastJobHistoryKeeper _LastJobHistoryKeeper;
 
+        public JobHistoryRecordFromSerializeConverter() { }
+
         public JobHistoryRecordFromSerializeConverter(SerializablePackage package, DBServices.EI.Import.ImportManager dbImportManager, ImportArgs args, VersionInfoManager versionManager)
             :  base(package, dbImportManager, args)
         {
@@ -189,6 +191,7 @@ namespace ImportExport.Managers.Converters
 
         protected override void StartActions_Added()
         {
+            VersionManager = VersionManager ?? ImportArgs.VersionManager;
             // Must run before paging, because the paginator sizes pages by Files.Count, which this
             // step increases.
             ConvertAttachedFilesToFiles();
@@ -229,8 +232,8 @@ namespace ImportExport.Managers.Converters
                     // job, by an executed or another postponed record is taken as that
                     // postponement's follow-up. Chains of several postponements form this way, one
                     // link per pair.
-                    if ((record.RecordType == JobHistRecordType.Executed || record.RecordType == JobHistRecordType.PostponedOrCanceled) 
-                        && prec.RecordType == JobHistRecordType.PostponedOrCanceled)
+                    if ((record.RecordType == JobHistRecordType.Executed || record.RecordType == JobHistRecordType.Postponed) 
+                        && prec.RecordType == JobHistRecordType.Postponed)
                     {
                         prec.JobHistoryRecordAfterPostponed = record;
                         // Folds the follow-up record into its predecessor's chain and drops it
@@ -252,10 +255,10 @@ namespace ImportExport.Managers.Converters
 
         private void ConvertationForStatistic(SerializableJobHistoryRecord serializeEntity, PMS_JobHistoryRecord entity, bool hasParent)
         {
-            if (entity.RecordType == JobHistRecordType.PostponedOrCanceled || entity.RecordType == JobHistRecordType.Executed)
+            if (entity.RecordType == JobHistRecordType.Postponed || entity.RecordType == JobHistRecordType.Executed)
             {
                 LastJobHistoryKeeper.LastJobHistory lastJobHistRecord = _LastJobHistoryKeeper.GetLast(entity.IdJob);
-                if (entity.RecordType == JobHistRecordType.PostponedOrCanceled)
+                if (entity.RecordType == JobHistRecordType.Postponed)
                 {
                     LastJobHistoryKeeper.LastJobHistory lastJobHistRecordExecuted = _LastJobHistoryKeeper.GetLastExecuted(entity.IdJob);
                     ConvertationOfHistoryCounterRecordsForPostponed(entity, serializeEntity, lastJobHistRecord, lastJobHistRecordExecuted);
@@ -282,11 +285,11 @@ namespace ImportExport.Managers.Converters
                 // already linked through the JobHistoryRecordAfterPostponed chain.
                 if (!hasParent)
                 {
-                    if (lastJobHistRecord != null && lastJobHistRecord.RecordType == JobHistRecordType.PostponedOrCanceled)
+                    if (lastJobHistRecord != null && lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
                         entity.IdJobHistoryRecordPreviousPostponed = lastJobHistRecord.Id;
                 }
             }
-            if (entity.RecordType == JobHistRecordType.Restarted)
+            if (entity.RecordType == JobHistRecordType.Restart)
             {
                 ConvertationOfHistoryCounterRecordsForRestarted(entity);
             }
@@ -312,7 +315,7 @@ namespace ImportExport.Managers.Converters
                         // After a postponement the plan is the postponed-to counter value.
                         // Otherwise it is the last value plus the period, for example 1200 + 500 =
                         // 1700 hours, or null when either is missing.
-                        if (lastJobHistRecord.RecordType == JobHistRecordType.PostponedOrCanceled)
+                        if (lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
                             counterRecord.CounterValue_Plan = counterValueRec.CounterValue_PostponedTo;
                         else
                             counterRecord.CounterValue_Plan = counterValueRec.CounterValue == null || counterValueRec.CounterPeriod == null
@@ -326,7 +329,7 @@ namespace ImportExport.Managers.Converters
                     // A record without a counter is the calendar counter. Its entry date is the
                     // record's creation date.
                     counterRecord.DateValue_OnEnter = serializeJobHistoryRecord.ChangeInfo.CreateDate;
-                    if (lastJobHistRecord.RecordType == JobHistRecordType.PostponedOrCanceled)
+                    if (lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
                     {
                         DateTime? realPostponedTo = lastJobHistRecord.GetDateCounterValue().DateValue_PostponedTo;
                         counterRecord.DateValue_Plan = realPostponedTo;
@@ -368,7 +371,7 @@ namespace ImportExport.Managers.Converters
                 dateCounterRecord_Postponed.CalendarPeriod.Value_inDays = lastCounterValueRec.Period_Day;
                 // Planned date = last execution or restart date plus the period. For example, 10
                 // Mar plus 0 years, 6 months and 0 days gives 10 Sep.
-                if (lastJobHistRecord.RecordType == JobHistRecordType.Executed || lastJobHistRecord.RecordType == JobHistRecordType.Restarted)
+                if (lastJobHistRecord.RecordType == JobHistRecordType.Executed || lastJobHistRecord.RecordType == JobHistRecordType.Restart)
                 {
                     DateTime? newValDate = lastJobHistRecord.GetDateCounterValue().DateValue;
                     if (newValDate != null)
@@ -383,7 +386,7 @@ namespace ImportExport.Managers.Converters
             // A previous postponement takes precedence and overrides any plan computed from the
             // executed record above. Consecutive postponements therefore keep planning against the
             // earlier postponed-to date.
-            if (lastJobHistRecord.RecordType == JobHistRecordType.PostponedOrCanceled)
+            if (lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
             {
                 DateTime? oldPostponedTo = lastJobHistRecord.GetDateCounterValue().DateValue_PostponedTo;
                 dateCounterRecord_Postponed.DateValue_Plan = oldPostponedTo;

@@ -12,6 +12,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class JobHistoryRecordToSerializeConverter : ShipJournalToSerializeConverter<PMS_JobHistoryRecord, SerializableJobHistoryRecord>
     {
+        public JobHistoryRecordToSerializeConverter() { }
+
         public JobHistoryRecordToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {

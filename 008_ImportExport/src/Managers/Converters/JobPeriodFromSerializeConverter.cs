@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using DBServices;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
-using PMS = DBServices.PMS;
-using EI = DBServices.EI;
 
 namespace ImportExport.Managers.Converters
 {
+    using PMS = DBServices.PMS;
+    using EI = DBServices.EI;
     /// <summary>
     /// Converts imported job periods into PMS_JobPeriod rows, adding new ones and updating existing
     /// ones from the package's add and modify lists.
@@ -15,6 +15,17 @@ namespace ImportExport.Managers.Converters
     {
         protected VersionInfoManager VersionManager;
 
+        public JobPeriodFromSerializeConverter() { }
+
+        protected override void StartActions_Added()
+        {
+            VersionManager = VersionManager ?? ImportArgs.VersionManager;
+        }
+
+        protected override void StartActions_Modified()
+        {
+            VersionManager = VersionManager ?? ImportArgs.VersionManager;
+        }
         public JobPeriodFromSerializeConverter(SerializablePackage package, EI.Import.ImportManager dbImportManager, ImportArgs arg, VersionInfoManager versionManager)
             : base(package, dbImportManager, arg)
         {

@@ -13,6 +13,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class JobPeriodToSerializeConverter : ManagedByTwoEntityToSerializeConverter<PMS_JobPeriod, SerializableJobPeriod>
     {
+        public JobPeriodToSerializeConverter() { }
+
         public JobPeriodToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {

@@ -9,6 +9,7 @@ using ImportExport.ViewModels;
 using DBServices.EI.Import;
 using DBServices.UsualEntity;
 using DBServices.PMS;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -18,6 +19,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class JobPlanToSerializeConverter : ManagedByTwoEntityToSerializeConverter<PMS_JobPlan,SerializableJobPlan>
     {
+        public JobPlanToSerializeConverter() { }
+
         public JobPlanToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package) { }
 
         protected override List<SerializableJobPlan> Package_ListForAdd
@@ -54,6 +57,8 @@ namespace ImportExport.Managers.Converters
     public class JobPlanFromSerializeConverter : ManagedByTwoEntityFromSerializeConverter<SerializableJobPlan, PMS_JobPlan>
     {
 
+        public JobPlanFromSerializeConverter() { }
+
         public JobPlanFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args) { }
 
         protected override List<SerializableJobPlan> AddedList
@@ -84,7 +89,7 @@ namespace ImportExport.Managers.Converters
         /// </summary>
         protected override void ModifyFields(SerializableJobPlan serializeEntity, PMS_JobPlan modifiedEntity)
         {
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Operations)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
             {
                 modifiedEntity.PlanDate = serializeEntity.PlanDate;
                 modifiedEntity.Result = serializeEntity.Result;

@@ -7,6 +7,7 @@ using DBServices.EI.Import;
 using ImportExport.Managers.Converters;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -15,6 +16,8 @@ namespace ImportExport.Managers.Converters
 	/// </summary>
 	public class JobSpareFromSerializeConverter : ManagedByTwoWithParentEntityFromSerializeConverter<SerializableJobSpare, PMS_Job_Spare>
 	{
+		public JobSpareFromSerializeConverter() { }
+
 		public JobSpareFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
 			: base(package, dbImportManager, args) { }
 

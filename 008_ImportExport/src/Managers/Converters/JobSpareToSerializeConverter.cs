@@ -14,6 +14,8 @@ namespace ImportExport.Managers.Converters
 	/// </summary>
 	public class JobSpareToSerializeConverter : ManagedByTwoWithParentEntityToSerializeConverter<PMS_Job_Spare, SerializableJobSpare>
 	{
+		public JobSpareToSerializeConverter() { }
+
 		public JobSpareToSerializeConverter(ExportManager exportManager, SerializablePackage package)
 			: base(exportManager, package) { }
 
@@ -38,7 +40,7 @@ namespace ImportExport.Managers.Converters
 			serializableEntity.IdSpare = entity.Spare.IDOuter;
 
 			serializableEntity.IdSpareOwnerOuter = entity.IdSpareOwner;
-			serializableEntity.IdSpareOwner = entity.Job.IDOuter;
+			serializableEntity.IdSpareOwner = entity.Owner.IDOuter;
 
 			serializableEntity.RequiredNumber = entity.RequiredNumber;
 		}

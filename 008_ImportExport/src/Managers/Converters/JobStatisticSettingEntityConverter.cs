@@ -5,6 +5,7 @@ using DBServices.EI.Import;
 using ImportExport.Managers.Import;
 using DBServices.PMS.Job;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -13,6 +14,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class JobStatisticSettingToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<PMS_JobStatisticSetting, SerializableJobStatisticSetting>
     {
+        public JobStatisticSettingToSerializeConverter() { }
+
         public JobStatisticSettingToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {
@@ -51,6 +54,8 @@ namespace ImportExport.Managers.Converters
     public class JobStatisticSettingFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableJobStatisticSetting, PMS_JobStatisticSetting>
     {
         
+        public JobStatisticSettingFromSerializeConverter() { }
+
         public JobStatisticSettingFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         {

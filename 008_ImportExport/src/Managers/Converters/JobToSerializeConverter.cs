@@ -13,6 +13,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     class JobToSerializeConverter : ManagedByTwoEntityToSerializeConverter<PMS_Job, SerializableJob>
     {
+        public JobToSerializeConverter() { }
+
         public JobToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package)
         {
         }

@@ -47,7 +47,7 @@ namespace ImportExport.Managers.Converters
             {
                 // Only PlanReal and Real records count as executed; the same two types are checked
                 // in Add and Refresh.
-                var types = new List<JobHistRecordType>() { JobHistRecordType.PlanReal, JobHistRecordType.Real };
+                var types = new List<JobHistRecordType>() { JobHistRecordType.Executed, JobHistRecordType.Executed };
                 var entity = PMS_JobHistoryRecord.GetLastHistRecordForJobByTypes(idJob, true, types);
                 if (entity != null)
                     return Add(entity, false);
@@ -65,7 +65,7 @@ namespace ImportExport.Managers.Converters
             var record = new LastJobHistory(entity);
             if (isLast)
                 _lastJobHistoryRecords.Add(record);
-            if (record.RecordType == JobHistRecordType.PlanReal || record.RecordType == JobHistRecordType.Real)
+            if (record.RecordType == JobHistRecordType.Executed || record.RecordType == JobHistRecordType.Executed)
                 _lastExecutedJobHistoryRecords.Add(record);
             return record;
         }
@@ -78,7 +78,7 @@ namespace ImportExport.Managers.Converters
         public void Refresh(PMS_JobHistoryRecord entity)
         {
             var record = new LastJobHistory(entity);
-            if (entity.RecordType == JobHistRecordType.PlanReal || entity.RecordType == JobHistRecordType.Real)
+            if (entity.RecordType == JobHistRecordType.Executed || entity.RecordType == JobHistRecordType.Executed)
             {
                 RefreshInList(record, _lastExecutedJobHistoryRecords);
             }

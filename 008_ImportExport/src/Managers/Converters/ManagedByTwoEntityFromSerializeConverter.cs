@@ -21,6 +21,7 @@ namespace ImportExport.Managers.Converters
         /// </summary>
         protected List<RemoveCommand> CommandList = new List<RemoveCommand>();
 
+        protected ManagedByTwoEntityFromSerializeConverter() { }
         public ManagedByTwoEntityFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, Import.ImportArgs args)
             : base(package, dbImportManager, args)
         {
@@ -33,13 +34,21 @@ namespace ImportExport.Managers.Converters
         /// </summary>
         protected void CreateRemoveCommand(SerializeE serializeEntity, DbE entity, List<RemoveCommand> commandList, System.DateTime date)
         {
-            if (BaseLib.CommonProgrammInfo.TypeModule.SERVER == BaseLib.AppManager.CommonInfo.Module)
+            if (BaseLib.CommonProgrammInfo.TypeModule.Company == BaseLib.AppManager.CommonInfo.Module)
             {
                 if (serializeEntity.ChangeInfo.IsAdding)
                     commandList.Add(DbImportManager.CreateRemoveCommand(entity, date, false));
                 else
                     ChangeInfoManager.SetWasChangedByImport(serializeEntity.ChangeInfo, entity.ChangeInfo, date);
             }
+        }
+
+        /// <summary>
+        /// The same, into this converter's own command list.
+        /// </summary>
+        protected void CreateRemoveCommand(SerializeE serializeEntity, DbE entity, System.DateTime date)
+        {
+            CreateRemoveCommand(serializeEntity, entity, CommandList, date);
         }
 
         /// <summary>
@@ -64,8 +73,8 @@ namespace ImportExport.Managers.Converters
         #region set fields
 
         /// <summary>
-        /// Replaces the base field copy. All copying goes through FormCopy, which does nothing
-        /// here, so a subclass that overrides neither copies no fields.
+        /// Replaces the base field copy. All copying goes through FormCopy, which here takes the
+        /// fields this side receives (ImportAtCompany or ImportAtShip).
         /// </summary>
         protected override void ModifyFields(SerializeE serializeEntity, DbE entity)
         {
@@ -73,6 +82,7 @@ namespace ImportExport.Managers.Converters
         }
         protected virtual void FormCopy(SerializeE serializeEntity, DbE entity)
         {
+            ImportBySide(serializeEntity, entity);
         }
 
         /// <summary>
@@ -85,7 +95,7 @@ namespace ImportExport.Managers.Converters
         protected bool SetCopyFields(SerializeE serializeEntity, DbE entity, bool? isUseTemplate = null)
         {
             bool res = SetFieldsOnEditingByImport(serializeEntity, entity) ? true : false;
-            if(BaseLib.CommonProgrammInfo.TypeModule.CLIENT == BaseLib.AppManager.CommonInfo.Module)
+            if(BaseLib.CommonProgrammInfo.TypeModule.Ship == BaseLib.AppManager.CommonInfo.Module)
             {
                 res = SetFieldsOnEditingByImportInShip(serializeEntity, entity) ? true : res;
             }
@@ -155,6 +165,7 @@ namespace ImportExport.Managers.Converters
         where SerializeE : DualChanged
         where DbE : IChangingEntity
     {
+        protected ManagedByTwoWithParentEntityFromSerializeConverter() { }
         public ManagedByTwoWithParentEntityFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, Import.ImportArgs args)
             : base(package, dbImportManager, args)
         {

@@ -11,6 +11,7 @@ namespace ImportExport.Managers.Converters
         where DbE : IChangingEntity
         where SerializeE : DualChanged, new()
     {
+        protected ManagedByTwoEntityToSerializeConverter() { }
         public ManagedByTwoEntityToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package) { }
     }

@@ -20,6 +20,7 @@ namespace ImportExport.Managers.Converters
 
 		#region ctor
 
+		protected ManagedByTwoWithParentEntityToSerializeConverter() { }
 		public ManagedByTwoWithParentEntityToSerializeConverter(ExportManager exportManager, SerializablePackage package)
 			: base(exportManager, package)
 		{ }

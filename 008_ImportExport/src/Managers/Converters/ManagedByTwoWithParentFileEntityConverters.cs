@@ -7,6 +7,7 @@ using DBServices.PMS;
 using DBServices.EI.Import;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -22,6 +23,7 @@ namespace ImportExport.Managers.Converters
        where DbE : IChangingEntity
        where SerializeE : ManagedByTwoWithParentFile, new()
     {
+        protected ManagedByTwoWithParentFileEntityToSerializeConverter() { }
         public ManagedByTwoWithParentFileEntityToSerializeConverter
             (DBServices.EI.Export.ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
@@ -66,6 +68,8 @@ namespace ImportExport.Managers.Converters
     public class JobFileToSerializeConverter :
        ManagedByTwoWithParentFileEntityToSerializeConverter<PMS_Job_File, SerializableJobFile>
     {
+        public JobFileToSerializeConverter() { }
+
         public JobFileToSerializeConverter(DBServices.EI.Export.ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }
@@ -89,7 +93,7 @@ namespace ImportExport.Managers.Converters
             serializableEntity.IdShipFileInfoOuter = entity.IdShipFileInfo;
             serializableEntity.IdShipFileInfo = ((PMS_ChangingEntity)entity.FileInfo_Ship).IDOuter;
             serializableEntity.IdFileOwnerOuter = entity.IdFileOwner;
-            serializableEntity.IdFileOwner = ((PMS_ChangingEntity)entity.Job).IDOuter;
+            serializableEntity.IdFileOwner = entity.Owner.IDOuter;
         }
 
         protected override void FinishActions()
@@ -108,6 +112,8 @@ namespace ImportExport.Managers.Converters
     public class JobFileFromSerializeConverter :
        ManagedByTwoWithParentEntityFromSerializeConverter<SerializableJobFile, PMS_Job_File>
     {
+        public JobFileFromSerializeConverter() { }
+
         public JobFileFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }
@@ -189,6 +195,8 @@ namespace ImportExport.Managers.Converters
     public class ObjectSpareToSerializeConverter :
        ManagedByTwoWithParentEntityToSerializeConverter<PMS_Object_Spare, SerializableObjectSpare>
     {
+        public ObjectSpareToSerializeConverter() { }
+
         public ObjectSpareToSerializeConverter(DBServices.EI.Export.ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }
@@ -213,7 +221,7 @@ namespace ImportExport.Managers.Converters
             serializableEntity.IdSpareOuter = entity.IdSpare;
             serializableEntity.IdSpare = ((PMS_ChangingEntity)entity.Spare).IDOuter;
             serializableEntity.IdSpareOwnerOuter = entity.IdSpareOwner;
-            serializableEntity.IdSpareOwner = ((PMS_ChangingEntity)entity.Object).IDOuter;
+            serializableEntity.IdSpareOwner = entity.Owner.IDOuter;
             serializableEntity.RequiredNumber = entity.RequiredNumber;
         }
 
@@ -256,6 +264,8 @@ namespace ImportExport.Managers.Converters
     public class ObjectSpareFromSerializeConverter :
        ManagedByTwoWithParentEntityFromSerializeConverter<SerializableObjectSpare, PMS_Object_Spare>
     {
+        public ObjectSpareFromSerializeConverter() { }
+
         public ObjectSpareFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }
@@ -389,7 +399,7 @@ namespace ImportExport.Managers.Converters
             serializableEntity.IdStoreSectionOuter = entity.IdStoreSection;
             serializableEntity.Note = entity.Note;
             serializableEntity.Number = entity.Number;
-            serializableEntity.NumberMinAdditionaly = entity.NumberMinAdditionaly;
+            serializableEntity.NumberMinAdditionaly = entity.NumberMinAdditionaly.GetValueOrDefault();
             serializableEntity.IsActive = entity.IsActive;
         }
 
@@ -413,6 +423,8 @@ namespace ImportExport.Managers.Converters
     public class StoreItemFromSerializeConverter :
        ManagedByShipEntityFromSerializeConverter<SerializableStoreItem, PMS_StoreItem>
     {
+        public StoreItemFromSerializeConverter() { }
+
         public StoreItemFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }
@@ -444,7 +456,7 @@ namespace ImportExport.Managers.Converters
         {
             // Field changes from a package are applied only in the Diary module. In any other
             // module a modified store item keeps its current values.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Diary)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
             {
                 modifiedEntity.Note = serializeEntity.Note;
                 modifiedEntity.Number = serializeEntity.Number;

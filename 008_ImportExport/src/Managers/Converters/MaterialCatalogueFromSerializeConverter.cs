@@ -11,6 +11,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class MaterialCatalogueFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableMaterialCatalogue, PMS_MaterialCatalogue>
     {
+        public MaterialCatalogueFromSerializeConverter() { }
+
         public MaterialCatalogueFromSerializeConverter(
             SerializablePackage package,
             DBServices.EI.Import.ImportManager dbImportManager, 

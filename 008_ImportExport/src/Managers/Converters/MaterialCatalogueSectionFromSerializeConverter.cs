@@ -17,6 +17,8 @@ namespace ImportExport.Managers.Converters
     {
         private TreeListPaginator<SerializableMaterialCatalogueSection> _TreeListPaginator;
 
+        public MaterialCatalogueSectionFromSerializeConverter() { }
+
         public MaterialCatalogueSectionFromSerializeConverter(SerializablePackage package, DBServices.EI.Import.ImportManager dbImportManager, ImportExport.Managers.Import.ImportArgs args) : base(package, dbImportManager, args) { }
 
         #region Group 1. Overrided methods for working with specific structure's lists
@@ -90,7 +92,7 @@ namespace ImportExport.Managers.Converters
                 int? field = entity.IdParent;
                 bool changed;
                 checkResult = complexProps.CheckComplexField<PMS_MaterialCatalogueSection>
-                    (ref field, out changed, identity: serializeEntity.IdParentOuter);
+                    (ref field, out changed, complexIdOuter: serializeEntity.IdParentOuter);
                 if (changed) entity.IdParent = field;
             }
 
@@ -114,7 +116,7 @@ namespace ImportExport.Managers.Converters
                     // When the check returns true, the catalogue is taken as unresolved and the
                     // section is rejected.
                     if (complexProps.CheckComplexField<PMS_MaterialCatalogue>
-                        (ref field, out changed, identity: serializeEntity.IdMaterialCatalogueOuter))
+                        (ref field, out changed, complexIdOuter: serializeEntity.IdMaterialCatalogueOuter))
                         return false;
                     if (changed) entity.IdMaterialCatalogue = field.Value;
                 }

@@ -16,6 +16,8 @@ namespace ImportExport.Managers.Converters
         /// collects the rest.
         /// </summary>
         private List<SerializableMaterialCatalogueSection> _addedNotHierarchicallyBuiltSections;
+        public MaterialCatalogueSectionToSerializeConverter() { }
+
         public MaterialCatalogueSectionToSerializeConverter(DBServices.EI.Export.ExportManager exportManager,
             SerializablePackage package)
             : base(exportManager, package)

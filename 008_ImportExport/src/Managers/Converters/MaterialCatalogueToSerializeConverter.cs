@@ -8,6 +8,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class MaterialCatalogueToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<PMS_MaterialCatalogue, SerializableMaterialCatalogue>
     {
+        public MaterialCatalogueToSerializeConverter() { }
+
         public MaterialCatalogueToSerializeConverter(DBServices.EI.Export.ExportManager exportManager,
             SerializablePackage package)
             : base(exportManager, package)

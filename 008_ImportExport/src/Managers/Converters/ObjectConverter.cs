@@ -10,6 +10,7 @@ using DBServices.EI.Import;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
 using ImportExport.Managers.Import.Paginators;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -24,6 +25,8 @@ namespace ImportExport.Managers.Converters
 		/// batch arrives.
 		/// </summary>
 		private List<SerializableObject> _addedNotHierarchicallyBuiltObjects;
+
+		public ObjectToSerializeConverter() { }
 
 		public ObjectToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package) { }
 
@@ -122,6 +125,8 @@ namespace ImportExport.Managers.Converters
 	{
 		private TreeListPaginator<SerializableObject> _TreeListPaginator;
 
+		public ObjectFromSerializeConverter() { }
+
 		public ObjectFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args) { }
 
 
@@ -140,7 +145,7 @@ namespace ImportExport.Managers.Converters
 			// serial, catalogue number and year are left unset.
 			switch (AppManager.CommonInfo.Module)
 			{
-				case CommonProgrammInfo.TypeModule.PMS_Template:
+				case CommonProgrammInfo.TypeModule.Company:
 					//Ничего, так как шаблонирование работает только для наименования
 					break;
 

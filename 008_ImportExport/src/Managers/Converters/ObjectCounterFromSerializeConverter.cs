@@ -6,6 +6,7 @@ using DBServices.UsualEntity;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using System;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -14,6 +15,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class ObjectCounterFromSerializeConverter : ManagedByTwoWithParentEntityFromSerializeConverter<SerializableObjectCounter, PMS_Object_Counter>
     {
+        public ObjectCounterFromSerializeConverter() { }
+
         public ObjectCounterFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args)
         {
         }
@@ -49,7 +52,7 @@ namespace ImportExport.Managers.Converters
         {
             bool res = false;
             if(!hasParent && (serializeEntity.ChangeInfo.IsAdding ||
-                BaseLib.CommonProgrammInfo.TypeModule.CLIENT == BaseLib.AppManager.CommonInfo.Module ||
+                BaseLib.CommonProgrammInfo.TypeModule.Ship == BaseLib.AppManager.CommonInfo.Module ||
                 serializeEntity.ChangeInfo.IsModifiedBySuperUser))
             {
                 ComplexFieldHelper complexHelper = new ComplexFieldHelper(DbImportManager);

@@ -22,6 +22,8 @@ namespace ImportExport.Managers.Converters
 
 		#region ctor
 
+		public ObjectCounterToSerializeConverter() { }
+
 		public ObjectCounterToSerializeConverter(ExportManager exportManager, SerializablePackage package)
 			: base(exportManager, package)
 		{ }

@@ -3,6 +3,7 @@ using DBServices.EI.Import;
 using DBServices.PMS;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -12,6 +13,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class ObjectFileFromSerializeConverter : ManagedByTwoWithParentEntityFromSerializeConverter<SerializableObjectFile, PMS_Object_File>
     {
+        public ObjectFileFromSerializeConverter() { }
+
         public ObjectFileFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }

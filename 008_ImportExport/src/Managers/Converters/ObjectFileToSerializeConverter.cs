@@ -11,6 +11,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class ObjectFileToSerializeConverter : ManagedByTwoWithParentFileEntityToSerializeConverter<PMS_Object_File, SerializableObjectFile>
     {
+        public ObjectFileToSerializeConverter() { }
+
         public ObjectFileToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }
@@ -35,7 +37,7 @@ namespace ImportExport.Managers.Converters
             serializableEntity.IdShipFileInfo = entity.FileInfo_Ship.IDOuter;
 
             serializableEntity.IdFileOwnerOuter = entity.IdFileOwner;
-            serializableEntity.IdFileOwner = entity.Object.IDOuter;
+            serializableEntity.IdFileOwner = entity.Owner.IDOuter;
         }
 
         protected override void FinishActions()

@@ -4,6 +4,7 @@ using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using System.Collections.Generic;
 using DBServices.PMS;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -13,6 +14,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class PMS_JobOrderItemFromSerializeConverter : ManagedByTwoEntityFromSerializeConverter<SerializablePMS_JobOrderItem, PMS_JobOrderItem>
     {
+        public PMS_JobOrderItemFromSerializeConverter() { }
+
         public PMS_JobOrderItemFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         {
@@ -62,7 +65,7 @@ namespace ImportExport.Managers.Converters
                 newChangingEntity.Port = serializeEntity.Port;
             }
 
-            if (BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Office)
+            if (BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Company)
             {
 
                 newChangingEntity.NumberConfirm = serializeEntity.NumberConfirm;

@@ -11,6 +11,8 @@ namespace ImportExport.Managers.Converters
     public class PMS_JobOrderItemToSerializeConverter : ManagedByTwoEntityToSerializeConverter<PMS_JobOrderItem, SerializablePMS_JobOrderItem>
     {
 
+        public PMS_JobOrderItemToSerializeConverter() { }
+
         public PMS_JobOrderItemToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package) { }
 

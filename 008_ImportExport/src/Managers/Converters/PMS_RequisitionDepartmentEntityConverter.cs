@@ -5,6 +5,7 @@ using DBServices.EI.Import;
 using ImportExport.Managers.Import;
 using DBServices.PMS.Requisition;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -13,6 +14,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class PMS_RequisitionDepartmentToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<PMS_RequisitionDepartment, SerializablePMS_RequisitionDepartment>
     {
+        public PMS_RequisitionDepartmentToSerializeConverter() { }
+
         public PMS_RequisitionDepartmentToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {
@@ -49,6 +52,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class PMS_RequisitionDepartmentFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializablePMS_RequisitionDepartment, PMS_RequisitionDepartment>
     {
+
+        public PMS_RequisitionDepartmentFromSerializeConverter() { }
 
         public PMS_RequisitionDepartmentFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)

@@ -6,6 +6,7 @@ using DBServices;
 using ImportExport.SerializableEntities;
 using DBServices.PMS.Requisition;
 using DBServices.PMS;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -15,6 +16,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class PMS_RequisitionFromSerializeConverter : ManagedByTwoEntityFromSerializeConverter<SerializablePMS_SpareRequisition, PMS_Requisition>
     {
+        public PMS_RequisitionFromSerializeConverter() { }
+
         public PMS_RequisitionFromSerializeConverter(
             SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
@@ -61,12 +64,12 @@ namespace ImportExport.Managers.Converters
         /// </summary>
         protected override void ModifyFields(SerializablePMS_SpareRequisition serializeEntity, PMS_Requisition newChangingEntity)
         {
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.MainOffice)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
             {
                 newChangingEntity.Status = (RequisitionStatus)serializeEntity.Status;
                 newChangingEntity.ClosedDate = serializeEntity.ClosedDate;
             }
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SummaryShip)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
             {
                 newChangingEntity.PerformToDate = serializeEntity.PerformToDate;
                 newChangingEntity.Status = (RequisitionStatus)serializeEntity.Status;

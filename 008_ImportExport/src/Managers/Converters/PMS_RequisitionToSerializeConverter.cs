@@ -11,6 +11,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class PMS_RequisitionToSerializeConverter : ManagedByTwoEntityToSerializeConverter<PMS_Requisition, SerializablePMS_SpareRequisition>
     {
+        public PMS_RequisitionToSerializeConverter() { }
+
         public PMS_RequisitionToSerializeConverter(
             DBServices.EI.Export.ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)

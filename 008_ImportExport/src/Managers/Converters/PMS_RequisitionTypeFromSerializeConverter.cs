@@ -13,6 +13,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class PMS_RequisitionTypeFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializablePMS_RequisitionType, PMS_RequisitionType>
     {
+        public PMS_RequisitionTypeFromSerializeConverter() { }
+
         public PMS_RequisitionTypeFromSerializeConverter(SerializablePackage package, DBServices.EI.Import.ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         {

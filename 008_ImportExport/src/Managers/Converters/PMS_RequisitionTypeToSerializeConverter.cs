@@ -11,6 +11,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class PMS_RequisitionTypeToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<PMS_RequisitionType, SerializablePMS_RequisitionType>
     {
+        public PMS_RequisitionTypeToSerializeConverter() { }
+
         public PMS_RequisitionTypeToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package) { }
 
         protected override List<SerializablePMS_RequisitionType> Package_ListForAdd

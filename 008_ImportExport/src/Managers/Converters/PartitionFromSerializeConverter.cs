@@ -6,11 +6,14 @@ using System.Linq;
 using DBServices.EI.Import;
 using DBServices;
 using BaseLib;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
     public class PartitionFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializablePartition, PMS_Partition>
     {
+        public PartitionFromSerializeConverter() { }
+
         public PartitionFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args)
         {
         }

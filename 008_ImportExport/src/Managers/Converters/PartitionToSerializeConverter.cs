@@ -11,6 +11,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class PartitionToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<PMS_Partition, SerializablePartition>
     {
+        public PartitionToSerializeConverter() { }
+
         public PartitionToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package)
         {
         }

@@ -5,6 +5,7 @@ using DBServices.UsualEntity;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using System.Linq;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -15,6 +16,7 @@ namespace ImportExport.Managers.Converters
         where SerializeE : DualChanged
         where DbE : DBServices.IChangingEntity
     {
+        protected ManagedByShipEntityFromSerializeConverter() { }
         public ManagedByShipEntityFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, Import.ImportArgs arg)
             : base(package, dbImportManager, arg)
         {
@@ -23,6 +25,8 @@ namespace ImportExport.Managers.Converters
 
     public class PersonFromSerializeConverter : ManagedByShipEntityFromSerializeConverter<SerializablePerson, Person>
     {
+        public PersonFromSerializeConverter() { }
+
         public PersonFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         {
@@ -67,7 +71,7 @@ namespace ImportExport.Managers.Converters
         protected override void ModifyFields(SerializablePerson serializeEntity, Person newChangingEntity)
         {
             Person newEntity = newChangingEntity;
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.SERVER)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
             {
                 newEntity.Name = serializeEntity.Name;
                 newEntity.IsActive = serializeEntity.IsActive;

@@ -13,6 +13,15 @@ namespace ImportExport.Managers.Converters
         where DbE : DBServices.IChangingEntity
         where SerializeE : ImportExport.SerializableEntities.DualChanged, new()
     {
+        protected ManagedByShipEntityToSerializeConverter() { }
+
+        /// <summary>
+        /// Records managed by the ship go to the company.
+        /// </summary>
+        protected override ConverterSpecificity ConverterSpecificity
+        {
+            get { return new ConverterSpecificity(false, true, true, DefaultProjects); }
+        }
         public ManagedByShipEntityToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {
@@ -21,6 +30,8 @@ namespace ImportExport.Managers.Converters
 
     public class PersonToSerializeConverter : ManagedByShipEntityToSerializeConverter<Person, SerializablePerson>
     {
+        public PersonToSerializeConverter() { }
+
         public PersonToSerializeConverter(ExportManager exportManager, ImportExport.SerializableEntities.SerializablePackage package)
             : base(exportManager, package)
         {

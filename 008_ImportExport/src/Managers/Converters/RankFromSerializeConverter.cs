@@ -9,6 +9,7 @@ using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using BaseLib;
 using DBServices.EI.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -17,6 +18,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class RankToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<Rank, SerializableRank>
     {
+        public RankToSerializeConverter() { }
+
         public RankToSerializeConverter(DBServices.EI.Export.ExportManager exportManager, SerializablePackage package)
             :
             base(exportManager, package)
@@ -55,6 +58,8 @@ namespace ImportExport.Managers.Converters
 
     public class RankFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableRank, Rank>
     {
+        public RankFromSerializeConverter() { }
+
         public RankFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             :
             base(package, dbImportManager, args)
@@ -97,7 +102,7 @@ namespace ImportExport.Managers.Converters
         /// </summary>
         protected override void ModifyFields(SerializableRank serializeEntity, Rank newEntity)
         {
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.ShipModule)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
             {
                 newEntity.Name = serializeEntity.Name;
                 newEntity.IsResponsible = serializeEntity.IsResponsible;

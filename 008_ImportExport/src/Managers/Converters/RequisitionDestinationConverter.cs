@@ -6,6 +6,7 @@ using DBServices.EI.Export;
 using DBServices.EI.Import;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -14,6 +15,8 @@ namespace ImportExport.Managers.Converters
 	/// </summary>
 	public class PMS_RequisitionDestinationToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<PMS_RequisitionDestination, SerializablePMS_RequisitionDestination>
 	{
+		public PMS_RequisitionDestinationToSerializeConverter() { }
+
 		public PMS_RequisitionDestinationToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package) { }
 
 		protected override List<SerializablePMS_RequisitionDestination> Package_ListForAdd { get { return Package.RequisitionDestinationsToAdd; } set { Package.RequisitionDestinationsToAdd = value; } }
@@ -28,6 +31,8 @@ namespace ImportExport.Managers.Converters
 
 	public class PMS_RequisitionDestinationFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializablePMS_RequisitionDestination, PMS_RequisitionDestination>
 	{
+		public PMS_RequisitionDestinationFromSerializeConverter() { }
+
 		public PMS_RequisitionDestinationFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args) { }
 
 		/// <summary>

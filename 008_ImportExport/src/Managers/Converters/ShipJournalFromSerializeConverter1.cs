@@ -16,6 +16,10 @@ namespace ImportExport.Managers.Converters
         where SerializeE : ChangedEnt
         where DbE : DBServices.IChangingEntity
     {
+        protected ShipJournalFromSerializeConverter1() { }
+
+        protected ShipJournalFromSerializeConverter1(SerializablePackage package, ImportManager dbImportManager, Import.ImportArgs args)
+            : base(package, dbImportManager, args) { }
         #region override
 
         /// <summary>

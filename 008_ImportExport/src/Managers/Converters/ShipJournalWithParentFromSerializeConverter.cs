@@ -7,6 +7,7 @@ using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
 using BaseLib;
 using DBServices.EI.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -14,6 +15,8 @@ namespace ImportExport.Managers.Converters
         where SerializeE : ChangedEnt
         where DbE : IChangingEntity
     {
+        protected ShipJournalWithParentFromSerializeConverter() { }
+
         public ShipJournalWithParentFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs arg)
             :
             base(package, dbImportManager, arg)

@@ -13,6 +13,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class ShipSettingFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter <SerializableShipSetting, ShipSetting>
     {
+        public ShipSettingFromSerializeConverter() { }
+
         public ShipSettingFromSerializeConverter(SerializablePackage package, DBServices.EI.Import.ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }

@@ -10,6 +10,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class ShipSettingToSerializeConverter : ManagedByCompanyEntityToSerializeConverter<ShipSetting, SerializableShipSetting>
     {
+        public ShipSettingToSerializeConverter() { }
+
         public ShipSettingToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }

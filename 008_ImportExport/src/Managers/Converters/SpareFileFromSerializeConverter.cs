@@ -3,11 +3,14 @@ using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
 using DBServices.PMS;
 using DBServices.EI.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
 	public class SpareFileFromSerializeConverter : ManagedByTwoWithParentEntityFromSerializeConverter<SerializableSpareFile, PMS_Spare_File>
 	{
+		public SpareFileFromSerializeConverter() { }
+
 		public SpareFileFromSerializeConverter(
 			SerializablePackage package,
 			ImportManager dbImportManager,

@@ -18,6 +18,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class SpareFileToSerializeConverter : ManagedByTwoWithParentFileEntityToSerializeConverter<PMS_Spare_File, SerializableSpareFile>
     {
+        public SpareFileToSerializeConverter() { }
+
         public SpareFileToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {
@@ -50,7 +52,7 @@ namespace ImportExport.Managers.Converters
             serializableEntity.IdShipFileInfo = entity.FileInfo_Ship.IDOuter;
 
             serializableEntity.IdFileOwnerOuter = entity.IdFileOwner;
-            serializableEntity.IdFileOwner = entity.Spare.IDOuter;
+            serializableEntity.IdFileOwner = entity.Owner.IDOuter;
 
             serializableEntity.TSpareFileChangeInfo = ChangeInfoManager.Get(entity.SpareLib_File, false, _ShipName);
             // The library-file change info follows the adding flag of the link itself.

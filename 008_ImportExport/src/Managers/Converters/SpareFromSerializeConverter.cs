@@ -14,6 +14,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class SpareFromSerializeConverter : ManagedByTwoEntityFromSerializeConverter<SerializableSpare, PMS_Spare_Ship>
     {
+        public SpareFromSerializeConverter() { }
+
         public SpareFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, Import.ImportArgs args)
             : base(package, dbImportManager, args) { }
 
@@ -34,7 +36,7 @@ namespace ImportExport.Managers.Converters
 
             // Only the ship keeps the library id in IDLib; in the library the spare's own Id
             // already plays that role.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.ModuleShip)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
             {
                 newEntity.Spare.IDLib = serializeEntity.IDLib;
             }
@@ -57,7 +59,7 @@ namespace ImportExport.Managers.Converters
         protected override PMS_Spare_Ship FormAddedEntityAdditionalActions(SerializableSpare serializeEntity, PMS_Spare_Ship entity)
         {
             FormAddedRefs(serializeEntity, entity);
-            if (entity.State == EntityState.Added
+            if (entity.GetEntity().EntityState == System.Data.EntityState.Detached
                 && entity.ObjectSpareList.Count() == 0
                 && entity.JobSpareList.Count() == 0
                 )
@@ -90,7 +92,7 @@ namespace ImportExport.Managers.Converters
         {
             // The library takes the change info from the package as it is, while the ship also
             // stamps it with the import date and package id.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.ModuleLib)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
                 ChangeInfoManager.SetChangeInfoForNewEntity(newEntity.Spare, serializeEntity.SpareLibChangeInfo);
             else //if ship
                 ChangeInfoManager.SetChangeInfoForNewEntity(newEntity.Spare, ImportArgs.Date, ImportArgs.PackageId, serializeEntity.SpareLibChangeInfo);                
@@ -98,7 +100,7 @@ namespace ImportExport.Managers.Converters
 
         protected override void FormSpecialChangeInfosForModify(SerializableSpare serializeEntity, PMS_Spare_Ship entity)
         {
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.ModuleLib)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
                 ChangeInfoManager.ModifyChangeInfo(serializeEntity.SpareLibChangeInfo, entity.Spare.ChangeInfo);
             else //if ship
                 ChangeInfoManager.ModifyChangeInfo(serializeEntity.SpareLibChangeInfo, entity.Spare.ChangeInfo, ImportArgs.Date, ImportArgs.PackageId);
@@ -149,7 +151,7 @@ namespace ImportExport.Managers.Converters
                 Spare.CatalogueNumber = serializeEntity.CatalogueNumber;
             }
             // The cast throws when the package carries no Unit value, assuming Unit is nullable.
-            if (oldCopy.Set_Unit((int)serializeEntity.Unit))
+            if (oldCopy.Set_Unit((DBServices.UnitValue)serializeEntity.Unit))
             {
                 entityIsChanged = true;
                 Spare.Unit = serializeEntity.Unit;
@@ -168,7 +170,7 @@ namespace ImportExport.Managers.Converters
             bool isComplexNotNull;
             // The material catalog section is resolved only on the ship; the library keeps its own
             // section.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.ModuleShip)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
             {
                 newId = entity.Spare.IdMaterialCatalogSection;
                 // The id is passed by ref, so newId comes back resolved; it is applied only when

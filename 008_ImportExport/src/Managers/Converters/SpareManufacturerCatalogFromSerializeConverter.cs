@@ -12,6 +12,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class SpareManufacturerCatalogFromSerializeConverter : ManagedByCompanyEntityFromSerializeConverter<SerializableSpareManufacturerCatalog, PMS_SpareManufacturerCatalog>
     {
+        public SpareManufacturerCatalogFromSerializeConverter() { }
+
         public SpareManufacturerCatalogFromSerializeConverter(SerializablePackage package, DBServices.EI.Import.ImportManager dbImportManager, ImportExport.Managers.Import.ImportArgs args) : base(package, dbImportManager, args) { }
 
         #region Group 1. Overrided methods for working with specific structure's lists
@@ -36,7 +38,7 @@ namespace ImportExport.Managers.Converters
         protected override void ModifyFields(SerializableSpareManufacturerCatalog serializeEntity, PMS_SpareManufacturerCatalog newEntity)
         {
             // In every other module, changes to an existing catalogue in the package are ignored.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.DCMGR)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
             {
                 newEntity.Name = serializeEntity.Name;
                 newEntity.IsActive = serializeEntity.IsActive;

@@ -10,6 +10,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     class SpareManufacturerCatalogToSerializeConverter :  ManagedByCompanyEntityToSerializeConverter<PMS_SpareManufacturerCatalog, SerializableSpareManufacturerCatalog>
     {
+        public SpareManufacturerCatalogToSerializeConverter() { }
+
         public SpareManufacturerCatalogToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {

@@ -12,6 +12,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class SpareToSerializeConverter : ManagedByTwoEntityToSerializeConverter<PMS_Spare_Ship, SerializableSpare>
     {
+        public SpareToSerializeConverter() { }
+
         public SpareToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package) { }
 
         protected override void SetFields(SerializableSpare serializableEntity, PMS_Spare_Ship entity)
@@ -28,7 +30,7 @@ namespace ImportExport.Managers.Converters
             serializableEntity.CatalogueNumber = entity.Spare.CatalogueNumber;
             // On the ship the library id is stored separately in IDLib, while in the library the
             // spare's own Id is that library id.
-            serializableEntity.IDLib = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.ModuleShip ? entity.Spare.IDLib : entity.Spare.Id;
+            serializableEntity.IDLib = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship ? entity.Spare.IDLib : entity.Spare.Id;
             
             serializableEntity.SpareLibChangeInfo = ChangeInfoManager.Get(entity.Spare, false, _ShipName);
             // The library change info mirrors the adding flag of the ship record, so both are

@@ -13,12 +13,15 @@ using DBServices.EI.Import;
 using DBServices.PMS;
 using DBServices.PMS.Requisition;
 using ImportExport.Managers.Converters.OwnedFile;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 
 namespace ImportExport.Managers.Converters
 {
     public class StoreInventoryFromSerializeConverter : ShipJournalWithParentFromSerializeConverter<SerializableStoreInventory, PMS_StoreInventoryRecord>
     {
+        public StoreInventoryFromSerializeConverter() { }
+
         public StoreInventoryFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             :
             base(package, dbImportManager, args)

@@ -19,6 +19,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class StoreInventoryToSerializeConverter : ShipJournalToSerializeConverter<PMS_StoreInventoryRecord, SerializableStoreInventory>
     {
+        public StoreInventoryToSerializeConverter() { }
+
         public StoreInventoryToSerializeConverter(ExportManager exportManager, SerializablePackage packages)
             :
             base(exportManager, packages)

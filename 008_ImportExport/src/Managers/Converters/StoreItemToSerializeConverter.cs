@@ -22,14 +22,13 @@ namespace ImportExport.Managers.Converters
             // This throws if IdSpare_Ship has no value. The outer and local spare ids are swapped,
             // as with owner files.
             serializableEntity.IdSpareOuter = entity.IdSpare_Ship.Value;
-            // The spare is cast to read its outer id. SpareShip must be loaded and of that base
-            // type.
-            serializableEntity.IdSpare = ((PMS_ChangingEntityBase<pms_Spare_Ship>)entity.SpareShip).IDOuter;
+            // SpareShip must be loaded to read its outer id.
+            serializableEntity.IdSpare = entity.SpareShip.IDOuter;
             serializableEntity.IdLocationOuter = entity.IdLocation;
             serializableEntity.IdStoreSectionOuter = entity.IdStoreSection;
             serializableEntity.Note = entity.Note;
             serializableEntity.Number = entity.Number;
-            serializableEntity.NumberMinAdditionaly = entity.NumberMinAdditionaly;
+            serializableEntity.NumberMinAdditionaly = entity.NumberMinAdditionaly.GetValueOrDefault();
             serializableEntity.IsActive = entity.IsActive;
 
         }

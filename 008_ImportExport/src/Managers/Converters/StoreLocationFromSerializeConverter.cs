@@ -10,6 +10,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class StoreLocationFromSerializeConverter : ManagedByShipEntityFromSerializeConverter<ImportExport.SerializableEntities.SerializableStoreLocation, PMS_StoreLocation>
     {
+        public StoreLocationFromSerializeConverter() { }
+
         public StoreLocationFromSerializeConverter(SerializableEntities.SerializablePackage package, DBServices.EI.Import.ImportManager dbImportManager, ImportExport.Managers.Import.ImportArgs args) : base(package, dbImportManager, args)
         {
 
@@ -54,7 +56,7 @@ namespace ImportExport.Managers.Converters
         /// </summary>
         protected override void ModifyFields(SerializableEntities.SerializableStoreLocation serializeEntity, PMS_StoreLocation entity)
         {
-            if (BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Administrator)
+            if (BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Company)
             {
                 entity.Name = serializeEntity.Name;
             }

@@ -9,6 +9,8 @@ namespace ImportExport.Managers.Converters
     /// </summary>
     public class StoreLocationToSerializeConverter : ManagedByShipEntityToSerializeConverter<PMS_StoreLocation, ImportExport.SerializableEntities.SerializableStoreLocation>
     {
+        public StoreLocationToSerializeConverter() { }
+
         public StoreLocationToSerializeConverter(DBServices.EI.Export.ExportManager exportManager, SerializableEntities.SerializablePackage package) : base(exportManager, package)
         {
 

@@ -5,6 +5,7 @@ using ImportExport.Managers.Import;
 using ImportExport.Managers.Converters.OldVersionConverter;
 using ImportExport.Managers.Import.Paginators;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters
 {
@@ -15,6 +16,8 @@ namespace ImportExport.Managers.Converters
     public class StoreSectionFromSerializeConverter : ManagedByShipEntityFromSerializeConverter<SerializableStoreSection, PMS_StoreSection>
     {
         private TreeListPaginator<SerializableStoreSection> _TreeListPaginator;
+
+        public StoreSectionFromSerializeConverter() { }
 
         public StoreSectionFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs arg)
             : base(package, dbImportManager, arg)

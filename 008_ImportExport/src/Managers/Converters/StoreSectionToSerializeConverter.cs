@@ -13,6 +13,8 @@ namespace ImportExport.Managers.Converters
 		//Parents before Children
 		private List<SerializableStoreSection> _addedNotHierarchicallyBuiltSections;
 
+        public StoreSectionToSerializeConverter() { }
+
         public StoreSectionToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using BaseLib;
 using ImportExport.SerializableEntities;
+using DBServices.Services.Migrations;
 
 namespace ImportExport.Managers.CorrectBugs
 {
@@ -111,7 +112,7 @@ namespace ImportExport.Managers.CorrectBugs
                 // match on the next line.
                 var idJobHistoryRecordPostponed_IdOuter = Migration_26.GetHistoryRecordIDOuter(record.IdJobHistoryRecordPreviousPostponed.Value, ref res);
 
-                var serializableRecord = package.JobHistoryRecordsToAdd.Single(i => i.IdJobHistoryRecordOuter == idJobHistoryRecordPostponed_IdOuter);
+                var serializableRecord = package.JobHistoryRecordsToAdd.Single(i => i.IdOuter == idJobHistoryRecordPostponed_IdOuter);
 
                 SetIDouter(serializableRecord.JobHistoryRecordAfterPostponed, record);
             }
@@ -145,7 +146,7 @@ namespace ImportExport.Managers.CorrectBugs
         /// </summary>
         private static void SetIDouter(SerializableJobHistoryRecord serializableJobHistoryRecord, HistoryRecordWithMissedIDOuter record)
         {
-            record.IDOuter = serializableJobHistoryRecord.IdJobHistoryRecordOuter;
+            record.IDOuter = serializableJobHistoryRecord.IdOuter;
 
             if (record.JobHistoryRecordAfterPostponed != null)
                 SetIDouter(serializableJobHistoryRecord.JobHistoryRecordAfterPostponed, record.JobHistoryRecordAfterPostponed);

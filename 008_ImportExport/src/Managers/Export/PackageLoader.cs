@@ -10,6 +10,7 @@ using ImportExport.SerializableEntities;
 using ImportExport.Services;
 using BaseLib;
 using Shared;
+using ModuleSettings = ImportExport.Services.ModuleSettings;
 
 namespace ImportExport.Managers.Export
 {
@@ -27,7 +28,7 @@ namespace ImportExport.Managers.Export
         /// side SetInfo needs it too. loadOnlyNumber fills the header and number without loading
         /// any entities.
         /// </summary>
-        public PackageLoader(int? shipId, BackgroundWorker bg, DoWorkEventArgs e, bool loadOnlyNumber = false)
+        public PackageLoader(int? shipId, BackgroundWorker bg, DoWorkEventArgs e, bool loadOnlyNumber = false, bool isRecovering = false)
         {
             // Spares are prepared before the export window is fixed, so whatever the preparation
             // writes falls inside this package's range.
@@ -47,13 +48,20 @@ namespace ImportExport.Managers.Export
             var currentPackageExportDate = DateTime.Now;
             var numberOfLastPackage = 0;
             DateTime? lastPackageExportDate;
-            DBExportManager = GetDBExportManager(shipId, currentPackageExportDate, out numberOfLastPackage, out lastPackageExportDate);
+            DBExportManager = GetDBExportManager(shipId, currentPackageExportDate, out numberOfLastPackage, out lastPackageExportDate, isRecovering);
             
             Package = new SerializablePackage();
             SetInfo(numberOfLastPackage, currentPackageExportDate, shipId);
+            Package.IsRecoverPackage = isRecovering;
 
             if (loadOnlyNumber)
                 return;
+
+            if (isRecovering)
+            {
+                LoadRecoveringPackage(DBExportManager, Package);
+                return;
+            }
 
             // The loop is run in real-export mode, so every converter fills the package instead of
             // stopping at its first find.
@@ -71,7 +79,10 @@ namespace ImportExport.Managers.Export
             return LoadPackage(false, manager, null);
         }
         
-        private static ExportManager GetDBExportManager(int? shipId, DateTime currentPackageExportDate, out int numberOfLastPackage, out DateTime? lastPackageExportDate)
+        /// <summary>
+        /// A recovery package takes all records, not only those changed since the last package.
+        /// </summary>
+        private static ExportManager GetDBExportManager(int? shipId, DateTime currentPackageExportDate, out int numberOfLastPackage, out DateTime? lastPackageExportDate, bool isRecovering = false)
         {
             // A null record means nothing was ever exported: the window is left open at the start
             // and numbering begins at 0, so the first package is number 1.
@@ -81,7 +92,23 @@ namespace ImportExport.Managers.Export
             numberOfLastPackage = lastExportInfo == null ? 0 : lastExportInfo.Number;
             // The page size from settings sets how many records the export manager fetches per
             // page.
-            return new ExportManager(shipId, currentPackageExportDate, lastPackageExportDate, ModuleSettings.UserSettings.CommonAppSettings.ExportImportExecuting_NumberInPage);
+            return new ExportManager(shipId, currentPackageExportDate, isRecovering ? null : lastPackageExportDate, ModuleSettings.UserSettings.CommonAppSettings.ExportImportExecuting_NumberInPage);
+        }
+
+        /// <summary>
+        /// A recovery package (the company's, with the ship's whole data, or the ship's answer)
+        /// goes through the converter lists, which know the recovery rules: every list of the
+        /// package exists, the company sends the records of both directions, then the owner files
+        /// and their content.
+        /// </summary>
+        private static void LoadRecoveringPackage(ExportManager dbExportManager, SerializablePackage package)
+        {
+            var converterManager = new ConverterManager();
+            converterManager.CreatePacksgeLists(package);
+            converterManager.Load(dbExportManager, package, true, true);
+            var fileConverterManager = new FileConverterManager();
+            fileConverterManager.Load(dbExportManager, package, true, true);
+            fileConverterManager.LoadContent(dbExportManager, package, true, true);
         }
 
         /// <summary>

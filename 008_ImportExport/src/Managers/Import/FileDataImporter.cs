@@ -17,9 +17,9 @@ namespace ImportExport.Managers.Import
     public class FileDataImporter
     {
         private readonly string _ArchivePacketPath;
-        private readonly ImportManager _ImportManager;
+        private readonly DBServices.EI.Import.ImportManager _ImportManager;
 
-        public FileDataImporter(string archivePacketPath, ImportManager importManager)
+        public FileDataImporter(string archivePacketPath, DBServices.EI.Import.ImportManager importManager)
         {
             _ArchivePacketPath = archivePacketPath;
             _ImportManager = importManager;

@@ -30,8 +30,14 @@ namespace ImportExport.Managers.Import
         /// </summary>
         public int? ShipId { get; private set; }
 
-        public ImportArgs(DateTime date, int pageLength, int commandPageLength, int packageId, int? shipId)
+        /// <summary>
+        /// Version of the program that made the package, for converters that read older forms.
+        /// </summary>
+        public VersionInfoManager VersionManager { get; private set; }
+
+        public ImportArgs(DateTime date, int pageLength, int commandPageLength, int packageId, int? shipId, VersionInfoManager versionManager = null)
         {
+            VersionManager = versionManager;
             Date = date;
             PageLength = pageLength;
             CommandPageLength = commandPageLength;

@@ -57,8 +57,20 @@ namespace ImportExport.Managers.Import
  
         #region Preparation
 
-        public ImportManager(string shipNumber, int? shipId, string pathToPackage)
+        /// <summary>
+        /// Recovery package being loaded into a new ship database: a new one brings its own number
+        /// (the company's), since the ship has no imports to count from.
+        /// </summary>
+        private bool _IsRecovering;
+
+        /// <summary>
+        /// Where the answer to a recovery package is written (StartImport).
+        /// </summary>
+        private string _RecoveryAnswerPackagePath;
+
+        public ImportManager(string shipNumber, int? shipId, string pathToPackage, bool isRecovering = false)
         {
+            _IsRecovering = isRecovering;
             _ShipId = shipId;
             _PathToPackage = pathToPackage;
             try
@@ -80,6 +92,9 @@ namespace ImportExport.Managers.Import
                     PackageNumber = lastLoadedPackage;
                     _IsReimport = true;
                 }
+
+                if (_IsRecovering && !_IsReimport)
+                    PackageNumber = PackageInfoManager.GetPackageInfo(pathToPackage).PackageNumber;
 
                 // Versions check 
                 VersionManager = new VersionInfoManager(pathToPackage);
@@ -142,6 +157,15 @@ namespace ImportExport.Managers.Import
         {
             // Zero stands for no prepared package.
             return _Package == null ? 0 : _Package.PackageNumber;
+        }
+
+        /// <summary>
+        /// Import of a recovery package, whose steps write the answer to recoveryAnswerPackagePath.
+        /// </summary>
+        public bool StartImport(string path, string recoveryAnswerPackagePath)
+        {
+            _RecoveryAnswerPackagePath = recoveryAnswerPackagePath;
+            return StartImport(path);
         }
 
         /// <summary>
@@ -234,7 +258,7 @@ namespace ImportExport.Managers.Import
 
                     // Perform all steps to write data to the database.
                     if (package.ExecutedPercent < 100)
-                        ImportStepExecuter.ExecuteSteps(package, _Package, finishWorkUtcTime, VersionManager, path);
+                        ImportStepExecuter.ExecuteSteps(package, _Package, finishWorkUtcTime, VersionManager, path, _RecoveryAnswerPackagePath);
 
                     return true;
                 }
@@ -321,7 +345,7 @@ namespace ImportExport.Managers.Import
                     PackageStatistic.CreateStatisticForOldImportPackage(_Package, package);
 
                     // Execute steps again
-                    ImportStepExecuter.ExecuteSteps(package, _Package, finishWorkUtcTime, VersionManager, path);
+                    ImportStepExecuter.ExecuteSteps(package, _Package, finishWorkUtcTime, VersionManager, path, _RecoveryAnswerPackagePath);
 
                     return true;
                 }

@@ -1,3 +1,4 @@
+using ImportExport.Managers.Initialization;
 namespace ImportExport.Managers.Import
 {
     /// <summary>

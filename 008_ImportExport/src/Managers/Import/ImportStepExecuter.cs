@@ -5,6 +5,8 @@ using DBServices.EI.Import;
 using DBServices.UsualEntity;
 using ImportExport.SerializableEntities;
 using ImportExport.Services;
+using ImportExport.Managers.Initialization;
+using ImportExport.Managers.Converters;
 
 namespace ImportExport.Managers.Import
 {
@@ -16,15 +18,17 @@ namespace ImportExport.Managers.Import
         /// stopped.
         /// </summary>
         public static void ExecuteSteps(ExportImportPackage eiPackage, SerializablePackage package,
-            DateTime date, VersionInfoManager versionManager, string path)
+            DateTime date, VersionInfoManager versionManager, string path, string recoveryAnswerPackagePath = null)
         {
-            var dbImportManager = new ImportManager(eiPackage);
+            var dbImportManager = new DBServices.EI.Import.ImportManager(eiPackage);
 
             var importArgs = new ImportArgs(date, ModuleSettings.UserSettings.CommonAppSettings.ExportImportExecuting_NumberInPage,
-                ModuleSettings.UserSettings.CommonAppSettings.ExportImportExecuting_CommandInPage, eiPackage.Id, eiPackage.IdShip);
+                ModuleSettings.UserSettings.CommonAppSettings.ExportImportExecuting_CommandInPage, eiPackage.Id, eiPackage.IdShip, versionManager);
 
-            var stepChain = new ImportStepSequence(dbImportManager, versionManager, package, 
+            var stepChain = new StepHelper(dbImportManager, versionManager, package, 
                 eiPackage, importArgs, path);
+            var helper = new ConverterManager();
+            var fileHelper = new FileConverterManager();
             // Steps without a statistic in the package are dropped here and never run.
             var orderedStatistics = GetOrderedStatstic(eiPackage.Statistics);
             foreach (var stepStatistic in orderedStatistics)
@@ -33,7 +37,7 @@ namespace ImportExport.Managers.Import
                 // twice.
                 if (IsImportExecutedFull(stepStatistic))
                     continue;
-                stepChain.ExecuteStep(stepStatistic);
+                stepChain.ExecuteStep(helper, fileHelper, stepStatistic, recoveryAnswerPackagePath);
             }
         }
 

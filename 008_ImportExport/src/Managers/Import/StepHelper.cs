@@ -18,7 +18,7 @@ namespace ImportExport.Managers.Import
     {
         #region fields
 
-        private ImportManager _dbImportManager;
+        private DBServices.EI.Import.ImportManager _dbImportManager;
 
         private VersionInfoManager _versionManager;
 
@@ -55,7 +55,7 @@ namespace ImportExport.Managers.Import
         /// <param name="eiPackage">noNLS</param>
         /// <param name="args">noNLS</param>
         /// <param name="path">Путь к пакету импорта.</param>
-        public StepHelper(ImportManager dbImportManager, VersionInfoManager versionManager, SerializablePackage package, ExportImportPackage eiPackage, ImportArgs args, string path)
+        public StepHelper(DBServices.EI.Import.ImportManager dbImportManager, VersionInfoManager versionManager, SerializablePackage package, ExportImportPackage eiPackage, ImportArgs args, string path)
         {
             _dbImportManager = dbImportManager;
             _versionManager = versionManager;
@@ -229,7 +229,7 @@ namespace ImportExport.Managers.Import
                 case ImportStepEnum.RequisitionFileInfo_Edit_OLD:
                     // Both legacy requisition steps run the same conversion, so each of them
                     // converts the added and the modified records together.
-                    OldVersionConverter.OldVersionConverter_2_1_14.ConvertRequestionFiles(_dbImportManager, _package, _eiPackage, _args, stepStatistic);
+                    Converters.OldVersionConverter.OldVersionConverter_2_1_14.ConvertRequestionFiles(_dbImportManager, _package, _eiPackage, _args, stepStatistic);
                     break;
                 case ImportStepEnum.FileContent:
                     new FileDataImporter(_path, _dbImportManager).ImportContent(_eiPackage, stepStatistic, fileHelper);

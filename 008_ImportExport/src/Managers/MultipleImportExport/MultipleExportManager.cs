@@ -23,7 +23,7 @@ namespace ImportExport.Managers.MultipleImportExport
         /// </summary>
         public static void PrepareSpareShipForExport(BackgroundWorker bg, DoWorkEventArgs e)
         {
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
             {
                 try
                 {

@@ -9,6 +9,7 @@ using ImportExport.Managers.ADE;
 using static ImportExport.Services.ModuleSettings;
 using ImportExport.SerializableEntities;
 using ImportExport.UI;
+using System;
 
 namespace ImportExport.Managers.MultipleImportExport
 {

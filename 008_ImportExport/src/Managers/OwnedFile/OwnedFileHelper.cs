@@ -12,6 +12,7 @@ using DBServices.UsualEntity;
 using ImportExport.Managers.Converters.OwnedFile;
 using ImportExport.Managers.Converters;
 using ImportExport.Managers.Import;
+using ImportExport.Managers.Initialization;
 
 namespace ImportExport.Managers.OwnedFile
 {

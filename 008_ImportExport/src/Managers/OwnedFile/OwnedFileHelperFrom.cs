@@ -5,6 +5,8 @@ using ImportExport.Managers.Converters.OwnedFile;
 using System.Linq;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
+using ImportExport.Managers.Initialization;
 namespace ImportExport.Managers.OwnedFile
 {
     /// <summary>

@@ -106,7 +106,7 @@ namespace ImportExport.Managers.Recovering
                     defaultUser.PMSAccess.AccessToAllPartitions = true;
                     defaultUser.PMSAccess.ShipCatalogueManage = true;
                     defaultUser.PMSAccess.TemplatesManage = true;
-                    ((Entity<C_Context, C_User>) defaultUser).AddComplex();
+                    ((Entity<C_Context>) defaultUser).AddComplex();
                 }
                 else
                     defaultUser = UI_User.GetUserByLogin(RESTORE_USER_NAME);

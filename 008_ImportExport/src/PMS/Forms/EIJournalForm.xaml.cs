@@ -89,7 +89,7 @@ namespace ImportExport.PMS.Forms
             this.exportJournalPanel.ExportImportExecute += new Action(() =>
             {
                 // After an export, only the ship PMS module recounts the proposed items.
-                if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.BAP_SHIP_PMS)
+                if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
                     CalculateWaitingEntities();
             });
             

@@ -19,6 +19,7 @@ using ImportExport.Services;
 using ImportExport.Managers.ADE;
 using ImportExport.ViewModels;
 using Shared.Services;
+using ModuleSettings = ImportExport.Services.ModuleSettings;
 
 namespace ImportExport.PMS.Panels
 {
@@ -202,12 +203,12 @@ namespace ImportExport.PMS.Panels
             {
                 // DateFrom and DateTo must both be set. A null makes .Value throw, and the general
                 // catch below shows it as a loading error.
-                PackageList = ExportImportPackage.GetPackages(Shared.Module.CurrentShipId, IsExport, CurrentPeriod.DateFrom.Value, CurrentPeriod.DateTo.Value);
+                PackageList = new ObservableCollection<ExportImportPackage>(ExportImportPackage.GetPackages(Shared.Module.CurrentShipId, IsExport, CurrentPeriod.DateFrom.Value, CurrentPeriod.DateTo.Value));
                 Select(package);
 
                 return true;
             }
-            catch (UserMsgManager.UserMsgException e)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException e)
             {
                 // Messages meant for the user are shown as they are; any other error is reported
                 // as ErrorLoading.
@@ -274,14 +275,14 @@ namespace ImportExport.PMS.Panels
 
         private void BtnImport_Click(object sender, RoutedEventArgs e)
         {
-            ViewCreator.ImportView_Show(afterExportImportExecuted);
+            ViewCreator.ImportView_Show(afterExportImportExecuted, false);
         }
 
         private void BtnImportFromFolder_Click(object sender, RoutedEventArgs e)
         {
             // The statement body discards the bool result, so the callback fits a delegate that
             // returns nothing.
-            ViewCreator.MultipleExportImportView_Show(afterExportImportExecuted: () =>
+            ViewCreator.MultipleExportImportView_Show(onImported: () =>
                 {
                     afterExportImportExecuted();
                 }
@@ -290,7 +291,7 @@ namespace ImportExport.PMS.Panels
 
         private void BtnContinueImport_Click(object sender, RoutedEventArgs e)
         {
-            ViewCreator.ImportView_Show(afterExportImportExecuted, hasUnfinishedImport: true);
+            ViewCreator.ImportView_Show(afterExportImportExecuted, isReimport: true);
         }
 
         // Context menu events
@@ -302,11 +303,11 @@ namespace ImportExport.PMS.Panels
                 {
                     // LoadPackages is passed so that after a change the list reloads and the given
                     // package is selected again.
-                    ViewCreator.ExportPackageBrowsingView_Show(package: SelectedPackage, onPackageChanged: LoadPackages);
+                    ViewCreator.ExportPackageBrowsingView_Show(selectedPackage: SelectedPackage, onPackageChanged: LoadPackages);
                 }
                 else
                 {
-                    ViewCreator.ImportPackageBrowsingView_Show(package: SelectedPackage, onPackageChanged: LoadPackages);
+                    ViewCreator.ImportPackageBrowsingView_Show(selectedPackage: SelectedPackage, onPackageChanged: LoadPackages);
                 }
             }
         }

@@ -1,10 +1,10 @@
 using Microsoft.Practices.Prism.ViewModel;
 using System.Windows;
 using ImportExport.Services;
-using Resources = ImportExport.Properties.Resources;
 
 namespace ImportExport.ViewModels.ADE
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// State of the multiple data exchange panel, made up of the four child panels for download,
     /// import, export and upload.

@@ -6,10 +6,10 @@ using ImportExport.UI;
 using ImportExport.Services;
 using ImportExport.Managers;
 using ImportExport.Managers.ADE;
-using Resources = ImportExport.Properties.Resources;
 
 namespace ImportExport.ViewModels.ADE
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// Admin editor for the exchange settings; only editing is supported, and adding throws.
     /// </summary>

@@ -8,10 +8,12 @@ using BaseLib;
 using UIMessager.Services;
 using ViewModelBaseSolutions.ModifyVM;
 using ImportExport.Services;
+using Message = UIMessager.Services.Message;
 
 
 namespace ImportExport.ViewModels.ADE
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// Lets an administrator edit the data-exchange server settings and test the connection in the
     /// background.

@@ -5,10 +5,10 @@ using System.Collections.Generic;
 using System.Linq;
 using ViewModelBaseSolutions;
 using ViewModelBaseSolutions.Items;
-using Resources = ImportExport.Properties.Resources;
 
 namespace ImportExport.ViewModels.ADE
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// Base for windows where the user ticks packages to load; subclasses supply the size limits
     /// and what happens to the selected packages.

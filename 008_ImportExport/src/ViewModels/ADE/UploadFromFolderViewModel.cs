@@ -11,6 +11,7 @@ using ViewModelBaseSolutions;
 
 namespace ImportExport.ViewModels.ADE
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// Uploads to the exchange server the packages of a folder the user chooses: the folder's
     /// packages that the server still waits for are looked up in the background and then offered

@@ -10,6 +10,7 @@ using System.Linq;
 
 namespace ImportExport.ViewModels.MultipleIE
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// Drives a multi-vessel export, one package per vessel, and uploads the finished packages when
     /// the window closes.

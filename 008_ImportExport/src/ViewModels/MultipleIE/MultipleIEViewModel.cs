@@ -18,6 +18,7 @@ using ImportExport.Services;
 using UIMessager.Services;
 using Shared;
 using ImportExport.Managers.MultipleImportExport;
+using Message = UIMessager.Services.Message;
 
 
 namespace ImportExport.ViewModels.MultipleIE

@@ -7,6 +7,7 @@ using UIMessager.Services.Message;
 
 namespace ImportExport.ViewModels.MultipleIE
 {
+    using Resources = ImportExport.Properties.Resources;
     /// <summary>
     /// Imports the given packages one after another, in their order.
     /// </summary>

@@ -11,6 +11,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using UIMessager.Services;
 using UIMessager;
+using Message = UIMessager.Services.Message;
 
 namespace ImportExport.ViewModels.MultipleIE
 {

@@ -24,6 +24,7 @@ namespace ImportExport.ViewModels.Recovering
     using UIMessager.Services.Message;
 
     using ImportExport.Properties;
+    using FileManager = BaseLib.FileManager;
 
     /// <summary>
     /// Office side: checks the recovery code for the chosen vessel and writes a recovery package to
@@ -131,7 +132,7 @@ namespace ImportExport.ViewModels.Recovering
             this._BackgroundWorker_CreatePackage.DoWork += this.BackgroundWorker_CreatePackage_DoWork;
             this._BackgroundWorker_CreatePackage.RunWorkerCompleted += this.BackgroundWorker_CreatePackage_RunWorkerCompleted;
 
-            this.ContactInfo = new ContactInfoViewModel(false);
+            this.ContactInfo = new ContactInfoViewModel();
         }
          
         #endregion ctors

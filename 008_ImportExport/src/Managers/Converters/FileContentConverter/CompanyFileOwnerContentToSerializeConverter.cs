@@ -25,7 +25,7 @@ namespace ImportExport.Managers.Converters.FileContentConverter
         /// </summary>
         protected override IFileDataExporter<DbE> GetExporter()
         {
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.CompanyModule)
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
                 return DBExportManager.GetOwnedByCompanyFileDataExporterToShip<DbE>();
             throw new Exception("This operation not allowed!");
         }

@@ -61,7 +61,7 @@ namespace ImportExport.Managers.Converters.FileContentConverter
         {
             // The ship module exports toward the company, every other module exports toward the
             // ship.
-            var exporter = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.COMPLEX_Ship ? 
+            var exporter = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship ? 
                 DBExportManager.GetFileDataExporterToShip<DbE>() :
                 DBExportManager.GetFileDataExporterToCompany<DbE>();
 
@@ -94,7 +94,7 @@ namespace ImportExport.Managers.Converters.FileContentConverter
             return new SerializableFileContent
             {
                 FileExtension = entity.FileExtension,
-                FileId = entity.Id,
+                FileId = ((DBServices.IChangingEntity)entity).Id,
                 FileTypeId = (int)fileTypeVariant,
                 FileType = fileTypeVariant.ToString()
             };

@@ -7,6 +7,7 @@ using DBServices.UsualEntity;
 using ImportExport.Managers.Converters.OwnedFile;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters.OldVersionConverter
 {

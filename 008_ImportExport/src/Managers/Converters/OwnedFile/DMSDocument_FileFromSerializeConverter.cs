@@ -6,6 +6,7 @@ using DBServices.EI.Import;
 using DBServices.PMS;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {
@@ -14,6 +15,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// </summary>
     public class DMSDocument_FileFromSerializeConverter : OwnerFileEntityFromSerializeConverter<DMS_DocumentFileInfo, DMS_Document>
     {
+        public DMSDocument_FileFromSerializeConverter() { }
+
         public DMSDocument_FileFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }

@@ -9,6 +9,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// </summary>
     public class DMSDocument_FileToSerializeConverter : OwnerFileEntityToSerializeConverter<DMS_DocumentFileInfo>
     {
+        public DMSDocument_FileToSerializeConverter() { }
+
         public DMSDocument_FileToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }
@@ -17,14 +19,14 @@ namespace ImportExport.Managers.Converters.OwnedFile
         {
             get
             {
-                // When the file path has been set to null, the record is skipped entirely, and the
-                // exported path holds only the file name.
+                // Document files go from the company to the ship only and belong to the company,
+                // like the title files.
                 return new ToConverterSpecificity(
                     ToConverterSpecificity.FileModule.DMS,
                     FileTypeVariants.DMS_DocumentFile,
-                    nameFileBase: false,
-                    fullSkip_IfPathWasSettedToNull: true,
-                    exportedPath_isFileName: true);
+                    exportToShip: true,
+                    exportToCompany: false,
+                    isOwnedByShip: false);
             }
         }
     }

@@ -4,6 +4,7 @@ using DBServices.EI.Export;
 using DBServices.EI.Import;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {
@@ -12,6 +13,7 @@ namespace ImportExport.Managers.Converters.OwnedFile
 	/// </summary>
 	public class DMS_DocumentTitle_FileToSerializeConverter : OwnerFileEntityToSerializeConverter<DMS_DocumentTitleFileInfo>
 	{
+		public DMS_DocumentTitle_FileToSerializeConverter() { }
 		public DMS_DocumentTitle_FileToSerializeConverter(ExportManager exportManager, SerializablePackage package) : base(exportManager, package) { }
 
 
@@ -20,6 +22,7 @@ namespace ImportExport.Managers.Converters.OwnedFile
 
 	public class DMS_DocumentTitle_FileFromSerializeConverter : OwnerFileEntityFromSerializeConverter<DMS_DocumentTitleFileInfo, DMS_DocumentTitle>
 	{
+		public DMS_DocumentTitle_FileFromSerializeConverter() { }
 		public DMS_DocumentTitle_FileFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args) : base(package, dbImportManager, args) { }
 
 

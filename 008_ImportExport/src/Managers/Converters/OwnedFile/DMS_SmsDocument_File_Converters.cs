@@ -3,6 +3,7 @@ using DBServices.EI.Export;
 using DBServices.EI.Import;
 using ImportExport.Managers.Import;
 using ImportExport.SerializableEntities;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {
@@ -12,6 +13,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// </summary>
     public class DMS_SmsDocument_FileToSerializeConverter : OwnerFileEntityToSerializeConverter<DMS_SmsDocumentFileInfo>
     {
+        public DMS_SmsDocument_FileToSerializeConverter() { }
+
         public DMS_SmsDocument_FileToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         {
@@ -34,6 +37,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// </summary>
     public class DMS_SmsDocument_FileFromSerializeConverter : OwnerFileEntityFromSerializeConverter<DMS_SmsDocumentFileInfo, DMS_SmsDocument>
     {
+        public DMS_SmsDocument_FileFromSerializeConverter() { }
+
         public DMS_SmsDocument_FileFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         {

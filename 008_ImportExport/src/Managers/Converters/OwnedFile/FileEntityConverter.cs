@@ -21,6 +21,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// </summary>
     public class SpareOrderItem_FileToSerializeConverter : OwnerFileEntityToSerializeConverter<PMS_SpareOrderItemFileInfo>
     {
+        public SpareOrderItem_FileToSerializeConverter() { }
+
         public SpareOrderItem_FileToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }
@@ -44,6 +46,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// </summary>
     public class SpareOrderItem_FileFromSerializeConverter : OwnerFileEntityFromSerializeConverter<PMS_SpareOrderItemFileInfo, PMS_SpareOrderItem>
     {
+        public SpareOrderItem_FileFromSerializeConverter() { this.UseChangeNotification = true; }
+
         public SpareOrderItem_FileFromSerializeConverter(SerializablePackage package, DBServices.EI.Import.ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         {
@@ -92,6 +96,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// </summary>
     public class CompanySettingLogo_FileToSerializeConverter : OwnerFileEntityToSerializeConverter<PMS_CompanySettingLogoFileInfo>
     {
+        public CompanySettingLogo_FileToSerializeConverter() { }
+
         public CompanySettingLogo_FileToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
         { }
@@ -117,6 +123,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// </summary>
     public class CompanySettingLogo_FileFromSerializeConverter : OwnerFileEntityFromSerializeConverter<PMS_CompanySettingLogoFileInfo, PMS_CompanySetting>
     {
+        public CompanySettingLogo_FileFromSerializeConverter() { }
+
         public CompanySettingLogo_FileFromSerializeConverter(SerializablePackage package, DBServices.EI.Import.ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         { }

@@ -8,7 +8,7 @@ namespace ImportExport.Managers.Converters.OwnedFile
 	/// Imports attachment records of inspections. Pairs with
 	/// HSEQ_Inspection_FileToSerializeConverter through the HSEQ_InspectionFile owner type.
 	/// </summary>
-	public class HSEQ_Inspection_FileFromSerializeConverter : OwnerFileEntityFromSerializeConverter<HSEQ_InspectionFileInfo, HSEQ_Inspection>
+	public class HSEQ_Inspection_FileFromSerializeConverter : Converters.OwnerFileEntityFromSerializeConverter<HSEQ_InspectionFileInfo, HSEQ_Inspection>
 	{
 		public HSEQ_Inspection_FileFromSerializeConverter()
 		{

@@ -12,7 +12,7 @@ namespace ImportExport.Managers.Converters.OwnedFile
 	/// Exports inspection attachments. The owner type here must equal the one on the import side,
 	/// or the receiver cannot match the files.
 	/// </summary>
-	public class HSEQ_Inspection_FileToSerializeConverter : OwnerFileEntityToSerializeConverter<HSEQ_InspectionFileInfo>
+	public class HSEQ_Inspection_FileToSerializeConverter : Converters.OwnerFileEntityToSerializeConverter<HSEQ_InspectionFileInfo>
 	{
 		public HSEQ_Inspection_FileToSerializeConverter()
 		{

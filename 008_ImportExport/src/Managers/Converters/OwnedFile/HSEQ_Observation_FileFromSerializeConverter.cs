@@ -8,7 +8,7 @@ namespace ImportExport.Managers.Converters.OwnedFile
 	/// Imports attachment records of observations. The owner type must match the one used on
 	/// export, or files are bound to the wrong table.
 	/// </summary>
-	public class HSEQ_Observation_FileFromSerializeConverter : OwnerFileEntityFromSerializeConverter<HSEQ_ObservationFileInfo, HSEQ_Observation>
+	public class HSEQ_Observation_FileFromSerializeConverter : Converters.OwnerFileEntityFromSerializeConverter<HSEQ_ObservationFileInfo, HSEQ_Observation>
 	{
 		public HSEQ_Observation_FileFromSerializeConverter()
 		{

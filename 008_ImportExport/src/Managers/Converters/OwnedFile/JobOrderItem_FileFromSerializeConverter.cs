@@ -6,6 +6,7 @@ using ImportExport.Managers.Import;
 using DBServices.UsualEntity;
 using ImportExport.Managers.OwnedFile;
 using ImportExport.Managers.Converters.OldVersionConverter;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {
@@ -20,6 +21,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
         /// imported as a job order item file.
         /// </summary>
         int? SkipForConvertation;
+        public JobOrderItem_FileFromSerializeConverter() { UseChangeNotification = true; }
+
         public JobOrderItem_FileFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
         {

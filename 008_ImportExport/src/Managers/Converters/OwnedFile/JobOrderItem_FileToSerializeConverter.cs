@@ -9,6 +9,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
 {
     public class JobOrderItem_FileToSerializeConverter : OwnerFileEntityToSerializeConverter<PMS_JobOrderItemFileInfo>
     {
+        public JobOrderItem_FileToSerializeConverter() { }
+
         public JobOrderItem_FileToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package) { }
 

@@ -7,6 +7,7 @@ using ImportExport.SerializableEntities;
 using ImportExport.Managers.OwnedFile;
 using DBServices.Files;
 using DBServices.UsualEntity;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {
@@ -14,13 +15,19 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// Base for importing owner files; DbEOwner is the entity type the file's owner link is
     /// resolved against.
     /// </summary>
-    public abstract class OwnerFileEntityFromSerializeConverter<DbE, DbEOwner> : ManagedByTwoEntityFromSerializeConverter<SerializableOwnerFile, DbE>, IFromFileConverter
+    public abstract class OwnerFileEntityFromSerializeConverter<DbE, DbEOwner> : ManagedByTwoEntityFromSerializeConverter<SerializableOwnerFile, DbE>, IFromFileConverter, Converters.IFromFileConverter
         where DbE : IOwnerFile, IChangingEntityFileInfo, IChangingEntity
         where DbEOwner : IChangingEntity
     {
         public abstract FileTypeVariants OwnerType { get; }
 
 
+
+        /// <summary>
+        /// For the converter lists, which give the package, the import manager and the arguments
+        /// at each step.
+        /// </summary>
+        protected OwnerFileEntityFromSerializeConverter() { }
 
         public OwnerFileEntityFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             : base(package, dbImportManager, args)
@@ -110,6 +117,12 @@ namespace ImportExport.Managers.Converters.OwnedFile
 
             new FileContentImporer<DbE>(DbImportManager).SetFileDataAndSave(archivePacketPath, fileName, idOuter, eiPackage, stepStatistic);
 
+        }
+
+        public void SetFileDataAndSave(string archivePacketPath, string fileName, int idOuter, ImportManager dbImportManager, ExportImportPackage eiPackage, ExportImportStepStatistic stepStatistic)
+        {
+            DbImportManager = dbImportManager;
+            SetFileDataAndSave(archivePacketPath, fileName, idOuter, eiPackage, stepStatistic);
         }
 
         #endregion

@@ -14,7 +14,7 @@ namespace ImportExport.Managers.Converters.OwnedFile
     /// Base for exporting files attached to an owner. The ConverterSpecificity of the derived class
     /// sets the owner type, the content converter and the direction rules.
     /// </summary>
-    public abstract class OwnerFileEntityToSerializeConverter<DbE> : DualChangedEntityToSerializeConverter<DbE, SerializableOwnerFile>, IToFileConverter
+    public abstract class OwnerFileEntityToSerializeConverter<DbE> : DualChangedEntityToSerializeConverter<DbE, SerializableOwnerFile>, IToFileConverter, Converters.IToFileConverter
         where DbE : IOwnerFile, IChangingEntityFileInfo, IChangingEntity
     {
         IFileContentToConverter _FileContentToConverter;
@@ -25,6 +25,27 @@ namespace ImportExport.Managers.Converters.OwnedFile
         public ToConverterSpecificity.FileModule Module { get { return ConverterSpecificity.Module; } }
         public bool ExportToShip { get { return ConverterSpecificity.ExportToShip; } }
         public bool ExportToCompany { get { return ConverterSpecificity.ExportToCompany; } }
+
+        /// <summary>
+        /// For the converter lists, which give the export manager and the package at Load; the
+        /// content converter is then made by ExportContent and GetFileData.
+        /// </summary>
+        protected OwnerFileEntityToSerializeConverter() { }
+
+        /// <summary>
+        /// The file table of the module the files belong to.
+        /// </summary>
+        public FileConverterSpecificity.FileTable Table
+        {
+            get { return Module == ToConverterSpecificity.FileModule.DMS ? FileConverterSpecificity.FileTable.DMS : FileConverterSpecificity.FileTable.PMS; }
+        }
+
+        private IFileContentToConverter CreateFileContentToConverter()
+        {
+            return ConverterSpecificity.IsOwnedByShip ?
+                (IFileContentToConverter)new FileOwnerContentToSerializeConverter<DbE>(DBExportManager, Package, OwnerType) :
+                new CompanyFileOwnerContentToSerializeConverter<DbE>(DBExportManager, Package, OwnerType);
+        }
 
         public OwnerFileEntityToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             : base(exportManager, package)
@@ -122,12 +143,25 @@ namespace ImportExport.Managers.Converters.OwnedFile
         /// </summary>
         public bool ExportContent(bool isRealExport)
         {
+            // The package and the export manager are those of the last Load.
+            _FileContentToConverter = CreateFileContentToConverter();
             return _FileContentToConverter.Load(isRealExport);
         }
 
         public byte[] GetFileData(int id)
         {
             return _FileContentToConverter.GetFileData(id);
+        }
+
+        /// <summary>
+        /// Uses the export manager and package passed in, so it works without a Load first.
+        /// </summary>
+        public byte[] GetFileData(int id, ExportManager dbExortManager, SerializablePackage package)
+        {
+            DBExportManager = dbExortManager;
+            Package = package;
+            _FileContentToConverter = CreateFileContentToConverter();
+            return GetFileData(id);
         }
 
     }

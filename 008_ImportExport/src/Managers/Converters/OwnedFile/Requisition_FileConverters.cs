@@ -8,11 +8,14 @@ using DBServices.UsualEntity;
 using ImportExport.SerializableEntities;
 using ImportExport.Managers.Import;
 using ImportExport.Managers.Converters.OldVersionConverter;
+using ImportManager = DBServices.EI.Import.ImportManager;
 
 namespace ImportExport.Managers.Converters.OwnedFile
 {
     public class Requisition_FileToSerializeConverter : OwnerFileEntityToSerializeConverter<PMS_RequisitionFileInfo>
     {
+        public Requisition_FileToSerializeConverter() { }
+
         public Requisition_FileToSerializeConverter(ExportManager exportManager, SerializablePackage package)
             :
             base(exportManager, package)
@@ -34,6 +37,8 @@ namespace ImportExport.Managers.Converters.OwnedFile
         /// modify lists, converted by OldVersionConverter_2_1_14, instead of the whole lists.
         /// </summary>
         private int? SkipForConvertation;
+
+        public Requisition_FileFromSerializeConverter() { UseChangeNotification = true; }
 
         public Requisition_FileFromSerializeConverter(SerializablePackage package, ImportManager dbImportManager, ImportArgs args)
             :

@@ -44,6 +44,51 @@ namespace ImportExport.Managers.Export.PackageSaver
             _IdShip = idShip == 0 ? null : idShip;
         }
 
+        private bool _IsRecovering;
+        private int _LastExportPackageNumber;
+        private ExportImportPackage _AnsweredPackage;
+
+        /// <summary>
+        /// With isRecovering: the company's recovery package for the ship, or (with no ship) the
+        /// ship's answer to it.
+        /// </summary>
+        public ExportPackageSaver(int? idShip, bool isRecovering)
+            : this(idShip)
+        {
+            _IsRecovering = isRecovering;
+        }
+
+        /// <summary>
+        /// The recovery export. With no answered package this is the company's recovery package:
+        /// it tells the ship the number of the ship's last package the company has. With the
+        /// answered package (the recovery package being imported on the ship) it is the answer: it
+        /// carries lastExportPackageNumber back and the recovery's number, and the answered
+        /// package's progress is saved with it.
+        /// </summary>
+        internal ExpoertResult FinishExport(ref string path, bool exportFiles, out int packageSize, int lastExportPackageNumber, ExportImportPackage answeredPackage)
+        {
+            _LastExportPackageNumber = lastExportPackageNumber;
+            _AnsweredPackage = answeredPackage;
+            return FinishExport(ref path, exportFiles, out packageSize);
+        }
+
+        private void SetRecoveringInfo()
+        {
+            if (!_IsRecovering)
+                return;
+            if (_AnsweredPackage == null)
+            {
+                var lastImport = ExportImportPackage.LoadLastImportInfo(_IdShip);
+                _Package.LastExportPackageNumber = lastImport == null ? 0 : lastImport.Number;
+                _Package.RecoveryNumber = _Package.PackageNumber;
+            }
+            else
+            {
+                _Package.LastExportPackageNumber = _LastExportPackageNumber;
+                _Package.RecoveryNumber = _AnsweredPackage.RecoveryNumber;
+            }
+        }
+
         /// <summary>
         /// Returns IsBlocked when another export is already running. The running flag is always
         /// released in the finally block. A null path is replaced with the default upload path.
@@ -56,8 +101,9 @@ namespace ImportExport.Managers.Export.PackageSaver
             {
                 try
                 {
-                    var packageLoader = new PackageLoader(_IdShip, null, null, false);
+                    var packageLoader = new PackageLoader(_IdShip, null, null, false, _IsRecovering);
                     _Package = packageLoader.Package;
+                    SetRecoveringInfo();
 
                     var tempArchiveName = SaveExportDataInTempArchive(packageLoader.DBExportManager, _Package, exportFiles);
                     // No archive means nothing is saved to the database and nothing is moved.
@@ -97,8 +143,10 @@ namespace ImportExport.Managers.Export.PackageSaver
             var packageStatistic = PackageStatistic.GenerateNewStatistic(_Package, null, !exportFiles, null);
             if (!exportFiles && _Package.FileContentList.Count > 0)
                 _Package.FileContentList.Clear();
-            var exportImportPackage = ExportImportPackageService.CreateNewExportPackage(_IdShip, data, packageSize, _Package.PackageNumber, _Package.CreateDate, exportFiles, packageStatistic);
+            var exportImportPackage = ExportImportPackageService.CreateNewExportPackage(_IdShip, data, packageSize, _Package.PackageNumber, _Package.CreateDate, exportFiles, packageStatistic, _Package.RecoveryNumber, _IsRecovering);
             dbExportManager.SaveExportResult(exportImportPackage);
+            if (_AnsweredPackage != null)
+                ExportImportPackageService.SavePackageAndAddStatistics(_AnsweredPackage);
 
         }
 
@@ -116,7 +164,7 @@ namespace ImportExport.Managers.Export.PackageSaver
         {
             // Example: "to Ship1 (Package 7)" followed by the export extension in the ship
             // version, and "from" otherwise.
-            return string.Format("{0} {1} (Package {2}){3}", AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.ShipVersion ? "to" : "from", shipName, packageNumber, Module.EXPORT_EXTENTION);
+            return string.Format("{0} {1} (Package {2}){3}", AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship ? "to" : "from", shipName, packageNumber, Module.EXPORT_EXTENTION);
         }
 
         protected override int GetPackageNumber()

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ImportExport.SerializableEntities;
 using DBServices;
+using ImportExport.Managers.Initialization;
 
 namespace ImportExport.Managers.Import.Paginators
 {
@@ -20,45 +22,17 @@ namespace ImportExport.Managers.Import.Paginators
         }
 
         /// <summary>
-        /// The order of these calls is the order in which commands are handed out. Changing it
-        /// shifts every group's offsets and the meaning of a stored skipNumber. Types with no
-        /// commands add no group.
+        /// The types of the import order come first, then every other type in the order of its
+        /// number; this order is the order in which commands are handed out. Changing it shifts
+        /// every group's offsets and the meaning of a stored skipNumber. Types with no commands
+        /// add no group.
         /// </summary>
         private void FormCommandGroups(SerializablePackage package)
         {
             _CommandGroupHolder = new CommandGroupHolder(package);
-            _CommandGroupHolder.Add(EntityTypeVariant.VOYAGE);
-            _CommandGroupHolder.Add(EntityTypeVariant.CARGO);
-            _CommandGroupHolder.Add(EntityTypeVariant.ADDITIVE);
-            _CommandGroupHolder.Add(EntityTypeVariant.CARGOCONDITION);
-            _CommandGroupHolder.Add(EntityTypeVariant.CARGOQUANTITY);
-            _CommandGroupHolder.Add(EntityTypeVariant.INSPECTION);
-            _CommandGroupHolder.Add(EntityTypeVariant.OBSERVATION);
-            _CommandGroupHolder.Add(EntityTypeVariant.PIPERECEIVER);
-            _CommandGroupHolder.Add(EntityTypeVariant.PORTLOGENTRY);
-            _CommandGroupHolder.Add(EntityTypeVariant.CHARTERER);
-            _CommandGroupHolder.Add(EntityTypeVariant.NATURAL_PERSON);
-            _CommandGroupHolder.Add(EntityTypeVariant.SHIPOWNER);
-            _CommandGroupHolder.Add(EntityTypeVariant.CSIQ);
-            _CommandGroupHolder.Add(EntityTypeVariant.VIQAUDIT);
-            _CommandGroupHolder.Add(EntityTypeVariant.OVID);
-            _CommandGroupHolder.Add(EntityTypeVariant.TMSA2OBS);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPSHIPSUP);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPSUPERINTENDENT);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPSUPERINTENDENTAV);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPANY_INNER_INSPECTION);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPSUPERINTENDENT_INNER_INSP);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPCOMPSATFADLSU);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPCOMPSATFADLSUQUES);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPCOMPSATFAD);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPCOMPSAT);
-            _CommandGroupHolder.Add(EntityTypeVariant.PORTQUESTIONSDETAILMAP);
-            _CommandGroupHolder.Add(EntityTypeVariant.PORT_QUEST_DT);
-            _CommandGroupHolder.Add(EntityTypeVariant.VESSEL_QUEST_DT);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMP_QUEST_DT);
-            _CommandGroupHolder.Add(EntityTypeVariant.VESSELTRACKING_QUEST_DT);
-            _CommandGroupHolder.Add(EntityTypeVariant.VETTINGQUESTIONSDETAIL);
-            _CommandGroupHolder.Add(EntityTypeVariant.COMPCOMPSATFADLSUOBS);
+            foreach (var entityType in ImportStepSequence.GetOrderedCommands()
+                .Concat(Enum.GetValues(typeof(EntityTypeVariant)).Cast<EntityTypeVariant>()).Distinct())
+                _CommandGroupHolder.Add(entityType);
         }
 
         /// <summary>
