@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using DBServices.UsualEntity;
+using ImportExport.Managers;
+using ImportExport.Managers.Converters.OldVersionConverter;
+using ImportExport.Managers.MultipleImportExport;
+using ImportExport.SerializableEntities;
+using Xunit;
+
+namespace PMS.Tests.ImportExport
+{
+    public class ConversionAndExchangeTests
+    {
+        static ExportImportPackage OldPackage(bool isExport, int executedPercent)
+        {
+            return new ExportImportPackage
+            {
+                IsExport = isExport, ExecutedPercent = executedPercent,
+                Statistics = new List<ExportImportStepStatistic> { new ExportImportStepStatistic { NumberInPackage = 4 }, new ExportImportStepStatistic { NumberInPackage = 6 } },
+            };
+        }
+
+        [Fact]
+        public void AnOldPackagesProgressBecomesProcessedStepsInImportOrder()
+        {
+            var half = OldPackage(false, 50);
+            OldVersionConverter.ConvertImportStep(half);
+            Assert.Equal(new int?[] { 4, 1 }, half.Statistics.Select(i => i.NumberProcessed));
+
+            var export = OldPackage(true, 0);
+            OldVersionConverter.ConvertImportStep(export);
+            Assert.Equal(new int?[] { 4, 6 }, export.Statistics.Select(i => i.NumberProcessed));
+        }
+
+        static SerializableStoreSection Section(int id, params SerializableStoreSection[] children)
+        {
+            return new SerializableStoreSection { IdOuter = id, SubSections = children.ToList() };
+        }
+
+        [Fact]
+        public void AKnownEntityLeavesTheOldAddedBranchesAndItsAddedChildrenBecomeRoots()
+        {
+            var added = new List<SerializableStoreSection> { Section(1, Section(11, Section(111)), Section(12)), Section(2) };
+            var modified = new List<SerializableStoreSection> { Section(11) };
+
+            OldVersionConverter<SerializableStoreSection>.ReplaceModified(added, modified, i => i.SubSections);
+
+            Assert.Equal(new[] { 1, 2, 111 }, added.Select(i => i.IdOuter));
+            Assert.Equal(new[] { 12 }, added[0].SubSections.Select(i => i.IdOuter));
+        }
+
+        [Fact]
+        public void ARecoveryPackageSendsEveryRecordAsAddedAndAShipRecordWithItsShipCreator()
+        {
+            var fromShip = new SerializableChangeInfo { IsAdding = false };
+            ChangeInfoManager.SetFieldsForRecovering(fromShip, new ChangeInfoRecord { UserOuterCreator = "Master Vega" });
+            Assert.True(fromShip.IsAdding);
+            Assert.Equal("Master Vega", fromShip.UserCreator);
+
+            var fromOffice = new SerializableChangeInfo { UserCreator = "Superintendent" };
+            ChangeInfoManager.SetFieldsForRecovering(fromOffice, new ChangeInfoRecord { IdUserCreator = 3 });
+            Assert.True(fromOffice.IsAdding);
+            Assert.Equal("Superintendent", fromOffice.UserCreator);
+        }
+
+        /// <summary>Packages given as (loads, executes); the executed ones are recorded.</summary>
+        class Exchange : MultiDataExchangeService
+        {
+            readonly List<(bool loads, bool executes)> _packages;
+            public readonly List<int> Executed = new List<int>();
+            public BackgroundWorker Worker;
+
+            public Exchange(params (bool, bool)[] packages)
+            {
+                _packages = packages.ToList();
+                AllNumber = _packages.Count;
+            }
+
+            public override string PackagePath { get { return "package" + ProccessedNumber; } }
+            protected override bool LoadPackage() { return _packages[ProccessedNumber].loads; }
+            protected override bool ExecuteForSingle() { return _packages[ProccessedNumber].executes; }
+
+            internal override void OnSuccessfullExecuteSingle()
+            {
+                Executed.Add(ProccessedNumber);
+                if (Executed.Count == 1 && Worker != null)
+                    Worker.CancelAsync();
+            }
+        }
+
+        [Fact]
+        public void PackagesRunOneAfterAnotherAndAFailedOneIsCountedAndPassed()
+        {
+            var exchange = new Exchange((true, true), (false, true), (true, false), (true, true));
+
+            exchange.FastExecute(null, new DoWorkEventArgs(null));
+
+            Assert.Equal(new[] { 0, 3 }, exchange.Executed);
+            Assert.Equal(4, exchange.ProccessedNumber);
+            Assert.Equal(2, exchange.FailedProccessingNumber);
+            Assert.False(exchange.HasNext);
+        }
+
+        [Fact]
+        public void ACancelStopsTheRunBeforeTheNextPackage()
+        {
+            var exchange = new Exchange((true, true), (true, true), (true, true));
+            exchange.Worker = new BackgroundWorker { WorkerSupportsCancellation = true };
+            var e = new DoWorkEventArgs(null);
+
+            exchange.FastExecute(exchange.Worker, e);
+
+            Assert.True(e.Cancel);
+            Assert.Equal(new[] { 0 }, exchange.Executed);
+            Assert.True(exchange.HasNext);
+        }
+    }
+}
