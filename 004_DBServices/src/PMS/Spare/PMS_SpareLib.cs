@@ -98,6 +98,13 @@ namespace DBServices.PMS
             set { _entity.IsActive = value; RaisePropertyChanged(() => IsActive); }
         }
 
+        /// <summary>Критическая запасная часть</summary>
+        public bool IsCritical
+        {
+            get { return _entity.IsCritical; }
+            set { _entity.IsCritical = value; RaisePropertyChanged(() => IsCritical); }
+        }
+
         /// <summary>Ссылка запасной части в обмене с 1С</summary>
         public string Ref1C
         {
@@ -324,7 +331,7 @@ namespace DBServices.PMS
         }
 
         /// <summary>Добавляет запасные части из обмена с 1С в одной транзакции</summary>
-        public static void AddByExchange1C(List<PMS_SpareLib> spares)
+        public static void AddByExchange1C(IEnumerable<PMS_SpareLib> spares)
         {
             ExecuteInTransaction(list =>
             {
@@ -333,7 +340,7 @@ namespace DBServices.PMS
         }
 
         /// <summary>Сохраняет запасные части из обмена с 1С в одной транзакции</summary>
-        public static void SavingByExchange1C(List<PMS_SpareLib> spares)
+        public static void SavingByExchange1C(IEnumerable<PMS_SpareLib> spares)
         {
             ExecuteInTransaction(list =>
             {

@@ -18,6 +18,7 @@ using System.Linq.Expressions;
 using System.Windows.Controls;
 using UIMessager.Properties;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using System.Windows;
 
 namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
@@ -289,7 +290,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
                 switch (columnName)
                 {
                     case nameof(CounterValue_PostponedTo):
-                        if (!IsCalendarPeriod && Type == JobHistRecordType.Postpone)
+                        if (!IsCalendarPeriod && Type == JobHistRecordType.Postponed)
                         {
                             // A missing counter editor is not treated as an error; only an editor
                             // with an empty entry asks for data.
@@ -318,7 +319,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
                         return null;
 
                     case nameof(DateValue_PostponedTo):
-                        if (IsCalendarPeriod && Type == JobHistRecordType.Postpone)
+                        if (IsCalendarPeriod && Type == JobHistRecordType.Postponed)
                             return MVVMHelper.Validators.ValidatorVM.CheckOnNull(DateValue_PostponedTo);
                         return null;
 
