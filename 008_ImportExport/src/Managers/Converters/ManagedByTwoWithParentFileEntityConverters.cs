@@ -399,7 +399,7 @@ namespace ImportExport.Managers.Converters
             serializableEntity.IdStoreSectionOuter = entity.IdStoreSection;
             serializableEntity.Note = entity.Note;
             serializableEntity.Number = entity.Number;
-            serializableEntity.NumberMinAdditionaly = entity.NumberMinAdditionaly.GetValueOrDefault();
+            serializableEntity.NumberMinAdditionaly = entity.NumberMinAdditionaly;
             serializableEntity.IsActive = entity.IsActive;
         }
 
