@@ -1,10 +1,12 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using BaseLib;
 using DBServices.UsualEntity;
 using ImportExport.Managers;
 using ImportExport.Managers.Converters.OldVersionConverter;
 using ImportExport.Managers.MultipleImportExport;
+using ImportExport.Managers.Recovering;
 using ImportExport.SerializableEntities;
 using Xunit;
 
@@ -62,6 +64,25 @@ namespace PMS.Tests.ImportExport
             ChangeInfoManager.SetFieldsForRecovering(fromOffice, new ChangeInfoRecord { IdUserCreator = 3 });
             Assert.True(fromOffice.IsAdding);
             Assert.Equal("Superintendent", fromOffice.UserCreator);
+        }
+
+        [Fact]
+        public void RecoveryNeedsAPackagePathAndReportsAnOpenExchangeOnlyOnItsSide()
+        {
+            global::ImportExport.Managers.Import.ImportManager manager;
+            Assert.False(RecoverManager.PrepareRecoverPackage(out manager, ""));
+            Assert.Null(manager);
+
+            var info = AppManager.CommonInfo;
+            try
+            {
+                AppManager.CommonInfo = new CommonProgrammInfo { Module = CommonProgrammInfo.TypeModule.Company };
+                Assert.False(RecoverManager.LastImportPackageIsRecoveryAndWasNotFullLoaded());
+                Assert.False(RecoverManager.LastExportPackageIsRecoveryAndHasNotAnswer(null));
+                AppManager.CommonInfo = new CommonProgrammInfo { Module = CommonProgrammInfo.TypeModule.Ship };
+                Assert.False(RecoverManager.LastExportPackageIsRecoveryAndHasNotAnswer(5));
+            }
+            finally { AppManager.CommonInfo = info; }
         }
 
         /// <summary>Packages given as (loads, executes); the executed ones are recorded.</summary>

@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using BaseLib;
 using DBServices.UsualEntity;
 using ImportExport;
 using ImportExport.Managers;
+using ImportExport.Managers.Import;
+using ImportExport.Managers.Initialization;
 using ImportExport.SerializableEntities;
 using Xunit;
 
@@ -15,7 +18,11 @@ namespace PMS.Tests.ImportExport
         /// <summary>As the export makes it: every list of the package exists.</summary>
         static SerializablePackage Package()
         {
-            var package = PackageWithRecords();
+            return WithAllLists(PackageWithRecords());
+        }
+
+        static SerializablePackage WithAllLists(SerializablePackage package)
+        {
             foreach (var property in typeof(SerializablePackage).GetProperties())
                 if (property.PropertyType.IsGenericType && property.PropertyType.GetGenericTypeDefinition() == typeof(List<>) && property.GetValue(package) == null)
                     property.SetValue(package, Activator.CreateInstance(property.PropertyType));
@@ -110,5 +117,26 @@ namespace PMS.Tests.ImportExport
                 Directory.Delete(dir, true);
             }
         }
-    }
+    
+        [Fact]
+        public void StatisticsCountThePackagesRecordsStepByStepAndAnEmptyPackageHasNone()
+        {
+            var statistic = PackageStatistic.GenerateNewStatistic(Package());
+
+            Assert.Equal(new[] { "Partition_Add 1", "HSEQ_Observation_File_Add 1", "DeleteCommand 1", "JobHistoryRecord_Add 1" },
+                statistic.Select(s => (ImportStepEnum)s.Step + " " + s.NumberInPackage));
+            Assert.All(statistic, s => Assert.Equal(0, s.NumberProcessed));
+            Assert.Empty(PackageStatistic.GenerateNewStatistic(WithAllLists(new SerializablePackage())));
+        }
+
+        [Fact]
+        public void AFileOfThePackageNamesItsTypeAndIdAndAnotherNameIsNotImported()
+        {
+            int type, id;
+            Assert.True(FileDataImporter.ParseFileName("Files/10_25.pdf", out type, out id));
+            Assert.Equal(new[] { 10, 25 }, new[] { type, id });
+            Assert.False(FileDataImporter.ParseFileName("photo.jpg", out type, out id));
+            Assert.False(FileDataImporter.ParseFileName("10_x.pdf", out type, out id));
+        }
+}
 }
