@@ -167,7 +167,7 @@ namespace HSEQModule.ViewModels.Inspections
             // that changed state or whose own properties changed.
             if (ModifyTModel.WasPropertiesValuesChanged || !IsValid(ModifyTModel, out string errorMsg))
                 return true;
-            else if (ObservationFiles.Any(f => f.State != UI_CheckedState.Default || f.ItemObject.WasPropertiesValuesChanged))
+            else if (ObservationFiles.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
                 return true;
             return false;
         }
@@ -178,10 +178,10 @@ namespace HSEQModule.ViewModels.Inspections
         /// <param name="obj">сущность над которой выполняется действие</param>
         protected override bool Save(UI_Observation obj, out bool changesHaveBeenMade)
         {
-            // Added and deleted files are sent separately. Items still in Default state are left
+            // Added and deleted files are sent separately. Items still in None state are left
             // as stored.
-            var addedFiles = ObservationFiles.GetItemsByState(UI_CheckedState.Added);
-            var deletedFiles = ObservationFiles.GetItemsByState(UI_CheckedState.Deleted);
+            var addedFiles = ObservationFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
+            var deletedFiles = ObservationFiles.GetItemsByState(UI_CheckedState.CheckForDeleting);
             return new ObservationService().SaveWithFiles(obj, addedFiles, deletedFiles, out changesHaveBeenMade);
         }
         protected override UI_Observation GetTModelForEditing()

@@ -140,19 +140,19 @@ namespace HSEQModule.ViewModels.Inspections
         {
             // A new finding has no stored files, so only Added items are sent; Deleted ones never
             // reach the database.
-            var files = ObservationFiles.GetItemsByState(UI_CheckedState.Added);
+            var files = ObservationFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
             return new ObservationService().AddWithFiles(obj, files);
         }
 
         /// <summary>
         /// Counts as changed if any simple property differs from the fresh defaults, or if any file
-        /// left Default state, including one added and then removed.
+        /// left None state, including one added and then removed.
         /// </summary>
         protected override bool WasAddingTModelChanged()
         {
             if (!_ObservationPropertyManager.IsEqualByProperties(ModifyTModel, _ObservationBeforeModify))
                 return true;
-            else if (ObservationFiles.Any(f => f.State != UI_CheckedState.Default))
+            else if (ObservationFiles.Any(f => f.State != UI_CheckedState.None))
                 return true;
            return false;
         }

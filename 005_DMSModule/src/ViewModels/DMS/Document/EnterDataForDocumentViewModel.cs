@@ -87,14 +87,14 @@ namespace DMSModule.ViewModels.DMS.Document
         {
             if (this.SourceDocument.Id == 0)
             {
-                List<UI_FileItem<DMS_DocumentFileInfo>> addedFiles = _DocFiles.GetItemsByState(UI_CheckedState.Add);
+                List<UI_FileItem<DMS_DocumentFileInfo>> addedFiles = _DocFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
 
                 return changesHaveBeenMade = new DocumentService().AddWithFiles(obj, addedFiles);
             }
             else
             {
-                List<UI_FileItem<DMS_DocumentFileInfo>> addedFiles = _DocFiles.GetItemsByState(UI_CheckedState.Add);
-                List<UI_FileItem<DMS_DocumentFileInfo>> deletedFiles = _DocFiles.GetItemsByState(UI_CheckedState.Delete);
+                List<UI_FileItem<DMS_DocumentFileInfo>> addedFiles = _DocFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
+                List<UI_FileItem<DMS_DocumentFileInfo>> deletedFiles = _DocFiles.GetItemsByState(UI_CheckedState.CheckForDeleting);
 
                 return new DocumentService().Save(obj, addedFiles, deletedFiles, out changesHaveBeenMade);
             }
@@ -122,7 +122,7 @@ namespace DMSModule.ViewModels.DMS.Document
                     return true;
 
             // проверка измениний во вложенных файлах
-            if (_DocFiles.Any(f => f.State != UI_CheckedState.CheckAsInitialState || f.ItemObject.WasPropertiesValuesChanged))
+            if (_DocFiles.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
                 return true;
 
             return false;

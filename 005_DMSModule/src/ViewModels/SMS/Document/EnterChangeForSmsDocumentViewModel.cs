@@ -168,11 +168,11 @@ namespace DMSModule.ViewModels.SMS.Document
 
         protected override bool Add(UI_SmsChangeDocument obj)
         {
-            // Files are split by check state: new, modified and unchanged; the modified list goes
-            // to the service's filesForDel parameter.
-            var filesForAdd = _DocFiles.GetItemsByState(UI_CheckedState.New);
-            var filesForUpdate = _DocFiles.GetItemsByState(UI_CheckedState.Modifed);
-            var files = _DocFiles.GetItemsByState(UI_CheckedState.NONE);
+            // Files are split by check state: added, marked for deleting and unchanged; the marked
+            // ones go to the service's filesForDel parameter.
+            var filesForAdd = _DocFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
+            var filesForUpdate = _DocFiles.GetItemsByState(UI_CheckedState.CheckForDeleting);
+            var files = _DocFiles.GetItemsByState(UI_CheckedState.None);
 
             return new SmsChangeDocumentService().AddWithFiles(obj, filesForAdd, filesForUpdate, files);
         }
@@ -215,9 +215,9 @@ namespace DMSModule.ViewModels.SMS.Document
                 || VersionDate != (SourceDocument.LastChangeData != null ? SourceDocument.LastChangeData.VersionDate : (DateTime?) null))
                 return true;
 
-            // A file counts as changed if it was added or modified, or its properties were edited
+            // A file counts as changed if it was added or marked for deleting, or its properties were edited
             // in place.
-            if (_DocFiles.Any(f => f.State != UI_CheckedState.NONE || f.ItemObject.WasPropertiesValuesChanged))
+            if (_DocFiles.Any(f => f.State != UI_CheckedState.None || f.ItemObject.WasPropertiesValuesChanged))
                 return true;
 
             return false;

@@ -40,7 +40,7 @@ namespace DMSModule.ViewModels.Services.SMS
         }
 
         /// <summary>
-        /// The view model passes its modified files as filesForDel; change.Add receives the three
+        /// The view model passes the files marked for deleting as filesForDel; change.Add receives the three
         /// lists in this order.
         /// </summary>
         public bool AddWithFiles(UI_SmsChangeDocument change, List<UI_FileItem<DMS_SmsDocumentFileInfo>> filesForAdd,
