@@ -99,7 +99,7 @@ namespace HSEQModule.Reports
                 // In the company module the vessel comes from the inspection's ship, which must
                 // resolve to a non-null ship; elsewhere the running vessel's own name and number
                 // are used, e.g. "Name (1234)".
-                if (AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.company)
+                if (AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Company)
                     VesselName = String.Format("{0} ({1})", Inspection.Ship.Name, Inspection.Ship.Number);
                 else
                     VesselName = String.Format("{0} ({1})", AppManager.CommonInfo.VesselName, AppManager.CommonInfo.VesselNumber);

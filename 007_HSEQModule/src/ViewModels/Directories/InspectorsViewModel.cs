@@ -47,7 +47,7 @@ namespace HSEQModule.ViewModels.Directories
         /// </summary>
         public bool IsVisibilityEdit
         {
-            get { return BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Shore; }
+            get { return BaseLib.AppManager.CommonInfo.Module == BaseLib.CommonProgrammInfo.TypeModule.Company; }
         }
 
         /// <summary>

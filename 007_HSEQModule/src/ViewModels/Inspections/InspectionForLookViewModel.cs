@@ -44,7 +44,7 @@ namespace HSEQModule.ViewModels.Inspections
         /// </summary> 
         public bool IsCompanyModule 
         {
-            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.CompanyModule; }
+            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; }
         }
 
         #endregion

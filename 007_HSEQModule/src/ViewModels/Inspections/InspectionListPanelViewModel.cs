@@ -76,7 +76,7 @@ namespace HSEQModule.ViewModels.Inspections
             }
         }
 
-        public bool IsCompanyModule { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.CompanyModule; } }
+        public bool IsCompanyModule { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; } }
 
         public bool IsForFleet { get; private set; }
 
@@ -246,7 +246,7 @@ namespace HSEQModule.ViewModels.Inspections
             // In the ship module, only inspections entered on board can be deleted. A closed
             // inspection can never be deleted, in any module.
             return CurrentInspection != null 
-                && (!AppManager.CommonInfo.Module_IsShip ||  CurrentInspection.InspectionState == UI_InspectionState.EnteredShipboard)                
+                && (!AppManager.CommonInfo.Module_IsShip ||  CurrentInspection.InspectionState == UI_InspectionState.Edit)                
                 && (CurrentInspection.InspectionState != UI_InspectionState.InspectionClosed);
                 
         }

@@ -93,7 +93,7 @@ namespace HSEQModule.ViewModels.Inspections
         /// </summary>
         public bool IsCompanyModule
         {
-            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.CompanyModule; }
+            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; }
         }
         /// <summary>
         /// Свойство определяет доступность для просмотра поля замечания судна в предсавлении UserControl_InspectionOnlyView
@@ -193,7 +193,7 @@ namespace HSEQModule.ViewModels.Inspections
 
             // Returns true, allowing the close, when nothing changed; otherwise the completion
             // routine decides whether to save, discard or stay.
-            if (Action == ActionMode.CreatingNewTModel && WasAddingInspectionValuesChanged() || Action == ActionMode.ModifyingTModel && WasEditingInspectionValuesChanged())
+            if (Action == ActionMode.Add && WasAddingInspectionValuesChanged() || Action == ActionMode.Edit && WasEditingInspectionValuesChanged())
                 // закрывается окно обобщения, или отправляются сообщения с предложением что-то сделать
                 return ComplateAction();
             else
@@ -248,7 +248,7 @@ namespace HSEQModule.ViewModels.Inspections
         {
             // Each constructor sets only one of the cancel callbacks, so the one for the other
             // mode is null.
-            if (Action == ActionMode.CreatingNewTModel)
+            if (Action == ActionMode.Add)
                 _OnCancelAdd();
             else
                 _OnCancelEdit();

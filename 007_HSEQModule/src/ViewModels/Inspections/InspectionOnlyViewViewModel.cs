@@ -96,7 +96,7 @@ namespace HSEQModule.ViewModels.Inspections
         /// </summary> 
         public bool IsCompanyModule
         {
-            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.CompanyModule; }
+            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; }
         }
         /// <summary>
         /// Свойство определяет доступность для просмотра поля замечания судна в предсавлении UserControl_InspectionOnlyView
@@ -112,8 +112,8 @@ namespace HSEQModule.ViewModels.Inspections
         {
             // Reads SourceInspection without a null check, so an inspection must be supplied
             // before this binding is evaluated. The deadline is hidden only in the ship program
-            // for fleet inspections whose state is past InspectionIsBeckoned.
-            get { return (IsForFleet && !IsCompanyModule && SourceInspection.InspectionState > UI_InspectionState.InspectionIsBeckoned) ? Visibility.Collapsed : Visibility.Visible; }
+            // for fleet inspections whose state is past ReadyForExport.
+            get { return (IsForFleet && !IsCompanyModule && SourceInspection.InspectionState > UI_InspectionState.ReadyForExport) ? Visibility.Collapsed : Visibility.Visible; }
         }
         #endregion
 

@@ -107,7 +107,7 @@ namespace HSEQModule.ViewModels.Inspections
         /// Decided by the running application's module, not by the inspection, so office and
         /// shipboard installations differ for the same data.
         /// </summary>
-        public bool IsCompanyModule { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.HSEQ_Company; } }
+        public bool IsCompanyModule { get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; } }
 
         public bool IsLimited { get; protected set; }
         public bool IsResponsibleShipEdited { get; protected set; }

@@ -90,7 +90,7 @@ namespace HSEQModule.ViewModels.Inspections
             // Shipboard always edits the responsible rank. The company module edits it only while
             // the inspection is InProgress or ReadyForExport.
             IsResponsibleShipEdited = !IsCompanyModule 
-                || (IsCompanyModule && (inspection.InspectionState == UI_InspectionState.InProgress || inspection.InspectionState == UI_InspectionState.ReadyForExport));
+                || (IsCompanyModule && (inspection.InspectionState == UI_InspectionState.Edit || inspection.InspectionState == UI_InspectionState.ReadyForExport));
         }
 
         #endregion

@@ -210,9 +210,9 @@ namespace HSEQModule.ViewModels.Services
 
                 int compareResult;
 
-                // An observation with no creator user is ordered before the others in the TM
+                // An observation with no creator user is ordered before the others in the Company
                 // module and after them elsewhere.
-                if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.TM)
+                if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
                 {
                     //сначала должна всегда идти та что создана в TM, вторым в том же порядке что и в ТМ
                     if (!obs1.ChangeInfo.IdUserCreator.HasValue)

@@ -60,7 +60,7 @@ namespace DMSModule.ViewModels.DMS.Partition
         {
             get
             {
-                return Action == ActionMode.Normal ? PartitionList.CurrentItem as UI_Partition : this.ModifyPartition;
+                return Action == ActionMode.None ? PartitionList.CurrentItem as UI_Partition : this.ModifyPartition;
             }
         }
 
@@ -89,7 +89,7 @@ namespace DMSModule.ViewModels.DMS.Partition
             this.AplyCommand = new DelegateCommand(this.OnAply);
             this.CancelCommand = new DelegateCommand(this.OnCancel);
 
-            this.Action = ActionMode.Normal;
+            this.Action = ActionMode.None;
 
             PartitionList_Initialize();
         }
@@ -147,7 +147,7 @@ namespace DMSModule.ViewModels.DMS.Partition
                     PartitionList_Initialize(this.CurrentPartition);
                 else
                 {
-                    this.Action = ActionMode.Normal;
+                    this.Action = ActionMode.None;
                     this.RaisePropertyChanged(() => this.CurrentPartition);
                 }
                 return true;
@@ -177,7 +177,7 @@ namespace DMSModule.ViewModels.DMS.Partition
 
         private void finishModify()
         {
-            this.Action = ActionMode.Normal;
+            this.Action = ActionMode.None;
             this.RaisePropertyChanged(() => this.CurrentPartition);
         }
 

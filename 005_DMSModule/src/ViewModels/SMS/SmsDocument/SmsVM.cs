@@ -77,7 +77,7 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
 
         public bool IsVisible
         {
-            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.VCS; }
+            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; }
         }
 
         public ModifySmsDocumentViewModel ModifySmsDocumentVM
