@@ -36,14 +36,14 @@ namespace DMSModule
             var view = new VesselDocuments();
             // The view model is set before ShowDialog so bindings resolve when the window first
             // loads.
-            view.DataContext = new VesselDocumentslViewModel(getCheckDateFunc, useLastExportDate, lastIEPackageForCurrentShipVM, useGraph: false);
+            view.DataContext = new VesselDocumentslViewModel(getCheckDateFunc, useLastExportDate, lastIEPackageForCurrentShipVM, isConstructorMode: false);
             view.ShowDialog();
         }
 
         public static void CompanyDocumentsView_Show()
         {
             var view = new CompanyDocuments();
-            view.DataContext = new CompanyDocumentslViewModel(useGraph: false);
+            view.DataContext = new CompanyDocumentslViewModel(isConstructorMode: false);
             view.ShowDialog();
         }
 
@@ -108,7 +108,7 @@ namespace DMSModule
         public static void SmsView_Show()
         {
             var view = new SmsView();
-            view.DataContext = new SmsViewModel(useGraph: false);
+            view.DataContext = new SmsViewModel(isConstructorMode: false);
             view.ShowDialog();
         }
 
