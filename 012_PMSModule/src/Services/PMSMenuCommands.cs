@@ -65,44 +65,44 @@ namespace PMSModule.Services
         /// </summary>
         public static void Initialize()
         {
-            IncludeTempl = new RoutedUICommand(Resources.txtIncludeTempl, "cmd_includetempl", typeof(PMSMenuCommands));
-            CopyFrom = new RoutedUICommand(Resources.txtDoCopy, "cmd_copyfrom", typeof(PMSMenuCommands));
-            CopyTo = new RoutedUICommand(Resources.txtPasteCopy, "cmd_copyto", typeof(PMSMenuCommands));
-            CreateTemplBasedObj = new RoutedUICommand(Resources.txtCreateTemplBasedObj, "cmd_createtempl", typeof(PMSMenuCommands));
-            AddFromLibrary = new RoutedUICommand(Resources.txtAddFromLib, "cmd_addfromlib", typeof(PMSMenuCommands));
-            SetToSpareCatalog = new RoutedUICommand(Resources.txtSetExpMatCat, "cmd_settosparecatalog", typeof(PMSMenuCommands));
-            UnSetFromSpareCatalog = new RoutedUICommand(Resources.txtUnSetExpMatCat, "cmd_unsetfromsparecatalog", typeof(PMSMenuCommands));
-            DoJob = new RoutedUICommand(Resources.txtExecuteJob, "cmd_dojob", typeof(PMSMenuCommands));
+            IncludeTempl = new RoutedUICommand(Properties.Resources.txtIncludeTempl, "cmd_includetempl", typeof(PMSMenuCommands));
+            CopyFrom = new RoutedUICommand(Properties.Resources.txtDoCopy, "cmd_copyfrom", typeof(PMSMenuCommands));
+            CopyTo = new RoutedUICommand(Properties.Resources.txtPasteCopy, "cmd_copyto", typeof(PMSMenuCommands));
+            CreateTemplBasedObj = new RoutedUICommand(Properties.Resources.txtCreateTemplBasedObj, "cmd_createtempl", typeof(PMSMenuCommands));
+            AddFromLibrary = new RoutedUICommand(Properties.Resources.txtAddFromLib, "cmd_addfromlib", typeof(PMSMenuCommands));
+            SetToSpareCatalog = new RoutedUICommand(Properties.Resources.txtSetExpMatCat, "cmd_settosparecatalog", typeof(PMSMenuCommands));
+            UnSetFromSpareCatalog = new RoutedUICommand(Properties.Resources.txtUnSetExpMatCat, "cmd_unsetfromsparecatalog", typeof(PMSMenuCommands));
+            DoJob = new RoutedUICommand(Properties.Resources.txtExecuteJob, "cmd_dojob", typeof(PMSMenuCommands));
             // Shares the display text of DoJob; only the command name "cmd_dojobwithoutplan" tells
             // the two apart, so handlers must bind by command instance, not by text.
-            DoJobWithoutPlan = new RoutedUICommand(Resources.txtExecuteJob, "cmd_dojobwithoutplan", typeof(PMSMenuCommands));
-            MarkNotExecuteJob = new RoutedUICommand(Resources.txtMarkAsUnexecutedJob, "cmd_marknotexecutejob", typeof(PMSMenuCommands));
-            JobHistory = new RoutedUICommand(Resources.txtJobHistory, "cmd_jobhistory", typeof(PMSMenuCommands));
-            JobSpares = new RoutedUICommand(Resources.txtSpareForJob, "cmd_jobspares", typeof(PMSMenuCommands));
-            CounterHistory = new RoutedUICommand(Resources.txtCounterHistory, "cmd_counterhistory", typeof(PMSMenuCommands));
-            CounterReport = new RoutedUICommand(Resources.txtCounterReport, "cmd_counterreport", typeof(PMSMenuCommands));
-            ResetCounter = new RoutedUICommand(Resources.txtResetCounter, "cmd_resetcounter", typeof(PMSMenuCommands));
-            CreateObjByTempl = new RoutedUICommand(Resources.txtCreateObjByTempl, "cmd_createobjbytempl", typeof(PMSMenuCommands));
-            FreeObjFromTempl = new RoutedUICommand(Resources.txtFreeObjFromTempl, "cmd_freeobjfromtempl", typeof(PMSMenuCommands));
-            RestartJob = new RoutedUICommand(Resources.txtRestartJob, "cmd_restartjob", typeof(PMSMenuCommands));
-            StopJob = new RoutedUICommand(Resources.txtStopJob, "cmd_stopjob", typeof(PMSMenuCommands));
+            DoJobWithoutPlan = new RoutedUICommand(Properties.Resources.txtExecuteJob, "cmd_dojobwithoutplan", typeof(PMSMenuCommands));
+            MarkNotExecuteJob = new RoutedUICommand(Properties.Resources.txtMarkAsUnexecutedJob, "cmd_marknotexecutejob", typeof(PMSMenuCommands));
+            JobHistory = new RoutedUICommand(Properties.Resources.txtJobHistory, "cmd_jobhistory", typeof(PMSMenuCommands));
+            JobSpares = new RoutedUICommand(Properties.Resources.txtSpareForJob, "cmd_jobspares", typeof(PMSMenuCommands));
+            CounterHistory = new RoutedUICommand(Properties.Resources.txtCounterHistory, "cmd_counterhistory", typeof(PMSMenuCommands));
+            CounterReport = new RoutedUICommand(Properties.Resources.txtCounterReport, "cmd_counterreport", typeof(PMSMenuCommands));
+            ResetCounter = new RoutedUICommand(Properties.Resources.txtResetCounter, "cmd_resetcounter", typeof(PMSMenuCommands));
+            CreateObjByTempl = new RoutedUICommand(Properties.Resources.txtCreateObjByTempl, "cmd_createobjbytempl", typeof(PMSMenuCommands));
+            FreeObjFromTempl = new RoutedUICommand(Properties.Resources.txtFreeObjFromTempl, "cmd_freeobjfromtempl", typeof(PMSMenuCommands));
+            RestartJob = new RoutedUICommand(Properties.Resources.txtRestartJob, "cmd_restartjob", typeof(PMSMenuCommands));
+            StopJob = new RoutedUICommand(Properties.Resources.txtStopJob, "cmd_stopjob", typeof(PMSMenuCommands));
             // The property and command name keep the spelling "Pospone"; renaming either breaks
             // any binding or lookup that uses the current name.
-            PosponeJob = new RoutedUICommand(Resources.txtPostponeJob, "cmd_posponejob", typeof(PMSMenuCommands));
-            PlanJob = new RoutedUICommand(Resources.txtPlanJob, "cmd_planjob", typeof(PMSMenuCommands));
-            PlanOfJob = new RoutedUICommand(Resources.txtPlanOfJob, "cmd_planofjob", typeof(PMSMenuCommands));
-            IncludeInTempl = new RoutedUICommand(Resources.txtIncludeInTempl, "cmd_includeintempl", typeof(PMSMenuCommands));
-            SetToStoreSection = new RoutedUICommand(Resources.txtSetToStoreSection, "cmd_settostoresection", typeof(PMSMenuCommands));
-            UnSetFromStoreSection = new RoutedUICommand(Resources.txtUnSetFromStoreSection, "cmd_unsetfromstoresection", typeof(PMSMenuCommands));
-            Reserve = new RoutedUICommand(Resources.txtReserve, "cmd_reserve", typeof(PMSMenuCommands));
-            StoreReception = new RoutedUICommand(Resources.txtReception, "cmd_storereception", typeof(PMSMenuCommands));
-            StoreConsumption = new RoutedUICommand(Resources.txtConsumption, "cmd_storeconsumption", typeof(PMSMenuCommands));
-            StoreItemHistory = new RoutedUICommand(Resources.txtStoreItemHistory, "cmd_storeitemhistory", typeof(PMSMenuCommands));
-            PrintJob = new RoutedUICommand(Resources.txtPrintJob, "cmd_printjob", typeof(PMSMenuCommands));
+            PosponeJob = new RoutedUICommand(Properties.Resources.txtPostponeJob, "cmd_posponejob", typeof(PMSMenuCommands));
+            PlanJob = new RoutedUICommand(Properties.Resources.txtPlanJob, "cmd_planjob", typeof(PMSMenuCommands));
+            PlanOfJob = new RoutedUICommand(Properties.Resources.txtPlanOfJob, "cmd_planofjob", typeof(PMSMenuCommands));
+            IncludeInTempl = new RoutedUICommand(Properties.Resources.txtIncludeInTempl, "cmd_includeintempl", typeof(PMSMenuCommands));
+            SetToStoreSection = new RoutedUICommand(Properties.Resources.txtSetToStoreSection, "cmd_settostoresection", typeof(PMSMenuCommands));
+            UnSetFromStoreSection = new RoutedUICommand(Properties.Resources.txtUnSetFromStoreSection, "cmd_unsetfromstoresection", typeof(PMSMenuCommands));
+            Reserve = new RoutedUICommand(Properties.Resources.txtReserve, "cmd_reserve", typeof(PMSMenuCommands));
+            StoreReception = new RoutedUICommand(Properties.Resources.txtReception, "cmd_storereception", typeof(PMSMenuCommands));
+            StoreConsumption = new RoutedUICommand(Properties.Resources.txtConsumption, "cmd_storeconsumption", typeof(PMSMenuCommands));
+            StoreItemHistory = new RoutedUICommand(Properties.Resources.txtStoreItemHistory, "cmd_storeitemhistory", typeof(PMSMenuCommands));
+            PrintJob = new RoutedUICommand(Properties.Resources.txtPrintJob, "cmd_printjob", typeof(PMSMenuCommands));
             // The command name is singular ("cmd_averagecounter") while the property is plural;
             // lookups by name must use the singular form.
-            AverageCounters = new RoutedUICommand(Resources.txtAverageCounters, "cmd_averagecounter", typeof(PMSMenuCommands));
-            MissedCounters = new RoutedUICommand(Resources.txtMissedCounters, "cmd_missedcounters", typeof(PMSMenuCommands));
+            AverageCounters = new RoutedUICommand(Properties.Resources.txtAverageCounters, "cmd_averagecounter", typeof(PMSMenuCommands));
+            MissedCounters = new RoutedUICommand(Properties.Resources.txtMissedCounters, "cmd_missedcounters", typeof(PMSMenuCommands));
             // Unlike every other command, this text is a literal instead of a resource string, so
             // it is not localized with the rest of the menu.
             CheckFreeFromCode = new RoutedUICommand("Пометить для освобождения", "cmd_checkfreefromcode", typeof(PMSMenuCommands));

@@ -86,7 +86,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
             #region Add
             // Each binding goes on both the toolbar and the context menu. The context menu lives
             // in its own popup tree, so its routed commands do not reach the toolbar's bindings.
-            var CmdBinding1 = new CommandBinding(Resources.Services.MenuCommands.Add);
+            var CmdBinding1 = new CommandBinding(global::Resources.Services.MenuCommands.Add);
             CmdBinding1.Executed += cmdAdd_Executed;
             CmdBinding1.CanExecute += cmdAdd_CanExecute;
             Menu.CommandBindings.Add(CmdBinding1);
@@ -124,7 +124,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
             #endregion
 
             #region Copy
-            CommandBinding CmdBinding2 = new CommandBinding(Resources.Services.MenuCommands.Copy);
+            CommandBinding CmdBinding2 = new CommandBinding(global::Resources.Services.MenuCommands.Copy);
             CmdBinding2.Executed += cmdCopy_Executed;
             CmdBinding2.CanExecute += cmdCopy_CanExecute;
             Menu.CommandBindings.Add(CmdBinding2);
@@ -132,7 +132,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
             #endregion Copy
 
             #region Del
-            CommandBinding CmdBinding3 = new CommandBinding(Resources.Services.MenuCommands.Delete);
+            CommandBinding CmdBinding3 = new CommandBinding(global::Resources.Services.MenuCommands.Delete);
             CmdBinding3.Executed += cmdDel_Executed;
             CmdBinding3.CanExecute += cmdDel_CanExecute;
             Menu.CommandBindings.Add(CmdBinding3);

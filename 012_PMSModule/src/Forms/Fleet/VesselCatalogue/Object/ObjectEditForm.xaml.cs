@@ -138,7 +138,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
             {
                 if (CurrentObject.Name == null)
                 {
-                    ValidateHelper.SetError(txt_Name, Resources.Properties.Resources.txtEnterData);
+                    ValidateHelper.SetError(txt_Name, global::Resources.Properties.Resources.txtEnterData);
                     return true;
                 }
             }
