@@ -16,7 +16,6 @@ using BaseLib.Services;
 using System.Xml.Serialization;
 using ViewModelBaseSolutions.ModifyVM;
 using ViewModelBaseSolutions.UIEntityHelper;
-using ViewModelBaseSolutions.Filters;
 using UIMessager.Services.Message;
 using UIMessager.Properties;
 using MRVModule.Properties;
@@ -99,7 +98,7 @@ namespace MRVModule.ViewModels.Directories
 
         public bool IsVisibilityEdit
         {
-            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Verifier; }
+            get { return AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company; }
         }
 
         #endregion

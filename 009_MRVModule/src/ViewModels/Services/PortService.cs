@@ -1,3 +1,4 @@
+using BaseLib;
 using BaseLib.AdditionalTypes;
 using DBServices.MRV;
 using ImportExport;
@@ -9,12 +10,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
-using UI__Controls.MessageBoxUserControls;
 using static UIMessager.Services.Message.MsgError;
-using UIMessager.Services.UserMsgManager;
-using ViewModelBaseSolutions.Model;
+using UserMsgException = UIMessager.Services.UserMsgManager.UserMsgException;
 using ViewModelBaseSolutions.Services;
-using static MRVModule.ViewModels.VoyageManagement.Periods.FuelTypesPopupViewModel;
 using ViewModelBaseSolutions.UIEntityHelper;
 using UI;
 using MRVModule.Models.MRVPort;
