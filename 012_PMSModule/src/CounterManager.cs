@@ -114,7 +114,7 @@ namespace PMSModule
             {
                 // TypeItem.All with a null entity means no partition filter. Results are still
                 // limited to the user's available partitions, with the final flag set to true.
-                return PMS_Counter.GetForPartitionOfShip(shipId, new EntityItem<PMS_Partition>(TypeItem.All, null), Shared.Module.UserAccess.AvailableIDPartitions, true);
+                return new ObservableCollection<PMS_Counter>(PMS_Counter.GetForPartitionOfShip(shipId, new EntityItem<PMS_Partition>(TypeItem.All, null), Shared.Module.UserAccess.AvailableIDPartitions, true));
             }
             catch (UserMsgException ex)
             {
@@ -140,7 +140,7 @@ namespace PMSModule
                 return null;
             try
             {
-                return PMS_Counter.GetForPartitionOfShip(shipId, partitionSelectItem, Shared.Module.UserAccess.AvailableIDPartitions, false);
+                return new ObservableCollection<PMS_Counter>(PMS_Counter.GetForPartitionOfShip(shipId, partitionSelectItem, Shared.Module.UserAccess.AvailableIDPartitions, false));
             }
             catch (UserMsgException ex)
             {
@@ -216,9 +216,9 @@ namespace PMSModule
             int? shipId = Shared.Module.CurrentShipId;
             try
             {
-                return PMS_Counter.GetWithCurrentValueForPartitionsOfShip(shipId, partitionSelectItem.Type == TypeItem.All,
+                return new ObservableCollection<PMS_Counter>(PMS_Counter.GetWithCurrentValueForPartitionsOfShip(shipId, partitionSelectItem.Type == global::UI.UI_TypeItem.All,
                                                                             (partitionSelectItem.ItemObject == null ? null : partitionSelectItem.ItemObject.GetEntity()),
-                                                                            Shared.Module.UserAccess.AvailableIDPartitions, onlyMain);
+                                                                            Shared.Module.UserAccess.AvailableIDPartitions, onlyMain));
             }
             catch (UserMsgException ex)
             {
@@ -241,8 +241,8 @@ namespace PMSModule
             int? shipId = Shared.Module.CurrentShipId;
             try
             {
-                return PMS_Counter.GetWithCurrentValueForPartitionsOfShip(shipId, partitionSelectItem.Type == TypeItem.All,
-                                                                            partitionSelectItem.Entity, Shared.Module.UserAccess.AvailableIDPartitions, onlyMain);
+                return new ObservableCollection<PMS_Counter>(PMS_Counter.GetWithCurrentValueForPartitionsOfShip(shipId, partitionSelectItem.Type == TypeItem.All,
+                                                                            partitionSelectItem.Entity, Shared.Module.UserAccess.AvailableIDPartitions, onlyMain));
             }
             catch (UserMsgException ex)
             {
@@ -260,7 +260,7 @@ namespace PMSModule
         {
             try
             {
-                return PMS_Counter.GetByTypeForObject(counterType, obj, hideLinkedCounters);
+                return new ObservableCollection<PMS_Counter>(PMS_Counter.GetByTypeForObject(counterType, obj, hideLinkedCounters));
             }
             catch (UserMsgException ex)
             {
@@ -445,7 +445,7 @@ namespace PMSModule
         {
             try
             {
-              return PMS_CounterType.GetAllForObj(obj);
+              return new ObservableCollection<PMS_CounterType>(PMS_CounterType.GetAllForObj(obj));
             }
             catch (UserMsgException ex)
             {

@@ -26,7 +26,7 @@ namespace PMSModule
         {
             try
             {
-                return M.PMS_CounterType.GetAll();
+                return new ObservableCollection<PMS_CounterType>(M.PMS_CounterType.GetAll());
 
             }
             catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
@@ -114,7 +114,7 @@ namespace PMSModule
             {
                 // Ship store locations are filtered by the current ship id as read at call time.
                 // Company store locations take no ship.
-                return isForShipStore ? M.PMS_StoreLocation.GetAllForShipStore(Shared.Module.CurrentShipId) : M.PMS_StoreLocation.GetAllForCompanyStore();
+                return new ObservableCollection<PMS_StoreLocation>(isForShipStore ? M.PMS_StoreLocation.GetAllForShipStore(Shared.Module.CurrentShipId) : M.PMS_StoreLocation.GetAllForCompanyStore());
 
             }
             catch (UIMessager.Services.UserMsgManager.UserMsgException ex)

@@ -38,10 +38,10 @@ namespace PMSModule
                 // partitions the user may access.
                 objList = PMS_Object.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions);
                 jobList = PMS_Job.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions);
-                objSpareList = PMS_Object_Spare.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions);
-                objFileList = PMS_Object_File.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions);
-                jobSpareList = PMS_Job_Spare.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions);
-                jobFileList = PMS_Job_File.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions);
+                objSpareList = new ObservableCollection<PMS_Object_Spare>(PMS_Object_Spare.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions));
+                objFileList = new ObservableCollection<PMS_Object_File>(PMS_Object_File.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions));
+                jobSpareList = new ObservableCollection<PMS_Job_Spare>(PMS_Job_Spare.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions));
+                jobFileList = new ObservableCollection<PMS_Job_File>(PMS_Job_File.GetWaitingForShip(Shared.Module.CurrentShipId, partition, Shared.Module.UserAccess.AvailableIDPartitions));
                 return true;
             }
             catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
@@ -128,13 +128,13 @@ namespace PMSModule
                     // The ship id comes from the owner of the spare link, so the owner must
                     // implement PMS_IIsOwnedByShip; otherwise the cast yields null and the
                     // resulting exception is reported as a removing error.
-                    PMSModuleManager.CreateRemovingCommandAsResultOfReject(entity as PMS_IRefSpare, ((entity as PMS_IRefSpare).Owner as PMS_IIsOwnedByShip).IdShip);
+                    PMSModuleManager.CreateRemovingCommandAsResultOfReject((PMS_IChangingEntityExpansion)entity, ((entity as PMS_IRefSpare).Owner as PMS_IIsOwnedByShip).IdShip);
                 }
                 else if (entity is PMS_IRefFile)
                 {
                     if (UIMessager.Services.Message.MsgConfirm.Show(Properties.ResourcesMsg.mConfirmRejectFile) == MessageBoxResult.No)
                         return false;
-                    PMSModuleManager.CreateRemovingCommandAsResultOfReject(entity as PMS_IRefFile, ((entity as PMS_IRefFile).Owner as PMS_IIsOwnedByShip).IdShip);
+                    PMSModuleManager.CreateRemovingCommandAsResultOfReject((PMS_IChangingEntityExpansion)entity, ((entity as PMS_IRefFile).Owner as PMS_IIsOwnedByShip).IdShip);
                 }
 
                 // Jobs, spare links and file links fall through to this delete after their

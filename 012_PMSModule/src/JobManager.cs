@@ -798,7 +798,7 @@ namespace PMSModule
 
             // IsNotUsed is assigned after SetChangeInfoForNewEntity, so the change-info setup
             // cannot overwrite it.
-            newJob.IsNotUsed = sourceJob.IsNotUsed;
+            newJob.ChangeInfo.IsNotUsed = sourceJob.IsNotUsed;
 
             return newJob;
         }
@@ -889,7 +889,7 @@ namespace PMSModule
             }
 
             var job_period = UI_IJobPeriod_Manager.CreateIJobPeriodForJobOwner(job);
-            PMSModuleManager.SetChangeInfoForNewEntity(job_period);
+            PMSModuleManager.SetChangeInfoForNewEntity((PMS_IChangingEntityExpansion)job_period);
             job_period.SetDefaultValue();
             AllPeriods.Add(
                                 create_JobPeriodTypeCheckedItem(
@@ -922,7 +922,7 @@ namespace PMSModule
                 if (objCounter != null) //объектные счетчики
                 {
                     jobPeriod = UI_IJobPeriod_Manager.CreateIJobPeriodForJobOwner(job);
-                    PMSModuleManager.SetChangeInfoForNewEntity(jobPeriod);
+                    PMSModuleManager.SetChangeInfoForNewEntity((PMS_IChangingEntityExpansion)jobPeriod);
 
                     jobPeriod.IdObjCounter = objCounter.Id;
                     jobPeriod.SetDefaultValue();
@@ -934,7 +934,7 @@ namespace PMSModule
 
             //шаблонные счетчики или особые
             jobPeriod = UI_IJobPeriod_Manager.CreateIJobPeriodForJobOwner(job);
-            PMSModuleManager.SetChangeInfoForNewEntity(jobPeriod);
+            PMSModuleManager.SetChangeInfoForNewEntity((PMS_IChangingEntityExpansion)jobPeriod);
 
             if (job is PMS_Job)
             {

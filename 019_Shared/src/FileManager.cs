@@ -20,6 +20,44 @@ namespace Shared
         }
 
         /// <summary>
+        /// Opens a stored file (its data loaded from the base when it is not yet) as a read-only
+        /// temporary copy.
+        /// </summary>
+        public static void OpenFile(DBServices.UsualEntity.IFile file)
+        {
+            new FileDownloader(new StoredFile(file)).OpenFile();
+        }
+
+        /// <summary>
+        /// Saves a copy of a stored file where the user chooses.
+        /// </summary>
+        public static void DownloadFile(DBServices.UsualEntity.IFile file)
+        {
+            new FileDownloader(new StoredFile(file)).DownloadFile();
+        }
+
+        /// <summary>
+        /// A stored file as the downloader reads it: its data are loaded on demand.
+        /// </summary>
+        private class StoredFile : IFile
+        {
+            private readonly DBServices.UsualEntity.IFile _file;
+
+            public StoredFile(DBServices.UsualEntity.IFile file)
+            {
+                _file = file;
+            }
+
+            public string FileName { get { return _file.FileName; } set { _file.FileName = value; } }
+            public int? FileSize { get { return _file.FileSize; } set { _file.FileSize = value; } }
+            public string FileExtension { get { return _file.FileExtension; } set { _file.FileExtension = value; } }
+            public byte[] FileDataBytes { get { return _file.FileData; } set { _file.FileData = value; } }
+            public string FileFullName { get { return _file.FileFullName; } }
+            public bool IsFileDateLoaded { get { return _file.IsFileDateLoaded; } }
+            public void LoadFileData() { _file.LoadFileData(); }
+        }
+
+        /// <summary>
         /// A file record as the uploader fills it; the data goes into the record's content.
         /// </summary>
         private class FileInfoForUpload : IFile

@@ -28,6 +28,7 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
         private int? _SpecialUnit;
+        private decimal? _MaxIncreasePerDay;
 
         public pms_CounterType()
         {
@@ -129,6 +130,23 @@ namespace DBServices.EDM
                 ReportPropertyChanging("SpecialUnit");
                 _SpecialUnit = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("SpecialUnit");
+            }
+        }
+
+        /// <summary>
+        /// The most a counter of this type may grow in a day (column added by the schema of
+        /// version 27); null - no limit.
+        /// </summary>
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public decimal? MaxIncreasePerDay
+        {
+            get { return _MaxIncreasePerDay; }
+            set
+            {
+                ReportPropertyChanging("MaxIncreasePerDay");
+                _MaxIncreasePerDay = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("MaxIncreasePerDay");
             }
         }
 

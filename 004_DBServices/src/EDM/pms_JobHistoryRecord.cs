@@ -27,6 +27,7 @@ namespace DBServices.EDM
         private int? _IdJobPlan;
         private int? _IdJobHistoryRecordPreviousPostponed;
         private bool? _IsNotOnTime_Do;
+        private bool? _IsNotOnTime_Result;
         private int? _IDOuter;
         private int _IdChangeInfo;
 
@@ -171,6 +172,20 @@ namespace DBServices.EDM
                 ReportPropertyChanging("IsNotOnTime_Do");
                 _IsNotOnTime_Do = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IsNotOnTime_Do");
+            }
+        }
+
+        /// <summary>Computed: the record was done late (null - not worked out yet)</summary>
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public bool? IsNotOnTime_Result
+        {
+            get { return _IsNotOnTime_Result; }
+            set
+            {
+                ReportPropertyChanging("IsNotOnTime_Result");
+                _IsNotOnTime_Result = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("IsNotOnTime_Result");
             }
         }
 

@@ -138,6 +138,28 @@ namespace DBServices.PMS
             set { Name = value; OnPropertyChanged(new PropertyChangedEventArgs("NameBySelf")); OnPropertyChanged(new PropertyChangedEventArgs("Name")); }
         }
 
+        /// <summary>
+        /// The type and the producer the object itself holds, apart from its template's; clearing
+        /// them lets the template's show again.
+        /// </summary>
+        public string TypeBySelf
+        {
+            get { return _entity.Type; }
+            set { Type = value; OnPropertyChanged(new PropertyChangedEventArgs("TypeBySelf")); }
+        }
+
+        public string ProducerBySelf
+        {
+            get { return _entity.Producer; }
+            set { Producer = value; OnPropertyChanged(new PropertyChangedEventArgs("ProducerBySelf")); }
+        }
+
+        /// <summary>
+        /// An object can be used (given jobs, counters, templates) once it no longer waits for
+        /// acceptance.
+        /// </summary>
+        public bool CanBeUse { get { return State != EntityState.Waiting; } }
+
         public string NameByTempl
         {
             // The link's name is used when it has one: with UsePostfix it is added after the
@@ -978,6 +1000,41 @@ namespace DBServices.PMS
                 else resObjs.Add(new PMS_Object(item));
             if (!inCommonContext) Context.Dispose();
             return resObjs;
+        }
+
+        /// <summary>
+        /// The ids of all the objects under the object, at every depth; with onlyConfirm those that
+        /// wait for acceptance (and the objects under them) are left out.
+        /// </summary>
+        public static List<int> GetChildrenIdList(int objId, bool onlyConfirm)
+        {
+            List<int> result = new List<int>();
+            using (var context = MainEntity.CreateCurrentContext())
+            {
+                int waiting = (int)EntityState.Waiting;
+                List<int> level = new List<int> { objId };
+                while (level.Count > 0)
+                {
+                    var children = context.pms_Objects.Where(item => item.IdParent.HasValue && level.Contains(item.IdParent.Value));
+                    if (onlyConfirm) children = children.Where(item => item.C_ChangeInfo.State != waiting);
+                    level = children.Select(item => item.Id).ToList().Except(result).ToList();
+                    result.AddRange(level);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The object, when it exists and no longer waits for acceptance; otherwise null.
+        /// </summary>
+        public static PMS_Object GetObjectIfExistAndConfirm(int objId)
+        {
+            using (var context = MainEntity.CreateCurrentContext())
+            {
+                int waiting = (int)EntityState.Waiting;
+                pms_Object obj = context.pms_Objects.FirstOrDefault(item => item.Id == objId && item.C_ChangeInfo.State != waiting);
+                return obj != null ? new PMS_Object(obj) : null;
+            }
         }
 
         public static List<int> GetOnlyConfirmAndNonTemplChildren(int objParentId)

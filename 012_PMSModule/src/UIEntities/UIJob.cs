@@ -22,7 +22,7 @@ namespace PMSModule.UIEntities
             UI_IJob newJob = null;
             if (owner.GetType() == typeof(PMS_TObject)) newJob = new UI_TJob();
             if(owner.GetType() == typeof(PMS_Object) )newJob = new UI_Job();
-            newJob.IdOwnerObject = owner.Id;
+            newJob.IdOwnerObject = ((IChangingEntity)owner).Id;
             return newJob;
         }
 

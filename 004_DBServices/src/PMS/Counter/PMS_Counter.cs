@@ -200,6 +200,11 @@ namespace DBServices.PMS
         /// The counter is kept but deactivated, and its readings are removed (a counter the
         /// company deleted must not keep the ship's readings).
         /// </summary>
+        public void SetUnActiveAndDeleteLog()
+        {
+            ExecuteInTransaction(list => SetUnActiveAndDeleteLog(ref list));
+        }
+
         internal void SetUnActiveAndDeleteLog(ref List<UsedContext> listUsedContext)
         {
             MainContext context = EnsureContext();

@@ -76,6 +76,13 @@ namespace DBServices.PMS
             set { _CounterType = value; RaisePropertyChanged(() => CounterType); }
         }
 
+        /// <summary>
+        /// The names and unit of the linked counter and of its type, as far as they are loaded.
+        /// </summary>
+        public string CounterName { get { return Counter != null ? Counter.Name : null; } }
+        public string CounterTypeName { get { return CounterType != null ? CounterType.Name : null; } }
+        public string Unit { get { return CounterType != null ? CounterType.Unit : null; } }
+
         public override EntityTypeVariant EntityType { get { return EntityTypeVariant.Object_Counter; } }
 
         internal override ChangingEntitySpecificity Specificity

@@ -33,6 +33,13 @@ namespace DBServices.PMS
             set { _entity.SpecialUnit = (int?)value; RaisePropertyChanged(() => SpecialUnit); }
         }
 
+        /// <summary>Наибольший прирост показаний за сутки; null - без ограничения</summary>
+        public decimal? MaxIncreasePerDay
+        {
+            get { return _entity.MaxIncreasePerDay; }
+            set { _entity.MaxIncreasePerDay = value; RaisePropertyChanged(() => MaxIncreasePerDay); }
+        }
+
         /// <summary>Счетчик особой единицы (часы и минуты): его показания целые в старших единицах</summary>
         public bool IsSpecial { get { return SpecialUnit.HasValue; } }
 

@@ -10,7 +10,7 @@ namespace DBServices.PMS
     /// <summary>
     /// Файл работы: ссылка работы на файл судна.
     /// </summary>
-    public class PMS_Job_File : PMS_Entity_File, IChangingEntity<pms_Job_File>
+    public class PMS_Job_File : PMS_Entity_File, PMS_IRequiredAcceptByCompanyInFact, IChangingEntity<pms_Job_File>
     {
         internal static string EntitySetName { get { return "pms_Job_Files"; } }
         internal static string EntityName { get { return "pms_Job_File"; } }
@@ -40,6 +40,12 @@ namespace DBServices.PMS
         }
 
         public override int? IdShip { get { return Owner != null ? ((PMS_Job)Owner).IdShip : null; } }
+
+        /// <summary>
+        /// A link proposed by the ship waits for the company's acceptance like its owner; its ship
+        /// is its owner's, so a ship set on it is not kept.
+        /// </summary>
+        int? PMS_IIsOwnedByShip.IdShip { get { return IdShip; } set { } }
 
         protected override pms_FileInfo_Ship LoadedFileInfo_Ship
         {

@@ -12,7 +12,7 @@ namespace DBServices.PMS
     /// <summary>
     /// Запись журнала работ: выполнение, отсрочка, перезапуск или остановка работы на дату, со
     /// значениями периодичностей (счетчиков и дат), расходом склада и файлами. An executed record
-    /// keeps whether it was not done on time (IsNotOnTime_Do; null - not worked out yet).
+    /// keeps whether it was not done on time (IsNotOnTime_Result; null - not worked out yet).
     /// </summary>
     public class PMS_JobHistoryRecord : PMS_ChangingEntity<pms_JobHistoryRecord>, PMS_IIsOwnedByShip, PMS_ICanExportToCompany
     {
@@ -35,8 +35,14 @@ namespace DBServices.PMS
         public int? IdJobPlan { get { return _entity.IdJobPlan; } set { _entity.IdJobPlan = value; RaisePropertyChanged(() => IdJobPlan); } }
         public int? IdJobHistoryRecordPreviousPostponed { get { return _entity.IdJobHistoryRecordPreviousPostponed; } set { _entity.IdJobHistoryRecordPreviousPostponed = value; RaisePropertyChanged(() => IdJobHistoryRecordPreviousPostponed); } }
 
-        /// <summary>Выполнение не в срок; null - ещё не рассчитано</summary>
+        /// <summary>Отметка о выполнении не в срок, заданная при вводе (null - рассчитывается)</summary>
         public bool? IsNotOnTime_Do { get { return _entity.IsNotOnTime_Do; } set { _entity.IsNotOnTime_Do = value; RaisePropertyChanged(() => IsNotOnTime_Do); } }
+
+        /// <summary>Выполнение не в срок (рассчитанное); null - ещё не рассчитано</summary>
+        public bool? IsNotOnTime_Result { get { return _entity.IsNotOnTime_Result; } }
+
+        /// <summary>Дата по плану: дата пункта плана, по которому выполнена работа</summary>
+        public DateTime? PlanDate { get { return JobPlan != null ? JobPlan.PlanDate : (DateTime?)null; } }
 
         public int? IdShip
         {
@@ -85,6 +91,16 @@ namespace DBServices.PMS
 
         /// <summary>Файлы записи (заданные для добавления)</summary>
         public ObservableCollection<PMS_JobHistoryRecord_File> JobHistoryRecord_Files { get; set; }
+
+        /// <summary>
+        /// The files attached on execution, as the record's file links hold them: setting them makes
+        /// one link a file, added with the record.
+        /// </summary>
+        public ObservableCollection<PMS_FileInfoManagedByShip> AttachedFiles
+        {
+            get { return JobHistoryRecord_Files == null ? null : new ObservableCollection<PMS_FileInfoManagedByShip>(JobHistoryRecord_Files.Select(item => item.File).OfType<PMS_FileInfoManagedByShip>()); }
+            set { JobHistoryRecord_Files = value == null ? null : new ObservableCollection<PMS_JobHistoryRecord_File>(value.Select(file => new PMS_JobHistoryRecord_File { File = file, IdFile = file.Id })); }
+        }
 
         /// <summary>Запись, следующая за этой отсрочкой (добавляется вместе с ней)</summary>
         public PMS_JobHistoryRecord JobHistoryRecordAfterPostponed { get; set; }
@@ -196,8 +212,8 @@ namespace DBServices.PMS
         internal static void ClearStatuses(ref List<UsedContext> listUsedContext)
         {
             MainContext context = CreateCurrentContext();
-            foreach (pms_JobHistoryRecord record in context.pms_JobHistoryRecords.Where(item => item.IsNotOnTime_Do != null))
-                record.IsNotOnTime_Do = null;
+            foreach (pms_JobHistoryRecord record in context.pms_JobHistoryRecords.Where(item => item.IsNotOnTime_Result != null))
+                record.IsNotOnTime_Result = null;
             context.SaveChanges(SaveOptions.DetectChangesBeforeSave);
             listUsedContext.Add(new UsedContext(context, true));
         }
@@ -211,9 +227,9 @@ namespace DBServices.PMS
             {
                 int executed = (int)JobHistRecordType.Executed;
                 var notCalculated = filter(context.pms_JobHistoryRecords.Include("pms_JobHistoryCounterRecords"))
-                    .Where(item => item.RecordType == executed && item.IsNotOnTime_Do == null).ToList();
+                    .Where(item => item.RecordType == executed && item.IsNotOnTime_Result == null).ToList();
                 foreach (pms_JobHistoryRecord record in notCalculated)
-                    record.IsNotOnTime_Do = IsNotOnTime(record.pms_JobHistoryCounterRecords, days, percent);
+                    record.IsNotOnTime_Result = record.IsNotOnTime_Do ?? IsNotOnTime(record.pms_JobHistoryCounterRecords, days, percent);
                 if (notCalculated.Count > 0) context.SaveChanges();
             }
         }
@@ -252,7 +268,7 @@ namespace DBServices.PMS
                     .Select(item => new
                     {
                         IsCritical = (item.pms_Job.pms_Object.IdTObject == null ? item.pms_Job.pms_Object.IsCritical : item.pms_Job.pms_Object.pms_TObject.IsCritical) == true,
-                        IsNotOnTime = item.IsNotOnTime_Do == true
+                        IsNotOnTime = item.IsNotOnTime_Result == true
                     }).ToList();
                 count_All_Critical = records.Count(item => item.IsCritical);
                 count_IsNotOnTime_Critical = records.Count(item => item.IsCritical && item.IsNotOnTime);

@@ -270,6 +270,27 @@ namespace DBServices.PMS
             return getActualForJob(idJob, null, loadChangeInfo, loadJob, false, context).Cast<PMS_JobPlan>().FirstOrDefault();
         }
 
+        /// <summary>
+        /// Whether the item is the earliest actual item of its job (only that one may be executed);
+        /// firstPlanDate is the date of the earliest one.
+        /// </summary>
+        public bool IsFirstActualItem(out DateTime firstPlanDate)
+        {
+            using (MainContext context = CreateCurrentContext())
+            {
+                PMS_JobPlan first = GetFirstActualForJob(IdJob, false, false, context);
+                firstPlanDate = first != null ? first.PlanDate : PlanDate;
+                return first == null || first.Id == Id;
+            }
+        }
+
+        /// <summary>Записывает результат пункта плана</summary>
+        public void SetResultState(JobPlanResult result)
+        {
+            Result = result;
+            Save();
+        }
+
         /// <summary>Есть ли актуальные пункты плана работы (с даты fromDate, если задана)</summary>
         public static bool HasActualForJob(PMS_Job job, DateTime? fromDate)
         {

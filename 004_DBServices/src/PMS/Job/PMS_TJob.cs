@@ -277,6 +277,21 @@ namespace DBServices.PMS
         }
 
         /// <summary>
+        /// Adds the template job with its content and, on every catalogue object made by the
+        /// template object, the catalogue job made by it, in one transaction.
+        /// </summary>
+        public void AddWithCatalogueJobs(PMS_TObject tObject, SetChangeInfoForEntity setChangeInfoForEntity)
+        {
+            List<PMS_Object> objects = PMS_Object.GetObjectsUsedThisTObj(tObject, false, false, false);
+            ExecuteInTransaction(list =>
+            {
+                AddWithContentInTransact(ref list);
+                foreach (PMS_Object obj in objects)
+                    PMS_Job.CreateAndAddJobByTJobForObjectInTransact(this, obj, setChangeInfoForEntity, ref list);
+            });
+        }
+
+        /// <summary>
         /// Saves the template job, adds and deletes its periods, in one transaction; true when
         /// anything was written.
         /// </summary>

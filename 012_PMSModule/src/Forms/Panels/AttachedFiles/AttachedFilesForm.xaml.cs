@@ -58,7 +58,7 @@ namespace PMSModule.Forms.Panels.AttachedFiles
             Action = ActionMode.Add;
             EditFile = new PMS_FileInfoManagedByShip();
             // Both the file record and its content are new, so both get change info.
-            PMSModuleManager.SetChangeInfoForNewEntity<PMS_IFileInfo>(EditFile);
+            PMSModuleManager.SetChangeInfoForNewEntity((PMS_IChangingEntityExpansion)EditFile);
             PMSModuleManager.SetChangeInfoForNewEntity<PMS_IFileContent>(EditFile.File);
             StartModify();
         }

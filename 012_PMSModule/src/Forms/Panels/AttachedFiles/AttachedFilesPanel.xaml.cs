@@ -191,12 +191,12 @@ namespace PMSModule.Forms.Panels.AttachedFiles
 
         private void cmdDownloadFile_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            FileManager.DownloadFile(SelectedFile);
+            FileManager.DownloadFile((DBServices.UsualEntity.IFile)SelectedFile);
         }
 
         private void cmdOpenFile_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            FileManager.OpenFile(SelectedFile);
+            FileManager.OpenFile((DBServices.UsualEntity.IFile)SelectedFile);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace PMSModule.Forms.Panels.AttachedFiles
         /// </summary>
         private void GridFiles_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            FileManager.OpenFile(SelectedFile);
+            FileManager.OpenFile((DBServices.UsualEntity.IFile)SelectedFile);
         }
         //---------------------------------------------------
         #endregion

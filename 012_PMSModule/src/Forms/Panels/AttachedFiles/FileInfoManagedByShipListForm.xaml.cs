@@ -86,7 +86,7 @@ namespace PMSModule.Forms.Panels.AttachedFiles
 
             // Editing works on a copy, so Cancel leaves the listed file untouched. Changes reach
             // the list only through SaveExistedFile.
-            EditFile = file.CreateCopyFromThis();
+            EditFile = (PMS_FileInfoManagedByShip)file.CreateCopyFromThis();
 
             this.StartModify();
         }

@@ -183,7 +183,7 @@ namespace PMSModule.Forms.Panels.AttachedFiles
     /// </summary>
     private void cmdDel_Executed(object sender, ExecutedRoutedEventArgs e)
     {
-      if (Services.Message.MsgConfirm.Show(ResourcesMsg.mConfirmDelFileFromList) == MessageBoxResult.No)
+      if (UIMessager.Services.Message.MsgConfirm.Show(ResourcesMsg.mConfirmDelFileFromList) == MessageBoxResult.No)
         return;
       DeleteFileFromList();
     }
@@ -226,7 +226,7 @@ namespace PMSModule.Forms.Panels.AttachedFiles
     /// </summary>
     public void SaveExistedFile(IChangingEntityFileInfo file)
     {
-      ((PMS_IFileInfo<pms_FileInfoManagedByShip, pms_FileManagedByShip>)SelectedFile).CopyFrom(file);
+      ((PMS_IFileInfo<pms_FileInfoManagedByShip, pms_FileManagedByShip>)SelectedFile).CopyFrom((PMS_IFileInfo)file);
     }
 
     /// <summary>

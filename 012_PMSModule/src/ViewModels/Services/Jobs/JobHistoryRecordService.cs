@@ -150,7 +150,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                 return true;
             try
             {
-                histRecord.AttachedFiles = (PMS_JobHistoryRecord_File.GetAllForJobHistoryRecord(histRecord.GetEntity())).ToList();
+                histRecord.AttachedFiles = (PMS_JobHistoryRecord_File.GetAllForJobHistoryRecord(histRecord.GetEntity())).OfType<PMS_FileInfoManagedByShip>().ToList();
                 return true;
             }
             catch (UIMessager.Services.UserMsgManager.UserMsgException ex)

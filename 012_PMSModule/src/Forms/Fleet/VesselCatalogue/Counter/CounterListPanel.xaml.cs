@@ -147,7 +147,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
         {
             try
             {
-                CounterTypeList = PMS_CounterType.GetAll();
+                CounterTypeList = new ObservableCollection<PMS_CounterType>(PMS_CounterType.GetAll());
                 return true;
             }
             catch (UserMsgException e) { e.Show(); }

@@ -202,7 +202,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
             // The description is required only for a job not based on a template whose base
             // properties this user may modify. The check stops at the first error, so one field is
             // marked at a time.
-            if ((CurrentJob.IsUseTemplate == false) && (Shared.Module.UserAccess.IsEntityBaseProperties_modifiable(CurrentJob)))
+            if ((CurrentJob.IsUseTemplate == false) && (Shared.Module.UserAccess.IsEntityBaseProperties_modifiable((PMS_IChangingEntityExpansion)CurrentJob)))
             {
                 if (string.IsNullOrWhiteSpace(this.CurrentJob.Description))
                 {

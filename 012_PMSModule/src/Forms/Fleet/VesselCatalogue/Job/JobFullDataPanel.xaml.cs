@@ -51,7 +51,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
         {
             // Change info is loaded first. On failure no further data is loaded and the popup
             // stays closed.
-            if (PMSModuleManager.LoadChangeInfo<PMS_IChangingEntityExpansion>(CurrentJob, true) == false)
+            if (PMSModuleManager.LoadChangeInfo<PMS_IChangingEntityExpansion>((PMS_IChangingEntityExpansion)CurrentJob, true) == false)
                 return false;
             try
             {

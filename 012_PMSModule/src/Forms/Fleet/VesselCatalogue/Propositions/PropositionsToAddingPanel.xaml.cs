@@ -275,10 +275,10 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Propositions
             // jobs, item spares and item files use their loaded Object. Job spares and files build
             // a bare PMS_Object carrying only Id from Job.IdObject, so the catalogue gets an id
             // without the item's code or name. Any other type yields null.
-            var Object = prop is PMS_Object ? prop as PMS_Object : prop is PMS_Job ? (prop as PMS_Job).Object : prop is PMS_Object_Spare ? (prop as PMS_Object_Spare).Object : prop is PMS_Object_File ? (prop as PMS_Object_File).Object : prop is PMS_Job_Spare ? new PMS_Object { Id = (prop as PMS_Job_Spare).Job.IdObject } : prop is PMS_Job_File ? new PMS_Object { Id = (prop as PMS_Job_File).Job.IdObject} : null;
+            var Object = prop is PMS_Object ? prop as PMS_Object : prop is PMS_Job ? (prop as PMS_Job).Object : prop is PMS_Object_Spare ? (PMS_Object)(prop as PMS_Object_Spare).Owner : prop is PMS_Object_File ? (PMS_Object)(prop as PMS_Object_File).Owner : prop is PMS_Job_Spare ? new PMS_Object { Id = ((PMS_Job)(prop as PMS_Job_Spare).Owner).IdObject } : prop is PMS_Job_File ? new PMS_Object { Id = ((PMS_Job)(prop as PMS_Job_File).Owner).IdObject} : null;
             // Only job-side proposals (job, job spare, job file) carry a job; item-side ones leave
             // ObjJob null so the catalogue opens at item level.
-            var ObjJob = prop is PMS_Job ? prop as PMS_Job : prop is PMS_Job_Spare ? (prop as PMS_Job_Spare).Job : prop is PMS_Job_File ? (prop as PMS_Job_File).Job : null;
+            var ObjJob = prop is PMS_Job ? prop as PMS_Job : prop is PMS_Job_Spare ? ((PMS_Job)(prop as PMS_Job_Spare).Owner) : prop is PMS_Job_File ? ((PMS_Job)(prop as PMS_Job_File).Owner) : null;
 
             // Exactly one of ObjJob, ObjSpare or ObjFile is set beyond Object, and only for the
             // matching proposal type, so the catalogue knows which row to focus. Constructor mode
