@@ -128,13 +128,13 @@ namespace PMSModule
                     // The ship id comes from the owner of the spare link, so the owner must
                     // implement PMS_IIsOwnedByShip; otherwise the cast yields null and the
                     // resulting exception is reported as a removing error.
-                    PMSModuleManager.CreateRemovingCommandAsResultOfReject((PMS_IChangingEntityExpansion)entity, ((entity as PMS_IRefSpare).Owner as PMS_IIsOwnedByShip).IdShip);
+                    PMSModuleManager.CreateRemovingCommandAsResultOfReject((DBServices.PMS_IChangingEntityExpansion)entity, ((entity as PMS_IRefSpare).Owner as PMS_IIsOwnedByShip).IdShip);
                 }
                 else if (entity is PMS_IRefFile)
                 {
                     if (UIMessager.Services.Message.MsgConfirm.Show(Properties.ResourcesMsg.mConfirmRejectFile) == MessageBoxResult.No)
                         return false;
-                    PMSModuleManager.CreateRemovingCommandAsResultOfReject((PMS_IChangingEntityExpansion)entity, ((entity as PMS_IRefFile).Owner as PMS_IIsOwnedByShip).IdShip);
+                    PMSModuleManager.CreateRemovingCommandAsResultOfReject((DBServices.PMS_IChangingEntityExpansion)entity, ((entity as PMS_IRefFile).Owner as PMS_IIsOwnedByShip).IdShip);
                 }
 
                 // Jobs, spare links and file links fall through to this delete after their

@@ -24,7 +24,7 @@ namespace PMSModule
             // branch.
             if (period.IsCalendarPeriod && period.CalendarPeriod != null)
             {
-                return (new DateSpanConverter()).Convert(period.CalendarPeriod, null, null, null);
+                return (new DateSpanConverter_DEPRECATED()).Convert(period.CalendarPeriod, null, null, null);
             }
 
             // SpecialUnitType may be null; the empty string is passed as the third value to

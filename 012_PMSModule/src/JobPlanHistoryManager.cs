@@ -144,10 +144,10 @@ namespace PMSModule
                 }
 
                 if (job.LastExecutedOrRestartedOrPosponedHistoryRecord != null && job.LastExecutedOrRestartedOrPosponedHistoryRecord.HistoryCounterRecords == null)
-                    job.LastExecutedOrRestartedOrPosponedHistoryRecord.LoadCountersRecords(false);
+                    job.LastExecutedOrRestartedOrPosponedHistoryRecord.LoadCountersRecords(false, false);
 
                 if (job.LastPosponedHistoryRecord != null && job.LastPosponedHistoryRecord.HistoryCounterRecords == null)
-                    job.LastPosponedHistoryRecord.LoadCountersRecords(false);
+                    job.LastPosponedHistoryRecord.LoadCountersRecords(false, false);
 
                 // Active plan items are loaded when it is unknown whether a plan exists, as well
                 // as when one is known to exist. They are not loaded when the job is known to have

@@ -131,7 +131,7 @@ namespace PMSModule
             if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
             {
                 if (entity is PMS_INotRequiredAcceptByCompany) return EntityState.Normal;
-                if (UserAccess.IsSuperUser) return EntityState.Waiting;
+                if (Module.UserAccess.IsSuperUser) return EntityState.Waiting;
                 return EntityState.NormalOnlyEdit;
             }
             else return EntityState.Normal;

@@ -559,7 +559,7 @@ namespace PMSModule
             // onLoadData points the catalogue tree in this view at the module's current ship and
             // rebuilds it; GetCheckedObjects lets the view model read the checked objects back
             // from the same tree.
-            view.DataContext = new ViewModels.Fleet.VesselCatalogue.Job.JobCopyViewModel(job, onExecuted, onLoadData: () => { view.VesselCatalogue.CurrentShip = Shared.Module.CurrentShip; view.VesselCatalogue.ReloadTree(); }, view.VesselCatalogue.GetCheckedObjects);
+            view.DataContext = new ViewModels.Fleet.VesselCatalogue.Job.JobCopyViewModel(job, onExecuted, load: () => { view.VesselCatalogue.CurrentShip = Shared.Module.CurrentShip; view.VesselCatalogue.ReloadTree(); }, view.VesselCatalogue.GetCheckedObjects);
             view.ShowDialog();
         }
 
@@ -622,8 +622,8 @@ namespace PMSModule
             // with base selection 0; onClosed saves which tree nodes were expanded so the layout
             // persists into settings.
             var viewModel = new ViewModels.Fleet.VesselCatalogue.Job.Planning.JobsPlanningViewModel(
-                    onLoadData: () => { view.JobsOnPeriodTabPan.VesselCatalogue.CurrentShip = Shared.Module.CurrentShip; view.JobsOnPeriodTabPan.VesselCatalogue.LoadTreeWithBaseSelection(0); },
-                    onClosed: () => { view.JobsOnPeriodTabPan.VesselCatalogue.SaveExpandedNodesToSettings(); }
+                    loadTree: () => { view.JobsOnPeriodTabPan.VesselCatalogue.CurrentShip = Shared.Module.CurrentShip; view.JobsOnPeriodTabPan.VesselCatalogue.LoadTreeWithBaseSelection(0); },
+                    saveSelectionOnTree: () => { view.JobsOnPeriodTabPan.VesselCatalogue.SaveExpandedNodesToSettings(); }
                 );
             // Tree selection changes are forwarded to the period tab's view model; the handler is
             // added before the dialog opens so no selection made in the window is missed.

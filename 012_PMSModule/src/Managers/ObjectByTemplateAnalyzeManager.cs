@@ -25,7 +25,7 @@ namespace PMSModule.Managers
                 foreach (PMS_Template template in PMS_Template.GetAll().ToList())
                 {
                     //анализируем всё, что есть в базе
-                    template.LoadTemplateTree(null, true, false, false);
+                    template.LoadTemplateTree(null, true);
 
                     // Only the first root node is checked. A template with no root node throws
                     // here and ends the whole run with false.

@@ -78,7 +78,7 @@ namespace PMSModule.Managers
                 int? actualTemplateVersionId = isLoadActualSolbeniaTemplate ? PMS_Template.GetActualSolbeniaTemplateVersion() : null;
 
                 PMS_TemplGroupTree templateTree = new PMS_TemplGroupTree(templates, templGroups,
-                    TemplateGroupExpandNodeSettings.Get(), actualTemplateVersionId, showTemplateId);
+                    TemplateGroupExpandNodeSettings.Get());
                 ((ITree)templateTree).IsEnableSelection = true;
                 return templateTree;
             }
@@ -105,7 +105,7 @@ namespace PMSModule.Managers
                 templGroups.Insert(0, new PMS_TGroup() { Id = 0, Name = Properties.Resources.txtWithoutTGroup });
 
                 PMS_TemplGroupTree templateTree = new PMS_TemplGroupTree(templates, templGroups,
-                    TemplateGroupExpandNodeSettings.Get(), null, false);
+                    TemplateGroupExpandNodeSettings.Get());
                 ((ITree)templateTree).IsEnableSelection = true;
                 return templateTree;
             }

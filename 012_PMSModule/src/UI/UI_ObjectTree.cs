@@ -97,7 +97,7 @@ namespace PMSModule.UI
 
             // Expanded-node state is looked up by ship name, not ship id.
             var expandSettings = VesselCatalogueExpandNodeSettings.Get(ship.Name);
-            var temp = new PMS_ObjectTree(ship, false, false, false, c_obj, c_Parts, expandSettings, false, null, false);
+            var temp = new PMS_ObjectTree(ship, false, false, false, c_obj, c_Parts, expandSettings);
 
             return temp;
         }

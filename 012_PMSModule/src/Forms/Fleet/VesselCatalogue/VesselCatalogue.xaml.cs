@@ -1,4 +1,5 @@
 using BaseLib.Tree;
+using Shared.Vessels;
 using DBServices;
 using DBServices.PMS;
 using PMSModule.Forms.Fleet.VesselCatalogue.Object;
@@ -184,8 +185,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
 
     public void OpenTemplateEditorAndThenRefreshCatalogueTree(PMSModule.Forms.Templates.TemplateEditorForm.TemplEditorSelector selector)
     {
-      Forms.Templates.TemplateEditorForm.TemplEditorSelector returnSelector =
-                          PMSModuleManager.OpenTemplateEditor(selector, ReloadCatalogueTree);
+      PMSModuleManager.OpenTemplateEditor(selector, ReloadCatalogueTree);
     }
 
     #endregion

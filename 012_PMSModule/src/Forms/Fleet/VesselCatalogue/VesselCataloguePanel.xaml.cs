@@ -478,10 +478,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
                                                         IsManageableMode,
                                                         IsShowImg,
                                                         CanCheck,
-                                                        treeExpandNodeSettings,
-                                                        ShowRootNode,
-                                                        AppManager.CommonInfo.Module_IsTypeCompany && (ShowSolbeniaTemplateBackground || AppManager.CommonInfo.CanManageSolbeniaTemplates),
-                                                        ShowIdAndCode);
+                                                        treeExpandNodeSettings);
                 // Each loaded tree gets its own selection handler, so the outer callback follows
                 // the tree now on screen.
                 Tree.OnCurrentSelectNodeChanged += CurrentSelectNodeChanged;

@@ -107,7 +107,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                 return true;
             try
             {
-                var result = PMS_JobHistoryCounterRecord.GetForJobHistoryRecord(histRecord.GetEntity());
+                var result = PMS_JobHistoryCounterRecord.GetForJobHistoryRecord(histRecord.GetEntity(), true, true);
                 histRecord.JobHistoryCounterRecords = UIEntityListConvertor.Convert<PMS_JobHistoryCounterRecord, UI_JobHistoryCounterRecord>(result.ToList());
                 return true;
             }
@@ -150,7 +150,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                 return true;
             try
             {
-                histRecord.AttachedFiles = (PMS_JobHistoryRecord_File.GetAllForJobHistoryRecord(histRecord.GetEntity())).OfType<PMS_FileInfoManagedByShip>().ToList();
+                histRecord.AttachedFiles = (PMS_JobHistoryRecord_File.GetAllForJobHistoryRecord(histRecord.GetEntity())).OfType<DBServices.PMS_FileInfoManagedByShip>().ToList();
                 return true;
             }
             catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
@@ -176,11 +176,11 @@ namespace PMSModule.ViewModels.Services.Jobs
                 job.LoadPeriods(true, false);
                 if (loadLastHistoryRecord)
                 {
-                    job.LoadLastHistoryRecord();
+                    job.LoadLastHistoryRecord(true);
                     // After a postponement, the last execution or restart is also loaded, because
                     // the postponed record alone does not give the base for dating an execution.
                     if (loadLastExecutedOrRestartedHistoryRecord && job.LastHistoryRecord.RecordType == JobHistRecordType.Postponed)
-                        job.LoadLastExecutedOrRestartedHistoryRecord();
+                        job.LoadLastExecutedOrRestartedHistoryRecord(true);
                 }
                 // Placeholder counter periods (IsCounterMaket) are skipped, as they have no
                 // counter whose log can be loaded.

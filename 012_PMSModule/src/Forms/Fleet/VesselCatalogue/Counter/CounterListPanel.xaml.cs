@@ -507,7 +507,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
         private void BtnShowChangeInfo_Click(object sender, RoutedEventArgs e)
         {
             // The popup opens only if the change info loaded.
-            if (SelectCounter != null && PMSModuleManager.LoadChangeInfo<PMS_Counter>(SelectCounter) == true)
+            if (SelectCounter != null && PMSModuleManager.LoadChangeInfo<PMS_Counter>(SelectCounter, true) == true)
                 popupForViewChangeInfo.IsOpen = true;
         }
         #endregion
@@ -529,8 +529,8 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Counter
         }
         private void cmdDel_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            // Delete also requires IsUsedByObject to be known and false. A null value disables it.
-            e.CanExecute = SelectCounter != null && (SelectCounter.State == EntityState.Normal || SelectCounter.State == EntityState.NormalOnlyEdit) && SelectCounter.IsUsedByObject.HasValue && (SelectCounter.IsUsedByObject.Value == false);
+            // Delete also requires the counter not to be given to any object.
+            e.CanExecute = SelectCounter != null && (SelectCounter.State == EntityState.Normal || SelectCounter.State == EntityState.NormalOnlyEdit) && (SelectCounter.IsUsedByObject == false);
         }
     }
 }

@@ -70,7 +70,8 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
         /// </summary>
         public bool Load()
         {
-            return this.jobsPanel.LoadFilters();
+            this.jobsPanel.JobFilter_InitializeAndLoad();
+            return this.jobsPanel.IsLoadSuccessfuly;
         }
 
     }

@@ -124,7 +124,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
         /// </summary>
         private bool GetReadyForAdding()
         {
-            CurrentObject = ObjectManager.CreateNewObj(ParentNode.Partition, ParentNode.Object, isSystemParentMandatory: true);
+            CurrentObject = ObjectManager.CreateNewObj(ParentNode.Partition, ParentNode.Object);
             txt_Name.Focus();
             return true;
         }
@@ -134,7 +134,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
         /// </summary>
         private bool Validator_HasErrors()
         {
-            if (!CurrentObject.IsUseTemplate && UserAccess.IsEntityBaseProperties_modifiable(CurrentObject))
+            if (!CurrentObject.IsUseTemplate && Module.UserAccess.IsEntityBaseProperties_modifiable(CurrentObject))
             {
                 if (CurrentObject.Name == null)
                 {

@@ -33,7 +33,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Propositions
             else
             {
                 IsGoingToVesselCatalogue = true;
-                PMSModuleManager.OpenVesselCatalogue(selector);
+                PMSModuleManager.OpenVesselCatalogue(selector, null);
             }
         }
 

@@ -90,7 +90,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
            var jobs = JobManager.GetJobsForCurrentShip(true, true, true, out exc);
 
             //Получение счетчиков для периода у судна
-            _CounterList = CounterManager.GetCountersWithCurrentValueForSelectPartitionOfShip(new global::UI.UI_Item<PMSModule.UI.Directories.UI_Partition>(global::UI.UI_TypeItem.All), false).ToList();
+            _CounterList = CounterManager.GetCountersWithCurrentValueForSelectPartitionOfShip(new global::UI.UI_Item<PMSModule.UI.Directories.UI_Partition>(global::UI.UI_TypeItem.All, null), false).ToList();
 
             if (_backgroundWorker.CancellationPending)
             {

@@ -2,6 +2,7 @@ using MVVMHelper.Validators;
 using PMSModule.UI.Job;
 using PMSModule.ViewModels.Services.Jobs;
 using Shared.SpecialUnit;
+using ValidatorVM = MVVMHelper.Validators.ValidatorVM;
 using ViewModelBaseSolutions.UIEntityHelper;
 using System;
 using System.Collections.Generic;

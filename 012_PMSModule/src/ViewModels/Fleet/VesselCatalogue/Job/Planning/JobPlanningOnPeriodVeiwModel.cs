@@ -63,23 +63,23 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
             if (nextExecutingInformationForJobPeriodVMList == null || nextExecutingInformationForJobPeriodVMList.Count == 0) return;
             // The base tooltip text depends on whether any period already has a planned date; the
             // reasons below are added after it in a fixed order.
-            NumberOfJobs_NA_ToolTip = nextExecutingInformationForJobPeriodVMList.Any(i => i.DateValue_Plan.HasValue) ? Resources.txtNumberOfJobs_NA_ToolTip_SomePeriods : Resources.txtNumberOfJobs_NA_ToolTip_Start;
+            NumberOfJobs_NA_ToolTip = nextExecutingInformationForJobPeriodVMList.Any(i => i.DateValue_Plan.HasValue) ? Properties.Resources.txtNumberOfJobs_NA_ToolTip_SomePeriods : Properties.Resources.txtNumberOfJobs_NA_ToolTip_Start;
 
             if (SomeCountersDoNotHaveAvarageValue)
             {
-                NumberOfJobs_NA_ToolTip += Resources.txtNumberOfJobs_NA_ToolTip_NoAvarageValue;
+                NumberOfJobs_NA_ToolTip += Properties.Resources.txtNumberOfJobs_NA_ToolTip_NoAvarageValue;
                 HasExclamation = true;
             }
             // Each kind of problem adds its own text and sets the exclamation mark; several can
             // apply at once.
             if (nextExecutingInformationForJobPeriodVMList.Any(i=> i.IsCounerValueInvalid || i.IsValuePlanCouldNotBeCalculated))
             {
-                NumberOfJobs_NA_ToolTip +=Resources.txtNumberOfJobs_NA_ToolTip_InvalidValues;
+                NumberOfJobs_NA_ToolTip +=Properties.Resources.txtNumberOfJobs_NA_ToolTip_InvalidValues;
                 HasExclamation = true;
             }
             if (nextExecutingInformationForJobPeriodVMList.Any(i => i.IsCounterDontSetToObject))
             {
-                NumberOfJobs_NA_ToolTip += Resources.txtNumberOfJobs_NA_ToolTip_NoCounter;
+                NumberOfJobs_NA_ToolTip += Properties.Resources.txtNumberOfJobs_NA_ToolTip_NoCounter;
                 HasExclamation = true;
             }
         }
