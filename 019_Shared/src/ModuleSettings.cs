@@ -16,24 +16,6 @@ namespace Shared
         }
 
         /// <summary>
-        /// A history (of requisitions, of a store item) opens on the last six months, as the
-        /// exchange journal does.
-        /// </summary>
-        public static int HistoryPeriodMounth
-        {
-            get { return 6; }
-        }
-
-        /// <summary>
-        /// The largest size in bytes of the files attached to a requisition at one upload (5 MB):
-        /// requisitions travel between ship and company in the exchange packages.
-        /// </summary>
-        public static long MaxLengthFileToUploadForRequisition
-        {
-            get { return 5L * 1024 * 1024; }
-        }
-
-        /// <summary>
         /// The number of records a paged list shows on one page until the user picks another size.
         /// </summary>
         public static int RecordsCountOnPageByDefault

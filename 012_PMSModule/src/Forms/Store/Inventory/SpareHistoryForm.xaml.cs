@@ -4,7 +4,6 @@ using BaseLib.AdditionalTypes;
 using PMSModule.UIEntities;
 using System.Windows;
 using System.Collections.ObjectModel;
-using Shared;
 
 namespace PMSModule.Forms.Store.Inventory
 {

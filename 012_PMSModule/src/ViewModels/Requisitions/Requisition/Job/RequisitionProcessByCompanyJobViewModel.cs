@@ -7,7 +7,6 @@ using PMSModule.UI.Requisition;
 using PMSModule.ViewModels.Requisitions.RequisitionItem.Job;
 using ViewModelBaseSolutions.ModifyVM;
 using UI;
-using Shared;
 
 namespace PMSModule.ViewModels.Requisitions.Requisition.Job
 {

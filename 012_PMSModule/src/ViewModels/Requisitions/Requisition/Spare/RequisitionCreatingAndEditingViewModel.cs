@@ -192,7 +192,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             // The file manager wraps RequisitionFiles, so this has to run after the model has
             // created or loaded that collection.
             FileListManagedVM = new ViewModelBaseSolutions.FlieVM.CheckedTFileItemCollection.ManageCheckedTFileItemCollectionViewModel<PMS_RequisitionFileInfo>(RequisitionFiles, true, true,
-                    maxLengthListToUpload: Shared.ModuleSettings.MaxLengthFileToUploadForRequisition);
+                    maxLengthListToUpload: ModuleSettings.MaxLengthFileToUploadForRequisition);
         }
         /// <summary>
         /// Инициализировать справочники.

@@ -13,7 +13,6 @@ using UIMessager.Services.Message;
 using ViewModelBaseSolutions.UIEntityHelper.Files;
 using ViewModelBaseSolutions.FlieVM;
 using ViewModelBaseSolutions.FlieVM.CheckedTFileItemCollection;
-using Shared;
 
 #endregion
 

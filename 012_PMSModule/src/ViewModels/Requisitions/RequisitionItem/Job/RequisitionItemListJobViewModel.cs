@@ -17,7 +17,6 @@ using PMSModule.Forms.FileLibrary;
 using PMSModule.ViewModels.Services.Requisitions;
 
 using PMSModule.Properties;
-using Shared;
 
 namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
 {

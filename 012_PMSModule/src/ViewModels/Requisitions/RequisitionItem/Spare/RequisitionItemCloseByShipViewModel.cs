@@ -13,7 +13,6 @@ using ViewModelBaseSolutions.FlieVM;
 using ViewModelBaseSolutions.ModifyVM;
 using ViewModelBaseSolutions.Services;
 using ViewModelBaseSolutions.UIEntityHelper.Files;
-using Shared;
 
 namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
 {

@@ -16,7 +16,6 @@ using ViewModelBaseSolutions.UIEntityHelper.Files;
 using UIMessager.Services.Message;
 using BaseLib;
 using UI;
-using Shared;
 
 #endregion
 
