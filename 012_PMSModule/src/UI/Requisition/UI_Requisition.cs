@@ -618,7 +618,7 @@ namespace PMSModule.UI.Requisition
 			}
 
 			return _entity.SaveComplexJob(listItemsForAdding, listItemsForDeleting, listItemsForModify,
-										listFilesForAdding, listFilesForDeleting, listItemFilesForAdding, listItemFilesForDeleting, new DBServices.PMS.UpdateChangeInfoForEntity(PMSModuleManager.UpdateChangeInfo<PMS_IChangingEntityExpansion>));
+										listFilesForAdding, listFilesForDeleting, listItemFilesForAdding, listItemFilesForDeleting, new DBServices.PMS.PMS_ChangingEntity.UpdateChangeInfoForEntity(PMSModuleManager.UpdateChangeInfo<PMS_IChangingEntityExpansion>));
 		}
 
 		/// <summary>

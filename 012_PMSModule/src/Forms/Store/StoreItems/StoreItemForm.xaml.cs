@@ -122,7 +122,7 @@ namespace PMSModule.Forms.Store.StoreItems
             }
             try
             {
-                CurrentStoreItem.Add(new UpdateChangeInfoForEntity(PMSModuleManager.UpdateChangeInfo));
+                CurrentStoreItem.Add(new PMS_ChangingEntity.UpdateChangeInfoForEntity(PMSModuleManager.UpdateChangeInfo));
                 return true;
             }
             catch (UIMessager.Services.UserMsgManager.UserMsgException exception)
