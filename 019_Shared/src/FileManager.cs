@@ -1,4 +1,5 @@
 using DBServices;
+using DBServices.PMS;
 using FileSystemWorker;
 
 namespace Shared
@@ -17,6 +18,40 @@ namespace Shared
         public static string BrowserAndThenUploadSelectFile(PMS_IFileInfo file, string defaultFileExtension = null, string fileType = null)
         {
             return new FileUploader(new FileInfoForUpload(file)).ShowDialogAndUploadSelectFile(defaultFileExtension, fileType);
+        }
+
+        /// <summary>
+        /// Copies the file at filePath into the library file (its data, size and extension, and its
+        /// name when it has none); flag1C takes the uploader's silent path of the exchange with 1C.
+        /// </summary>
+        public static bool UploadFile(string filePath, PMS_FileLibInfo file, bool flag1C = false)
+        {
+            return new FileUploader(new FileLibInfoForUpload(file)).UploadFile(filePath, flag1C);
+        }
+
+        /// <summary>
+        /// A library file as the uploader fills it.
+        /// </summary>
+        private class FileLibInfoForUpload : IFile
+        {
+            private readonly PMS_FileLibInfo _file;
+
+            public FileLibInfoForUpload(PMS_FileLibInfo file)
+            {
+                _file = file;
+            }
+
+            public string FileName { get { return _file.FileName; } set { _file.FileName = value; } }
+            public int? FileSize { get { return _file.FileSize; } set { _file.FileSize = value; } }
+            public string FileExtension { get { return _file.FileExtension; } set { _file.FileExtension = value; } }
+            public byte[] FileDataBytes { get { return _file.FileData; } set { _file.FileData = value; } }
+            public string FileFullName { get { return _file.FileFullName; } }
+            public bool IsFileDateLoaded { get { return _file.IsFileDateLoaded; } }
+
+            public void LoadFileData()
+            {
+                _file.LoadFileData();
+            }
         }
 
         /// <summary>

@@ -125,14 +125,14 @@ namespace PMSModule.UIEntities
         public PMS_StoreInventoryRecord GetEntity() => _entity;
 
         /// <summary>
-        /// Loads without navigation properties. ChangeInfo is raised whatever the result, so
+        /// Loads without the last exchange package. ChangeInfo is raised whatever the result, so
         /// bindings always re-read it.
         /// </summary>
         public Boolean LoadChangeInfo()
         {
             Boolean result =
                 PMSModuleManager.LoadChangeInfo<PMS_StoreInventoryRecord>(
-                    _entity, loadNavigationProperties: false);
+                    _entity, false);
 
             RaisePropertyChanged(() => ChangeInfo);
 

@@ -217,6 +217,20 @@ namespace DBServices.PMS
 
         #region Остатки и резервы
 
+        /// <summary>
+        /// Adds the new item, its change-info record (made here when it has none) stamped by
+        /// updateChangeInfo, in one transaction.
+        /// </summary>
+        public void Add(UpdateChangeInfoForEntity updateChangeInfo)
+        {
+            ExecuteInTransaction(list =>
+            {
+                if (ChangeInfo == null) ChangeInfo = ChangingEntityManager.CreateChangeInfoForEntity(this);
+                updateChangeInfo(this, false);
+                AddInTransact(ref list);
+            });
+        }
+
         /// <summary>An item of a ship spare belongs to the store of that spare's ship</summary>
         internal override void AddInTransact(ref List<UsedContext> listUsedContext)
         {

@@ -62,7 +62,7 @@ namespace PMSModule.Forms.Store.StoreItems
             Action = CurrentStoreItem.Id > 0 ? ActionMode.Edit : ActionMode.Add;
             // Locations are fetched once and reused if this method runs again.
             if (LocationList == null)
-                LocationList = DirectoriesManager.GetStoreLocationItems(IsShipStore);
+                LocationList = DirectoriesManager.GetStoreLocationItems(IsShipStore, false);
             // Without locations the load fails even though CurrentStoreItem is already set.
             if (LocationList == null) return false;
 
@@ -79,7 +79,7 @@ namespace PMSModule.Forms.Store.StoreItems
             
             Action = ActionMode.Edit;
             if (LocationList == null)
-                LocationList = DirectoriesManager.GetStoreLocationItems(IsShipStore);
+                LocationList = DirectoriesManager.GetStoreLocationItems(IsShipStore, false);
             if (LocationList == null) return false;
 
             cmb_Locations.Focus();
