@@ -132,8 +132,8 @@ namespace PMSModule.Reports.Requisitions
 
             if (requisition.Kind == RequisitionKind.Spare)
             {
-                // The supplier copy keeps only CONFIRMED, FINISHED and REJECTED items. The
-                // internal copy drops only RESERVE.
+                // The supplier copy keeps only Confirmed, Delivery and Rejected items. The
+                // internal copy drops only Rejected ones.
                 if (IsForSupplier)
                     Requisition.Items = Requisition.Items.Where(item => item.Status == OrderItemStatus.Confirmed
                                                                         || item.Status == OrderItemStatus.Delivery
