@@ -137,7 +137,7 @@ namespace PMSModule.Forms.Store.Reserve
 
         private bool LoadReserveForShipForjobPlan()
         {
-            // In the Store module, or for an inner-company reserve, the job-plan list is not
+            // In the company module, or for an inner-company reserve, the job-plan list is not
             // loaded and the method reports success. This matches the job-plan panel being
             // collapsed in ControlVisability. StoreReserveForJobPlanItems keeps its previous
             // value.

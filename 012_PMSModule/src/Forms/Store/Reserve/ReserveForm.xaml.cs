@@ -199,7 +199,7 @@ namespace PMSModule.Forms.Store.Reserve
         
         /// <summary>
         /// Action is set before the public constructors load data. ControlVisability hides the
-        /// vessel row outside the Store and StoreAcc modules.
+        /// vessel row outside the company module.
         /// </summary>
         private ReserveForm(ActionMode action)
         {

@@ -144,7 +144,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionList
             ShowChageInfoPopupCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnShowChageInfoPopup);
             AddCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnAdd);
             // Edit is allowed from the ship up to PendingByCompany and from the office up to
-            // CreateUnfilledWithRejectedByShip; both rely on the status enum being ordered by
+            // ClosedByShip; both rely on the status enum being ordered by
             // workflow stage.
             EditCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnEdit, () => SelectedReqItem != null && 
                 ((!IsCompanyModule && SelectedReqItem.Status <= UIRequisitionStatus.PendingByCompany)

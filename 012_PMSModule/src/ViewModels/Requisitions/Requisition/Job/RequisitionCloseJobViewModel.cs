@@ -82,7 +82,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
     public RequisitionCloseJobViewModel(UI_Requisition requisition, Action<UI_Requisition> reloadRequisitionListAfterClosingItems)
       : base()
     {
-      // Company information is shown once the requisition has reached Approve or any later status.
+      // Company information is shown once the requisition has reached PendingByCompany or any later status.
       this.ShowInfoFromCompany = requisition.Status >= UIRequisitionStatus.PendingByCompany;
       this.IsEnableToCloseRequisitionByCompany = false;
       // Commands must exist before Requisition_Initialize, because the item list is given
@@ -98,8 +98,8 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
     private void Command_Initialize()
     {
       ClosedWindowCommand = new DelegateCommand(OnClosedWindow);
-      // Closing is allowed only when every job item has a status other than NotProcessed or
-      // PartiallyClosed; a null item list disables it, and an empty one enables it.
+      // Closing is allowed only when every job item has a status other than Confirmed or
+      // Delivery; a null item list disables it, and an empty one enables it.
       CloseCommand = new DelegateCommand(
           OnClose,
           () =>

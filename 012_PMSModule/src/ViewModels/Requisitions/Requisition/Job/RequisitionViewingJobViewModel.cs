@@ -44,7 +44,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
         {
             this._DoingAfterMovingToHistory = doingAfterMovingToHistory;
 
-            // Company information is shown once the requisition has reached Approved or any later
+            // Company information is shown once the requisition has reached PendingByCompany or any later
             // status, since this relies on the ordering of the status values.
             ShowInfoFromCompany = requisition.Status >= UIRequisitionStatus.PendingByCompany;
             // Only the company module may close a requisition, and only one the ship has already

@@ -95,7 +95,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             CloseCommand = new DelegateCommand(OnClose, () =>
             {
                 // Closing is allowed only when no item has a null status or is still Confirmed or
-                // Resubmit; with no items at all it is allowed, but a null item list blocks it.
+                // Delivery; with no items at all it is allowed, but a null item list blocks it.
                 var enableToCloseStatuses = new List<OrderItemStatus>
                     {OrderItemStatus.Confirmed, OrderItemStatus.Delivery};
                 return Requisition != null &&

@@ -293,7 +293,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             RequisitionFiles = new UI_CheckedItemCollection<UI_FileItem<PMS_RequisitionFileInfo>>();
 
             // When copying, the items come from a fresh load of the source request, not from the
-            // object passed in. Canceled items are skipped.
+            // object passed in. Rejected items are skipped.
             if (_sourceRequisition != null)
             {
                 var req = new RequisitionService().GetByIdWithItemsForEditByShip(_sourceRequisition.Id);
@@ -320,7 +320,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
         {
             var req = new RequisitionService().GetByIdWithItemsForEditByShip(_sourceRequisition.Id);
             // The tracked collections are built from the loaded items and files, which then count
-            // as Unchanged. Only later edits produce the Added or Removed states.
+            // as None. Only later edits produce the CheckForAdding or CheckForDeleting states.
             RequisitionItems = new UI_CheckedItemCollection<UI_SpareOrderItem>(req.Items);
             RequisitionFiles = new UI_CheckedItemCollection<UI_FileItem<PMS_RequisitionFileInfo>>(req.Files);
             return req;
@@ -345,12 +345,12 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             var itemsDel = RequisitionItems.GetItemsByState(UI_CheckedState.CheckForDeleting);
             var addFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
             var delFiles = RequisitionFiles.GetItemsByState(UI_CheckedState.CheckForDeleting);
-            // Removed item files are collected only from items that are still Unchanged. Removing
+            // Removed item files are collected only from items that are still None. Removing
             // an item takes its files with it, and a newly added item has no stored files to
             // delete.
             var delItemFiles = RequisitionItems.GetItemsByState(UI_CheckedState.None)
                 .Where(i => i.FileCheckedItemCollection != null).SelectMany(i => i.FileCheckedItemCollection.GetItemsByState(UI_CheckedState.CheckForDeleting)).ToList();
-            // Unchanged and newly added items both contribute their newly attached files. The
+            // Unchanged (None) and newly added items both contribute their newly attached files. The
             // pairing with the item keeps each file bound to the item it belongs to when it is
             // stored.
             var addItemFiles = RequisitionItems.GetItemsByState(UI_CheckedState.None).Concat(itemsAdd)

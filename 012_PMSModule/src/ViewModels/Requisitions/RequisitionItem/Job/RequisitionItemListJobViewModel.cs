@@ -139,11 +139,11 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
         void Commands_Initialize()
         {
             AddNewCommand = new DelegateCommand(OnAddNew);
-            // Only draft items or items with no status yet can be edited.
+            // Only confirmed items or items with no status yet can be edited.
             EditCommand = new DelegateCommand(OnEdit, () => { return ItemList != null && ItemList.CurrentItem != null 
                 && (!(ItemList.CurrentItem as UI_JobOrderItem).Status.HasValue || (ItemList.CurrentItem as UI_JobOrderItem).Status.Value == OrderItemStatus.Confirmed); });
             DeleteCommand = new DelegateCommand(OnDelete, () => { return ItemList != null && ItemList.CurrentItem != null; });
-            // Only registered items can be closed.
+            // Only items in delivery can be closed.
             CloseCommand = new DelegateCommand(OnClose, () => { return ItemList != null && ItemList.CurrentItem != null && 
                 (ItemList.CurrentItem as UI_JobOrderItem).Status == OrderItemStatus.Delivery; });
             OpenSpareFilesCommand = new DelegateCommand(OnOpenSpareFiles, () => { return ItemList != null && ItemList.CurrentItem != null; });
@@ -238,8 +238,8 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
                     _AfterItemClosingMethod();
             });
 
-            // Runs after the close window returns; checks whether any item is still draft,
-            // registered or without status.
+            // Runs after the close window returns; checks whether any item is still confirmed,
+            // in delivery or without status.
             List<UI_JobOrderItem> itemList = ItemList.SourceCollection.Cast<UI_JobOrderItem>().ToList();
             List<OrderItemStatus> enableToCloseStatuses = new List<OrderItemStatus>() { OrderItemStatus.Confirmed, OrderItemStatus.Delivery };
             if (!itemList.Where(i => i.Status == null || enableToCloseStatuses.Contains(i.Status.Value)).Any())

@@ -110,10 +110,10 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
             CanEditItem = _ModeVM == Mode.Modification;
             CanCloseItem = _ModeVM == Mode.Closing;
             // These checks depend on the order of the status enum values: everything from
-            // InWorkCompany on counts as having reached the office.
+            // PendingByCompany on counts as having reached the office.
             IsShowStatus = _Requisition.Status >= UIRequisitionStatus.PendingByCompany;
             // The office module always sees the office fields. The other side sees them only once
-            // the requisition has reached InWorkCompany.
+            // the requisition has reached PendingByCompany.
             IsShowInfoFromCompany = AppManager.CommonInfo.Module_IsCompany || !(_Requisition.Status < UIRequisitionStatus.PendingByCompany);
             IsShowReceiptInfo = (AppManager.CommonInfo.Module_IsCompany && _Requisition.Status >= UIRequisitionStatus.ClosedByShip) || !(_Requisition.Status < UIRequisitionStatus.PendingByCompany);
         }
@@ -123,7 +123,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
 
             AddFromPendingListCommand = new DelegateCommand(OnAddFromPendingList);
 
-            // Edit is allowed only for an item with no status yet or with status Unhandled. Items
+            // Edit is allowed only for an item with no status yet or with status Confirmed. Items
             // the office has already handled stay read-only.
             EditCommand = new DelegateCommand(OnEdit, () => ItemList != null && ItemList.CurrentItem != null &&
             (!(ItemList.CurrentItem as UI_SpareOrderItem).Status.HasValue || (ItemList.CurrentItem as UI_SpareOrderItem).Status.Value == OrderItemStatus.Confirmed));
@@ -132,7 +132,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
 
             SendBackToPendingListCommand = new DelegateCommand(OnSendBackToPendingList, () => ItemList != null && ItemList.CurrentItem != null);
 
-            // Only an item with status Received can be closed.
+            // Only an item with status Delivery can be closed.
             CloseCommand = new DelegateCommand(OnClose, () => ItemList != null && ItemList.CurrentItem != null &&
               (ItemList.CurrentItem as UI_SpareOrderItem).Status == OrderItemStatus.Delivery);
 
@@ -240,14 +240,14 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
             var items = (ItemList.SourceCollection).Cast<UI_SpareOrderItem>().ToList();
             // Items with the same IdSpare_Ship but a different IndexNum are the same spare listed
             // more than once. They get the store item of the closed item, but only while that
-            // item's status is Pending.
+            // item's status is Closed.
             var dublItems = items.Where(i => i.IdSpare_Ship == (ItemList.CurrentItem as UI_SpareOrderItem).IdSpare_Ship && i.IndexNum != (ItemList.CurrentItem as UI_SpareOrderItem).IndexNum
                 && (ItemList.CurrentItem as UI_SpareOrderItem).Status == OrderItemStatus.Closed).ToList();
             foreach (var dubl in dublItems)
                 dubl.StoreItem = (ItemList.CurrentItem as UI_SpareOrderItem).StoreItem;
             var enableToCloseStatuses = new List<OrderItemStatus> { OrderItemStatus.Confirmed, OrderItemStatus.Delivery };
             // The requisition can be closed only when no item is left without a status or in
-            // Unhandled or Received, meaning every item already has a final status. An empty list
+            // Confirmed or Delivery, meaning every item already has a final status. An empty list
             // also passes this check.
             if (!items.Where(i => !i.Status.HasValue || enableToCloseStatuses.Contains(i.Status.Value)).Any())
             {
@@ -315,7 +315,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
         }
         private void StatusList_Initialize()
         {
-            // The office may not set an item back to Pending, so that value is removed. A null
+            // The office may not set an item to Closed (the ship closes it), so that value is removed. A null
             // entry is put first so that "no status" can be chosen.
             var statuses = UI_EnumItem<OrderItemStatus, RequisitionItemStatusForCompanyEditConverter>.GetValues();
             var pendingStatus = statuses.Find(i => i.Value == OrderItemStatus.Closed);
@@ -342,7 +342,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Spare
                 {
                     case OrderItemStatus.Confirmed:
                     case OrderItemStatus.Delivery:
-                        // When the status is Unhandled or Received, the confirmed quantity
+                        // When the status is Confirmed or Delivery, the confirmed quantity
                         // defaults to the requested Number, and only if it is still empty. For
                         // example, with Number 5 and no confirmed quantity, NumberConfirm becomes
                         // 5. Focus moves to the quantity whether or not a value was already set.
