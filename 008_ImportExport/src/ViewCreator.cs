@@ -270,5 +270,43 @@ namespace ImportExport
             win.ShowDialog();
         }
 
+        #region Recovering
+
+        /// <summary>
+        /// The office: the window that makes a ship's recovery package.
+        /// </summary>
+        public static void RecoveringView_Show()
+        {
+            var win = new ImportExport.Views.Recovering.RecoveringView();
+            win.DataContext = new ImportExport.ViewModels.Recovering.RecoveringViewModel();
+            win.ShowDialog();
+        }
+
+        /// <summary>
+        /// The ship: the window that rebuilds the ship's database from a recovery package. The
+        /// database steps (check, restore, create, update) and hiding the main window's content
+        /// are the caller's; the block check stops it while another operation holds the database.
+        /// </summary>
+        public static void ShipRecoveringView_Show(Func<bool> checkIfHasDB, Func<bool> restoreDB, Func<bool> createDB, Func<bool> updateDB,
+            Action<bool, bool> hideContent, Func<bool> checkIfDBIsBlocked)
+        {
+            var win = new ImportExport.Views.Recovering.ShipRecoveringView();
+            win.DataContext = new ImportExport.ViewModels.Recovering.ShipRecoveringViewModel(checkIfHasDB, restoreDB, createDB, updateDB, hideContent, checkIfDBIsBlocked);
+            win.ShowDialog();
+        }
+
+        /// <summary>
+        /// The ship: the same window when the loading of the last recovery package stopped before
+        /// its end; the package is loaded again into the database as it is.
+        /// </summary>
+        public static void ContinueShipRecoveringView_Show(Func<bool> checkIfDBIsBlocked)
+        {
+            var win = new ImportExport.Views.Recovering.ShipRecoveringView();
+            win.DataContext = new ImportExport.ViewModels.Recovering.ShipRecoveringViewModel(checkIfDBIsBlocked);
+            win.ShowDialog();
+        }
+
+        #endregion
+
     }
 }
