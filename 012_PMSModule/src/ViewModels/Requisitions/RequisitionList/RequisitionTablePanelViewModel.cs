@@ -144,7 +144,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionList
             ShowChageInfoPopupCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnShowChageInfoPopup);
             AddCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnAdd);
             // Edit is allowed from the ship up to PendingByCompany and from the office up to
-            // CreateUnfilledWithRejectedByShip; both rely on the status enum being ordered by
+            // ClosedByShip; both rely on the status enum being ordered by
             // workflow stage.
             EditCommand = new Microsoft.Practices.Prism.Commands.DelegateCommand(OnEdit, () => SelectedReqItem != null && 
                 ((!IsCompanyModule && SelectedReqItem.Status <= UIRequisitionStatus.PendingByCompany)
@@ -297,11 +297,11 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionList
             if(_IsConsiderFiltersByShipGroupAndShipType && req.Ship != null)
             {
                 if (_CurrentShipGroup != null && _CurrentShipGroup.Type == UI_TypeItem.Class &&
-                    req.Ship.IdShipGroup != ((UI_EntityBase<DBServices.UsualEntity.ShipGroup>) _CurrentShipGroup.ItemObject).Id)
+                    req.Ship.IdShipGroup != ((Shared.UI.Vessel.UI_ShipGroup)_CurrentShipGroup.ItemObject).Id)
                     return false;
 
                 if (_CurrentShipType != null && _CurrentShipType.Type == UI_TypeItem.Class &&
-                    req.Ship.IdShipType != ((UI_EntityBase<DBServices.UsualEntity.ShipType>)_CurrentShipType.ItemObject).Id)
+                    req.Ship.IdShipType != ((Shared.UI.Vessel.UI_ShipType)_CurrentShipType.ItemObject).Id)
                     return false;
             }
 
