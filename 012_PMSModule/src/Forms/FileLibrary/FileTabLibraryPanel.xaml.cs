@@ -211,7 +211,17 @@ namespace PMSModule.Forms.FileLibrary
         {
             FileTabLibraryPanel panel = obj as FileTabLibraryPanel;
 
+            panel.Tabs.SelectedIndex = (int)panel.ActiveTab - 1;
             panel.Load();
+        }
+
+        /// <summary>
+        /// The tab the user opens becomes ActiveTab (the tabs stand in FileLibTabsType order).
+        /// </summary>
+        private void Tabs_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            if (e.OriginalSource == Tabs && Tabs.SelectedIndex >= 0)
+                ActiveTab = (FileLibTabsType)(Tabs.SelectedIndex + 1);
         }
 
         private void cmdSelect_CanExecute(object sender, CanExecuteRoutedEventArgs e)

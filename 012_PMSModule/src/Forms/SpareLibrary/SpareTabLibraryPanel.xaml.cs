@@ -172,7 +172,19 @@ namespace PMSModule.Forms.SpareLibrary
 
         #region ActiveTabProperty_OnChanged
         private static void ActiveTabProperty_OnChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
-        { ((SpareTabLibraryPanel)obj).Load(); }
+        {
+            ((SpareTabLibraryPanel)obj).Tabs.SelectedIndex = (int)((SpareTabLibraryPanel)obj).ActiveTab - 1;
+            ((SpareTabLibraryPanel)obj).Load();
+        }
+
+        /// <summary>
+        /// The tab the user opens becomes ActiveTab (the tabs stand in SpareLibTabsType order).
+        /// </summary>
+        private void Tabs_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (e.OriginalSource == Tabs && Tabs.SelectedIndex >= 0)
+                ActiveTab = (SpareLibTabsType)(Tabs.SelectedIndex + 1);
+        }
         #endregion
 
         #region cmdSelect_CanExecute - Обработчик проверки доступа к команде выборки
