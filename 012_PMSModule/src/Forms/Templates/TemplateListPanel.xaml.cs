@@ -22,8 +22,8 @@ namespace PMSModule.Forms.Templates
     /// </summary>
     public partial class TemplateListPanel : UserControl
     {
-        /// <summary>Command parameter of the Add button that adds a template, not an object</summary>
-        public static readonly string AddTemplate = "Template";
+        /// <summary>Command parameter of the Add and Edit buttons that work on the template, not on an object</summary>
+        public static readonly string ForTemplate = "Template";
 
         #region Events
         public event Action TemplateSelectedChange;
@@ -276,8 +276,9 @@ namespace PMSModule.Forms.Templates
         private void TemplListPan_Loaded(object sender, RoutedEventArgs e)
         {
             TemplMenu.Visibility = IsEditor ? Visibility.Visible : Visibility.Collapsed;
+            BtnTemplateGroups.IsEnabled = CanManage;
             CommandBindings.Add(new CommandBinding(MenuCommands.Add, cmdAdd_Executed, cmdAdd_CanExecute));
-            CommandBindings.Add(new CommandBinding(MenuCommands.Edit, cmdEdit_Executed, cmdNodeOfMainTemplate_CanExecute));
+            CommandBindings.Add(new CommandBinding(MenuCommands.Edit, cmdEdit_Executed, cmdEdit_CanExecute));
             CommandBindings.Add(new CommandBinding(MenuCommands.Delete, cmdDelete_Executed, cmdDelete_CanExecute));
             CommandBindings.Add(new CommandBinding(PMSMenuCommands.IncludeTempl, cmdIncludeTempl_Executed, cmdNodeOfMainTemplate_CanExecute));
             CommandBindings.Add(new CommandBinding(PMSMenuCommands.CopyFrom, cmdCopyFrom_Executed, cmdCopyFrom_CanExecute));
@@ -292,12 +293,12 @@ namespace PMSModule.Forms.Templates
 
         private void cmdAdd_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = CanManage && (Equals(e.Parameter, AddTemplate) || IsNodeOfMainTemplateSelected);
+            e.CanExecute = CanManage && (Equals(e.Parameter, ForTemplate) || IsNodeOfMainTemplateSelected);
         }
 
         private void cmdAdd_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            if (Equals(e.Parameter, AddTemplate)) ReadyAddNewTemplate();
+            if (Equals(e.Parameter, ForTemplate)) ReadyAddNewTemplate();
             else if (ReadyAddNewTObject != null) ReadyAddNewTObject();
         }
 
@@ -306,9 +307,26 @@ namespace PMSModule.Forms.Templates
             e.CanExecute = CanManage && IsNodeOfMainTemplateSelected;
         }
 
+        private void cmdEdit_CanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = CanManage && (Equals(e.Parameter, ForTemplate) ? TemplateSelected != null : IsNodeOfMainTemplateSelected);
+        }
+
+        /// <summary>The template (its name and group) in its own window, else the object in the editor</summary>
         private void cmdEdit_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            if (ReadyEditTObject != null) ReadyEditTObject();
+            if (Equals(e.Parameter, ForTemplate))
+            {
+                PMS_Template template = TemplateSelected;
+                ViewCreator.TemplateEditView_Show(template, () => LoadTmpList(template));
+            }
+            else if (ReadyEditTObject != null) ReadyEditTObject();
+        }
+
+        private void BtnTemplateGroups_Click(object sender, RoutedEventArgs e)
+        {
+            PMS_Template template = TemplateSelected;
+            ViewCreator.TemplateGroupsView_Show(() => LoadTmpList(template));
         }
 
         /// <summary>A node of the main template, or a sub-template link, which is then excluded</summary>
