@@ -54,7 +54,7 @@ namespace HSEQModule.Reports
         public ReportInspectionStatus_Data(bool forFleet, InspectionFilterConditionViewModel filterConditionVM)
         {
             IsForFleet = forFleet;
-            WindowName = (IsForFleet) ? Resources.fInspectionStatus : Resources.fAuditStatus;
+            WindowName = (IsForFleet) ? Properties.Resources.fInspectionStatus : Properties.Resources.fAuditStatus;
             // The copy is handed filter as its callback, so changing a condition rebuilds the
             // view; the caller's filter object is not the one bound.
             CurrentFilterConditionVM = new InspectionFilterConditionViewModel(filterConditionVM, filter);

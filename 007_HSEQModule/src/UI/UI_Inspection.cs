@@ -1,3 +1,4 @@
+using BaseLib;
 using DBServices;
 using DBServices.EDM;
 using DBServices.HSEQ;

@@ -307,8 +307,8 @@ namespace HSEQModule.ViewModels.Inspections
                                                         observationCount: ObservationCount,
                                                         closedObservationCount: ClosedObservationCount,
                                                         isForFleet: IsForFleet,
-                                                        stayModifyAfterSave: SetInspectionForView,
-                                                        reload: ReloadWithObservationChange
+                                                        onCancelEdit: SetInspectionForView,
+                                                        OnModifyCommandExecuted: ReloadWithObservationChange
                                                     );
                 else
                     InspectionLimitModifyVM = new InspectionLimitModifyViewModel
@@ -317,15 +317,15 @@ namespace HSEQModule.ViewModels.Inspections
                                                         observationCount: ObservationCount,
                                                         closedObservationCount: ClosedObservationCount,
                                                         isForFleet: IsForFleet,
-                                                        stayModifyAfterSave: SetInspectionForView,
-                                                        reload: Reload
+                                                        onCancelEdit: SetInspectionForView,
+                                                        OnModifyCommandExecute: Reload
                                                     );
             else
                 InspectionFullModifyVM = new InspectionFullModifyViewModel
                                                 (
                                                     isForFleet: IsForFleet,
-                                                    closeViewAfterSave: CloseView,
-                                                    reload: ReloadWithObservationChange
+                                                    onCancelAdd: CloseView,
+                                                    OnModifyCommandExecuted: ReloadWithObservationChange
                                                 );
         }
 
@@ -342,7 +342,7 @@ namespace HSEQModule.ViewModels.Inspections
                                                 observationCount: ObservationCount,
                                                 closedObservationCount: ClosedObservationCount,
                                                 isForFleet: IsForFleet,
-                                                setEditInspection: SetInspectionForEdit
+                                                setInspectionForEdit: SetInspectionForEdit
                                             ); 
         }
 

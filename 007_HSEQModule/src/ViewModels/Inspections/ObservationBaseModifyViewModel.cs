@@ -13,6 +13,7 @@ using UI;
 using ViewModelBaseSolutions.FlieVM.CheckedTFileItemCollection;
 using ViewModelBaseSolutions.ModifyVM;
 using ViewModelBaseSolutions.UIEntityHelper.Files;
+using ViewModelBaseSolutions.UIEntityHelper.Rank;
 
 namespace HSEQModule.ViewModels.Inspections
 {
@@ -142,6 +143,18 @@ namespace HSEQModule.ViewModels.Inspections
 
         #endregion
         #region Initialize
+        /// <summary>
+        /// The part both constructors share: the fleet flag, the inspection the finding belongs to
+        /// and the caller's handler of the saved finding.
+        /// </summary>
+        private void BaseInitializeViewModel(bool isForFleet, UI_Inspection inspection, Action<UI_Observation> onCommitChanges)
+        {
+            IsForFleet = isForFleet;
+            _SourceInspection = inspection;
+            if (onCommitChanges != null)
+                OnModifyCommandExecute += obj => onCommitChanges(obj);
+        }
+
         protected virtual void InitializeViewModel()
         {
             InitializeResponsibleAtShipList();
@@ -188,7 +201,7 @@ namespace HSEQModule.ViewModels.Inspections
         {
             // Reloads the finding by Id with its files instead of using the passed object, so
             // edits happen on a fresh copy. ObservationFiles wraps that copy's Files.
-            UI_Observation observation = new ObservationService().GetByIdWithFiles(_SourceObservation.Id);
+            UI_Observation observation = new ObservationService().GetByIdWithFiles(_SourceObservation.Id, true);
             ObservationFiles = new UI_CheckedItemCollection<UI_FileItem<HSEQ_ObservationFileInfo>>(observation.Files);
             return observation;
         }

@@ -121,7 +121,7 @@ namespace HSEQModule.ViewModels.Inspections
         {
             // Office personnel only, for the company-side responsible person.
             List<UI_Person> nonSelectPersonalList = new PersonService().GetAllCompanyOfficePersonal();
-            UI_ItemCollection<UI_Person> nonSelectPersonalItemCollection= new UI_ItemCollection<UI_Person>(nonSelectPersonalList);
+            UI_ItemCollection<UI_Person> nonSelectPersonalItemCollection= new UI_ItemCollection<UI_Person>(nonSelectPersonalList, false, true);
             ResponsibleAtCompanyList = new ListCollectionView(nonSelectPersonalItemCollection);
         }
 

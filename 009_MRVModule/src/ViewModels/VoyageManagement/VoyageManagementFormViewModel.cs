@@ -4,6 +4,7 @@ using ImportExport;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using MRVModule.Settings;
+using ModuleSettings = MRVModule.Settings.ModuleSettings;
 using MRVModule.UI.VoyageManagement;
 using MRVModule.ViewModels.Services;
 using MRVModule.Views.VoyageManagement;

@@ -61,7 +61,7 @@ namespace DMSModule.ViewModels.DMS.Document
         /// </summary>
         public bool CanManageDocData
         {
-            get { return _docType == TypeDocumentation.CompanyDocuments || AppManager.CommonInfo.Module != default(Module); }
+            get { return _docType == TypeDocumentation.CompanyDocuments || AppManager.CommonInfo.Module != default(CommonProgrammInfo.TypeModule); }
         }
         public bool HasCompanyDocumentForms { get; set; }
         #endregion Properties
@@ -187,7 +187,7 @@ namespace DMSModule.ViewModels.DMS.Document
             if (doc == null) return false;
 
             if (_CurrentPartition != null &&
-                _CurrentPartition.Type == UI_TypeItem.Partition &&
+                _CurrentPartition.Type == UI_TypeItem.Class &&
                 doc.DocumentTitle != null &&
                 doc.DocumentTitle.IdPartition != _CurrentPartition.ItemObject.Id)
                 return false;

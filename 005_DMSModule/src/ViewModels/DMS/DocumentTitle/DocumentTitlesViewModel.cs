@@ -174,9 +174,9 @@ namespace DMSModule.ViewModels.DMS.DocumentTitle
             var item = obj as UI_DocumentTitle;
             if (item == null) return false;
 
-            // Only a Usual section item restricts by section; any other item type, such as All,
+            // Only a Class section item restricts by section; any other item type, such as All,
             // shows headings of every section.
-            if (_CurrentPartition != null && _CurrentPartition.Type == UI_TypeItem.Usual & item.IdPartition != _CurrentPartition.ItemObject.Id) return false;
+            if (_CurrentPartition != null && _CurrentPartition.Type == UI_TypeItem.Class && item.IdPartition != _CurrentPartition.ItemObject.Id) return false;
 
             if (_SearchCondition != null && _SearchCondition.IsNotEmpty)
             {
@@ -218,10 +218,10 @@ namespace DMSModule.ViewModels.DMS.DocumentTitle
             // If the saved heading lies in a section other than the one shown, the panel switches
             // to All so the heading stays visible; _CurrentPartition must be set here or this
             // throws.
-            if (_CurrentPartition.Type == UI_TypeItem.Usual && docTitle.IdPartition != _CurrentPartition.ItemObject.Id)
+            if (_CurrentPartition.Type == UI_TypeItem.Class && docTitle.IdPartition != _CurrentPartition.ItemObject.Id)
                 if (_setCurrentPartitionItem != null)
                 {
-                    _setCurrentPartitionItem(new UI_Item<UI_Partition>(UI_TypeItem.All));
+                    _setCurrentPartitionItem(new UI_Item<UI_Partition>(UI_TypeItem.All, null));
                     ModifyDocumentTitleVM.SetDefaultPartition(null);
                 }
 

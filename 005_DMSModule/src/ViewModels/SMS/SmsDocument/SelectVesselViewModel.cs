@@ -189,7 +189,7 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
         private void backgroundWorker_DoLoadingJobList(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             ShowWaiting = true;
-            List<DBServices.UsualEntity.Ship> shipList = Shared.ShipManager.GetShipList(currentForFinishedCheck: true, isShip: true).ToList();
+            List<DBServices.UsualEntity.Ship> shipList = Shared.ShipManager.GetShipList().ToList();
 
             // Cancellation is checked only after the fetch, so a cancelled load still waits for
             // the query but discards its result.
@@ -345,14 +345,14 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
             if (ship == null)
                 return false;
 
-            // Only an item of Type UI restricts by group; any other item leaves group unfiltered.
+            // Only an item of Type Class restricts by group; any other item leaves group unfiltered.
             // The same rule applies to type below.
-            if (_CurrentShipGroup != null && _CurrentShipGroup.Type == UI_TypeItem.UI && ship.ItemObject.IdShipGroup != _CurrentShipGroup.ItemObject.Id)
+            if (_CurrentShipGroup != null && _CurrentShipGroup.Type == UI_TypeItem.Class && ship.ItemObject.IdShipGroup != _CurrentShipGroup.ItemObject.Id)
             {
                 return false;
             }
 
-            if (_CurrentShipType != null && _CurrentShipType.Type == UI_TypeItem.UI && ship.ItemObject.IdShipType != _CurrentShipType.ItemObject.Id)
+            if (_CurrentShipType != null && _CurrentShipType.Type == UI_TypeItem.Class && ship.ItemObject.IdShipType != _CurrentShipType.ItemObject.Id)
             {
                 return false;
             }

@@ -197,7 +197,7 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
                 return false;
 
             // фильтр на раздел
-            if (_CurrentPartition != null && _CurrentPartition.Type == UI_TypeItem.Item && doc.IdSmsPartition != _CurrentPartition.ItemObject.Id)
+            if (_CurrentPartition != null && _CurrentPartition.Type == UI_TypeItem.Class && doc.IdSmsPartition != _CurrentPartition.ItemObject.Id)
                 return false;
 
             if (_SearchCondition != null && _SearchCondition.IsNotEmpty)
@@ -245,12 +245,12 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
             _SearchCondition.Clear();
 
             // If the document now belongs to another section, the partition selection is reset to
-            // Undefined and the form's default partition is cleared. Otherwise the partition
+            // All and the form's default partition is cleared. Otherwise the partition
             // filter would hide the document.
-            if (_CurrentPartition.Type == UI_TypeItem.Item && doc.IdSmsPartition != _CurrentPartition.ItemObject.Id)
+            if (_CurrentPartition.Type == UI_TypeItem.Class && doc.IdSmsPartition != _CurrentPartition.ItemObject.Id)
                 if (_setCurrentPartitionItem != null)
                 {
-                    _setCurrentPartitionItem(new UI_Item<UI_SmsPartition>(UI_TypeItem.Undefined));
+                    _setCurrentPartitionItem(new UI_Item<UI_SmsPartition>(UI_TypeItem.All, null));
                     ModifySmsDocumentVM.SetDefaultPartition(null);
                 }
 
@@ -467,7 +467,7 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
             SmsDocumentsVM.FilterDocumentTitleListOnSearchCondition();            
             // A copy is stored, not the shared instance. Later edits to the current condition then
             // compare as different.
-            ActualSearchConditionVM = new SmsDocumentSearchConditionViewModel(CurrentSearchConditionVM);
+            ActualSearchConditionVM = new SmsDocumentSearchConditionViewModel(CurrentSearchConditionVM, null);
         }
         #endregion
 

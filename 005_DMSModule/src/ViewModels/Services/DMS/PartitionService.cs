@@ -40,7 +40,7 @@ namespace DMSModule.ViewModels.Services.DMS
         {
             var list = GetByDocumentType(type);
             // Null from a failed load is passed on instead of an empty collection.
-            return list == null ? null : new UI_ItemCollection<UI_Partition>(list);
+            return list == null ? null : new UI_ItemCollection<UI_Partition>(list, true);
         }
 
         public UI_Partition GetById(int id)

@@ -38,7 +38,7 @@ namespace DMSModule.ViewModels.Services.SMS
         {
             var list = GetAll();
             // Null from GetAll is passed on so callers can tell a failed load from an empty list.
-            return list == null ? null : new UI_ItemCollection<UI_SmsPartition>(list);
+            return list == null ? null : new UI_ItemCollection<UI_SmsPartition>(list, true);
         }
 
         public UI_SmsPartition GetById(int id)
