@@ -288,7 +288,7 @@ namespace DBServices.MRV
 
         /// <summary>
         /// The voyages of the ship that run within dateFrom..dateTo: their first period starts by
-        /// dateTo and, once closed, their last period ends from dateFrom on. A voyage with no
+        /// dateTo and, once closed, a period of theirs ends from dateFrom on or is still open. A voyage with no
         /// period yet is listed too. Each comes with its first and last period, distance, MRV flag
         /// and the unseen-changes flag.
         /// </summary>
@@ -302,6 +302,16 @@ namespace DBServices.MRV
                     .Select(v => new
                     {
                         entity = v,
+                        firstStart = v.mrv_VoyagePeriods.Min(p => (DateTime?)p.DateTimeStart),
+                        hasOpenPeriod = v.mrv_VoyagePeriods.Any(p => p.DateTimeEnd == null),
+                        lastEnd = v.mrv_VoyagePeriods.Max(p => p.DateTimeEnd)
+                    })
+                    .Where(r => r.firstStart == null
+                        || (r.firstStart <= dateTo && (!r.entity.IsClose || r.hasOpenPeriod || r.lastEnd >= dateFrom)))
+                    .Select(r => r.entity)
+                    .Select(v => new
+                    {
+                        entity = v,
                         changeInfo = v.C_ChangeInfo,
                         portEnd = v.mrv_PortEnd,
                         periodStart = v.mrv_VoyagePeriods.OrderBy(p => p.DateTimeStart).FirstOrDefault(),
@@ -312,15 +322,12 @@ namespace DBServices.MRV
                             || v.mrv_VoyagePeriods.Any(p => p.C_ChangeInfo.IsOldCopyNonEmpty)
                             || v.mrv_VoyagePeriods.Any(p => p.mrv_FuelType_VoyagePeriods.Any(f => f.C_ChangeInfo.IsOldCopyNonEmpty))
                     })
-                    .Where(r => r.periodStart == null
-                        || (r.periodStart.DateTimeStart <= dateTo && (!r.entity.IsClose || r.periodEnd.DateTimeEnd == null || r.periodEnd.DateTimeEnd >= dateFrom)))
                     .Select(r => new
                     {
-                        r.entity, r.changeInfo, r.portEnd, r.periodStart, r.hasMRVPeriod, r.distance, r.hasChanges,
-                        periodEnd = r.periodEnd,
+                        r.entity, r.changeInfo, r.portEnd, r.periodStart, r.periodEnd, r.hasMRVPeriod, r.distance, r.hasChanges,
                         portStartOfStart = r.periodStart.mrv_PortStart,
-                        portEndOfEnd = r.periodEnd.mrv_PortEnd,
-                        portStartOfEnd = r.periodEnd.mrv_PortStart
+                        portStartOfEnd = r.periodEnd.mrv_PortStart,
+                        portEndOfEnd = r.periodEnd.mrv_PortEnd
                     });
 
                 foreach (var row in rows)
