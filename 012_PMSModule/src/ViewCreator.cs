@@ -136,16 +136,16 @@ namespace PMSModule
         {
 
             var view = new Forms.Requisitions.RequisitionList.RequisitionList();
-            // The same window serves both tabs; isSpares true opens it on spare requisitions.
-            view.DataContext = new ViewModels.Requisitions.RequisitionList.RequisitionListsViewModel(showForAllShips,  isSpares: true);
+            // The same window serves both tabs; isSpareRequisitionTab true opens it on spare requisitions.
+            view.DataContext = new ViewModels.Requisitions.RequisitionList.RequisitionListsViewModel(showForAllShips,  isSpareRequisitionTab: true);
             view.ShowDialog();
         }
 
         public static void RequisitionListViewJobTab_Show( bool showForAllShips)
         {
             var view = new Forms.Requisitions.RequisitionList.RequisitionList();
-            // isSpares false opens the shared list window on job requisitions.
-            view.DataContext = new ViewModels.Requisitions.RequisitionList.RequisitionListsViewModel(showForAllShips,  isSpares: false);
+            // isSpareRequisitionTab false opens the shared list window on job requisitions.
+            view.DataContext = new ViewModels.Requisitions.RequisitionList.RequisitionListsViewModel(showForAllShips,  isSpareRequisitionTab: false);
             view.ShowDialog();
         }
 

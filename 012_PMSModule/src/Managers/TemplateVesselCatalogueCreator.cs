@@ -437,7 +437,7 @@ namespace PMSModule.Managers
                 subTemplLinkTObjId = newSubTemplLinkTObj.Id;
 
                 //получаем все объекты корабля, в которых используется родительский объект шаблона, и добавляем для них ветку объектов по подшаблону
-                var objs = PMS_Object.GetObjectsUsedThisTObj(parentTObj);
+                var objs = PMS_Object.GetObjectsUsedThisTObj(parentTObj.Id);
                 foreach (var obj in objs)
                 {
                     int objId = 0;

@@ -132,7 +132,7 @@ namespace PMSModule.UIEntities
         {
             Boolean result =
                 PMSModuleManager.LoadChangeInfo<PMS_StoreInventoryRecord>(
-                    _entity, loadNavigationProperties: false);
+                    _entity, false);
 
             RaisePropertyChanged(() => ChangeInfo);
 

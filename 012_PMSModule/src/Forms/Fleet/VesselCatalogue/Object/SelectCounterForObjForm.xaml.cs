@@ -538,7 +538,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
             SelectedCounterIdProperty = DependencyProperty.Register("SelectedCounterId",
                 typeof(int?), typeof(SelectCounterForObjForm), SelectedCounterIdPropertyMetadata);
 
-            FrameworkPropertyMetadata IsChangeForChildObjPropertyMetadata = new FrameworkPropertyMetadata(null);
+            FrameworkPropertyMetadata IsChangeForChildObjPropertyMetadata = new FrameworkPropertyMetadata(false);
             IsChangeForChildObjProperty = DependencyProperty.Register("IsChangeForChildObj",
                 typeof(bool), typeof(SelectCounterForObjForm), IsChangeForChildObjPropertyMetadata);
 

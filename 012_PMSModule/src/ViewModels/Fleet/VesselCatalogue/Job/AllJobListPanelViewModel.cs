@@ -201,7 +201,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
         /// <summary>
         /// Признак, что можно смотреть полную историю по работам и управлять состоянием работ
         /// </summary>
-        public bool CanManageJobPlanAndHistory { get { return BaseLib.AppManager.CommonInfo.Module != DMSModule.Model.CurrentModule.Management; } }
+        public bool CanManageJobPlanAndHistory { get { return BaseLib.AppManager.CommonInfo.Module != BaseLib.CommonProgrammInfo.TypeModule.Company; } }
 
         /// <summary>
         /// ViewModel для условий поиска работ. Если null, фильтрация не производится.
