@@ -12,7 +12,7 @@ namespace DBServices.PMS
     /// Файл библиотеки файлов компании (описание файла; данные - в pms_FileLib). Суда получают
     /// файлы библиотеки через PMS_FileInfo_Ship.
     /// </summary>
-    public class PMS_FileLibInfo : PMS_ChangingEntity, UsualEntity.IFileExportImport
+    public class PMS_FileLibInfo : PMS_ChangingEntity, Files.IChangingEntityFileInfo
     {
         internal static string EntitySetName { get { return "pms_FileLibInfos"; } }
         internal static string EntityName { get { return "pms_FileLibInfo"; } }
@@ -113,6 +113,15 @@ namespace DBServices.PMS
                 return _ChangeInfoFileData;
             }
             set { _ChangeInfoFileData = value; RaisePropertyChanged(() => ChangeInfoFileData); }
+        }
+
+        /// <summary>
+        /// The data's change record with its users, read by id when not loaded yet (for export).
+        /// </summary>
+        public void LoadChangeInfoFileDataWithUsers()
+        {
+            if (ChangeInfoFileData == null) ChangeInfoFileData = new ChangeInfoRecord(IdChangeInfoFileData, _currentContext);
+            if (!ChangeInfoFileData.IsFullUserInfoLoaded) ChangeInfoFileData.LoadUsers();
         }
 
         public string FileFullName { get { return string.Format("{0}{1}", FileName, FileExtension); } }
@@ -263,16 +272,24 @@ namespace DBServices.PMS
         }
 
         /// <summary>
-        /// Файлы библиотеки, имя или описание которых содержит текст (все - при пустом тексте)
+        /// Файлы библиотеки по условию поиска; onlyWithConfirmStates - без ожидающих принятия. In
+        /// the company-side modules the owner type counts template links too, elsewhere only the
+        /// ship catalogues' links.
         /// </summary>
-        public static List<PMS_FileLibInfo> GetResultOfSearch(string text)
+        public static ObservableCollection<PMS_FileLibInfo> GetResultOfSearch(FileFilterCondition filter, BaseLib.CommonProgrammInfo.TypeModule module, bool onlyWithConfirmStates)
         {
             using (MainContext context = CreateCurrentContext())
             {
                 IQueryable<pms_FileLibInfo> query = context.pms_FileLibInfos.Include(ChangeInfoRecord.EntityName);
-                if (!string.IsNullOrWhiteSpace(text))
-                    query = query.Where(item => item.FileName.Contains(text) || item.Description.Contains(text));
-                return query.OrderBy(item => item.FileName).ToList().Select(item => new PMS_FileLibInfo(item)).ToList();
+                if (onlyWithConfirmStates)
+                {
+                    int waiting = (int)UsualEntity.EntityState.Waiting;
+                    query = query.Where(item => item.C_ChangeInfo.State != waiting);
+                }
+                if (filter != null)
+                    query = filter.Apply(query, module == BaseLib.CommonProgrammInfo.TypeModule.Company || module == BaseLib.CommonProgrammInfo.TypeModule.Fleet
+                        || module == BaseLib.CommonProgrammInfo.TypeModule.AutoCompany);
+                return new ObservableCollection<PMS_FileLibInfo>(query.OrderBy(item => item.FileName).ToList().Select(item => new PMS_FileLibInfo(item)));
             }
         }
 

@@ -90,7 +90,7 @@ namespace HSEQModule.ViewModels.Inspections
             // Shipboard always edits the responsible rank. The company module edits it only while
             // the inspection is InProgress or ReadyForExport.
             IsResponsibleShipEdited = !IsCompanyModule 
-                || (IsCompanyModule && (inspection.InspectionState == UI_InspectionState.InProgress || inspection.InspectionState == UI_InspectionState.ReadyForExport));
+                || (IsCompanyModule && (inspection.InspectionState == UI_InspectionState.Edit || inspection.InspectionState == UI_InspectionState.ReadyForExport));
         }
 
         #endregion
@@ -140,19 +140,19 @@ namespace HSEQModule.ViewModels.Inspections
         {
             // A new finding has no stored files, so only Added items are sent; Deleted ones never
             // reach the database.
-            var files = ObservationFiles.GetItemsByState(UI_CheckedState.Added);
+            var files = ObservationFiles.GetItemsByState(UI_CheckedState.CheckForAdding);
             return new ObservationService().AddWithFiles(obj, files);
         }
 
         /// <summary>
         /// Counts as changed if any simple property differs from the fresh defaults, or if any file
-        /// left Default state, including one added and then removed.
+        /// left None state, including one added and then removed.
         /// </summary>
         protected override bool WasAddingTModelChanged()
         {
             if (!_ObservationPropertyManager.IsEqualByProperties(ModifyTModel, _ObservationBeforeModify))
                 return true;
-            else if (ObservationFiles.Any(f => f.State != UI_CheckedState.Default))
+            else if (ObservationFiles.Any(f => f.State != UI_CheckedState.None))
                 return true;
            return false;
         }
