@@ -9,8 +9,7 @@ using System.Linq;
 using BaseLib.Services;
 using DBServices.PMS;
 using DBServices.UsualEntity;
-using Microsoft.Practices.Prism.Mvvm;
-using PMSModule.ModuleSettings;
+using static PMSModule.ModuleSettings;
 using PMSModule.UI.CompanySettings;
 using PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning;
 using Shared;
@@ -144,7 +143,7 @@ namespace PMSModule.Reports
         /// <param name="Object_Node">Root object</param>
         public ReportJobPerformanceData_Data(PMS_Object Object_Node)
         {
-            CurrentShip = Module.CurrentShip;
+            CurrentShip = Shared.Module.CurrentShip;
             // The ship type is loaded only when the module runs as the company type.
             if (AppManager.CommonInfo.Module_IsTypeCompany) ShipManager.LoadShipType(CurrentShip);
             UseLastExportDate = Module.UseLastExportDate;

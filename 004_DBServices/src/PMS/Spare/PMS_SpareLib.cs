@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.Objects;
 using System.Linq;
+using BaseLib;
 using DBServices.EDM;
 using DBServices.UsualEntity;
 
@@ -144,6 +145,8 @@ namespace DBServices.PMS
         }
 
         /// <summary>Название каталога материалов запасной части (null, если её нет в каталоге)</summary>
+        public PMS_MaterialCatalogue MaterialCatalogue { get { return Section != null ? Section.Catalogue : null; } }
+
         public string Catalogue { get { return Section != null && Section.Catalogue != null ? Section.Catalogue.Name : null; } }
 
         public PMS_SpareManufacturerCatalog ManufacturerCatalog
@@ -253,6 +256,26 @@ namespace DBServices.PMS
             return imitator.SaveComplex();
         }
 
+        /// <summary>
+        /// Делает запасную часть недействующей, when it cannot be deleted. The removing commands
+        /// made for its ship links are stored with it (each ship removes its copy), except for
+        /// unChangeableLinks, which stay as they are.
+        /// </summary>
+        public bool SetUnActive(List<PMS_Spare_Ship> unChangeableLinks)
+        {
+            bool result = false;
+            ExecuteInTransaction(list =>
+            {
+                foreach (PMS_Spare_Ship link in (Spare_ShipList ?? new List<PMS_Spare_Ship>()).Where(item => !unChangeableLinks.Contains(item)))
+                    ChangingEntityManager.AddRemoveCommandInTransact(link.RemoveCommand, ref list);
+                PMS_SpareLib imitator = CreateSelfImitator() as PMS_SpareLib;
+                imitator.AttachEntityToNewContext();
+                imitator.IsActive = false;
+                result = imitator.SaveInTransact(ref list);
+            });
+            return result;
+        }
+
         public void DeleteWithRelatedEntities()
         {
             ExecuteInTransaction(list => DeleteWithRelatedEntitiesInTransact(ref list));
@@ -306,28 +329,54 @@ namespace DBServices.PMS
             }
         }
 
-        public static List<PMS_SpareLib> GetAllForCatalogSection(PMS_MaterialCatalogueSection section)
+        public static ObservableCollection<PMS_SpareLib> GetAllForCatalogSection(PMS_MaterialCatalogueSection section)
         {
             using (MainContext context = CreateCurrentContext())
             {
                 int id = section.Id;
-                return Load(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName).Where(item => item.IdMCatalogSection == id));
+                return new ObservableCollection<PMS_SpareLib>(Load(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName).Where(item => item.IdMCatalogSection == id)));
             }
         }
 
         /// <summary>Все запасные части библиотеки; onlyWithConfirmStates - без ожидающих принятия</summary>
-        public static List<PMS_SpareLib> GetSparesOfSwarm(bool onlyWithConfirmStates)
+        public static ObservableCollection<PMS_SpareLib> GetAll(bool onlyWithConfirmStates)
+        {
+            using (MainContext context = CreateCurrentContext())
+                return new ObservableCollection<PMS_SpareLib>(Load(Confirmed(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName), onlyWithConfirmStates)));
+        }
+
+        /// <summary>
+        /// Запасные части "роя": not included in any material catalogue (the not-attached tab of
+        /// the library); onlyWithConfirmStates - без ожидающих принятия.
+        /// </summary>
+        public static ObservableCollection<PMS_SpareLib> GetSparesOfSwarm(bool onlyWithConfirmStates)
+        {
+            using (MainContext context = CreateCurrentContext())
+                return new ObservableCollection<PMS_SpareLib>(Load(Confirmed(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName), onlyWithConfirmStates)
+                    .Where(item => item.IdMCatalogSection == null)));
+        }
+
+        /// <summary>
+        /// Запасные части библиотеки по условию поиска; onlyWithConfirmStates - без ожидающих
+        /// принятия. Outside the company-side modules spares made inactive are left out.
+        /// </summary>
+        public static ObservableCollection<PMS_SpareLib> GetResultOfSearch(PMS_SpareFilterCondition filter, CommonProgrammInfo.TypeModule module, bool onlyWithConfirmStates)
         {
             using (MainContext context = CreateCurrentContext())
             {
-                IQueryable<pms_SpareLib> query = context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName);
-                if (onlyWithConfirmStates)
-                {
-                    int waiting = (int)UsualEntity.EntityState.Waiting;
-                    query = query.Where(item => item.C_ChangeInfo.State != waiting);
-                }
-                return Load(query);
+                IQueryable<pms_SpareLib> query = Confirmed(context.pms_SpareLibs.Include(ChangeInfoRecord.EntityName), onlyWithConfirmStates);
+                if (filter != null) query = filter.Apply(query);
+                if (module != CommonProgrammInfo.TypeModule.Company && module != CommonProgrammInfo.TypeModule.Fleet && module != CommonProgrammInfo.TypeModule.AutoCompany)
+                    query = query.Where(item => item.IsActive);
+                return new ObservableCollection<PMS_SpareLib>(Load(query));
             }
+        }
+
+        static IQueryable<pms_SpareLib> Confirmed(IQueryable<pms_SpareLib> query, bool onlyWithConfirmStates)
+        {
+            if (!onlyWithConfirmStates) return query;
+            int waiting = (int)UsualEntity.EntityState.Waiting;
+            return query.Where(item => item.C_ChangeInfo.State != waiting);
         }
 
         /// <summary>Добавляет запасные части из обмена с 1С в одной транзакции</summary>

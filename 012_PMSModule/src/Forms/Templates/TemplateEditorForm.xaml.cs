@@ -1,15 +1,12 @@
 using BaseApplicationClasses.Services;
-using BaseLib.MVVM.ViewModelBase.Command;
 using BaseLib.Services;
 using DBServices.PMS;
 using PMSModule.Managers;
-using PMSModule.PMSTemplatesExportImport.Exporters;
-using PMSModule.PMSTemplatesExportImport.Importers;
-using ReportHelper;
 using System;
 using System.Linq;
 using System.Windows;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 
 namespace PMSModule.Forms.Templates {
     public partial class TemplateEditorForm {
@@ -70,7 +67,7 @@ namespace PMSModule.Forms.Templates {
             try {
                 EditedTemplate = new PMS_Template(OriginalTemplate.Id);
                 return true;
-            } catch (UserMsgManager.UserMsgException ue) { ue.Show(); }
+            } catch (UIMessager.Services.UserMsgManager.UserMsgException ue) { ue.Show(); }
             catch (Exception se) { new UserMsg().Show(Message.MsgError.BaseType.SaveObject, se, true); }
             return false;
         }
@@ -82,7 +79,7 @@ namespace PMSModule.Forms.Templates {
             try {
                 EditedTemplate.AddComplex();
                 return true;
-            } catch (UserMsgManager.UserMsgException ue) { ue.Show(); }
+            } catch (UIMessager.Services.UserMsgManager.UserMsgException ue) { ue.Show(); }
             catch (Exception se) { new UserMsg().Show(Message.MsgError.BaseType.AddObject, se, true); }
             return false;
         }
