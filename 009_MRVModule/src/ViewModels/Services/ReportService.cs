@@ -21,7 +21,7 @@ namespace MRVModule.ViewModels.Services
         {
             try
             {
-                var report = DBServices.MRV.MRV_Report_EmissionSource.GetForShip(IdShip, isShip, false);
+                var report = DBServices.MRV.MRV_Report_EmissionSource.GetForShip(IdShip, isShip);
                 var ereport = UIEntityListConvertor.Convert<DBServices.MRV.MRV_Report_EmissionSource, UI_Report_EmissionSource>(report);
 
                 return ereport;

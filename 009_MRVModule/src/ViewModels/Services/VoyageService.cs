@@ -22,7 +22,7 @@ namespace MRVModule.ViewModels.Services
         {
             try
             {
-                List<DBServices.MRV.MRV_Voyage> voyagesGet = MRV_Voyage.GetAllForShipByPeriod(ship.ID.Value, periodToLoad.DateFrom.Value, periodToLoad.DateTo.Value);
+                List<DBServices.MRV.MRV_Voyage> voyagesGet = MRV_Voyage.GetAllForShipByPeriod(ship.ID, periodToLoad.DateFrom.Value, periodToLoad.DateTo.Value);
                 List<UI_Voyage> voyages = UIEntityListConvertor.Convert<MRV_Voyage, UI_Voyage>(voyagesGet);
 
                 return voyages;

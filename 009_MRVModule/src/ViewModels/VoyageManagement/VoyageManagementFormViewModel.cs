@@ -229,7 +229,7 @@ namespace MRVModule.ViewModels.VoyageManagement
         {
             // With no voyage given, the current selection is carried over to the rebuilt list.
             UI_Voyage voyageCurrent = voyage == null ? CurrentVoyage : voyage;
-            List<UI_Voyage> voyageList = Services.VoyageService.GetAllByPeriod(Module.CurrentShip, CurrentPeriod);
+            List<UI_Voyage> voyageList = Services.VoyageService.GetAllByPeriod(Shared.Module.CurrentShip, CurrentPeriod);
             // A null result from the service leaves the form with no list, and the filter and
             // commands treat that as nothing selected.
             VoyageList = voyageList != null ? new ListCollectionView(voyageList) : null;

@@ -278,7 +278,7 @@ namespace DMSModule.ViewModels.DMS.DocumentManagement
             if (IsConstructorMode) DocumentTitlesVM.FilterDocumentTitleListOnSearchCondition();
             else DocumentsVM.FilterDocumentListOnSearchCondition();
 
-            ActualSearchConditionVM = new DocumentSearchConditionViewModel(CurrentSearchConditionVM);
+            ActualSearchConditionVM = new DocumentSearchConditionViewModel(CurrentSearchConditionVM, null);
         }
 
 
