@@ -1,7 +1,9 @@
 using System;
+using DBServices.UsualEntity;
 using DBServices.HSEQ;
 using HSEQModule.UI;
 using HSEQModule.UI.Directories;
+using HSEQModule.ViewModels.Services;
 using Xunit;
 
 namespace PMS.Tests.Modules
@@ -65,6 +67,37 @@ namespace PMS.Tests.Modules
             var companyName = new UI_InspectionName { IsFlotInspection = false, Type = InspectionType.Internal };
             companyName.IsSIRE = true;
             Assert.Equal(InspectionType.Internal, companyName.Type);
+        }
+        static UI_Inspection Inspection(InspectionState stored, bool fleetName, bool exported)
+        {
+            var inspection = new UI_Inspection { InspectionName = new UI_InspectionName { IsFlotInspection = fleetName } };
+            inspection.GetEntity().InspState = (int)stored;
+            inspection.GetEntity().ChangeInfo = new ChangeInfoRecord { LastExportDate = exported ? DateTime.Today : (DateTime?)null };
+            return inspection;
+        }
+
+        [Fact]
+        public void InspectionStateShown_FromTheStoredStateAndTheObservationCounts()
+        {
+            var fleet = Inspection(InspectionState.Editing, true, false);
+            InspectionService.DefineInspectionState(fleet, 2, 0, false);
+            Assert.Equal(UI_InspectionState.Edit, fleet.InspectionState);
+
+            var audit = Inspection(InspectionState.Editing, false, false);
+            InspectionService.DefineInspectionState(audit, 2, 1, false);
+            Assert.Equal(UI_InspectionState.ObservationClosing, audit.InspectionState);
+            InspectionService.DefineInspectionState(audit, 2, 2, false);
+            Assert.Equal(UI_InspectionState.ObservationsClosed, audit.InspectionState);
+
+            var exported = Inspection(InspectionState.ObservationClosing, true, true);
+            InspectionService.DefineInspectionState(exported, 3, 1, false);
+            Assert.Equal(UI_InspectionState.WaitingForApprove, exported.InspectionState);
+            InspectionService.DefineInspectionState(exported, 3, 1, true);
+            Assert.Equal(UI_InspectionState.ObservationClosing, exported.InspectionState);
+
+            var closed = Inspection(InspectionState.Closed, true, true);
+            InspectionService.DefineInspectionState(closed, 3, 1, true);
+            Assert.Equal(UI_InspectionState.InspectionClosed, closed.InspectionState);
         }
     }
 }
