@@ -67,7 +67,7 @@ namespace PMS.Services
       DBSettings.Module.InitializeReloadMethod(((MainWindow)mainWindow).HideContent, ((MainWindow)mainWindow).ShowContent,
         DBMigrationManager.GetAllMigrations,
         CorrectionMigrationManager.GetAllMigrations,
-        ViewCreator.ContinueShipRecoveringView_Show);
+        ImportExport.ViewCreator.ContinueShipRecoveringView_Show);
 
       Shared.Module.InitializeDelegatesPMS(((MainWindow)mainWindow).LogOut, ((MainWindow)mainWindow).ShowElementsByAccess);
     }
