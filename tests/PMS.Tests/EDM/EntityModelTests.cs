@@ -8,7 +8,7 @@ using System.Xml.Linq;
 using DBServices;
 using Xunit;
 
-namespace PMS.Tests.EDM
+namespace PMS.Tests.EntityModel
 {
     public class EntityModelTests
     {
