@@ -5,7 +5,7 @@ using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
-[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord__Person", "C_Person", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_Person), "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), true)]
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord__Person", "C_Person", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.C_Person), "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord_pms_ChangeInfo1", "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), "C_ChangeInfo", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_ChangeInfo), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord_pms_Job", "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), "pms_Job", RelationshipMultiplicity.One, typeof(DBServices.EDM.pms_Job), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_JobHistoryRecord_pms_JobPlan", "pms_JobPlan", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.pms_JobPlan), "pms_JobHistoryRecord", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_JobHistoryRecord), true)]

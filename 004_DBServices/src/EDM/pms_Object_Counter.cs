@@ -8,7 +8,7 @@ using System.Xml.Serialization;
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_ObjectCounter_pms_ChangeInfo1", "pms_Object_Counter", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_Object_Counter), "C_ChangeInfo", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_ChangeInfo), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_ObjectCounter_pms_Counter", "pms_Counter", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.pms_Counter), "pms_Object_Counter", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_Object_Counter), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_ObjectCounter_pms_CounterType", "pms_CounterType", RelationshipMultiplicity.One, typeof(DBServices.EDM.pms_CounterType), "pms_Object_Counter", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_Object_Counter), true)]
-[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_ObjectCounter_pms_Object", "pms_Object_Counter", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_Object_Counter), "pms_Object", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.pms_Object), true)]
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_ObjectCounter_pms_Object", "pms_Object_Counter", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_Object_Counter), "pms_Object", RelationshipMultiplicity.One, typeof(DBServices.EDM.pms_Object), true)]
 
 namespace DBServices.EDM
 {

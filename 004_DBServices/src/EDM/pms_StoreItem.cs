@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_StoreItem_pms_ChangeInfo1", "pms_StoreItem", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_StoreItem), "C_ChangeInfo", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_ChangeInfo), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_StoreItem_pms_SpareLib", "pms_StoreItem", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_StoreItem), "pms_SpareLib", RelationshipMultiplicity.One, typeof(DBServices.EDM.pms_SpareLib), true)]
-[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_StoreItem_pms_Spare_Ship", "pms_StoreItem", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_StoreItem), "pms_Spare_Ship", RelationshipMultiplicity.One, typeof(DBServices.EDM.pms_Spare_Ship), true)]
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_StoreItem_pms_Spare_Ship", "pms_StoreItem", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_StoreItem), "pms_Spare_Ship", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.pms_Spare_Ship), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_StoreItem_pms_StoreLocation", "pms_StoreItem", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_StoreItem), "pms_StoreLocation", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.pms_StoreLocation), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_StoreItem_pms_StoreSection", "pms_StoreSection", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.pms_StoreSection), "pms_StoreItem", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_StoreItem), true)]
 

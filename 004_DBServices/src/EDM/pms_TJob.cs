@@ -5,7 +5,7 @@ using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
-[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_TJob__Rank", "C_Rank", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_Rank), "pms_TJob", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_TJob), true)]
+[assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_TJob__Rank", "C_Rank", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.C_Rank), "pms_TJob", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_TJob), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_TJob_pms_ChangeInfo1", "pms_TJob", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_TJob), "C_ChangeInfo", RelationshipMultiplicity.One, typeof(DBServices.EDM.C_ChangeInfo), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_TJob_pms_JobType", "pms_JobType", RelationshipMultiplicity.ZeroOrOne, typeof(DBServices.EDM.pms_JobType), "pms_TJob", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_TJob), true)]
 [assembly: EdmRelationshipAttribute("ShipManager", "FK_pms_TJob_pms_TObject", "pms_TObject", RelationshipMultiplicity.One, typeof(DBServices.EDM.pms_TObject), "pms_TJob", RelationshipMultiplicity.Many, typeof(DBServices.EDM.pms_TJob), true)]
