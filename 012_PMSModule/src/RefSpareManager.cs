@@ -216,7 +216,7 @@ namespace PMSModule
             {
                 // Change info is stamped on both the reference and its catalogue entry, since Save
                 // may write both.
-                PMSModuleManager.UpdateChangeInfo(refSpare, true);
+                PMSModuleManager.UpdateChangeInfo((PMS_IChangingEntityExpansion)refSpare, true);
                 PMSModuleManager.UpdateChangeInfo(refSpare.SpareLib, true);
 
                 WasSaved = refSpare.Save();

@@ -166,7 +166,7 @@ namespace PMSModule.Reports
             #region Countres list
             // Main counters are filled only for the PMS module with the engine craft; otherwise
             // MainCounterList stays null.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.PMS &&
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship &&
                 AppManager.CommonInfo.Craft == CommonProgrammInfo.TypeCraft.Engine)
             {
                 // A UI_TypeItem.All item with no partition requests counters for all partitions of
