@@ -15,9 +15,9 @@ namespace PMSModule
         
         public static void Update()
         {
-            // Takes a deep clone so edits to the cached copy do not reach the service's own
-            // instance.
-            _CompanySetting = new CompanySettingService().Get(getDeepClone: true);
+            // Each read loads its own copy; the cache needs no logo data, so the light read is
+            // taken.
+            _CompanySetting = new CompanySettingService().Get(readOnly: true);
         }
 
         public static void ClearSettings()
