@@ -130,7 +130,7 @@ namespace PMSModule.ViewModels.MainForm
 		{
 			// The view receives a delegate rather than a value, so it reads Module.CheckStatusDate
 			// at the moment it needs it.
-			DMSModule.ViewCreator.VesselDocumentsView_Show(() => Module.CheckStatusDate);
+			DMSModule.ViewCreator.VesselDocumentsView_Show(() => Module.CheckStatusDate, Module.UseLastExportDate, Module.LastIEPackageForCurrentShipVM);
 			// Document statistics are recalculated after the call returns, so they reflect any
 			// changes made in the documents view.
 			CurrentVesselStatisticVM.CalculateDocumentsStatistic();
