@@ -1,3 +1,4 @@
+using PMSModule.UI.CompanySettings;
 using PMSModule.ViewModels.Services.CompanySetting;
 
 namespace PMSModule

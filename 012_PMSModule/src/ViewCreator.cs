@@ -6,6 +6,7 @@ using DBServices;
 using DBServices.PMS;
 using PMSModule.Forms.MainForm.Settings;
 using PMSModule.Forms.Requisitions.RequisitionHistory;
+using PMSModule.Forms.Requisitions.RequisitionItem;
 using PMSModule.Reports;
 using PMSModule.Reports.Requisitions;
 using PMSModule.UI.Requisition;
