@@ -147,7 +147,7 @@ namespace PMSModule.UIEntities
                 // Whatever is left are required spares with no reserve for this plan. storeItem
                 // may be null when the ship has no store item, and HasNotStoreItem then marks the
                 // row.
-                PMS_StoreItem storeItem = PMS_StoreItem.GetBySpareLibId(item.Key,
+                PMS_StoreItem storeItem = PMS_StoreItem.GetBySpareLibId(item.Key, Module.CurrentShipId,
                                                   !PMSCompanySetting.CompanySetting.DisallowMinNumberOnShip);
                 if (storeItem != null)
                     storeItem.SpareLib = item.Value.Select(r => r.SpareLib).First();
@@ -168,7 +168,7 @@ namespace PMSModule.UIEntities
 
             foreach (var item in sparesForJobDictionary)
             {
-                PMS_StoreItem storeItem = PMS_StoreItem.GetBySpareLibId(item.Key,
+                PMS_StoreItem storeItem = PMS_StoreItem.GetBySpareLibId(item.Key, Module.CurrentShipId,
                                                   !PMSCompanySetting.CompanySetting.DisallowMinNumberOnShip);
                 if (storeItem != null)
                     storeItem.SpareLib = item.Value.Select(r => r.SpareLib).First();
