@@ -507,7 +507,7 @@ namespace PMSModule
         public static void FilesViewForModification_Show<TEntity>(
             UI_CheckedItemCollection<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<TEntity>> fileCheckedItemCollection, 
             long? maxLengthFileToUpload = null)
-            where TEntity : IChangingEntityExpansion, DBServices.UsualEntity.IFile, new()
+            where TEntity : IChangingEntityBase, DBServices.UsualEntity.IFile, new()
         {
             var view = new ManageFileListView();
             view.DataContext = new ViewModelBaseSolutions.FlieVM.CheckedTFileItemCollection.ManageCheckedTFileItemCollectionOnWindowViewModel<TEntity>(fileCheckedItemCollection, isEnableAddFileCommand: true, isEnableFileListEditCommand: true, isEnableFileListRemoveMarkCommand: true, maxLengthFileToUpload: maxLengthFileToUpload);
@@ -519,7 +519,7 @@ namespace PMSModule
         /// checked collection.
         /// </summary>
         public static void FilesViewForViewing_Show<TEntity>(List<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<TEntity>> fileList)
-            where TEntity : IChangingEntityExpansion, DBServices.UsualEntity.IFile, new()
+            where TEntity : IChangingEntityBase, DBServices.UsualEntity.IFile, new()
         {
             var view = new ViewFileListView();
             view.DataContext = new ViewModelBaseSolutions.FlieVM.ViewTFileListOnWindowViewModel<ViewModelBaseSolutions.UIEntityHelper.Files.UI_FileItem<TEntity>>(fileList);
