@@ -93,6 +93,7 @@ namespace DBServices
         PersonTerm                   = 103,
         PersonGraph                  = 104,
         HoursJournalRecord           = 105,
+        PersonServiceTime            = 106,
 
         /// <summary>
         /// The 200 and 300 ranges hold the dms_ entity types. The 100 range holds the crew hours

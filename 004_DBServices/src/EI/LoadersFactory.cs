@@ -47,6 +47,9 @@ namespace DBServices.EI
             if (entityType == typeof(Person))
                 return new PersonLoader() as ILoader<ChEntity>;
 
+            if (entityType == typeof(PersonServiceTime))
+                return new PersonServiceTimeLoader() as ILoader<ChEntity>;
+
             if (entityType == typeof(ShipSetting))
                 return new ShipSettingLoader() as ILoader<ChEntity>;
 

@@ -17,19 +17,20 @@ namespace DBServices.UsualEntity
         internal static string EntitySetName { get { return "C_PersonServiceTimes"; } }
         internal static string EntityName { get { return "C_PersonServiceTime"; } }
         public PersonServiceTime()
+            : base(EntitySetName)
         {
         }
         public PersonServiceTime(int id)
-            : base(id)
+            : base(EntitySetName, id)
         {
         }
 
         protected internal PersonServiceTime(DBServices.EDM.C_PersonServiceTime entity)
-            : base(entity)
+            : base(EntitySetName, entity)
         {
         }
         internal PersonServiceTime(DBServices.EDM.C_PersonServiceTime entity, DBServices.EDM.MainContext context)
-            : base(entity, context)
+            : base(EntitySetName, entity, context)
         {
         }
 
@@ -140,8 +141,8 @@ namespace DBServices.UsualEntity
             {
                 var allCurrentGraphList = CH_PersonGraph.GetAllForPersonTerm(Id).ToList();
 
-                var manager = new MainEntityManager<ch_PersonGraph, CH_PersonGraph>();
-                manager.DeleteEntityListWithCheckingForDeleteInTransact(allCurrentGraphList, ref listUsedContext);
+                var manager = new MainEntityManager<CH_PersonGraph>();
+                manager.DeleteEntityListInTransact(allCurrentGraphList, ref listUsedContext);
             }
             base.DeleteInTransact(ref listUsedContext);
 
@@ -236,6 +237,19 @@ namespace DBServices.UsualEntity
             // through this instance.
             var imit = CreateSelfImitator(false) as PersonServiceTime;
             imit.DeleteAndCreateRemoveCommandForCompany();
+        }
+
+        /// <summary>
+        /// Deletes the period with its graphs and, when the company already has it, leaves a remove
+        /// command for the company, in one transaction.
+        /// </summary>
+        public void DeleteAndCreateRemoveCommandForCompany()
+        {
+            ExecuteInTransaction(list =>
+            {
+                RemoveCommandManager.AddRemovingCommandIfRequiredInTransact(this, false, null, ref list);
+                DeleteInTransact(ref list);
+            });
         }
 
     }
