@@ -49,6 +49,24 @@ namespace EQUIPAGEModule.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to mConfirmPersonServiceTimeIntersectionByRank.
+        /// </summary>
+        public static string mConfirmPersonServiceTimeIntersectionByRank {
+            get {
+                return ResourceManager.GetString("mConfirmPersonServiceTimeIntersectionByRank", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to mPersonServiceTimeIntersection.
+        /// </summary>
+        public static string mPersonServiceTimeIntersection {
+            get {
+                return ResourceManager.GetString("mPersonServiceTimeIntersection", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to txtRankList.
         /// </summary>
         public static string txtRankList {

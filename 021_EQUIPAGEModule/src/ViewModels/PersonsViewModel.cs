@@ -8,18 +8,19 @@ using EQUIPAGEModule.ViewModels.Services;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using UIMessager.Services.Message;
-using UIMessager.Services.UserMsgManager;
 
 namespace EQUIPAGEModule.ViewModels
 {
     /// <summary>
     /// The persons of the office, or the crew of the current ship; for a crew the form marks who is
-    /// on board on the check date (by the person's service periods).
+    /// on board on the check date and keeps the selected member's service periods.
     /// </summary>
     public class PersonsViewModel : NotificationObject
     {
         private readonly PersonService _service = new PersonService();
+        private readonly PersonServiceTimeService _periodService = new PersonServiceTimeService();
         private UI_Person _SelectedPerson;
+        private UI_PersonServiceTime _SelectedPeriod;
 
         public PersonMode Mode { get; private set; }
 
@@ -46,6 +47,23 @@ namespace EQUIPAGEModule.ViewModels
             {
                 _SelectedPerson = value;
                 RaisePropertyChanged(() => SelectedPerson);
+                LoadPeriods();
+                RaiseCanExecute();
+            }
+        }
+
+        /// <summary>
+        /// The service periods of the selected crew member (saved persons only).
+        /// </summary>
+        public ObservableCollection<UI_PersonServiceTime> Periods { get; private set; }
+
+        public UI_PersonServiceTime SelectedPeriod
+        {
+            get { return _SelectedPeriod; }
+            set
+            {
+                _SelectedPeriod = value;
+                RaisePropertyChanged(() => SelectedPeriod);
                 RaiseCanExecute();
             }
         }
@@ -53,6 +71,9 @@ namespace EQUIPAGEModule.ViewModels
         public DelegateCommand AddCommand { get; private set; }
         public DelegateCommand SaveCommand { get; private set; }
         public DelegateCommand DeleteCommand { get; private set; }
+        public DelegateCommand AddPeriodCommand { get; private set; }
+        public DelegateCommand SavePeriodCommand { get; private set; }
+        public DelegateCommand DeletePeriodCommand { get; private set; }
 
         public bool WasLoadedSuccessfully { get; private set; }
 
@@ -64,6 +85,10 @@ namespace EQUIPAGEModule.ViewModels
             AddCommand = new DelegateCommand(OnAdd, () => !IsCrew || Shared.Module.CurrentShipId.HasValue);
             SaveCommand = new DelegateCommand(OnSave, () => SelectedPerson != null);
             DeleteCommand = new DelegateCommand(OnDelete, () => SelectedPerson != null && SelectedPerson.Id > 0);
+            AddPeriodCommand = new DelegateCommand(OnAddPeriod, () => IsCrew && SelectedPerson != null && SelectedPerson.Id > 0);
+            SavePeriodCommand = new DelegateCommand(OnSavePeriod, () => SelectedPeriod != null);
+            DeletePeriodCommand = new DelegateCommand(OnDeletePeriod, () => SelectedPeriod != null && SelectedPeriod.Id > 0);
+            Periods = new ObservableCollection<UI_PersonServiceTime>();
 
             var ranks = new RankService().GetAll(IsCrew ? Rank.Type.Responsible : Rank.Type.Officer);
             var persons = _service.GetAll(mode);
@@ -77,7 +102,7 @@ namespace EQUIPAGEModule.ViewModels
 
         private void RaiseCanExecute()
         {
-            foreach (var command in new[] { SaveCommand, DeleteCommand })
+            foreach (var command in new[] { SaveCommand, DeleteCommand, AddPeriodCommand, SavePeriodCommand, DeletePeriodCommand })
                 if (command != null) command.RaiseCanExecuteChanged();
         }
 
@@ -85,16 +110,62 @@ namespace EQUIPAGEModule.ViewModels
         {
             if (!IsCrew || !CheckDate.HasValue)
                 return true;
-            try
+            foreach (var person in Persons)
             {
-                var serving = PersonService.GetServing(Shared.Module.CurrentShip, Persons.Select(item => item.GetEntity()), CheckDate.Value);
-                foreach (var person in Persons)
-                    person.IsOnBoard = serving.Any(item => item.Id == person.Id);
-                return true;
+                bool? isOnBoard = _periodService.IsOnBoard(person.Id, CheckDate.Value);
+                if (!isOnBoard.HasValue)
+                    return false;
+                person.IsOnBoard = isOnBoard.Value;
             }
-            catch (UserMsgException ex) { ex.Show(); }
-            catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex); }
-            return false;
+            return true;
+        }
+
+        private void LoadPeriods()
+        {
+            Periods.Clear();
+            if (IsCrew && SelectedPerson != null && SelectedPerson.Id > 0)
+                foreach (var period in _periodService.GetAllForPerson(SelectedPerson.Id) ?? Enumerable.Empty<UI_PersonServiceTime>())
+                    Periods.Add(period);
+            SelectedPeriod = Periods.FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The selected person's on-board mark follows the periods once they change.
+        /// </summary>
+        private void MarkSelectedOnBoard()
+        {
+            if (!CheckDate.HasValue) return;
+            bool? isOnBoard = _periodService.IsOnBoard(SelectedPerson.Id, CheckDate.Value);
+            if (isOnBoard.HasValue) SelectedPerson.IsOnBoard = isOnBoard.Value;
+        }
+
+        private void OnAddPeriod()
+        {
+            var period = new UI_PersonServiceTime { IdPerson = SelectedPerson.Id, DateFrom = DateTime.Today };
+            Periods.Insert(0, period);
+            SelectedPeriod = period;
+        }
+
+        private void OnSavePeriod()
+        {
+            if (!SelectedPeriod.IsValid())
+            {
+                MsgInformation.Show(SelectedPeriod.Error);
+                return;
+            }
+            if (_periodService.AddOrSave(SelectedPeriod, SelectedPerson.IdRank))
+                MarkSelectedOnBoard();
+            RaiseCanExecute();
+        }
+
+        private void OnDeletePeriod()
+        {
+            if (MsgConfirm.Show() == MessageBoxResult.Yes && _periodService.Delete(SelectedPeriod))
+            {
+                Periods.Remove(SelectedPeriod);
+                SelectedPeriod = Periods.FirstOrDefault();
+                MarkSelectedOnBoard();
+            }
         }
 
         private void OnAdd()
