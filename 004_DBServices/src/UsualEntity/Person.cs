@@ -165,6 +165,15 @@ namespace DBServices.UsualEntity
             }
         }
 
+        /// <summary>
+        /// The person's crew-hours records are deleted before the person, as the ship's are.
+        /// </summary>
+        internal override void DeleteInTransact(ref List<UsedContext> listUsedContext)
+        {
+            UsualEntityManager.DeleteReferenceInTransact(this, ref listUsedContext);
+            base.DeleteInTransact(ref listUsedContext);
+        }
+
         public override string ToString()
         {
             return Name;
