@@ -1,31 +1,54 @@
-// Stand-in: the crew-hours convention in force on the current ship. The program's entity model
-// holds no convention data (ch_Convention and ch_ConventionUsedRecord carry only their keys), so
-// this view model keeps the ship it was last reloaded for and no convention; its only caller, the
-// crew menu, creates and reloads it and shows nothing of it.
-using DBServices.UsualEntity;
+using System;
+using DBServices.CrewHours;
 using Microsoft.Practices.Prism.ViewModel;
+using UIMessager.Services.Message;
+using UIMessager.Services.UserMsgManager;
 
 namespace EQUIPAGEModule.ViewModels.MarineConvention
 {
+    /// <summary>
+    /// The marine convention the crew's working hours are kept by: the record of the convention
+    /// put in use last. The crew menu creates it at start and reloads it when the licence allows
+    /// the crew module.
+    /// </summary>
     public class CurrentMarineConventionViewModel : NotificationObject
     {
-        /// <summary>
-        /// The caller's three display options have nothing to act on while there is no convention
-        /// data.
-        /// </summary>
-        public CurrentMarineConventionViewModel(bool option1, bool option2, bool option3)
+        private readonly bool _showLoadError;
+        private CH_ConventionUsedRecord _CurrentConvention;
+
+        public CH_ConventionUsedRecord CurrentConvention
         {
+            get { return _CurrentConvention; }
+            private set { _CurrentConvention = value; RaisePropertyChanged(() => CurrentConvention); }
         }
 
         /// <summary>
-        /// The ship the convention was last read for.
+        /// loadNow: load at once; reloadOnCurrentShipChange: reload when the current ship changes,
+        /// while the licence allows the crew module; showLoadError: a load error is shown, else
+        /// the convention just stays empty.
         /// </summary>
-        public Ship Ship { get; private set; }
+        public CurrentMarineConventionViewModel(bool loadNow, bool reloadOnCurrentShipChange, bool showLoadError)
+        {
+            _showLoadError = showLoadError;
+            if (reloadOnCurrentShipChange)
+                Shared.CurrentShipManager.SetActionOnCurrentShipChanged(() =>
+                {
+                    if (!BaseLib.AppManager.CommonInfo.DisallowEQUIPAGE) ReloadCurrentConvention();
+                });
+            if (loadNow)
+                ReloadCurrentConvention();
+        }
 
         public void ReloadCurrentConvention()
         {
-            Ship = Shared.Module.CurrentShip;
-            RaisePropertyChanged(() => Ship);
+            try
+            {
+                CurrentConvention = CH_ConventionUsedRecord.GetCurrent();
+                return;
+            }
+            catch (UserMsgException ex) { if (_showLoadError) ex.Show(); }
+            catch (Exception ex) { if (_showLoadError) new UserMsg().Show(MsgError.BaseType.Load, ex); }
+            CurrentConvention = null;
         }
     }
 }
