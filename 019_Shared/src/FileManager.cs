@@ -21,6 +21,15 @@ namespace Shared
         }
 
         /// <summary>
+        /// Shows the open-file dialog and copies the picked file into the library file (its data,
+        /// size and extension, and its name when it has none). The picked path, or null.
+        /// </summary>
+        public static string BrowserAndThenUploadSelectFile(PMS_FileLibInfo file, string defaultFileExtension = null, string fileType = null)
+        {
+            return new FileUploader(new FileLibInfoForUpload(file)).ShowDialogAndUploadSelectFile(defaultFileExtension, fileType);
+        }
+
+        /// <summary>
         /// Copies the file at filePath into the library file (its data, size and extension, and its
         /// name when it has none); flag1C takes the uploader's silent path of the exchange with 1C.
         /// </summary>
