@@ -3,6 +3,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.ViewModel;
 using UIMessager;
 using UIMessager.Services;
+using Message = UIMessager.Services.Message;
 using BaseLib;
 using Resources;
 using ImportExport;
