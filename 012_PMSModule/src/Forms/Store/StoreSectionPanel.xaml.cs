@@ -86,7 +86,7 @@ namespace PMSModule.Forms.Store
 
         private int? idShip
         {
-            get { return Module.CurrentShipId; }
+            get { return Shared.Module.CurrentShipId; }
         }
         #endregion
 
@@ -305,7 +305,7 @@ namespace PMSModule.Forms.Store
         {
             // Menus are shown only when constructor mode is on and the user has the store-manage
             // right. This runs on Loaded and on every IsConstructorMode change.
-            if (!IsConstructorMode || !Module.UserAccess.IsStore_manage)
+            if (!IsConstructorMode || !Shared.Module.UserAccess.IsStore_manage)
             {
                 StoreSectionMenu.Visibility = Visibility.Collapsed;
                 StoreSectionContextMenu.Visibility = Visibility.Collapsed;
