@@ -430,7 +430,7 @@ namespace PMS.ViewModels
 
         private void OnSpareLibraryCommand()
         {
-            var sparesLibraryForm = new SpareLibraryForm(SpareLibraryForm.SpareLibPanelMode.ManageLibrary, false, SpareLibTabsType.None);
+            var sparesLibraryForm = new SpareLibraryForm(SpareLibraryForm.SpareLibPanelMode.Normal, false, SpareLibTabsType.None);
             AppMain.HideMainWindow();
             sparesLibraryForm.ShowDialog();
             AppMain.ShowHiddenMainWindow();
@@ -438,7 +438,7 @@ namespace PMS.ViewModels
 
         private void OnFileLibraryCommand()
         {
-            var filesLibraryForm = new FileLibraryForm(FileLibraryForm.FileLibPanelMode.ManageLibrary, false, FileLibTabsType.None);
+            var filesLibraryForm = new FileLibraryForm(FileLibraryForm.FileLibPanelMode.Normal, false, FileLibTabsType.None);
             AppMain.HideMainWindow();
             filesLibraryForm.ShowDialog();
             AppMain.ShowHiddenMainWindow();
