@@ -66,8 +66,6 @@ namespace ImportExport.ViewModels.MultipleIE
             }
         }
 
-        public bool IsRunning { get { return _BackgroundWorker.IsBusy; } }
-
         #endregion
 
         #region Texts and actions of the subclasses
