@@ -1,5 +1,7 @@
 using System.Windows;
 using BaseApplicationClasses;
+using BaseApplicationClasses.Helpers;
+using BaseLib;
 using PMS.Services;
 using PMS.ViewModels;
 using Shared.User;
@@ -93,6 +95,36 @@ namespace PMS
         private void MenuLogOut_Click(object sender, RoutedEventArgs e)
         {
             Shared.Module.LogOut();
+        }
+
+        /// <summary>
+        /// A changed language rebuilds the main window in it.
+        /// </summary>
+        private void MenuEnglish_Click(object sender, RoutedEventArgs e)
+        {
+            if (LanguageHelper.SetEnglish())
+                AppMain.CurrentApp.ChangeMainWindow(AppMain.SettingsForApplication.LanguageAndStyle);
+        }
+
+        private void MenuRussian_Click(object sender, RoutedEventArgs e)
+        {
+            if (LanguageHelper.SetRussian())
+                AppMain.CurrentApp.ChangeMainWindow(AppMain.SettingsForApplication.LanguageAndStyle);
+        }
+
+        private void MenuLicence_Click(object sender, RoutedEventArgs e)
+        {
+            AppMain.CurrentApp.ShowLexciseFormInMainWindow();
+        }
+
+        private void MenuUserGuide_Click(object sender, RoutedEventArgs e)
+        {
+            UserGuideHelper.OpenUserGuideFile();
+        }
+
+        private void MenuAbout_Click(object sender, RoutedEventArgs e)
+        {
+            BaseApplicationClasses.ViewModels.ViewCreator.AboutForm_Show(AppManager.CommonInfo.ProgramName);
         }
     }
 }
