@@ -141,7 +141,7 @@ namespace DBServices.PMS
                 }
                 return _Section;
             }
-            set { _Section = value; IdMaterialCatalogSection = value != null ? value.Id : (int?)null; RaisePropertyChanged(() => Section); }
+            set { IdMaterialCatalogSection = value != null ? value.Id : (int?)null; _Section = value; RaisePropertyChanged(() => Section); }
         }
 
         /// <summary>Название каталога материалов запасной части (null, если её нет в каталоге)</summary>
@@ -157,7 +157,7 @@ namespace DBServices.PMS
                     _ManufacturerCatalog = new PMS_SpareManufacturerCatalog(_entity.pms_SpareManufacturerCatalog);
                 return _ManufacturerCatalog;
             }
-            set { _ManufacturerCatalog = value; IdManufacturerCatalog = value != null ? value.Id : (int?)null; RaisePropertyChanged(() => ManufacturerCatalog); }
+            set { IdManufacturerCatalog = value != null ? value.Id : (int?)null; _ManufacturerCatalog = value; RaisePropertyChanged(() => ManufacturerCatalog); }
         }
 
         /// <summary>Запасные части судов по этой запасной части; null until LoadSpare_Ship</summary>
