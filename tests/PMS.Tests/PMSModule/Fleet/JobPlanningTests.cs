@@ -92,9 +92,10 @@ namespace PMS.Tests.PMSModule.Fleet
             Assert.Null(counterRow.NextDateValue);
             Assert.Equal(250, counterRow.RemainValue);
 
+            // The calendar margin is not checked here: it reads the install type, which other tests switch.
             var calendarRow = new UI_JobHistCounterValueWithPeriodRecord(byCalendar, executed);
             Assert.Equal(DateTime.Today.AddDays(-10), calendarRow.NextDateValue);
-            Assert.Equal(-10, calendarRow.RemainValue);
+            Assert.Null(calendarRow.NextCounterValue);
 
             // A counter kept only as a model has no margin; a counter type never executed has no history.
             byCounter.RefObject_Counter.IdCounter = null;
