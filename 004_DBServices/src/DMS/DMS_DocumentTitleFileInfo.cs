@@ -13,8 +13,6 @@ namespace DBServices.DMS
     public class DMS_DocumentTitleFileInfo : DMS_OwnerFileInfo<dms_DocumentTitle_File>
     {
         internal static string RefEntitySetName { get { return "dms_DocumentTitle_Files"; } }
-        internal static string RefEntityName { get { return "dms_DocumentTitle_File"; } }
-
         protected internal override IQueryable<dms_DocumentTitle_File> getCollection(MainContext context)
         {
             return context.dms_DocumentTitle_Files;

@@ -13,8 +13,6 @@ namespace DBServices.DMS
     public class DMS_SmsDocumentFileInfo : DMS_OwnerFileInfo<dms_smsDocument_File>
     {
         internal static string RefEntitySetName { get { return "dms_smsDocument_Files"; } }
-        internal static string RefEntityName { get { return "dms_smsDocument_File"; } }
-
         protected internal override IQueryable<dms_smsDocument_File> getCollection(MainContext context)
         {
             return context.dms_smsDocument_Files;

@@ -16,14 +16,6 @@ namespace DBServices.EDM
         private Guid _IdUniq;
         private byte[] _Data;
 
-        public static C_AttachedFile CreateC_AttachedFile(int id, Guid idUniq)
-        {
-            C_AttachedFile entity = new C_AttachedFile();
-            entity.Id = id;
-            entity.IdUniq = idUniq;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

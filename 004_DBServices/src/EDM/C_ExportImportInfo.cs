@@ -34,24 +34,6 @@ namespace DBServices.EDM
         private bool _IsRecoveryPackage;
         private int _IdPackage;
 
-        public static C_ExportImportInfo CreateC_ExportImportInfo(int id, bool isExport, int number, DateTime createDate, int programVersion_1, int programVersion_2, int programVersion_3, bool hasFiles, int executedPercent, int recoveryNumber, bool isRecoveryPackage, int idPackage)
-        {
-            C_ExportImportInfo entity = new C_ExportImportInfo();
-            entity.Id = id;
-            entity.IsExport = isExport;
-            entity.Number = number;
-            entity.CreateDate = createDate;
-            entity.ProgramVersion_1 = programVersion_1;
-            entity.ProgramVersion_2 = programVersion_2;
-            entity.ProgramVersion_3 = programVersion_3;
-            entity.HasFiles = hasFiles;
-            entity.ExecutedPercent = executedPercent;
-            entity.RecoveryNumber = recoveryNumber;
-            entity.IsRecoveryPackage = isRecoveryPackage;
-            entity.IdPackage = idPackage;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id
@@ -299,18 +281,6 @@ namespace DBServices.EDM
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ExportImportPackage>("UsualEntity.FK__ExportImportInfo__ExportImportPackage", "C_ExportImportPackage").Value = value; }
         }
 
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<C_ExportImportPackage> C_ExportImportPackageReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_ExportImportPackage>("UsualEntity.FK__ExportImportInfo__ExportImportPackage", "C_ExportImportPackage"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_ExportImportPackage>("UsualEntity.FK__ExportImportInfo__ExportImportPackage", "C_ExportImportPackage", value);
-            }
-        }
-
         [EdmRelationshipNavigationProperty("UsualEntity", "FK__ExportImportStepStatistic__ExportImportInfo", "C_ExportImportStepStatistic")]
         [XmlIgnore]
         [SoapIgnore]
@@ -333,18 +303,6 @@ namespace DBServices.EDM
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK__ExportImportInfo__Ship", "C_Ship").Value; }
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK__ExportImportInfo__Ship", "C_Ship").Value = value; }
-        }
-
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<C_Ship> C_ShipReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK__ExportImportInfo__Ship", "C_Ship"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_Ship>("UsualEntity.FK__ExportImportInfo__Ship", "C_Ship", value);
-            }
         }
     }
 }

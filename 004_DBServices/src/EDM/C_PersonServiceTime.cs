@@ -22,16 +22,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static C_PersonServiceTime CreateC_PersonServiceTime(int id, int idPerson, DateTime dateFrom, int idChangeInfo)
-        {
-            C_PersonServiceTime entity = new C_PersonServiceTime();
-            entity.Id = id;
-            entity.IdPerson = idPerson;
-            entity.DateFrom = dateFrom;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

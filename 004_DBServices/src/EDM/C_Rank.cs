@@ -23,17 +23,6 @@ namespace DBServices.EDM
         private int? _templdb_Code;
         private int? _templdb_Version;
 
-        public static C_Rank CreateC_Rank(int id, string name, bool isResponsible, bool isActive, int idChangeInfo)
-        {
-            C_Rank entity = new C_Rank();
-            entity.Id = id;
-            entity.Name = name;
-            entity.IsResponsible = isResponsible;
-            entity.IsActive = isActive;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -25,19 +25,6 @@ namespace DBServices.EDM
         private int _ProgramVersion_2;
         private int _ProgramVersion_3;
 
-        public static C_RemoveCommand CreateC_RemoveCommand(int id, int entityType, DateTime commandDate, bool isReject, int programVersion_1, int programVersion_2, int programVersion_3)
-        {
-            C_RemoveCommand entity = new C_RemoveCommand();
-            entity.Id = id;
-            entity.EntityType = entityType;
-            entity.CommandDate = commandDate;
-            entity.IsReject = isReject;
-            entity.ProgramVersion_1 = programVersion_1;
-            entity.ProgramVersion_2 = programVersion_2;
-            entity.ProgramVersion_3 = programVersion_3;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id
@@ -179,18 +166,6 @@ namespace DBServices.EDM
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK__RemoveCommand__Ship", "C_Ship").Value; }
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK__RemoveCommand__Ship", "C_Ship").Value = value; }
-        }
-
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<C_Ship> C_ShipReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK__RemoveCommand__Ship", "C_Ship"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_Ship>("UsualEntity.FK__RemoveCommand__Ship", "C_Ship", value);
-            }
         }
     }
 }

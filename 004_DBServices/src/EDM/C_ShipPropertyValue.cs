@@ -20,15 +20,6 @@ namespace DBServices.EDM
         private int _IdShipProperty;
         private string _Value;
 
-        public static C_ShipPropertyValue CreateC_ShipPropertyValue(int id, int idShip, int idShipProperty)
-        {
-            C_ShipPropertyValue entity = new C_ShipPropertyValue();
-            entity.Id = id;
-            entity.IdShip = idShip;
-            entity.IdShipProperty = idShipProperty;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id
@@ -114,18 +105,6 @@ namespace DBServices.EDM
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK__ShipPropertyValue__Ship", "C_Ship").Value; }
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK__ShipPropertyValue__Ship", "C_Ship").Value = value; }
-        }
-
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<C_Ship> C_ShipReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK__ShipPropertyValue__Ship", "C_Ship"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_Ship>("UsualEntity.FK__ShipPropertyValue__Ship", "C_Ship", value);
-            }
         }
     }
 }

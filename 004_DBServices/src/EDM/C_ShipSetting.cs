@@ -20,14 +20,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static C_ShipSetting CreateC_ShipSetting(int id, int idChangeInfo)
-        {
-            C_ShipSetting entity = new C_ShipSetting();
-            entity.Id = id;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -15,14 +15,6 @@ namespace DBServices.EDM
         private int _Id;
         private string _Name;
 
-        public static C_ShipType CreateC_ShipType(int id, string name)
-        {
-            C_ShipType entity = new C_ShipType();
-            entity.Id = id;
-            entity.Name = name;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -19,15 +19,6 @@ namespace DBServices.EDM
         private int _IdShip;
         private int _IdFileInfo;
 
-        public static C_Ship_File CreateC_Ship_File(int id, int idShip, int idFileInfo)
-        {
-            C_Ship_File entity = new C_Ship_File();
-            entity.Id = id;
-            entity.IdShip = idShip;
-            entity.IdFileInfo = idFileInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id
@@ -80,18 +71,6 @@ namespace DBServices.EDM
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_AttachedFileInfo>("UsualEntity.FK__Ship_File__AttachedFileInfo", "C_AttachedFileInfo").Value = value; }
         }
 
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<C_AttachedFileInfo> C_AttachedFileInfoReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_AttachedFileInfo>("UsualEntity.FK__Ship_File__AttachedFileInfo", "C_AttachedFileInfo"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_AttachedFileInfo>("UsualEntity.FK__Ship_File__AttachedFileInfo", "C_AttachedFileInfo", value);
-            }
-        }
-
         [EdmRelationshipNavigationProperty("UsualEntity", "FK_Ship_File__Ship", "C_Ship")]
         [XmlIgnore]
         [SoapIgnore]
@@ -100,18 +79,6 @@ namespace DBServices.EDM
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK_Ship_File__Ship", "C_Ship").Value; }
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK_Ship_File__Ship", "C_Ship").Value = value; }
-        }
-
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<C_Ship> C_ShipReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<C_Ship>("UsualEntity.FK_Ship_File__Ship", "C_Ship"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<C_Ship>("UsualEntity.FK_Ship_File__Ship", "C_Ship", value);
-            }
         }
     }
 }

@@ -17,15 +17,6 @@ namespace DBServices.EDM
         private string _Name;
         private bool _IsActive;
 
-        public static C_User CreateC_User(int id, string login, bool isActive)
-        {
-            C_User entity = new C_User();
-            entity.Id = id;
-            entity.Login = login;
-            entity.IsActive = isActive;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -17,20 +17,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class ch_Convention : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new ch_Convention object.
-        /// </summary>
-        public static ch_Convention Createch_Convention(int id, int idChangeInfo)
-        {
-            ch_Convention ch_Convention = new ch_Convention();
-            ch_Convention.Id = id;
-            ch_Convention.IdChangeInfo = idChangeInfo;
-            return ch_Convention;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -17,20 +17,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class ch_ConventionUsedRecord : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new ch_ConventionUsedRecord object.
-        /// </summary>
-        public static ch_ConventionUsedRecord Createch_ConventionUsedRecord(int id, int idChangeInfo)
-        {
-            ch_ConventionUsedRecord ch_ConventionUsedRecord = new ch_ConventionUsedRecord();
-            ch_ConventionUsedRecord.Id = id;
-            ch_ConventionUsedRecord.IdChangeInfo = idChangeInfo;
-            return ch_ConventionUsedRecord;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -18,21 +18,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class ch_HoursJournalRecord : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new ch_HoursJournalRecord object.
-        /// </summary>
-        public static ch_HoursJournalRecord Createch_HoursJournalRecord(int id, int idPerson, int idChangeInfo)
-        {
-            ch_HoursJournalRecord ch_HoursJournalRecord = new ch_HoursJournalRecord();
-            ch_HoursJournalRecord.Id = id;
-            ch_HoursJournalRecord.IdPerson = idPerson;
-            ch_HoursJournalRecord.IdChangeInfo = idChangeInfo;
-            return ch_HoursJournalRecord;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

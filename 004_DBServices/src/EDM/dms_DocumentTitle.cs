@@ -20,24 +20,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class dms_DocumentTitle : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new dms_DocumentTitle object.
-        /// </summary>
-        public static dms_DocumentTitle Createdms_DocumentTitle(int id, int idPartition, string number, string name_rus, string name_en, int idChangeInfo)
-        {
-            dms_DocumentTitle dms_DocumentTitle = new dms_DocumentTitle();
-            dms_DocumentTitle.Id = id;
-            dms_DocumentTitle.IdPartition = idPartition;
-            dms_DocumentTitle.Number = number;
-            dms_DocumentTitle.Name_rus = name_rus;
-            dms_DocumentTitle.Name_en = name_en;
-            dms_DocumentTitle.IdChangeInfo = idChangeInfo;
-            return dms_DocumentTitle;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

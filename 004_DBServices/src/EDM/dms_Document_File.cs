@@ -18,21 +18,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class dms_Document_File : EntityObject, IC_RefFileInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new dms_Document_File object.
-        /// </summary>
-        public static dms_Document_File Createdms_Document_File(int id, int idFileInfo, int idDocument)
-        {
-            dms_Document_File dms_Document_File = new dms_Document_File();
-            dms_Document_File.Id = id;
-            dms_Document_File.IdFileInfo = idFileInfo;
-            dms_Document_File.IdDocument = idDocument;
-            return dms_Document_File;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
@@ -139,23 +124,6 @@ namespace DBServices.EDM
                 ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<dms_FileInfo>("ShipManager.FK_dms_Document_File_dms_FileInfo", "dms_FileInfo").Value = value;
             }
         }
-        [BrowsableAttribute(false)]
-        [DataMemberAttribute()]
-        public EntityReference<dms_FileInfo> dms_FileInfoReference
-        {
-            get
-            {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<dms_FileInfo>("ShipManager.FK_dms_Document_File_dms_FileInfo", "dms_FileInfo");
-            }
-            set
-            {
-                if ((value != null))
-                {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<dms_FileInfo>("ShipManager.FK_dms_Document_File_dms_FileInfo", "dms_FileInfo", value);
-                }
-            }
-        }
-
         #endregion
 
         /// <summary>

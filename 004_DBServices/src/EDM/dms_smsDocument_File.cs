@@ -18,21 +18,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class dms_smsDocument_File : EntityObject, IC_RefFileInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new dms_smsDocument_File object.
-        /// </summary>
-        public static dms_smsDocument_File Createdms_smsDocument_File(int id, int idFileInfo, int idSmsDocument)
-        {
-            dms_smsDocument_File dms_smsDocument_File = new dms_smsDocument_File();
-            dms_smsDocument_File.Id = id;
-            dms_smsDocument_File.IdFileInfo = idFileInfo;
-            dms_smsDocument_File.IdSmsDocument = idSmsDocument;
-            return dms_smsDocument_File;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
@@ -139,23 +124,6 @@ namespace DBServices.EDM
                 ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<dms_FileInfo>("ShipManager.FK_dms_smsDocument_File_dms_FileInfo", "dms_FileInfo").Value = value;
             }
         }
-        [BrowsableAttribute(false)]
-        [DataMemberAttribute()]
-        public EntityReference<dms_FileInfo> dms_FileInfoReference
-        {
-            get
-            {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<dms_FileInfo>("ShipManager.FK_dms_smsDocument_File_dms_FileInfo", "dms_FileInfo");
-            }
-            set
-            {
-                if ((value != null))
-                {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<dms_FileInfo>("ShipManager.FK_dms_smsDocument_File_dms_FileInfo", "dms_FileInfo", value);
-                }
-            }
-        }
-
         #endregion
 
         /// <summary>

@@ -18,23 +18,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class dms_smsPartition : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new dms_smsPartition object.
-        /// </summary>
-        public static dms_smsPartition Createdms_smsPartition(int id, string number, string name_rus, string name_en, int idChangeInfo)
-        {
-            dms_smsPartition dms_smsPartition = new dms_smsPartition();
-            dms_smsPartition.Id = id;
-            dms_smsPartition.Number = number;
-            dms_smsPartition.Name_rus = name_rus;
-            dms_smsPartition.Name_en = name_en;
-            dms_smsPartition.IdChangeInfo = idChangeInfo;
-            return dms_smsPartition;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -19,24 +19,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class hseq_Inspection : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new hseq_Inspection object.
-        /// </summary>
-        public static hseq_Inspection Createhseq_Inspection(int id, int idInspectionName, global::System.DateTime date, int inspState, bool isCreatedByCompany, int idChangeInfo)
-        {
-            hseq_Inspection hseq_Inspection = new hseq_Inspection();
-            hseq_Inspection.Id = id;
-            hseq_Inspection.IdInspectionName = idInspectionName;
-            hseq_Inspection.Date = date;
-            hseq_Inspection.InspState = inspState;
-            hseq_Inspection.IsCreatedByCompany = isCreatedByCompany;
-            hseq_Inspection.IdChangeInfo = idChangeInfo;
-            return hseq_Inspection;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -17,26 +17,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class hseq_InspectionName : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new hseq_InspectionName object.
-        /// </summary>
-        public static hseq_InspectionName Createhseq_InspectionName(int id, string name, int type, bool isSIRE, bool isFlotInspection, bool isShowInPlan, bool isActive, int idChangeInfo)
-        {
-            hseq_InspectionName hseq_InspectionName = new hseq_InspectionName();
-            hseq_InspectionName.Id = id;
-            hseq_InspectionName.Name = name;
-            hseq_InspectionName.Type = type;
-            hseq_InspectionName.IsSIRE = isSIRE;
-            hseq_InspectionName.IsFlotInspection = isFlotInspection;
-            hseq_InspectionName.IsShowInPlan = isShowInPlan;
-            hseq_InspectionName.IsActive = isActive;
-            hseq_InspectionName.IdChangeInfo = idChangeInfo;
-            return hseq_InspectionName;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

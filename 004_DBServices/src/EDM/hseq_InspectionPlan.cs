@@ -17,22 +17,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class hseq_InspectionPlan : EntityObject
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new hseq_InspectionPlan object.
-        /// </summary>
-        public static hseq_InspectionPlan Createhseq_InspectionPlan(int id, int idInspectionName, int idShip, global::System.DateTime planDate)
-        {
-            hseq_InspectionPlan hseq_InspectionPlan = new hseq_InspectionPlan();
-            hseq_InspectionPlan.Id = id;
-            hseq_InspectionPlan.IdInspectionName = idInspectionName;
-            hseq_InspectionPlan.IdShip = idShip;
-            hseq_InspectionPlan.PlanDate = planDate;
-            return hseq_InspectionPlan;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -18,21 +18,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class hseq_Inspection_File : EntityObject, IC_RefFileInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new hseq_Inspection_File object.
-        /// </summary>
-        public static hseq_Inspection_File Createhseq_Inspection_File(int id, int idFileInfo, int idInspection)
-        {
-            hseq_Inspection_File hseq_Inspection_File = new hseq_Inspection_File();
-            hseq_Inspection_File.Id = id;
-            hseq_Inspection_File.IdFileInfo = idFileInfo;
-            hseq_Inspection_File.IdInspection = idInspection;
-            return hseq_Inspection_File;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
@@ -139,23 +124,6 @@ namespace DBServices.EDM
                 ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_hseq_Inspection_File_pms_FileInfo", "pms_FileInfo").Value = value;
             }
         }
-        [BrowsableAttribute(false)]
-        [DataMemberAttribute()]
-        public EntityReference<pms_FileInfo> pms_FileInfoReference
-        {
-            get
-            {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_hseq_Inspection_File_pms_FileInfo", "pms_FileInfo");
-            }
-            set
-            {
-                if ((value != null))
-                {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<pms_FileInfo>("ShipManager.FK_hseq_Inspection_File_pms_FileInfo", "pms_FileInfo", value);
-                }
-            }
-        }
-
         #endregion
 
         /// <summary>

@@ -17,21 +17,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class hseq_Inspector : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new hseq_Inspector object.
-        /// </summary>
-        public static hseq_Inspector Createhseq_Inspector(int id, string name, int idChangeInfo)
-        {
-            hseq_Inspector hseq_Inspector = new hseq_Inspector();
-            hseq_Inspector.Id = id;
-            hseq_Inspector.Name = name;
-            hseq_Inspector.IdChangeInfo = idChangeInfo;
-            return hseq_Inspector;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

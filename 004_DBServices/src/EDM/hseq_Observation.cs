@@ -20,25 +20,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class hseq_Observation : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new hseq_Observation object.
-        /// </summary>
-        public static hseq_Observation Createhseq_Observation(int id, int idInspection, int type, string observation, bool isRequiredCompanyAttention, bool isAgreedInCompany, int idChangeInfo)
-        {
-            hseq_Observation hseq_Observation = new hseq_Observation();
-            hseq_Observation.Id = id;
-            hseq_Observation.IdInspection = idInspection;
-            hseq_Observation.Type = type;
-            hseq_Observation.Observation = observation;
-            hseq_Observation.IsRequiredCompanyAttention = isRequiredCompanyAttention;
-            hseq_Observation.IsAgreedInCompany = isAgreedInCompany;
-            hseq_Observation.IdChangeInfo = idChangeInfo;
-            return hseq_Observation;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -18,21 +18,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class hseq_Observation_File : EntityObject, IC_RefFileInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new hseq_Observation_File object.
-        /// </summary>
-        public static hseq_Observation_File Createhseq_Observation_File(int id, int idFileInfo, int idObservation)
-        {
-            hseq_Observation_File hseq_Observation_File = new hseq_Observation_File();
-            hseq_Observation_File.Id = id;
-            hseq_Observation_File.IdFileInfo = idFileInfo;
-            hseq_Observation_File.IdObservation = idObservation;
-            return hseq_Observation_File;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
@@ -107,23 +92,6 @@ namespace DBServices.EDM
                 ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<hseq_Observation>("ShipManager.FK_hseq_Observation_File_hseq_Observation", "hseq_Observation").Value = value;
             }
         }
-        [BrowsableAttribute(false)]
-        [DataMemberAttribute()]
-        public EntityReference<hseq_Observation> hseq_ObservationReference
-        {
-            get
-            {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<hseq_Observation>("ShipManager.FK_hseq_Observation_File_hseq_Observation", "hseq_Observation");
-            }
-            set
-            {
-                if ((value != null))
-                {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<hseq_Observation>("ShipManager.FK_hseq_Observation_File_hseq_Observation", "hseq_Observation", value);
-                }
-            }
-        }
-
         [XmlIgnoreAttribute()]
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]
@@ -139,23 +107,6 @@ namespace DBServices.EDM
                 ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_hseq_Observation_File_pms_FileInfo", "pms_FileInfo").Value = value;
             }
         }
-        [BrowsableAttribute(false)]
-        [DataMemberAttribute()]
-        public EntityReference<pms_FileInfo> pms_FileInfoReference
-        {
-            get
-            {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_hseq_Observation_File_pms_FileInfo", "pms_FileInfo");
-            }
-            set
-            {
-                if ((value != null))
-                {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<pms_FileInfo>("ShipManager.FK_hseq_Observation_File_pms_FileInfo", "pms_FileInfo", value);
-                }
-            }
-        }
-
         #endregion
 
         /// <summary>

@@ -17,24 +17,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class mrv_FuelType : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new mrv_FuelType object.
-        /// </summary>
-        public static mrv_FuelType Createmrv_FuelType(int id, string name, string shortName, decimal emissionFactor, bool isActive, int idChangeInfo)
-        {
-            mrv_FuelType mrv_FuelType = new mrv_FuelType();
-            mrv_FuelType.Id = id;
-            mrv_FuelType.Name = name;
-            mrv_FuelType.ShortName = shortName;
-            mrv_FuelType.EmissionFactor = emissionFactor;
-            mrv_FuelType.IsActive = isActive;
-            mrv_FuelType.IdChangeInfo = idChangeInfo;
-            return mrv_FuelType;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -18,22 +18,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class mrv_FuelType_Ship : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new mrv_FuelType_Ship object.
-        /// </summary>
-        public static mrv_FuelType_Ship Createmrv_FuelType_Ship(int id, int idFuelType, int idShip, int idChangeInfo)
-        {
-            mrv_FuelType_Ship mrv_FuelType_Ship = new mrv_FuelType_Ship();
-            mrv_FuelType_Ship.Id = id;
-            mrv_FuelType_Ship.IdFuelType = idFuelType;
-            mrv_FuelType_Ship.IdShip = idShip;
-            mrv_FuelType_Ship.IdChangeInfo = idChangeInfo;
-            return mrv_FuelType_Ship;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -19,23 +19,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class mrv_FuelType_VoyagePeriod : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new mrv_FuelType_VoyagePeriod object.
-        /// </summary>
-        public static mrv_FuelType_VoyagePeriod Createmrv_FuelType_VoyagePeriod(int id, int idFuelType, int idVoyagePeriod, decimal remainQuantityStart, int idChangeInfo)
-        {
-            mrv_FuelType_VoyagePeriod mrv_FuelType_VoyagePeriod = new mrv_FuelType_VoyagePeriod();
-            mrv_FuelType_VoyagePeriod.Id = id;
-            mrv_FuelType_VoyagePeriod.IdFuelType = idFuelType;
-            mrv_FuelType_VoyagePeriod.IdVoyagePeriod = idVoyagePeriod;
-            mrv_FuelType_VoyagePeriod.RemainQuantityStart = remainQuantityStart;
-            mrv_FuelType_VoyagePeriod.IdChangeInfo = idChangeInfo;
-            return mrv_FuelType_VoyagePeriod;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
@@ -259,23 +242,6 @@ namespace DBServices.EDM
                 ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<mrv_VoyagePeriod>("ShipManager.FK_mrv_FuelType_VoyagePeriod_mrv_VoyagePeriod", "mrv_VoyagePeriod").Value = value;
             }
         }
-        [BrowsableAttribute(false)]
-        [DataMemberAttribute()]
-        public EntityReference<mrv_VoyagePeriod> mrv_VoyagePeriodReference
-        {
-            get
-            {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<mrv_VoyagePeriod>("ShipManager.FK_mrv_FuelType_VoyagePeriod_mrv_VoyagePeriod", "mrv_VoyagePeriod");
-            }
-            set
-            {
-                if ((value != null))
-                {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<mrv_VoyagePeriod>("ShipManager.FK_mrv_FuelType_VoyagePeriod_mrv_VoyagePeriod", "mrv_VoyagePeriod", value);
-                }
-            }
-        }
-
         #endregion
     }
 }

@@ -17,23 +17,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class mrv_Port : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new mrv_Port object.
-        /// </summary>
-        public static mrv_Port Createmrv_Port(int id, string name, bool isEC, bool isActive, int idChangeInfo)
-        {
-            mrv_Port mrv_Port = new mrv_Port();
-            mrv_Port.Id = id;
-            mrv_Port.Name = name;
-            mrv_Port.IsEC = isEC;
-            mrv_Port.IsActive = isActive;
-            mrv_Port.IdChangeInfo = idChangeInfo;
-            return mrv_Port;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -17,25 +17,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class mrv_Report_EmissionSource : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new mrv_Report_EmissionSource object.
-        /// </summary>
-        public static mrv_Report_EmissionSource Createmrv_Report_EmissionSource(int id, string emissionSource, bool a, bool b, bool c, bool d, int idChangeInfo)
-        {
-            mrv_Report_EmissionSource mrv_Report_EmissionSource = new mrv_Report_EmissionSource();
-            mrv_Report_EmissionSource.Id = id;
-            mrv_Report_EmissionSource.EmissionSource = emissionSource;
-            mrv_Report_EmissionSource.A = a;
-            mrv_Report_EmissionSource.B = b;
-            mrv_Report_EmissionSource.C = c;
-            mrv_Report_EmissionSource.D = d;
-            mrv_Report_EmissionSource.IdChangeInfo = idChangeInfo;
-            return mrv_Report_EmissionSource;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

@@ -18,22 +18,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class mrv_Voyage : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new mrv_Voyage object.
-        /// </summary>
-        public static mrv_Voyage Createmrv_Voyage(int id, int number, bool isClose, int idChangeInfo)
-        {
-            mrv_Voyage mrv_Voyage = new mrv_Voyage();
-            mrv_Voyage.Id = id;
-            mrv_Voyage.Number = number;
-            mrv_Voyage.IsClose = isClose;
-            mrv_Voyage.IdChangeInfo = idChangeInfo;
-            return mrv_Voyage;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]

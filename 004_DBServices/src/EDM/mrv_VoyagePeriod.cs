@@ -20,24 +20,6 @@ namespace DBServices.EDM
     [DataContractAttribute(IsReference=true)]
     public partial class mrv_VoyagePeriod : EntityObject, IC_EntityWithChangeInfo, IC_LogRecordWithChangeInfo
     {
-        #region Factory Method
-
-        /// <summary>
-        /// Create a new mrv_VoyagePeriod object.
-        /// </summary>
-        public static mrv_VoyagePeriod Createmrv_VoyagePeriod(int id, int idVoyage, int periodType, bool isMRV, global::System.DateTime dateTimeStart, int idChangeInfo)
-        {
-            mrv_VoyagePeriod mrv_VoyagePeriod = new mrv_VoyagePeriod();
-            mrv_VoyagePeriod.Id = id;
-            mrv_VoyagePeriod.IdVoyage = idVoyage;
-            mrv_VoyagePeriod.PeriodType = periodType;
-            mrv_VoyagePeriod.IsMRV = isMRV;
-            mrv_VoyagePeriod.DateTimeStart = dateTimeStart;
-            mrv_VoyagePeriod.IdChangeInfo = idChangeInfo;
-            return mrv_VoyagePeriod;
-        }
-
-        #endregion
         #region Primitive Properties
 
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
@@ -467,23 +449,6 @@ namespace DBServices.EDM
                 ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<mrv_Voyage>("ShipManager.FK_mrv_VoyagePeriod_mrv_Voyage", "mrv_Voyage").Value = value;
             }
         }
-        [BrowsableAttribute(false)]
-        [DataMemberAttribute()]
-        public EntityReference<mrv_Voyage> mrv_VoyageReference
-        {
-            get
-            {
-                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<mrv_Voyage>("ShipManager.FK_mrv_VoyagePeriod_mrv_Voyage", "mrv_Voyage");
-            }
-            set
-            {
-                if ((value != null))
-                {
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<mrv_Voyage>("ShipManager.FK_mrv_VoyagePeriod_mrv_Voyage", "mrv_Voyage", value);
-                }
-            }
-        }
-
         [XmlIgnoreAttribute()]
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]

@@ -19,15 +19,6 @@ namespace DBServices.EDM
         private int _IdFileInfo;
         private int _IdCompanySetting;
 
-        public static pms_CompanySetting_LogoFile Createpms_CompanySetting_LogoFile(int id, int idFileInfo, int idCompanySetting)
-        {
-            pms_CompanySetting_LogoFile entity = new pms_CompanySetting_LogoFile();
-            entity.Id = id;
-            entity.IdFileInfo = idFileInfo;
-            entity.IdCompanySetting = idCompanySetting;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id
@@ -100,18 +91,6 @@ namespace DBServices.EDM
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_pms_CompanySetting_LogoFile_pms_FileInfo", "pms_FileInfo").Value; }
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_pms_CompanySetting_LogoFile_pms_FileInfo", "pms_FileInfo").Value = value; }
-        }
-
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<pms_FileInfo> pms_FileInfoReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_pms_CompanySetting_LogoFile_pms_FileInfo", "pms_FileInfo"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<pms_FileInfo>("ShipManager.FK_pms_CompanySetting_LogoFile_pms_FileInfo", "pms_FileInfo", value);
-            }
         }
     }
 }

@@ -23,16 +23,6 @@ namespace DBServices.EDM
         private int _IdChangeInfo;
         private int _IdChangeInfoFileData;
 
-        public static pms_FileInfo_Ship Createpms_FileInfo_Ship(int id, int idFileInfo, int idChangeInfo, int idChangeInfoFileData)
-        {
-            pms_FileInfo_Ship entity = new pms_FileInfo_Ship();
-            entity.Id = id;
-            entity.IdFileInfo = idFileInfo;
-            entity.IdChangeInfo = idChangeInfo;
-            entity.IdChangeInfoFileData = idChangeInfoFileData;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

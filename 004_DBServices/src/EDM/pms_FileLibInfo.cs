@@ -27,17 +27,6 @@ namespace DBServices.EDM
         private int? _IDLib;
         private string _Ref1C;
 
-        public static pms_FileLibInfo Createpms_FileLibInfo(int id, string fileName, int idFile, int idChangeInfo, int idChangeInfoFileData)
-        {
-            pms_FileLibInfo entity = new pms_FileLibInfo();
-            entity.Id = id;
-            entity.FileName = fileName;
-            entity.IdFile = idFile;
-            entity.IdChangeInfo = idChangeInfo;
-            entity.IdChangeInfoFileData = idChangeInfoFileData;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id
@@ -223,18 +212,6 @@ namespace DBServices.EDM
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileLib>("ShipManager.FK_pms_FileLibInfo_pms_FileLib", "pms_FileLib").Value; }
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileLib>("ShipManager.FK_pms_FileLibInfo_pms_FileLib", "pms_FileLib").Value = value; }
-        }
-
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<pms_FileLib> pms_FileLibReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileLib>("ShipManager.FK_pms_FileLibInfo_pms_FileLib", "pms_FileLib"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<pms_FileLib>("ShipManager.FK_pms_FileLibInfo_pms_FileLib", "pms_FileLib", value);
-            }
         }
 
         [EdmRelationshipNavigationProperty("ShipManager", "FK_pms_TJob_File__FileInfo1", "pms_TJob_File")]

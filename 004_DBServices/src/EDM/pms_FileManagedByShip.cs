@@ -16,14 +16,6 @@ namespace DBServices.EDM
         private Guid _IdUniq;
         private byte[] _Data;
 
-        public static pms_FileManagedByShip Createpms_FileManagedByShip(int id, Guid idUniq)
-        {
-            pms_FileManagedByShip entity = new pms_FileManagedByShip();
-            entity.Id = id;
-            entity.IdUniq = idUniq;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -35,15 +35,6 @@ namespace DBServices.EDM
         private DateTime? _DateValue_PostponedTo;
         private int _IdChangeInfo;
 
-        public static pms_JobHistoryCounterRecord Createpms_JobHistoryCounterRecord(int id, int idJobHistoryRecord, int idChangeInfo)
-        {
-            pms_JobHistoryCounterRecord entity = new pms_JobHistoryCounterRecord();
-            entity.Id = id;
-            entity.IdJobHistoryRecord = idJobHistoryRecord;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -31,17 +31,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_JobHistoryRecord Createpms_JobHistoryRecord(int id, int idJob, DateTime executeDate, int recordType, int idChangeInfo)
-        {
-            pms_JobHistoryRecord entity = new pms_JobHistoryRecord();
-            entity.Id = id;
-            entity.IdJob = idJob;
-            entity.ExecuteDate = executeDate;
-            entity.RecordType = recordType;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

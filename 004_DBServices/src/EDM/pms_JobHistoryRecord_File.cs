@@ -19,15 +19,6 @@ namespace DBServices.EDM
         private int _IdJobHistoryRecord;
         private int _IdFile;
 
-        public static pms_JobHistoryRecord_File Createpms_JobHistoryRecord_File(int id, int idJobHistoryRecord, int idFile)
-        {
-            pms_JobHistoryRecord_File entity = new pms_JobHistoryRecord_File();
-            entity.Id = id;
-            entity.IdJobHistoryRecord = idJobHistoryRecord;
-            entity.IdFile = idFile;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -29,16 +29,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_JobOrderItem Createpms_JobOrderItem(int id, int idJob, decimal number, int idChangeInfo)
-        {
-            pms_JobOrderItem entity = new pms_JobOrderItem();
-            entity.Id = id;
-            entity.IdJob = idJob;
-            entity.Number = number;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -26,14 +26,6 @@ namespace DBServices.EDM
         private int? _Notification_month;
         private int? _Notification_day;
 
-        public static pms_JobPeriod_OldCopy Createpms_JobPeriod_OldCopy(int id, int idJobPeriod)
-        {
-            pms_JobPeriod_OldCopy entity = new pms_JobPeriod_OldCopy();
-            entity.Id = id;
-            entity.IdJobPeriod = idJobPeriod;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id
@@ -188,18 +180,6 @@ namespace DBServices.EDM
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_JobPeriod>("ShipManager.FK_pms_JobPeriod_OldCopy_pms_JobPeriod", "pms_JobPeriod").Value; }
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_JobPeriod>("ShipManager.FK_pms_JobPeriod_OldCopy_pms_JobPeriod", "pms_JobPeriod").Value = value; }
-        }
-
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<pms_JobPeriod> pms_JobPeriodReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_JobPeriod>("ShipManager.FK_pms_JobPeriod_OldCopy_pms_JobPeriod", "pms_JobPeriod"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<pms_JobPeriod>("ShipManager.FK_pms_JobPeriod_OldCopy_pms_JobPeriod", "pms_JobPeriod", value);
-            }
         }
     }
 }

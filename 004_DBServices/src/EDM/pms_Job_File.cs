@@ -24,16 +24,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Job_File Createpms_Job_File(int id, int idJob, int idShipFileInfo, int idChangeInfo)
-        {
-            pms_Job_File entity = new pms_Job_File();
-            entity.Id = id;
-            entity.IdJob = idJob;
-            entity.IdShipFileInfo = idShipFileInfo;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -27,14 +27,6 @@ namespace DBServices.EDM
         private bool? _IsOneTime;
         private bool? _IsSupervised;
 
-        public static pms_Job_OldCopy Createpms_Job_OldCopy(int id, int idJob)
-        {
-            pms_Job_OldCopy entity = new pms_Job_OldCopy();
-            entity.Id = id;
-            entity.IdJob = idJob;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

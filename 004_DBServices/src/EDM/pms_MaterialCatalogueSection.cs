@@ -23,16 +23,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_MaterialCatalogueSection Createpms_MaterialCatalogueSection(int id, int idMaterialCatalogue, string name, int idChangeInfo)
-        {
-            pms_MaterialCatalogueSection entity = new pms_MaterialCatalogueSection();
-            entity.Id = id;
-            entity.IdMaterialCatalogue = idMaterialCatalogue;
-            entity.Name = name;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

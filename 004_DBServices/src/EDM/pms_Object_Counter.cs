@@ -24,16 +24,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Object_Counter Createpms_Object_Counter(int id, int idObject, int idCounterType, int idChangeInfo)
-        {
-            pms_Object_Counter entity = new pms_Object_Counter();
-            entity.Id = id;
-            entity.IdObject = idObject;
-            entity.IdCounterType = idCounterType;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -24,16 +24,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Object_File Createpms_Object_File(int id, int idObject, int idShipFileInfo, int idChangeInfo)
-        {
-            pms_Object_File entity = new pms_Object_File();
-            entity.Id = id;
-            entity.IdObject = idObject;
-            entity.IdShipFileInfo = idShipFileInfo;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

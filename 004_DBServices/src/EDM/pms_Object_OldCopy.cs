@@ -25,14 +25,6 @@ namespace DBServices.EDM
         private string _CatalogueNumber;
         private string _ProductionYear;
 
-        public static pms_Object_OldCopy Createpms_Object_OldCopy(int id, int idObject)
-        {
-            pms_Object_OldCopy entity = new pms_Object_OldCopy();
-            entity.Id = id;
-            entity.IdObject = idObject;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -26,16 +26,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Object_Spare Createpms_Object_Spare(int id, int idObject, int idSpare, int idChangeInfo)
-        {
-            pms_Object_Spare entity = new pms_Object_Spare();
-            entity.Id = id;
-            entity.IdObject = idObject;
-            entity.IdSpare = idSpare;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

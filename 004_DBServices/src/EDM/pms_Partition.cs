@@ -22,16 +22,6 @@ namespace DBServices.EDM
         private int? _templdb_Code;
         private int? _templdb_Version;
 
-        public static pms_Partition Createpms_Partition(int id, string number, string name, int idChangeInfo)
-        {
-            pms_Partition entity = new pms_Partition();
-            entity.Id = id;
-            entity.Number = number;
-            entity.Name = name;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

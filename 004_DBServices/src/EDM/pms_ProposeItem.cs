@@ -20,17 +20,6 @@ namespace DBServices.EDM
         private DateTime _Date;
         private string _Note;
 
-        public static pms_ProposeItem Createpms_ProposeItem(int id, int type, int entityType, int idEntity, DateTime date)
-        {
-            pms_ProposeItem entity = new pms_ProposeItem();
-            entity.Id = id;
-            entity.Type = type;
-            entity.EntityType = entityType;
-            entity.IdEntity = idEntity;
-            entity.Date = date;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -35,20 +35,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Requisition Createpms_Requisition(int id, int kind, DateTime date, int status, int idRequisitionDepartment, bool isUrgent, bool createdByCompany, int idChangeInfo)
-        {
-            pms_Requisition entity = new pms_Requisition();
-            entity.Id = id;
-            entity.Kind = kind;
-            entity.Date = date;
-            entity.Status = status;
-            entity.IdRequisitionDepartment = idRequisitionDepartment;
-            entity.IsUrgent = isUrgent;
-            entity.CreatedByCompany = createdByCompany;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -20,16 +20,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_RequisitionType Createpms_RequisitionType(int id, string name, bool isActive, int idChangeInfo)
-        {
-            pms_RequisitionType entity = new pms_RequisitionType();
-            entity.Id = id;
-            entity.Name = name;
-            entity.IsActive = isActive;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -19,15 +19,6 @@ namespace DBServices.EDM
         private int _IdFileInfo;
         private int _IdRequisition;
 
-        public static pms_Requisition_File Createpms_Requisition_File(int id, int idFileInfo, int idRequisition)
-        {
-            pms_Requisition_File entity = new pms_Requisition_File();
-            entity.Id = id;
-            entity.IdFileInfo = idFileInfo;
-            entity.IdRequisition = idRequisition;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id
@@ -78,18 +69,6 @@ namespace DBServices.EDM
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_pms_Requisition_File_pms_FileInfo", "pms_FileInfo").Value; }
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_pms_Requisition_File_pms_FileInfo", "pms_FileInfo").Value = value; }
-        }
-
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<pms_FileInfo> pms_FileInfoReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_FileInfo>("ShipManager.FK_pms_Requisition_File_pms_FileInfo", "pms_FileInfo"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<pms_FileInfo>("ShipManager.FK_pms_Requisition_File_pms_FileInfo", "pms_FileInfo", value);
-            }
         }
 
         [EdmRelationshipNavigationProperty("ShipManager", "FK_pms_Requisition_File_pms_Requisition", "pms_Requisition")]

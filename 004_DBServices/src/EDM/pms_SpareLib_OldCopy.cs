@@ -23,14 +23,6 @@ namespace DBServices.EDM
         private string _AdditionalInfo;
         private int? _IdMCatalogSection;
 
-        public static pms_SpareLib_OldCopy Createpms_SpareLib_OldCopy(int id, int idSpareLib)
-        {
-            pms_SpareLib_OldCopy entity = new pms_SpareLib_OldCopy();
-            entity.Id = id;
-            entity.IdSpareLib = idSpareLib;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

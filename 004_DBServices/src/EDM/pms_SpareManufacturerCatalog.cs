@@ -20,16 +20,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_SpareManufacturerCatalog Createpms_SpareManufacturerCatalog(int id, string name, bool isActive, int idChangeInfo)
-        {
-            pms_SpareManufacturerCatalog entity = new pms_SpareManufacturerCatalog();
-            entity.Id = id;
-            entity.Name = name;
-            entity.IsActive = isActive;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -22,15 +22,6 @@ namespace DBServices.EDM
         private string _PerformerCompanyComment;
         private string _ProviderComment;
 
-        public static pms_SpareOrderItem_InnerInfo Createpms_SpareOrderItem_InnerInfo(int id, int idSpareOrderItem, int idChangeInfo)
-        {
-            pms_SpareOrderItem_InnerInfo entity = new pms_SpareOrderItem_InnerInfo();
-            entity.Id = id;
-            entity.IdSpareOrderItem = idSpareOrderItem;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

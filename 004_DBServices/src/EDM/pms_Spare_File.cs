@@ -24,16 +24,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Spare_File Createpms_Spare_File(int id, int idSpare, int idShipFileInfo, int idChangeInfo)
-        {
-            pms_Spare_File entity = new pms_Spare_File();
-            entity.Id = id;
-            entity.IdSpare = idSpare;
-            entity.IdShipFileInfo = idShipFileInfo;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -21,15 +21,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_Spare_Ship Createpms_Spare_Ship(int id, int idSpareLib, int idChangeInfo)
-        {
-            pms_Spare_Ship entity = new pms_Spare_Ship();
-            entity.Id = id;
-            entity.IdSpareLib = idSpareLib;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

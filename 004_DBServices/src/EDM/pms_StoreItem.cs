@@ -32,17 +32,6 @@ namespace DBServices.EDM
         private int? _IDOuter;
         private int _IdChangeInfo;
 
-        public static pms_StoreItem Createpms_StoreItem(int id, int idSpareLib, decimal number, bool isActive, int idChangeInfo)
-        {
-            pms_StoreItem entity = new pms_StoreItem();
-            entity.Id = id;
-            entity.IdSpareLib = idSpareLib;
-            entity.Number = number;
-            entity.IsActive = isActive;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id
@@ -289,18 +278,6 @@ namespace DBServices.EDM
         {
             get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_StoreLocation>("ShipManager.FK_pms_StoreItem_pms_StoreLocation", "pms_StoreLocation").Value; }
             set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_StoreLocation>("ShipManager.FK_pms_StoreItem_pms_StoreLocation", "pms_StoreLocation").Value = value; }
-        }
-
-        [Browsable(false)]
-        [DataMember]
-        public EntityReference<pms_StoreLocation> pms_StoreLocationReference
-        {
-            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<pms_StoreLocation>("ShipManager.FK_pms_StoreItem_pms_StoreLocation", "pms_StoreLocation"); }
-            set
-            {
-                if (value != null)
-                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<pms_StoreLocation>("ShipManager.FK_pms_StoreItem_pms_StoreLocation", "pms_StoreLocation", value);
-            }
         }
 
         [EdmRelationshipNavigationProperty("ShipManager", "FK_pms_StoreItem_pms_StoreSection", "pms_StoreSection")]

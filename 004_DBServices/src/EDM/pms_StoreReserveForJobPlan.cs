@@ -21,16 +21,6 @@ namespace DBServices.EDM
         private int _IdJobPlan;
         private decimal _Number;
 
-        public static pms_StoreReserveForJobPlan Createpms_StoreReserveForJobPlan(int id, int idStoreItem, int idJobPlan, decimal number)
-        {
-            pms_StoreReserveForJobPlan entity = new pms_StoreReserveForJobPlan();
-            entity.Id = id;
-            entity.IdStoreItem = idStoreItem;
-            entity.IdJobPlan = idJobPlan;
-            entity.Number = number;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

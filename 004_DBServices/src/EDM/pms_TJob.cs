@@ -33,17 +33,6 @@ namespace DBServices.EDM
         private bool? _IsInMonitoring;
         private string _ShortNameForMonitoring;
 
-        public static pms_TJob Createpms_TJob(int id, int idTObject, bool isOneTime, bool isSupervised, int idChangeInfo)
-        {
-            pms_TJob entity = new pms_TJob();
-            entity.Id = id;
-            entity.IdTObject = idTObject;
-            entity.IsOneTime = isOneTime;
-            entity.IsSupervised = isSupervised;
-            entity.IdChangeInfo = idChangeInfo;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -18,15 +18,6 @@ namespace DBServices.EDM
         private int _IdUser;
         private int _IdPartition;
 
-        public static pms_User_Partition Createpms_User_Partition(int id, int idUser, int idPartition)
-        {
-            pms_User_Partition entity = new pms_User_Partition();
-            entity.Id = id;
-            entity.IdUser = idUser;
-            entity.IdPartition = idPartition;
-            return entity;
-        }
-
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
         [DataMember]
         public int Id

@@ -12,8 +12,6 @@ namespace DBServices.HSEQ
     public class HSEQ_InspectionFileInfo : PMS_OwnerFileInfo<hseq_Inspection_File>
     {
         internal static string RefEntitySetName { get { return "hseq_Inspection_Files"; } }
-        internal static string RefEntityName { get { return "hseq_Inspection_File"; } }
-
         /// <summary>
         /// Null when the link or its inspection is not loaded; otherwise the inspection's IDOuter,
         /// used to match the owner during sync.

@@ -51,8 +51,6 @@ namespace DBServices.UsualEntity
             set { _entity.NumberProcessed = value; RaisePropertyChanged(() => NumberProcessed); }
         }
 
-        public bool IsCompleted { get { return NumberProcessed.HasValue && NumberProcessed.Value >= NumberInPackage; } }
-
         public ExportImportStepStatistic() : base(EntitySetName) { _entity = new C_ExportImportStepStatistic(); }
         internal ExportImportStepStatistic(C_ExportImportStepStatistic entity) : base(EntitySetName, entity) { }
         internal ExportImportStepStatistic(C_ExportImportStepStatistic entity, C_Context context) : base(EntitySetName, entity, context, true) { }

@@ -101,8 +101,6 @@ namespace DBServices.PMS
             set { _Owner = value; if (value != null && value.Id != 0) IdFileOwner = value.Id; RaisePropertyChanged(() => Owner); }
         }
 
-        public PMS_TEntity_File TEntity_File { get { return LoadedTEntity_File; } }
-
         /// <summary>Ссылкой можно пользоваться: она не ожидает принятия компанией</summary>
         public bool CanBeUse { get { return State != UsualEntity.EntityState.Waiting; } }
 

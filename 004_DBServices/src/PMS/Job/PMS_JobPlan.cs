@@ -36,9 +36,6 @@ namespace DBServices.PMS
         /// <summary>Пункт плана актуален (ещё не выполнен и не отменён)</summary>
         public bool IsActual { get { return Result == JobPlanResult.None; } }
 
-        /// <summary>Пункт плана связан с элементом заявки</summary>
-        public bool IsRelatedToRequisition { get { return IdJobOrderItem.HasValue; } }
-
         public int? IdShip
         {
             get { return _entity.pms_JobReference.IsLoaded && _entity.pms_Job != null ? _entity.pms_Job.IdShip : (_Job != null ? _Job.IdShip : _IdShip); }

@@ -30,11 +30,11 @@ namespace DBServices.EI.EntityLoaders.MRV
 
 
         /// <summary>
-        /// Null: the company keeps these, the ships do not send them back.
+        /// The company keeps these, the ships do not send them back.
         /// </summary>
         protected override IQueryable<mrv_FuelType_Ship> GetForExportToCompany(MainContext context)
         {
-            return null;
+            throw new NotSupportedException();
         }
 
         private ObjectQuery<mrv_FuelType_Ship> getForExport(MainContext context)
