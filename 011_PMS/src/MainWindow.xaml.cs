@@ -63,6 +63,7 @@ namespace PMS
                 return;
             }
             Content_Panel.Visibility = Visibility.Visible;
+            _VM.MenuButtonVM.SetProjectTabAsRemember();
             ShowElementsByAccess();
         }
 
