@@ -51,7 +51,8 @@ namespace PMS
 
         /// <summary>
         /// The database fits the program: the content is shown once a user is logged in (the user
-        /// kept over a rebuilt window, else one asked for); without a user the program closes.
+        /// kept over a rebuilt window, else one asked for), on the tab the user last chose and with
+        /// the company's counts on its buttons; without a user the program closes.
         /// </summary>
         public override void ShowContent()
         {
@@ -64,6 +65,7 @@ namespace PMS
             }
             Content_Panel.Visibility = Visibility.Visible;
             _VM.MenuButtonVM.SetProjectTabAsRemember();
+            PMSModule.Module.CompanylStatisticVM.CalculateAllCompanyStatistic();
             ShowElementsByAccess();
         }
 
