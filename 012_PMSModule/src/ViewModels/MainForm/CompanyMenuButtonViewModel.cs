@@ -104,7 +104,7 @@ namespace PMSModule.ViewModels.MainForm
 
         private void OnMonitorCommand()
         {
-            ViewCreator.MonitorView_Show(this._setProperty_IsCompanyShow);
+            ViewCreator.MonitorView_Show(tab => this._setProperty_IsCompanyShow?.Invoke(false));
         }
         
         private void OnCompanyDocManagementCommand()

@@ -33,13 +33,13 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
     private void TabItemS_GotFocus(object sender, RoutedEventArgs e)
     {
       if (sender == TabItem_Jobs)
-        ActiveTabShip = ShipCatalogTabsType.Jobs;
+        ActiveTab = ShipCatalogTabsType.Jobs;
       else
         if (sender == TabItem_Spares)
-          ActiveTabShip = ShipCatalogTabsType.Spares;
+          ActiveTab = ShipCatalogTabsType.Spares;
         else
           if (sender == TabItem_Files)
-            ActiveTabShip = ShipCatalogTabsType.Files;
+            ActiveTab = ShipCatalogTabsType.Files;
     }
     #endregion
     #endregion

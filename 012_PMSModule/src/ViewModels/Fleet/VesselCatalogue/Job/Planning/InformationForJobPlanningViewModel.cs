@@ -121,7 +121,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
 			ShowJobPlan = showJobPlan;
 			if (CurrentJob == null)
 				return false;
-			if (JobPlanHistoryManager.LoadInfOfPlanningAndExecutingJob(CurrentJob, true))
+			if (JobPlanHistoryManager.LoadInfOfPlanningAndExecutingJob(CurrentJob, null, true))
 			{
 				// The record is built from LastExecutedOrRestartedOrPosponedHistoryRecord, so it
 				// can itself be a postponement.
@@ -158,7 +158,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
 				return;
 			}
 			ItemJobCounterForReportVMList = new List<ItemJobCounterForReportViewModel>();
-			var result = new List<InformationForJobPlanningOnPeriodViewModel>();
+			var result = new List<NextExecutingInformationForJobPeriodViewModel>();
 			foreach (var period in CurrentJob.PeriodList)
 			{
 				// Each period is matched to the first calendar counter record, or to the first
@@ -184,7 +184,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
 															&& i.IdCounterType != null).FirstOrDefault();
 				// The per-interval view model and the report item share the same instance, so both
 				// show the same computed figures.
-				var newViewModel = new InformationForJobPlanningOnPeriodViewModel(period, counterRecord ?? null, counterRecordPostponed ?? null);
+				var newViewModel = new NextExecutingInformationForJobPeriodViewModel(period, counterRecord ?? null, counterRecordPostponed ?? null);
 				result.Add(newViewModel);
 				var item = new ItemJobCounterForReportViewModel();
 				item.InformationForJobPlanningOnPeriodVM = newViewModel;
