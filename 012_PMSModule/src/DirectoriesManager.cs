@@ -22,6 +22,26 @@ namespace PMSModule
             else
                 return PMSModuleManager.GenerateEntityItemList(allItemsTemp, includeAllItem, PMSModuleManager.EntityItemNoneType.NotSelected);
         }
+        /// <summary>
+        /// The persons of the current ship who can answer for a job, as filter items. Null when
+        /// they could not be loaded (the error has been shown).
+        /// </summary>
+        public static ObservableCollection<EntityItem<DBServices.UsualEntity.Person>> GetJobResponsibleItems(bool includeAllItem)
+        {
+            try
+            {
+                return PMSModuleManager.GenerateEntityItemList(DBServices.UsualEntity.Person.GetAllForShip(Shared.Module.CurrentShipId), includeAllItem, PMSModuleManager.EntityItemNoneType.NotSelected);
+            }
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
+            {
+                ex.Show();
+            }
+            catch (Exception ex)
+            {
+                new UserMsg().Show(Message.MsgError.BaseType.Error, ex, true);
+            }
+            return null;
+        }
         public static ObservableCollection<M.PMS_CounterType> GetCounterTypes()
         {
             try

@@ -14,6 +14,7 @@ namespace PMSModule.UIEntities
         int Id { get; }
         string Description { get; set; }
         int? IdResponsibleRank { get; set; }
+        int? IdResponsible { get; set; }
         string InstructionRef { get; set; }
         string Instruction { get; set; }
         string AdditionalInfo { get; set; }

@@ -97,7 +97,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
             // PartitionList stays unset when partitions are hidden, so SelectByPartition must not
             // be called in that state.
             if (ShowPartitions)
-                PartitionList = DirectoriesManager.GetPartitionsItems(true);
+                PartitionList = DirectoriesManager.GetPartitionsItems(true, PMSModuleManager.EntityItemNoneType.NonePartition);
 
             // Partitions only count toward success when ShowPartitions is true, because they are
             // loaded only in that case. ShowPartitions must be set before this call.
@@ -131,29 +131,29 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
 
             if (!IsActualJobTypeFilter)
             {
-                // A job with no job type selects the AddDefault placeholder; otherwise the item
+                // A job with no job type selects the None placeholder; otherwise the item
                 // whose id equals the job's. Assigning SelectJobType fires its property callback,
                 // which raises OnFilterChanged and OnJobType_FilterChanged.
                 SelectJobType = (!job.IdJobType.HasValue ?
-                        JobTypeList.Where(i => (int)i.Type == (int)TypePreItemInComboList.AddDefault).FirstOrDefault() :
+                        JobTypeList.Where(i => (int)i.Type == (int)TypeItem.None).FirstOrDefault() :
                         JobTypeList.Where(i => i.IdItem == job.IdJobType && job.IdJobType.HasValue).FirstOrDefault());
 
-                // Falls back to the Unknown placeholder when no item matched, for example an id
-                // absent from the loaded list. It stays null if the list has no Unknown entry.
+                // Falls back to the All placeholder when no item matched, for example an id
+                // absent from the loaded list. It stays null if the list has no All entry.
                 if (SelectJobType == null)
-                    SelectJobType = JobTypeList.Where(i => (int)i.Type == (int)TypePreItemInComboList.Unknown).FirstOrDefault();
+                    SelectJobType = JobTypeList.Where(i => (int)i.Type == (int)TypeItem.All).FirstOrDefault();
             }
 
             if (!IsActualResponsibleFilter)
             {
-                // Same lookup as for job type: AddDefault when the job has no responsible person,
-                // else the person with the same id, then Unknown as the fallback.
+                // Same lookup as for job type: None when the job has no responsible person,
+                // else the person with the same id, then All as the fallback.
                 SelectResponsible = (!job.IdResponsible.HasValue ?
-                        ResponsibleList.Where(i => (int)i.Type == (int)TypePreItemInComboList.AddDefault).FirstOrDefault() :
+                        ResponsibleList.Where(i => (int)i.Type == (int)TypeItem.None).FirstOrDefault() :
                         ResponsibleList.Where(i => i.IdItem == job.IdResponsible && job.IdResponsible.HasValue).FirstOrDefault());
 
                 if (SelectResponsible == null)
-                    SelectResponsible = ResponsibleList.Where(i => (int)i.Type == (int)TypePreItemInComboList.Unknown).FirstOrDefault();
+                    SelectResponsible = ResponsibleList.Where(i => (int)i.Type == (int)TypeItem.All).FirstOrDefault();
             }
         }
 
@@ -182,15 +182,15 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
 
         private bool CheckActualFilters(UI_IJob job, out bool IsActualJobTypeFilter, out bool IsActualResponsibleFilter)
         {
-            // A filter counts as matching when a placeholder item (AddDefault or Unknown) is
+            // A filter counts as matching when a placeholder item (None or All) is
             // selected and the job has no id, or when the selected id equals the job's id. Both
             // selections must be non-null; this runs before any null check.
-            IsActualJobTypeFilter = (SelectJobType.Type == TypePreItemInComboList.AddDefault && job.IdJobType == null) ||
-                                    (SelectJobType.Type == TypePreItemInComboList.Unknown && job.IdJobType == null) ||
+            IsActualJobTypeFilter = (SelectJobType.Type == TypeItem.None && job.IdJobType == null) ||
+                                    (SelectJobType.Type == TypeItem.All && job.IdJobType == null) ||
                                     (SelectJobType.IdItem == job.IdJobType && job.IdJobType != null );
 
-            IsActualResponsibleFilter = (SelectResponsible.Type == TypePreItemInComboList.AddDefault && job.IdResponsible == null) ||
-                                        (SelectResponsible.Type == TypePreItemInComboList.Unknown && job.IdResponsible == null) ||
+            IsActualResponsibleFilter = (SelectResponsible.Type == TypeItem.None && job.IdResponsible == null) ||
+                                        (SelectResponsible.Type == TypeItem.All && job.IdResponsible == null) ||
                                         (SelectResponsible.IdItem == job.IdResponsible && job.IdResponsible != null);
 
             return IsActualJobTypeFilter && IsActualResponsibleFilter;
