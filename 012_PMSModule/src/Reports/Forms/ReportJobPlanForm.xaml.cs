@@ -47,6 +47,20 @@ namespace PMSModule.Reports.Forms
                jobFilterAndSearchConditionVM, responsible);
         }
 
+        /// <summary>
+        /// For the older planning window: the choice of its job filter panel is the report's filter.
+        /// </summary>
+        public ReportJobPlanForm(DateTime dateFrom, DateTime dateTo, bool loadOnlyActualPlan, DBServices.EntityItem<DBServices.UsualEntity.Person> responsible,
+            DBServices.EntityItem<DBServices.PMS.PMS_JobType> jobType, DBServices.EntityItem<DBServices.PMS.PMS_Partition> partition)
+            : this(dateFrom, dateTo, loadOnlyActualPlan, new JobFilterAndSearchConditionViewModel().SetFilters(jobType, responsible, partition))
+        {
+        }
+
+        private ReportJobPlanForm(DateTime dateFrom, DateTime dateTo, bool loadOnlyActualPlan, JobFilterAndSearchConditionViewModel jobFilterAndSearchConditionVM)
+            : this(dateFrom, dateTo, loadOnlyActualPlan, jobFilterAndSearchConditionVM, jobFilterAndSearchConditionVM.Responsible)
+        {
+        }
+
         #endregion Constructor
 
         #region Event handlers

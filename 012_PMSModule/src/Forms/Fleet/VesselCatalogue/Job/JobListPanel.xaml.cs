@@ -63,7 +63,19 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
         /// </summary>
         public Action SaveExpandedSettings;
 
-        public JobFilterAndSearchConditionViewModel JobFilterAndSearchConditionVM { get; set; }
+        public static readonly DependencyProperty JobFilterAndSearchConditionVMProperty = DependencyProperty.Register("JobFilterAndSearchConditionVM",
+            typeof(JobFilterAndSearchConditionViewModel), typeof(JobListPanel), new FrameworkPropertyMetadata(null));
+        public JobFilterAndSearchConditionViewModel JobFilterAndSearchConditionVM
+        {
+            get { return (JobFilterAndSearchConditionViewModel)GetValue(JobFilterAndSearchConditionVMProperty); }
+            set { SetValue(JobFilterAndSearchConditionVMProperty, value); }
+        }
+
+        public delegate void OnJobPlanChangedHandler();
+        /// <summary>
+        /// A job of the list was planned, executed, postponed or restarted, so its plan may differ.
+        /// </summary>
+        public event OnJobPlanChangedHandler JobPlanChanged;
 
         public bool IsLoadSuccessfuly { get; private set; }
 
@@ -245,23 +257,30 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
 
         private void cmdExecute_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            ViewCreator.ExecuteJobForm_Show(SelectedJob, null, executed => { if (executed) LoadJobs(); });
+            ViewCreator.ExecuteJobForm_Show(SelectedJob, null, executed => { if (executed) ReloadAfterPlanChange(); });
         }
 
         private void cmdPostpone_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            ViewCreator.PostponeJobForm_Show(SelectedJob, () => LoadJobs());
+            ViewCreator.PostponeJobForm_Show(SelectedJob, () => ReloadAfterPlanChange());
         }
 
         private void cmdRestart_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            ViewCreator.RestartJobForm_Show(SelectedJob, restarted => { if (restarted) LoadJobs(); });
+            ViewCreator.RestartJobForm_Show(SelectedJob, restarted => { if (restarted) ReloadAfterPlanChange(); });
         }
 
         private void cmdPlanOfJob_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             ViewCreator.AllPlanForJobView_Show(SelectedJob);
+            ReloadAfterPlanChange();
+        }
+
+        private void ReloadAfterPlanChange()
+        {
             LoadJobs();
+            if (JobPlanChanged != null)
+                JobPlanChanged();
         }
 
         private void cmdHistory_Executed(object sender, ExecutedRoutedEventArgs e)

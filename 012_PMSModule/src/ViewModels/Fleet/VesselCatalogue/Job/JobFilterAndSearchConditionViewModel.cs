@@ -521,6 +521,28 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
 
 
       /// <summary>
+      /// Takes the choice of the older job filter panel (JobFiltersPanel) as this filter: each list
+      /// holds just the chosen item. No choice counts as "all". A person stands for the rank the
+      /// person holds, as plans name the responsible rank.
+      /// </summary>
+      public JobFilterAndSearchConditionViewModel SetFilters(DBServices.EntityItem<PMS_JobType> jobType, DBServices.EntityItem<DBServices.UsualEntity.Person> responsible, DBServices.EntityItem<PMS_Partition> partition)
+      {
+         JobTypeList = new ListCollectionView(new List<UI_Item<UI_JobType>> { toUIItem(jobType, item => new UI_JobType(item)) });
+         ResponsibleList = new ListCollectionView(new List<UI_Item<UI_Rank>> { toUIItem(responsible, item => new UI_Rank(item.PersonRank ?? new DBServices.UsualEntity.Rank(item.IdRank))) });
+         PartitionList = new ListCollectionView(new List<UI_Item<UI_Partition>> { toUIItem(partition, item => new UI_Partition(item)) });
+         return this;
+      }
+
+      private static UI_Item<TUI> toUIItem<TEntity, TUI>(DBServices.EntityItem<TEntity> item, Func<TEntity, TUI> convert) where TEntity : DBServices.dbEntity
+      {
+         if (item == null || item.Type == DBServices.TypeItem.All)
+            return new UI_Item<TUI>(UI_TypeItem.All, global::Resources.Properties.Resources.txtAll);
+         if (item.Type == DBServices.TypeItem.None)
+            return new UI_Item<TUI>(UI_TypeItem.None, item.NameItem);
+         return new UI_Item<TUI>(convert(item.Entity));
+      }
+
+      /// <summary>
       /// Проверка, изменился ли шаблон поиска относительно последнего поиска
       /// </summary>
       private bool isSearchConditionChangedSinceLastSearch()

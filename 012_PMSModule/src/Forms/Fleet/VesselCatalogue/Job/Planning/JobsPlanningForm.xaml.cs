@@ -76,6 +76,15 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning
             this.ReloadCalendarOrDayPanel();
             missedJobsPanel.Load();
         }
+
+        /// <summary>
+        /// The filter the panels read is brought up to the new choice before they are read again.
+        /// </summary>
+        private void jobFiltersPanel_FilterChanged()
+        {
+            this.jobFiltersPanel.UpdateFilterCondition();
+            this.ReloadAllDataForm();
+        }
         #endregion Events
 
 
@@ -171,7 +180,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning
             // The form hides while the job list runs and is shown again modally; ReloadAllDataForm
             // is handed over to refresh this form.
             this.Hide();
-            ViewCreator.AllJobListForm_Show(this.ReloadAllDataForm);
+            ViewCreator.AllJobListForm_Show(() => this.ReloadAllDataForm());
             this.ShowDialog();
         }
 
