@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using DBServices.MRV;
+using MRVModule.UI.Directories;
 using MRVModule.UI.VoyageManagement;
+using Texts = MRVModule.Properties.Resources;
 using Xunit;
 
 namespace PMS.Tests.Parts
@@ -23,6 +25,16 @@ namespace PMS.Tests.Parts
             voyage.IsClose = true;
             Assert.Equal("Gdansk", voyage.PortEndForViewing);
             Assert.Equal(new DateTime(2024, 3, 9), voyage.DateTimeEnd);
+        }
+
+        [Fact]
+        public void AnEmissionSourceRowNamesItsMonitoringMethodsInTheirOrder()
+        {
+            var source = new UI_Report_EmissionSource { D = true, B = true };
+            Assert.Equal(Texts.txtRepB + Texts.txtRepD, source.Methods);
+            source.B = false;
+            source.D = false;
+            Assert.Equal("", source.Methods);
         }
     }
 }
