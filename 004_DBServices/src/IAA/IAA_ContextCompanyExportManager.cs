@@ -2,7 +2,6 @@ namespace DBServices.IAA
 {
     using System;
     using System.Collections.ObjectModel;
-    using DBServices.IAA.PlannedInspections;
     using DBServices.UsualEntity;
 
     /// <summary>

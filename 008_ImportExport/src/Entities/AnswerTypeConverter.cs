@@ -21,13 +21,13 @@ namespace ImportExport.Entities
 			
 			switch (answerType)
 			{
-				case AnswerChoice.YES:
+				case AnswerChoice.Yes:
 					return Resources.Properties.Resources.txtAnswer_Yes;
-				case AnswerChoice.NO:
+				case AnswerChoice.No:
 					return Resources.Properties.Resources.txtAnswer_No;
-				case AnswerChoice.NOTSURE:
+				case AnswerChoice.NS:
 					return Resources.Properties.Resources.txtAnswer_NS;
-				case AnswerChoice.NOTAPPLICANT:
+				case AnswerChoice.NA:
 					return Resources.Properties.Resources.txtAnswer_NA;
 				default:
 					return "";

@@ -36,7 +36,7 @@ namespace ImportExport.Forms
                 comboShip.SelectedItem = ships[0];
                 txtPath.DataContext = new BaseLib.SimpleTextField();
             }
-            catch (UserMsgManager.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 // The window is closed before the message is shown, so the user never works with a
                 // half-loaded form.
@@ -65,7 +65,7 @@ namespace ImportExport.Forms
 
                 // Example: ship "Alpha" gives "to Alpha " plus today's date in the base format
                 // plus the export extension.
-                string shortFileName = string.Format("to {0} {1}{2}", ship.Name, Base.ConvertDateToStringWithBaseFormat(DateTime.Today), Module.COMP_EXPORT_EXTENTION);
+                string shortFileName = string.Format("to {0} {1}{2}", ship.Name, new Converters.ToStringFormat.DateToShortDateStringConverter().Convert(DateTime.Today, null, null, null), Module.COMP_EXPORT_EXTENTION);
 
                 saveFileDialog.FileName = shortFileName;
                 saveFileDialog.DefaultExt = Module.COMP_EXPORT_EXTENTION;
@@ -128,7 +128,7 @@ namespace ImportExport.Forms
                         progress.Close();
                     }
                 }
-                catch (UserMsgManager.UserMsgException ex)
+                catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
                 {
                     ex.Show();
                 }

@@ -30,7 +30,7 @@ namespace ImportExport.Forms
                 // checks txtPath before any import.
                 txtPath.DataContext = new SimpleTextField();
             }
-            catch (UserMsg.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 // The form closes first and the error is shown afterwards.
                 this.Close();
@@ -124,7 +124,7 @@ namespace ImportExport.Forms
                         }
                     }
                 }
-                catch (UserMsg.UserMsgException ex)
+                catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
                 {
                     ex.Show();
                 }

@@ -59,7 +59,7 @@ namespace ImportExport.Forms
                 _periodLoaded = true;
                 DataLoad();
             }
-            catch (UserMsg.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 // Without data the window is useless, so it closes after the message.
                 ex.Show();
@@ -80,7 +80,7 @@ namespace ImportExport.Forms
 
                 DataLoad();
             }
-            catch (UserMsg.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
             }
@@ -105,7 +105,7 @@ namespace ImportExport.Forms
             {
                 DataLoad();
             }
-            catch (UserMsg.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
             }
@@ -142,7 +142,7 @@ namespace ImportExport.Forms
                         form.ShowDialog();
                     }
                 }
-                catch (UserMsg.UserMsgException ex)
+                catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
                 {
                     ex.Show();
                 }
@@ -183,7 +183,7 @@ namespace ImportExport.Forms
                         JournalManager.SavePacketFromDBToFile( packetInfo.PackageData, dlg.FileName );
                     }
                 }
-                catch (UserMsg.UserMsgException ex)
+                catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
                 {
                     ex.Show();
                 }

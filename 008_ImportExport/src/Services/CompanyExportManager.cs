@@ -160,9 +160,9 @@ namespace ImportExport.Services
                     NotifyDays = flotInspectionInner.NotifyDays,
                     PlanDate = flotInspectionInner.PlanDate,
                     Port = flotInspectionInner.Port,
-                    IDQ = flotInspectionInner.Questionnaire != null ? flotInspectionInner.Questionnaire.IDQ : (Guid?)null,
+                    IDQ = flotInspectionInner.Questionnaire != null ? flotInspectionInner.Questionnaire.IDQ : null,
                     Questionnaire = flotInspectionInner.Questionnaire != null ? string.Format("{0} ({1})", flotInspectionInner.Questionnaire.Name, flotInspectionInner.Questionnaire.Version) : null,
-                    QuestionnaireVersion = flotInspectionInner.Questionnaire != null ? flotInspectionInner.Questionnaire.Version : (Guid?)null
+                    QuestionnaireVersion = flotInspectionInner.Questionnaire != null ? flotInspectionInner.Questionnaire.Version : null
                 };
                 // Starts as an empty list, so an inspection with no answers still serializes an
                 // empty Answers element.
@@ -225,7 +225,7 @@ namespace ImportExport.Services
                 newInsp.Observations = new List<CompanyOuterObservation>();
 
                 // Добавляем замечания
-                foreach (IAA_IObservation answer in flotInspectionOuter.Observations)
+                foreach (IAA_AnswerObservFlotOuter answer in flotInspectionOuter.Observations)
                 {
                     CompanyOuterObservation newObs = new CompanyOuterObservation
                     {

@@ -361,7 +361,7 @@ namespace ImportExport.Services
                 ansOb.IdQuestion = ansOb.Question.Id;
 
                 // Nr or an empty choice leaves the stored answer choice unchanged.
-                if (newData.AnswerChoice.HasValue && newData.AnswerChoice.Value != AnswerChoice.Nr) ansOb.AnswerChoice = newData.AnswerChoice.Value;
+                if (newData.AnswerChoice.HasValue && newData.AnswerChoice.Value != AnswerChoice.None) ansOb.AnswerChoice = newData.AnswerChoice.Value;
             }
 
             ansOb.Observation = newData.Observation;
@@ -408,10 +408,10 @@ namespace ImportExport.Services
         /// Only existing observations are updated; observations in the packet with no match are
         /// neither added nor deleted.
         /// </summary>
-        void ImportInnerObservations(IAA_IPlannedInspection inspection, ShipOuterInspection inspectionInPacket)
+        void ImportInnerObservations(IAA_InspectionFlotInner inspection, ShipOuterInspection inspectionInPacket)
         {
             if (inspection.Observations != null)
-                foreach (IAA_IObservation ansOb in inspection.Observations)
+                foreach (IAA_AnswerObservFlotInner ansOb in inspection.Observations)
                 {
                     ShipOuterObservation obsInPacket = inspectionInPacket.Observations.Where(_item => _item.Id == ansOb.Id).FirstOrDefault();
                     if (obsInPacket != null)
@@ -421,7 +421,7 @@ namespace ImportExport.Services
                 }
         }
 
-        static void EditInnerObservation(IAA_IObservation ansOb, ShipOuterObservation newData)
+        static void EditInnerObservation(IAA_AnswerObservFlotInner ansOb, ShipOuterObservation newData)
         {
             ansOb.CorrectAction = newData.CorrectAction;
             ansOb.Reason = newData.Reason;
