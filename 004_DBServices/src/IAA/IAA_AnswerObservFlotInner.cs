@@ -143,11 +143,9 @@ namespace DBServices.IAA
         internal IAA_AnswerObservFlotInner(iaa_AnswerFlotInner entity, MainContext context)
             : base(EntitySetName, entity, context, true) { }
 
-        internal IAA_AnswerObservFlotInner(iaa_AnswerFlotInner entity) : base(EntitySetName, entity) { }
-
         internal override MainEntity GetNewMainEntityObject()
         {
-            return new IAA_AnswerObservFlotInner(new iaa_AnswerFlotInner());
+            return new IAA_AnswerObservFlotInner(new iaa_AnswerFlotInner(), null);
         }
     }
 }

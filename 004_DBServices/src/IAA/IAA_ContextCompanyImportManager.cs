@@ -42,13 +42,11 @@ namespace DBServices.IAA
             missed = new List<IAA_Questionnaire>();
             foreach (IAA_Questionnaire item in questionnaires)
             {
-                string idq = item.IDQ, version = item.Version;
-                iaa_Questionnaire entity = _commonContext.iaa_Questionnaires.Include("iaa_QuestionnairePartitions.iaa_Questions")
-                    .FirstOrDefault(q => q.IDQ == idq && q.Version == version);
-                if (entity == null)
+                IAA_Questionnaire questionnaire = IAA_Questionnaire.GetFullQuestionnaire(item.IDQ, item.Version, _commonContext);
+                if (questionnaire == null)
                     missed.Add(item);
-                else if (!_questionnaires.Any(q => q.Id == entity.IdQuestionnaire))
-                    _questionnaires.Add(new IAA_Questionnaire(entity, _commonContext));
+                else if (!_questionnaires.Any(q => q.Id == questionnaire.Id))
+                    _questionnaires.Add(questionnaire);
             }
             return missed.Count == 0;
         }

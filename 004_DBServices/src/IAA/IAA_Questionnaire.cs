@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using DBServices.EDM;
 
@@ -66,6 +67,29 @@ namespace DBServices.IAA
         internal override MainEntity GetNewMainEntityObject()
         {
             return new IAA_Questionnaire();
+        }
+
+        /// <summary>
+        /// Анкета с данным кодом и версией, с разделами и вопросами, в данном контексте; null, если
+        /// её нет в базе.
+        /// </summary>
+        public static IAA_Questionnaire GetFullQuestionnaire(string idq, string version, MainContext context)
+        {
+            iaa_Questionnaire entity = context.iaa_Questionnaires.Include("iaa_QuestionnairePartitions.iaa_Questions")
+                .FirstOrDefault(q => q.IDQ == idq && q.Version == version);
+            return entity != null ? new IAA_Questionnaire(entity, context) : null;
+        }
+
+        /// <summary>
+        /// Действующие анкеты с данным кодом (все версии), в данном контексте.
+        /// </summary>
+        public static ObservableCollection<IAA_Questionnaire> GetActiveQuestionnairesByCode(string idq, MainContext context)
+        {
+            int active = (int)QState.Active;
+            var result = new ObservableCollection<IAA_Questionnaire>();
+            foreach (var item in context.iaa_Questionnaires.Where(q => q.IDQ == idq && q.State == active).OrderBy(q => q.Version))
+                result.Add(new IAA_Questionnaire(item, context));
+            return result;
         }
     }
 }

@@ -96,7 +96,7 @@ namespace ImportExport.Forms
             DateTime dateFrom = DateFrom.SelectedDate.HasValue ? DateFrom.SelectedDate.Value : DateTime.Today;
             DateTime dateTo = DateTo.SelectedDate.HasValue ? DateTo.SelectedDate.Value : DateTime.Today;
 
-            PacketGrid.ItemsSource = DBServices.ExImJournalManager.GetRecords( _type, CommonProgrammInfo.ProjectName.ADE_Exch, dateFrom, dateTo );
+            PacketGrid.ItemsSource = DBServices.ExImJournalManager.GetRecords( _type, CommonProgrammInfo.ProjectName.IAA, dateFrom, dateTo );
         }
 
         private void FilterByShip_SelectionChanged( object sender, SelectionChangedEventArgs e )

@@ -130,7 +130,7 @@ namespace ImportExport.Services
             try
             {
                 ImportInfo info = new ImportInfo() { Date = _importDate, PackageName = _packetName, PackageData = _data, ShipName = _ship.Name, ShipNumber = _ship.Number, PackageSize = _packetFileSize };
-                info.Add(CommonProgrammInfo.ProjectName.QMarine);
+                info.Add(CommonProgrammInfo.ProjectName.IAA);
             }
             catch (Exception e)
             {
