@@ -59,7 +59,7 @@ namespace ImportExport.Forms
                 _periodLoaded = true;
                 DataLoad();
             }
-            catch (UserMsg.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 // Without data the window is useless, so it closes after the message.
                 ex.Show();
@@ -80,7 +80,7 @@ namespace ImportExport.Forms
 
                 DataLoad();
             }
-            catch (UserMsg.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
             }
@@ -96,7 +96,7 @@ namespace ImportExport.Forms
             DateTime dateFrom = DateFrom.SelectedDate.HasValue ? DateFrom.SelectedDate.Value : DateTime.Today;
             DateTime dateTo = DateTo.SelectedDate.HasValue ? DateTo.SelectedDate.Value : DateTime.Today;
 
-            PacketGrid.ItemsSource = DBServices.ExImJournalManager.GetRecords( _type, CommonProgrammInfo.ProjectName.ADE_Exch, dateFrom, dateTo );
+            PacketGrid.ItemsSource = DBServices.ExImJournalManager.GetRecords( _type, CommonProgrammInfo.ProjectName.IAA, dateFrom, dateTo );
         }
 
         private void FilterByShip_SelectionChanged( object sender, SelectionChangedEventArgs e )
@@ -105,7 +105,7 @@ namespace ImportExport.Forms
             {
                 DataLoad();
             }
-            catch (UserMsg.UserMsgException ex)
+            catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
             {
                 ex.Show();
             }
@@ -142,7 +142,7 @@ namespace ImportExport.Forms
                         form.ShowDialog();
                     }
                 }
-                catch (UserMsg.UserMsgException ex)
+                catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
                 {
                     ex.Show();
                 }
@@ -183,7 +183,7 @@ namespace ImportExport.Forms
                         JournalManager.SavePacketFromDBToFile( packetInfo.PackageData, dlg.FileName );
                     }
                 }
-                catch (UserMsg.UserMsgException ex)
+                catch (UIMessager.Services.UserMsgManager.UserMsgException ex)
                 {
                     ex.Show();
                 }
