@@ -7,9 +7,6 @@ namespace ImportExport.Views.ADE
     /// </summary>
     public partial class ADESettingsForSysAdminView : Window
     {
-        /// <summary>
-        /// The window is empty, so this only loads the XAML.
-        /// </summary>
         public ADESettingsForSysAdminView()
         {
             InitializeComponent();

@@ -7,9 +7,6 @@ namespace ImportExport.Views.ADE
     /// </summary>
     public partial class ADE_InfoPanel : UserControl
     {
-        /// <summary>
-        /// The view is empty, so this only loads the XAML.
-        /// </summary>
         public ADE_InfoPanel()
         {
             InitializeComponent();
