@@ -159,10 +159,13 @@ namespace DBServices.PMS
             using (MainContext context = CreateCurrentContext())
             {
                 int waiting = (int)UsualEntity.EntityState.Waiting;
-                IQueryable<pms_Job_File> query = FullInfo(context.pms_Job_Files).Include("pms_Job")
+                IQueryable<pms_Job_File> query = FullInfo(context.pms_Job_Files).Include("pms_Job.pms_Object")
                     .Where(item => item.C_ChangeInfo.State == waiting && item.pms_Job.IdShip == idShip);
                 query = WhereInPartitions(query, partition, availablePartitions);
-                return Load(query, null);
+                var list = Load(query, null);
+                // The exchange packages are loaded while the context is open, as for waiting objects and jobs.
+                list.ForEach(item => item.ChangeInfo.LoadExImPackages());
+                return list;
             }
         }
 

@@ -161,7 +161,10 @@ namespace DBServices.PMS
                 IQueryable<pms_Object_Spare> query = FullInfo(context.pms_Object_Spares).Include("pms_Object")
                     .Where(item => item.C_ChangeInfo.State == waiting && item.pms_Object.IdShip == idShip);
                 query = WhereInPartitions(query, partition, availablePartitions);
-                return Load(query, null);
+                var list = Load(query, null);
+                // The exchange packages are loaded while the context is open, as for waiting objects and jobs.
+                list.ForEach(item => item.ChangeInfo.LoadExImPackages());
+                return list;
             }
         }
 
