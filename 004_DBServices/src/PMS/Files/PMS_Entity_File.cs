@@ -94,6 +94,8 @@ namespace DBServices.PMS
         }
 
         public int IdFileLib { get { return FileInfo_Ship != null ? FileInfo_Ship.IdFileInfo : 0; } }
+        /// <summary>Файл ссылки ждёт подтверждения компанией для включения в библиотеку</summary>
+        public bool NeedConfirmForIncludeInLib { get { return File != null && File.NeedConfirmForIncludeInLib; } }
 
         public PMS_ChangingEntity Owner
         {

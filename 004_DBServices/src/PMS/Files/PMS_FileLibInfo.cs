@@ -132,6 +132,9 @@ namespace DBServices.PMS
         public bool IsFileDataUploaded { get { return FileSize != null; } }
         public bool IsFileDateLoaded { get { return FileData != null; } }
 
+        /// <summary>Предложен судном и ждёт подтверждения компанией для включения в библиотеку</summary>
+        public bool NeedConfirmForIncludeInLib { get { return State == UsualEntity.EntityState.Waiting; } }
+
         /// <summary>Файлы судов, ссылающиеся на этот файл; null until LoadFileInfo_Ship</summary>
         public ObservableCollection<PMS_FileInfo_Ship> FileInfo_ShipList
         {

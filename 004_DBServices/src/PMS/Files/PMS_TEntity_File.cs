@@ -32,6 +32,8 @@ namespace DBServices.PMS
         public abstract int IdFileOwner { get; set; }
         /// <summary>Id файла библиотеки</summary>
         public abstract int IdFileLib { get; set; }
+        /// <summary>Файл ссылки ждёт подтверждения компанией для включения в библиотеку</summary>
+        public bool NeedConfirmForIncludeInLib { get { return File != null && File.NeedConfirmForIncludeInLib; } }
         protected abstract IC_LogRecordWithChangeInfo _logEntity { get; }
         protected abstract pms_FileLibInfo LoadedFile { get; }
         protected abstract PMS_ChangingEntity LoadedOwner { get; }

@@ -128,6 +128,9 @@ namespace DBServices.PMS
 
         public bool IsContainInMaterialCatalogue { get { return IdMaterialCatalogSection.HasValue; } }
 
+        /// <summary>Предложен судном и ждёт подтверждения компанией для включения в библиотеку</summary>
+        public bool NeedConfirmForIncludeInLib { get { return State == UsualEntity.EntityState.Waiting; } }
+
         public PMS_MaterialCatalogueSection Section
         {
             get
