@@ -259,6 +259,8 @@ namespace DBServices.UsualEntity
             if (IdPackageLastImport.HasValue && _PackageLastImport == null) _PackageLastImport = ExportImportPackage.GetById(IdPackageLastImport.Value);
             RaisePropertyChanged(() => PackageLastExport);
             RaisePropertyChanged(() => PackageLastImport);
+            RaisePropertyChanged(() => PackageNumLastExport);
+            RaisePropertyChanged(() => PackageNumLastImport);
         }
 
         #endregion
