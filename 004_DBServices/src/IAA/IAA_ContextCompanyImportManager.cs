@@ -73,8 +73,7 @@ namespace DBServices.IAA
         /// </summary>
         public void LoadOuterInspections(List<int> ids)
         {
-            foreach (var item in IAA_InspectionFlotOuter.GetOrCreateByIds(_ship, ids, _commonContext))
-                _inspectionsFlotOuter.Add(item);
+            _inspectionsFlotOuter = IAA_InspectionFlotOuter.GetOrCreateByIds(_ship, ids, _commonContext);
         }
 
         /// <summary>
@@ -82,8 +81,7 @@ namespace DBServices.IAA
         /// </summary>
         public void LoadInnerInspections(List<int> ids)
         {
-            foreach (var item in IAA_InspectionFlotInner.GetByIds(_ship, ids, _commonContext))
-                _inspectionsFlotInner.Add(item);
+            _inspectionsFlotInner = IAA_InspectionFlotInner.GetByIds(_ship, ids, _commonContext);
         }
 
         public void AddAnswObservation(IAA_AnswerObservFlotOuter answer)
