@@ -95,6 +95,7 @@ namespace DMSModule.Reports
         {
             PartitionList = new ListCollectionView(new SmsPartitionService().GetAll_Items());
             PartitionList.CurrentChanged += PartitionList_CurrentChanged;
+            Filters_PropertyChanged();
         }
         private void PartitionList_CurrentChanged(object sender, EventArgs e)
         {

@@ -114,9 +114,10 @@ namespace DMSModule.Reports
         private void PartitionList_Initialize()
         {
             PartitionList = new ListCollectionView(new PartitionService().GetByDocumentType_Items(_docType));
-            // Changing the selected section reloads the report; no data is loaded until
-            // CurrentItem changes.
+            // Changing the selected section reloads the report; the first load is for the
+            // section selected from the start.
             PartitionList.CurrentChanged += PartitionList_CurrentChanged;
+            Filters_PropertyChanged();
         }
         private void PartitionList_CurrentChanged(object sender, EventArgs e)
         {
