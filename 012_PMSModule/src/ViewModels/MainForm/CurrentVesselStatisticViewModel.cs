@@ -39,6 +39,7 @@ namespace PMSModule.ViewModels.MainForm
                 CalculateDocumentsStatistic();
                 CalculateRequsitionNotClosedByCompany();
                 CalculateInspectionStatistic();
+                CalculateWaitingEntitiesStatistic();
             }
             else StatisticOfCurrentVessel = null;
         }
@@ -53,7 +54,7 @@ namespace PMSModule.ViewModels.MainForm
                 StatisticOfCurrentVessel.CalculateStoreInsufficient();
 
             StatisticOfCurrentVessel.CalculatePlanItemMissed();
-
+            StatisticOfCurrentVessel.CalculateJobOverdueAndPostponed();
         }
 
         public void ReloadCheckDate()
