@@ -297,10 +297,12 @@ namespace ImportExport
 
         /// <summary>
         /// The ship: the same window when the loading of the last recovery package stopped before
-        /// its end; the package is loaded again into the database as it is.
+        /// its end; the package is loaded again into the database as it is. Otherwise nothing opens.
         /// </summary>
         public static void ContinueShipRecoveringView_Show(Func<bool> checkIfDBIsBlocked)
         {
+            if (!ImportExport.Managers.Recovering.RecoverManager.LastImportPackageIsRecoveryAndWasNotFullLoaded())
+                return;
             var win = new ImportExport.Views.Recovering.ShipRecoveringView();
             win.DataContext = new ImportExport.ViewModels.Recovering.ShipRecoveringViewModel(checkIfDBIsBlocked);
             win.ShowDialog();

@@ -546,6 +546,7 @@ namespace PMS.ViewModels
 
             RaisePropertyChanged(() => MenuStopProgram_Visibility);
             RaisePropertyChanged(() => MenuContinueProgram_Visibility);
+            RaisePropertyChanged(() => MenuUpdateDB_Visibility);
         }
 
         private void OnMenuRecoverShipDBCommand()

@@ -47,8 +47,9 @@ namespace DBSettings.Services
             if (DBUpdaterInfoChanged != null)
                 DBUpdaterInfoChanged();
 
+            // A database that can't be read or doesn't fit the program shows its state and the update.
             if (dbState != DBStates.DBVersionActual)
-                Module.HideContent?.Invoke(state != null, false);
+                Module.HideContent?.Invoke(false, false);
             // Stopped work hides the content too, while the menu can still continue it.
             else if (DatabaseBlockManager.IsWorkStopped())
                 Module.HideContent?.Invoke(true, true);

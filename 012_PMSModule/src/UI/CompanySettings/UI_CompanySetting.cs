@@ -37,6 +37,15 @@ namespace PMSModule.UI.CompanySettings
             }
         }
 
+        /// <summary>
+        /// The settings window's "display full path to object" box: the opposite of IsHideFullPath.
+        /// </summary>
+        public bool IsShowFullPath
+        {
+            get { return !IsHideFullPath; }
+            set { IsHideFullPath = !value; }
+        }
+
         public bool DisallowMinNumberOnShip
         {
             get { return _entity.DisallowMinNumberOnShip; }
