@@ -262,24 +262,24 @@ namespace DBServices.UsualEntity
         }
 
         /// <summary>
-        /// Пакеты выгрузки или загрузки судна (null - компании) за период, по номеру
+        /// Пакеты выгрузки или загрузки судна (null - все пакеты базы судна) за период, по номеру
         /// </summary>
         public static List<ExportImportPackage> GetPackages(int? idShip, bool isExport, DateTime dateFrom, DateTime dateTo)
         {
             using (C_Context context = CreateCurrentContext())
             {
-                IQueryable<C_ExportImportInfo> query = ShipPackages(context, idShip, isExport)
+                IQueryable<C_ExportImportInfo> query = ShipPackages(context.C_ExportImportInfos, idShip, isExport)
                     .Where(item => item.CreateDate >= dateFrom && item.CreateDate <= dateTo);
                 return query.OrderBy(item => item.Number).ToList().Select(item => new ExportImportPackage(item)).ToList();
             }
         }
 
-        /// <summary>Последний пакет выгрузки или загрузки судна (null - компании); null, если пакетов нет</summary>
+        /// <summary>Последний пакет выгрузки или загрузки судна (null - из всех пакетов базы судна); null, если пакетов нет</summary>
         public static ExportImportPackage LoadLastEIInfo(bool isExport, int? idShip)
         {
             using (C_Context context = CreateCurrentContext())
             {
-                C_ExportImportInfo entity = ShipPackages(context, idShip, isExport).OrderByDescending(item => item.Number).FirstOrDefault();
+                C_ExportImportInfo entity = ShipPackages(context.C_ExportImportInfos, idShip, isExport).OrderByDescending(item => item.Number).FirstOrDefault();
                 return entity != null ? new ExportImportPackage(entity) : null;
             }
         }
@@ -312,7 +312,7 @@ namespace DBServices.UsualEntity
         public static ExportImportPackage GetLastImportInfoForReImport(int? idShip, int packageNumber, bool loadFileDatas)
         {
             C_Context context = CreateCurrentContext();
-            C_ExportImportInfo entity = ShipPackages(context, idShip, false).Where(item => item.Number == packageNumber)
+            C_ExportImportInfo entity = ShipPackages(context.C_ExportImportInfos, idShip, false).Where(item => item.Number == packageNumber)
                 .OrderByDescending(item => item.Id).FirstOrDefault();
             if (entity == null)
             {
@@ -346,16 +346,20 @@ namespace DBServices.UsualEntity
         {
             using (C_Context context = CreateCurrentContext())
             {
-                IQueryable<C_ExportImportInfo> query = ShipPackages(context, idShip, true);
+                IQueryable<C_ExportImportInfo> query = ShipPackages(context.C_ExportImportInfos, idShip, true);
                 if (date.HasValue) query = query.Where(item => item.CreateDate >= date.Value);
                 return query.Any();
             }
         }
 
-        static IQueryable<C_ExportImportInfo> ShipPackages(C_Context context, int? idShip, bool isExport)
+        /// <summary>
+        /// A ship's database holds only its own packages, some written with no ship id: with an id
+        /// these count as the ship's too; with no id (on the ship) every package counts.
+        /// </summary>
+        internal static IQueryable<C_ExportImportInfo> ShipPackages(IQueryable<C_ExportImportInfo> infos, int? idShip, bool isExport)
         {
-            IQueryable<C_ExportImportInfo> query = context.C_ExportImportInfos.Where(item => item.IsExport == isExport);
-            return idShip.HasValue ? query.Where(item => item.IdShip == idShip.Value) : query.Where(item => item.IdShip == null);
+            IQueryable<C_ExportImportInfo> query = infos.Where(item => item.IsExport == isExport);
+            return idShip.HasValue ? query.Where(item => item.IdShip == idShip.Value || item.IdShip == null) : query;
         }
 
         #endregion

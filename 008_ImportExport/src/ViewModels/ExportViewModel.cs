@@ -201,9 +201,8 @@ namespace ImportExport.ViewModels
             _ExportFiles_Visibility = Visibility.Hidden;
             // Files are included by default unless the admin setting turns file export off.
             _ExportFiles = !AdminSettings.NoFileExport;
-            _CanExecuteExport = true;
-
-            _CanExecuteExport = true;
+            // Export stays off until the package has loaded.
+            _CanExecuteExport = false;
             ExportCommand = new DelegateCommand(OnExportCommand);
         }
 
@@ -328,6 +327,7 @@ namespace ImportExport.ViewModels
                 if (_PackageLoader != null)
                 {
                     SetStatistic();
+                    CanExecuteExport = true;
                     // The checkbox for including files is shown only when the package actually
                     // holds files.
                     ExportFiles_Visibility = PackageStatistic.HasFilesInSerializedPackage(_PackageLoader.Package) ? Visibility.Visible : Visibility.Hidden;                    
