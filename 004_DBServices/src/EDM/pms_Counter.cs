@@ -31,6 +31,7 @@ namespace DBServices.EDM
         private int? _IdPartition;
         private bool _IsActive;
         private bool _IsMain;
+        private decimal? _AverageValuePerMonth;
 
         public pms_Counter()
         {
@@ -177,6 +178,23 @@ namespace DBServices.EDM
                 ReportPropertyChanging("IsMain");
                 _IsMain = StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IsMain");
+            }
+        }
+
+        /// <summary>
+        /// The counter's average growth per month (column added by the schema of version 27);
+        /// null - not calculated.
+        /// </summary>
+        [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
+        [DataMember]
+        public decimal? AverageValuePerMonth
+        {
+            get { return _AverageValuePerMonth; }
+            set
+            {
+                ReportPropertyChanging("AverageValuePerMonth");
+                _AverageValuePerMonth = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("AverageValuePerMonth");
             }
         }
 

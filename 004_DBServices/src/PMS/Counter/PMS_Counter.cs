@@ -23,7 +23,6 @@ namespace DBServices.PMS
         private PMS_CounterType _CounterType;
         private PMS_Partition _Partition;
         private PMS_CounterLogRecord _LastLogRecord;
-        private decimal? _AverageValuePerMonth;
 
         #region Свойства
 
@@ -116,11 +115,11 @@ namespace DBServices.PMS
         /// <summary>Дата последнего показания; null without readings</summary>
         public DateTime? ReadoutValue { get { return LastLogRecord != null ? LastLogRecord.ReadoutDate : (DateTime?)null; } }
 
-        /// <summary>Средняя наработка за месяц; null until CalcAverageCounterValues</summary>
+        /// <summary>Средняя наработка за месяц (column of pms_Counter); null until CalcAverageCounterValues fills it and it is saved</summary>
         public decimal? AverageValuePerMonth
         {
-            get { return _AverageValuePerMonth; }
-            set { _AverageValuePerMonth = value; RaisePropertyChanged(() => AverageValuePerMonth); }
+            get { return _entity.AverageValuePerMonth; }
+            set { _entity.AverageValuePerMonth = value; RaisePropertyChanged(() => AverageValuePerMonth); }
         }
 
         /// <summary>Ссылки объектов на счетчик (для добавления вместе с ним)</summary>
