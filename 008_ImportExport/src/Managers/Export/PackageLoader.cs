@@ -24,8 +24,8 @@ namespace ImportExport.Managers.Export
         public ExportManager DBExportManager;
 
         /// <summary>
-        /// On the ship side shipId must have a value, since Value is read unguarded; on the company
-        /// side SetInfo needs it too. loadOnlyNumber fills the header and number without loading
+        /// On the ship side a null shipId (the recovery answer) prepares the current ship's spares;
+        /// on the company side SetInfo needs it. loadOnlyNumber fills the header and number without loading
         /// any entities.
         /// </summary>
         public PackageLoader(int? shipId, BackgroundWorker bg, DoWorkEventArgs e, bool loadOnlyNumber = false, bool isRecovering = false)
@@ -33,7 +33,7 @@ namespace ImportExport.Managers.Export
             // Spares are prepared before the export window is fixed, so whatever the preparation
             // writes falls inside this package's range.
             if (BaseLib.AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
-                PrepareSpareShipForExport(shipId.Value, bg, e);
+                PrepareSpareShipForExport((shipId ?? Shared.Module.CurrentShipId).Value, bg, e);
 
             // Preparation can be long, so a cancel raised during it is honoured here, before any
             // package is built; Package and DBExportManager then stay null.
