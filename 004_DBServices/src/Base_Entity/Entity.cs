@@ -150,14 +150,23 @@ namespace DBServices
 
         /// <summary>
         /// The context to work in: the current one, or a new one that the entity owns, with the
-        /// entity object attached (a new object stays detached until it is added).
+        /// entity object attached (a new object stays detached until it is added). For a save, an
+        /// object loaded in a context that is gone (a list's) is replaced by its row loaded anew by
+        /// key, which takes the values the object holds now, as an object loaded for editing would.
         /// </summary>
-        internal TContext EnsureContext()
+        internal TContext EnsureContext(bool toSave = false)
         {
             if (_currentContext == null)
             {
                 _context = createContext();
-                if (_entityObj.EntityKey != null && !_entityObj.EntityKey.IsTemporary)
+                EntityObject edited = _entityObj;
+                bool hasKey = edited.EntityKey != null && !edited.EntityKey.IsTemporary;
+                if (hasKey && toSave && edited.EntityState != EntityState.Detached)
+                {
+                    _entityObj = (EntityObject)_context.GetObjectByKey(edited.EntityKey);
+                    _context.ApplyCurrentValues(EntitySetName, edited);
+                }
+                else if (hasKey)
                     _context.AttachTo(EntitySetName, _entityObj);
             }
             return _currentContext;
@@ -183,7 +192,7 @@ namespace DBServices
 
         internal virtual bool SaveInTransact(ref List<UsedContext> listUsedContext)
         {
-            TContext context = EnsureContext();
+            TContext context = EnsureContext(true);
             int count = context.SaveChanges(SaveOptions.DetectChangesBeforeSave);
             listUsedContext.Add(new UsedContext(context));
             return count >= 0;

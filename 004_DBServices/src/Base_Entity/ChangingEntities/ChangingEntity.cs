@@ -193,7 +193,7 @@ namespace DBServices
         /// </summary>
         internal override bool SaveInTransact(ref List<UsedContext> listUsedContext)
         {
-            MainContext context = EnsureContext();
+            MainContext context = EnsureContext(true);
             if (ChangeInfo != null && ChangeInfo.GetEntity().EntityState == System.Data.EntityState.Detached)
                 ChangeInfo.AttachEntityToNewContext(context);
             return base.SaveInTransact(ref listUsedContext);
