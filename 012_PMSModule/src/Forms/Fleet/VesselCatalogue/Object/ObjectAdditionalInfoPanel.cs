@@ -28,7 +28,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Object
     #region TabSelect
 
     /// <summary>
-    /// Any sender other than the Jobs, Spares or Files tab leaves ActiveTabShip as it was.
+    /// Any sender other than the Jobs, Spares or Files tab leaves ActiveTab as it was.
     /// </summary>
     private void TabItemS_GotFocus(object sender, RoutedEventArgs e)
     {
