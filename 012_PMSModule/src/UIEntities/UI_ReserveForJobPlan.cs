@@ -121,7 +121,7 @@ namespace PMSModule.UIEntities
             var reservedsForJobPlan = plan != null ? PMS_StoreReserveForJobPlan.GetAllForJobPlan(plan, true) : null;
             // plan is dereferenced here even though the line above allows a null plan, so a caller
             // must pass a non-null plan.
-            var sparesForJob = PMS_Job_Spare.GetWithComfirmStatesForJobWithStoreItem(new PMS_Job { Id = plan.IdJob });
+            var sparesForJob = PMS_Job_Spare.GetWithComfirmStatesForJobWithStoreItem(plan.IdJob);
             var sparesForJobDictionary =
                     sparesForJob.GroupBy(item => item.IdSpareLib)
                                 .ToDictionary(item => item.Key, r => r.ToList());
@@ -161,7 +161,7 @@ namespace PMSModule.UIEntities
         {
             List<UI_ReserveForJobPlan> listRes = new List<UI_ReserveForJobPlan>();
 
-            var sparesForJob = PMS_Job_Spare.GetWithComfirmStatesForJobWithStoreItem(job);
+            var sparesForJob = PMS_Job_Spare.GetWithComfirmStatesForJobWithStoreItem(job.Id);
             var sparesForJobDictionary =
                     sparesForJob.GroupBy(item => item.IdSpareLib)
                                 .ToDictionary(item => item.Key, r => r.ToList());

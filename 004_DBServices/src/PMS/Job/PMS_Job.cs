@@ -286,7 +286,7 @@ namespace DBServices.PMS
         /// <summary>Потребные запасные части работы (confirmed only), with their store items when asked</summary>
         public void LoadRequiredSpare(bool withStoreItem)
         {
-            Spares = withStoreItem ? PMS_Job_Spare.GetWithComfirmStatesForJobWithStoreItem(this) : PMS_Job_Spare.GetAllForJob(this, true, false, true);
+            Spares = withStoreItem ? PMS_Job_Spare.GetWithComfirmStatesForJobWithStoreItem(Id) : PMS_Job_Spare.GetAllForJob(this, true, false, true);
             RaisePropertyChanged(() => Spares);
         }
 

@@ -203,11 +203,11 @@ namespace DBServices.PMS
         }
 
         /// <summary>Принятые запасные части работы с их позициями склада</summary>
-        public static List<PMS_Job_Spare> GetWithComfirmStatesForJobWithStoreItem(PMS_Job job)
+        public static List<PMS_Job_Spare> GetWithComfirmStatesForJobWithStoreItem(int id)
         {
             using (MainContext context = CreateCurrentContext())
             {
-                int id = job.Id, waiting = (int)UsualEntity.EntityState.Waiting;
+                int waiting = (int)UsualEntity.EntityState.Waiting;
                 return Load(FullInfo(context.pms_Job_Spares)
                     .Include(PMS_Spare_Ship.EntityName + "." + PMS_SpareLib.EntityName + "." + PMS_StoreItem.EntitySetName)
                     .Include(PMS_Spare_Ship.EntityName + "." + PMS_StoreItem.EntitySetName)

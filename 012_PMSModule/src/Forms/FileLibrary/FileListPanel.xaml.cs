@@ -509,7 +509,7 @@ namespace PMSModule.Forms.FileLibrary
                         FileOwner.IsTemplateEntity
                         ||
                     FileOwner.EntityType == EntityTypeVariant.Object
-                    && (FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit || FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit)
+                    && FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit
                         ||
                     FileOwner.EntityType != EntityTypeVariant.Object
                     && FileOwner.State != DBServices.UsualEntity.EntityState.NormalOnlyUse
@@ -531,7 +531,7 @@ namespace PMSModule.Forms.FileLibrary
                         FileOwner.IsTemplateEntity
                         ||
                     FileOwner.EntityType == EntityTypeVariant.Object
-                    && (FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit || FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit)
+                    && FileOwner.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit
                         ||
                     FileOwner.EntityType != EntityTypeVariant.Object
                     && FileOwner.State != DBServices.UsualEntity.EntityState.NormalOnlyUse
@@ -548,8 +548,7 @@ namespace PMSModule.Forms.FileLibrary
                 && SelectedFile != null
                 && 
                 (
-                    (SelectedFile.File.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit)
-                    || SelectedFile.File.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit
+                    SelectedFile.File.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit
                 );
         }
 
@@ -567,8 +566,7 @@ namespace PMSModule.Forms.FileLibrary
                     (SelectedFile is PMS_IRefTemplEntityFile || !(SelectedFile as PMS_IRefEntityFile).IsUseTemplate)
                     &&
                     (
-                        (SelectedFile.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit)
-                        || SelectedFile.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit
+                        SelectedFile.State == DBServices.UsualEntity.EntityState.NormalOnlyEdit
                     )
                 );
         }

@@ -22,7 +22,6 @@ namespace PMSModule.Forms.SpareLibrary
     {
         public SpareListPanel()
         {
-            CanAdd = CanDel = true;
             InitializeComponent();
         }
 
@@ -37,16 +36,6 @@ namespace PMSModule.Forms.SpareLibrary
         {
             get { return (PMS_IChangingEntityExpansion)GetValue(SpareOwnerProperty); }
             set { SetValue(SpareOwnerProperty, value); }
-        }
-
-        public static readonly DependencyProperty IsLoadingModeProperty = DependencyProperty.Register("IsLoadingMode",
-            typeof(bool), typeof(SpareListPanel), new FrameworkPropertyMetadata(true, IsLoadingModeProperty_OnChanged));
-
-        /// <summary>The spares are loaded as soon as the owner is set only while this is on</summary>
-        public bool IsLoadingMode
-        {
-            get { return (bool)GetValue(IsLoadingModeProperty); }
-            set { SetValue(IsLoadingModeProperty, value); }
         }
 
         public static readonly DependencyProperty CanEditingProperty = DependencyProperty.Register("CanEditing",
@@ -66,9 +55,6 @@ namespace PMSModule.Forms.SpareLibrary
             get { return (PMS_IRefSpare)GetValue(SelectedSpareProperty); }
             set { SetValue(SelectedSpareProperty, value); }
         }
-
-        public bool CanAdd { get; set; }
-        public bool CanDel { get; set; }
 
         /// <summary>The list may hold spares the library has not confirmed yet; their state is shown</summary>
         public bool NotifyOnlyAboutSparesNeedConfirmForIncludeInLib { get; set; }
@@ -116,12 +102,6 @@ namespace PMSModule.Forms.SpareLibrary
             return true;
         }
 
-        private void DecideToLoad()
-        {
-            if (SpareOwner != null && IsLoadingMode)
-                LoadSpares();
-        }
-
         public void Select(PMS_IRefSpare selectSpare)
         {
             if (selectSpare != null) Select(selectSpare.Id);
@@ -146,9 +126,9 @@ namespace PMSModule.Forms.SpareLibrary
 
         private void SetComponentsVisibility()
         {
-            BtnAdd.Visibility = BtnAddFromLib.Visibility = CanEditing && CanAdd ? Visibility.Visible : Visibility.Collapsed;
+            BtnAdd.Visibility = BtnAddFromLib.Visibility = CanEditing ? Visibility.Visible : Visibility.Collapsed;
             BtnEdit.Visibility = BtnCM_Edit.Visibility = CanEditing ? Visibility.Visible : Visibility.Collapsed;
-            BtnDel.Visibility = BtnCM_Del.Visibility = CanEditing && CanDel ? Visibility.Visible : Visibility.Collapsed;
+            BtnDel.Visibility = BtnCM_Del.Visibility = CanEditing ? Visibility.Visible : Visibility.Collapsed;
             BtnIncludeInTempl.Visibility = BtnCM_IncludeInTempl.Visibility = col_TemplImg.Visibility =
                 CanEditing && SpareOwner is IPMS_EntityObeyTemplate ? Visibility.Visible : Visibility.Collapsed;
             col_NeedConfirmForIncludeInLib.Visibility = NotifyOnlyAboutSparesNeedConfirmForIncludeInLib ? Visibility.Visible : Visibility.Collapsed;
@@ -182,7 +162,7 @@ namespace PMSModule.Forms.SpareLibrary
 
         private void cmdAdd_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = CanAdd && CanModifyOwner;
+            e.CanExecute = CanModifyOwner;
         }
 
         private void cmdAdd_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -211,7 +191,7 @@ namespace PMSModule.Forms.SpareLibrary
         /// <summary>A spare taken from the template is removed with the template, not here</summary>
         private void cmdDel_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = CanDel && CanModifyOwner && SelectedSpare != null
+            e.CanExecute = CanModifyOwner && SelectedSpare != null
                 && (SelectedSpare is PMS_IRefTemplEntitySpare || !SelectedSpare.IsUseTemplate);
         }
 
@@ -265,13 +245,8 @@ namespace PMSModule.Forms.SpareLibrary
             var panel = (SpareListPanel)obj;
             if (e.OldValue != null) panel.LastSelectedSpare = panel.SelectedSpare;
             panel.SpareList = null;
-            panel.DecideToLoad();
+            if (panel.SpareOwner != null) panel.LoadSpares();
             panel.SetComponentsVisibility();
-        }
-
-        private static void IsLoadingModeProperty_OnChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
-        {
-            ((SpareListPanel)obj).DecideToLoad();
         }
 
         private static void CanEditingProperty_OnChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)

@@ -357,31 +357,16 @@ namespace PMSModule.Forms.Templates
             form.ShowDialog();
         }
 
-        /// <summary>Adds under parent the link on subTemplate (its objects show under it)</summary>
+        /// <summary>Adds under parent the link on subTemplate, with its branch in the vessel catalogues</summary>
         bool IncludeSubTemplate(PMS_TemplateNode parent, PMS_Template subTemplate)
         {
             if (subTemplate == null) return false;
-            var link = new PMS_TObject()
-            {
-                IdTemplate = ((PMS_TemplateTree)parent.Tree).MainTemplate.Id,
-                IdParent = parent.TObject.Id,
-                IdSubTemplate = subTemplate.Id,
-                Name = subTemplate.Name,
-                IsCritical = false,
-                IsSystem = false,
-            };
-            try
-            {
-                PMSModuleManager.SetChangeInfoForNewEntity(link);
-                link.AddWithObjects(parent.TObject, PMSModuleManager.SetChangeInfoForNewEntity);
-                parent.IsExpanded = true;
-                LoadTmpTree(parent);
-                SelectNodeByID(link.Id);
-                return true;
-            }
-            catch (UserMsgException ex) { ex.Show(); }
-            catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.AddObject, ex, true); }
-            return false;
+            int idLink = TemplateVesselCatalogueCreator.IncludeSubTemplate(subTemplate, ((PMS_TemplateTree)parent.Tree).MainTemplate, parent.TObject);
+            if (idLink == 0) return false;
+            parent.IsExpanded = true;
+            LoadTmpTree(parent);
+            SelectNodeByID(idLink);
+            return true;
         }
 
         private void cmdCopyFrom_CanExecute(object sender, CanExecuteRoutedEventArgs e)
