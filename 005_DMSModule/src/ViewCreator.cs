@@ -30,8 +30,8 @@ namespace DMSModule
     /// </summary>
     public class ViewCreator
     {
-        public static void VesselDocumentsView_Show(Func<DateTime?> getCheckDateFunc, bool useLastExportDate = false, 
-            LastIEPackageForCurrentShipViewModel lastIEPackageForCurrentShipVM = null)
+        public static void VesselDocumentsView_Show(Func<DateTime?> getCheckDateFunc, bool useLastExportDate, 
+            LastIEPackageForCurrentShipViewModel lastIEPackageForCurrentShipVM)
         {
             var view = new VesselDocuments();
             // The view model is set before ShowDialog so bindings resolve when the window first

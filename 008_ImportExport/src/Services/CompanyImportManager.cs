@@ -360,7 +360,7 @@ namespace ImportExport.Services
                 ansOb.Question = question;
                 ansOb.IdQuestion = ansOb.Question.Id;
 
-                // Nr or an empty choice leaves the stored answer choice unchanged.
+                // None or an empty choice leaves the stored answer choice unchanged.
                 if (newData.AnswerChoice.HasValue && newData.AnswerChoice.Value != AnswerChoice.None) ansOb.AnswerChoice = newData.AnswerChoice.Value;
             }
 

@@ -91,10 +91,10 @@ namespace HSEQModule.ViewModels.Inspections
         {
             this.IsForFleet = isForFleet;
             this.CloseCommand = new DelegateCommand(() => OnClose());
-            ObservationService observationService = new ObservationService();
+            ObservationService ObservationService = new ObservationService();
             // The observation passed in must be non-null, since its Id is read to reload it
             // together with its files.
-            this.SourceObservation = observationService.GetByIdWithFiles(observation.Id, false);
+            this.SourceObservation = ObservationService.GetByIdWithFiles(observation.Id, false);
             // The file list is built from the reloaded copy, because it carries the attached
             // files.
             this.ObservationFiles = new UI_CheckedItemCollection<UI_FileItem<HSEQ_ObservationFileInfo>>(this.SourceObservation.Files, null);
