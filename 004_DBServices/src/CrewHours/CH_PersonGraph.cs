@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using DBServices.EDM;
-using DBServices.UsualEntity;
 
 namespace DBServices.CrewHours
 {
@@ -12,7 +11,6 @@ namespace DBServices.CrewHours
     public class CH_PersonGraph : ChangingEntity<ch_PersonGraph>, IGraphMode
     {
         internal static string EntitySetName { get { return "ch_PersonGraphs"; } }
-        internal static string EntityName { get { return "ch_PersonGraph"; } }
 
         public int IdPersonTerm
         {
@@ -59,15 +57,7 @@ namespace DBServices.CrewHours
         }
 
         public CH_PersonGraph() : base(EntitySetName) { }
-        public CH_PersonGraph(int id) : base(EntitySetName, id) { }
         internal CH_PersonGraph(ch_PersonGraph entity) : base(EntitySetName, entity) { }
-        internal CH_PersonGraph(ch_PersonGraph entity, MainContext context) : base(EntitySetName, entity, context) { }
-
-        protected override void createContextAndEntity(int id)
-        {
-            _context = CreateCurrentContext();
-            _entity = _context.ch_PersonGraphs.Include(ChangeInfoRecord.EntityName).Single(item => item.Id == id);
-        }
 
         internal override ChangingEntity<ch_PersonGraph> GetNewChangingIC_EntityObject()
         {

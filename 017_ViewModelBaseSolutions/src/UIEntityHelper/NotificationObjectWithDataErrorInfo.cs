@@ -41,24 +41,10 @@ namespace ViewModelBaseSolutions.UIEntityHelper
         protected override void RaisePropertyChanged(string propertyName)
         {
             base.RaisePropertyChanged(propertyName);
-            foreach (string dependent in DependentProperties(GetType())[propertyName])
-                base.RaisePropertyChanged(dependent);
-        }
-
-        private static readonly System.Collections.Concurrent.ConcurrentDictionary<System.Type, ILookup<string, string>> _Dependents =
-            new System.Collections.Concurrent.ConcurrentDictionary<System.Type, ILookup<string, string>>();
-
-        /// <summary>
-        /// For each property name of the type, the properties marked as depending on it (read once
-        /// per type).
-        /// </summary>
-        private static ILookup<string, string> DependentProperties(System.Type type)
-        {
-            return _Dependents.GetOrAdd(type, t => t.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .SelectMany(p => p.GetCustomAttributes(typeof(Attributes.DependsOnPropertiesAttribute), true)
-                    .Cast<Attributes.DependsOnPropertiesAttribute>()
-                    .SelectMany(a => a.PropertyNames.Select(name => new { name, dependent = p.Name })))
-                .ToLookup(x => x.name, x => x.dependent));
+            foreach (var dependent in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => p.GetCustomAttributes(typeof(Attributes.DependsOnPropertiesAttribute), true)
+                    .Cast<Attributes.DependsOnPropertiesAttribute>().Any(a => a.PropertyNames.Contains(propertyName))))
+                base.RaisePropertyChanged(dependent.Name);
         }
 
         private System.Collections.Generic.IEnumerable<string> GetCheckedPropertyNames()

@@ -147,9 +147,9 @@ namespace DBServices.PMS
             set { IdMaterialCatalogSection = value != null ? value.Id : (int?)null; _Section = value; RaisePropertyChanged(() => Section); }
         }
 
-        /// <summary>Название каталога материалов запасной части (null, если её нет в каталоге)</summary>
         public PMS_MaterialCatalogue MaterialCatalogue { get { return Section != null ? Section.Catalogue : null; } }
 
+        /// <summary>Название каталога материалов запасной части (null, если её нет в каталоге)</summary>
         public string Catalogue { get { return Section != null && Section.Catalogue != null ? Section.Catalogue.Name : null; } }
 
         public PMS_SpareManufacturerCatalog ManufacturerCatalog
@@ -249,15 +249,6 @@ namespace DBServices.PMS
         #endregion
 
         #region Изменения
-
-        /// <summary>Делает запасную часть недействующей (через имитатор)</summary>
-        public bool SetUnActive()
-        {
-            PMS_SpareLib imitator = CreateSelfImitator() as PMS_SpareLib;
-            imitator.AttachEntityToNewContext();
-            imitator.IsActive = false;
-            return imitator.SaveComplex();
-        }
 
         /// <summary>
         /// Делает запасную часть недействующей, when it cannot be deleted. The removing commands

@@ -28,15 +28,6 @@ namespace DBServices.EI.EntityLoaders.MRV
             return conds;
         }
 
-
-        /// <summary>
-        /// The company keeps these, the ships do not send them back.
-        /// </summary>
-        protected override IQueryable<mrv_FuelType_Ship> GetForExportToCompany(MainContext context)
-        {
-            throw new NotSupportedException();
-        }
-
         private ObjectQuery<mrv_FuelType_Ship> getForExport(MainContext context)
         {
             return context.mrv_FuelType_Ships

@@ -28,15 +28,6 @@ namespace DBServices.EI.EntityLoaders.MRV
             return conds;
         }
 
-
-        /// <summary>
-        /// The company keeps these, the ships do not send them back.
-        /// </summary>
-        protected override IQueryable<mrv_Report_EmissionSource> GetForExportToCompany(MainContext context)
-        {
-            throw new NotSupportedException();
-        }
-
         private ObjectQuery<mrv_Report_EmissionSource> getForExport(MainContext context)
         {
             return context.mrv_Report_EmissionSources
