@@ -78,6 +78,7 @@ namespace BaseApplicationClasses.Helpers
                 // called.
                 if (!UpdateInfoManager.SaveMSIToDirectory(updatesPath, path)) return false;
                 var proxy = SUS_Proxy.CreateProxy();
+                if (proxy == null) return false;
 
                 // In development mode the user picks the target folder; otherwise it is two levels
                 // above the current directory, e.g. C:\Prog\1.2.3\bin gives C:\Prog.
@@ -282,7 +283,7 @@ namespace BaseApplicationClasses.Helpers
                 var proxy = SUS_Proxy.CreateProxy();
                 // A running Windows service does not guarantee the WCF endpoint answers, so it is
                 // pinged as well.
-                return proxy.Ping();
+                return proxy != null && proxy.Ping();
             }
             catch (Exception e)
             {

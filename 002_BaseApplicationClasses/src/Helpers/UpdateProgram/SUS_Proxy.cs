@@ -10,7 +10,11 @@ namespace BaseApplicationClasses.Helpers.UpdateProgram
         public static SolbeniaUpdateServiceClient CreateProxy()
         {
             SUS_Settings settings = SUS_Settings.GetCurrentSettings();
-            if (settings == null) AppManager.WriteLog("Failed get settings for update program service!");
+            if (settings == null)
+            {
+                AppManager.WriteLog("Failed get settings for update program service!");
+                return null;
+            }
             var _address = new EndpointAddress(string.Format("http://localhost:{0}/SUS/", settings.Port));
 
             var client = new SolbeniaUpdateServiceClient(GetBinding(), _address);
