@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using System.ServiceProcess;
+using System.Text.RegularExpressions;
 
 using AdminTaskManager;
 
@@ -379,10 +380,11 @@ namespace BaseApplicationClasses.Helpers
             String[] files = Directory.GetFiles(path, "*." + extension);
             if (files == null || files.Count() == 0) return null;
 
-            // Picks the last file by ordinal name order, not by version or date, so 9 sorts after
-            // 10 unless names are zero-padded. GetFiles already returns full paths, so
+            // Picks the last file by name order, not by date, with digit runs compared by numeric
+            // value, so 10 sorts after 9. GetFiles already returns full paths, so
             // Path.Combine returns the file name unchanged.
-            var fileName = files.OrderBy(i => i).ToList().Last();
+            var fileName = files.OrderBy(i => Regex.Replace(i, @"\d+", m => m.Value.PadLeft(20, '0')), StringComparer.Ordinal)
+                                .ThenBy(i => i, StringComparer.Ordinal).ToList().Last();
             return Path.Combine(path, fileName);
         }
 
