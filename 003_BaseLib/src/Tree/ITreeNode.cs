@@ -171,8 +171,8 @@ namespace BaseLib.Tree
         public void SetPathByParent()
         {
              // Requires a parent. Overwrites the cached Path. Example: parent TitleWithPath "A\B"
-             // gives "A\B\C".
-             _Path = String.Format("{0}{1}{2}", ParentNode.TitleWithPath, PathSeparator, Title);
+             // gives "A\B\".
+             _Path = String.Format("{0}{1}", ParentNode.TitleWithPath, PathSeparator);
         }
 
         public void Select()
@@ -267,7 +267,7 @@ namespace BaseLib.Tree
 
         public int GetHashCode(ITreeNode obj)
         { 
-            return obj.GetHashCode();
+            return obj.ID.GetHashCode();
         }
     }   
 
