@@ -325,9 +325,9 @@ namespace DBServices.DMS
         {
             UpdateChangeInfo();
 
-            if (filesForDeleting != null)
+            if (filesForDeleting != null && Files != null)
                 Files = Files.Where(item => !filesForDeleting.Select(i => i.Id).Contains(item.Id)).ToList();
-            foreach (var item in Files)
+            foreach (var item in Files ?? new List<DMS_DocumentFileInfo>())
             {
                 item.UpdateChangeInfo();
             }
