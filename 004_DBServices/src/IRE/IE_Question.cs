@@ -39,7 +39,7 @@ namespace DBServices.IRE
         public string ID
         {
             get { return _entity.ID; }
-            set { _entity.ID = value; OnPropertyChanged(new PropertyChangedEventArgs("ID")); }
+            set { _entity.ID = value; _PartitionNum = null; _Number = null; OnPropertyChanged(new PropertyChangedEventArgs("ID")); }
         }
         /// <summary>
         /// Returns 0 when ID is null, has no dot, or its first part is not a number. The setter
@@ -52,8 +52,8 @@ namespace DBServices.IRE
             {
                 // Parse first so the current Number survives when ID is rebuilt.
                 if (_Number == null) CutID();
-                _PartitionNum = value;
                 ID = string.Format("{0}.{1}", value, Number);
+                _PartitionNum = value;
                 OnPropertyChanged(new PropertyChangedEventArgs("PartitionNum"));
             }
         }
@@ -64,8 +64,8 @@ namespace DBServices.IRE
             set
             {
                 if (!_PartitionNum.HasValue) CutID();
+                ID = string.Format("{0}.{1}", PartitionNum, value);
                 _Number = value;
-                ID = string.Format("{0}.{1}", PartitionNum, _Number);
                 OnPropertyChanged(new PropertyChangedEventArgs("Number"));
             }
         }
