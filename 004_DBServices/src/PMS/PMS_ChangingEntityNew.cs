@@ -107,7 +107,7 @@ namespace DBServices.PMS
             // The proposals are loaded here even when ChangeInfo is null, because the
             // HasProposeItemOnModify property would report false in that case.
             if ((ChangeInfo == null || ChangeInfo.HasProposeItemOnModify) && ProposeItemOnModify == null) 
-                LoadProposeItemsOnModify(context);
+                ProposeItemOnModify = PMS_ProposeItem.GetOnModifyForEntity(Id, EntityType, context);
             if (ProposeItemOnModify != null && ProposeItemOnModify.Count > 0)
             {
                 foreach (PMS_ProposeItem item in ProposeItemOnModify)
