@@ -101,10 +101,10 @@ namespace DBServices.PMS
         }
         internal void ExpandSubTemplNodesRecursivelyDown(bool expand)
         {
-            // The node's expansion is set to the inverse of the argument: true collapses it.
-            this.IsExpanded = !expand;
-            // Children are cast to PMS_TemplateNode; a child of another type throws here.
-            foreach (PMS_TemplateNode node in this.Nodes)
+            // The node's expansion is set to the argument: true expands it.
+            this.IsExpanded = expand;
+            // Children are object nodes and are processed the same way.
+            foreach (PMS_ObjectNode node in this.Nodes)
                 node.ExpandSubTemplNodesRecursivelyDown(expand);
         }
         public override string ToString()
