@@ -126,6 +126,7 @@ namespace DBServices.PMS
             IsSystem = copyFromObj.IsSystem;
             IsCritical = copyFromObj.IsCritical;
             IdSubTemplate = copyFromObj.IdSubTemplate;
+            UsePostfix = copyFromObj.UsePostfix;
         }
 
         protected override void createContextAndEntity(int id)
