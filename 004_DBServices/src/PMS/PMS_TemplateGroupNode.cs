@@ -73,9 +73,9 @@ namespace DBServices.PMS
 
         public override ITreeNode CreateChildNode()
         {
-            // The new template inherits the group of this node's template, so this must be called
-            // on a template node; on a group node Template is null and this throws.
-            PMS_Template t = new PMS_Template() { IdTGroup = Template.IdTGroup };
+            // The new template takes the group of this node: the group itself on a group node
+            // (none on the pseudo-group with Id 0), or the group of this node's template.
+            PMS_Template t = new PMS_Template() { IdTGroup = IsGroup ? (Group.Id > 0 ? Group.Id : (int?)null) : Template.IdTGroup };
             PMS_TemplateGroupNode node = new PMS_TemplateGroupNode((PMS_TemplGroupTree)Tree, t) { ParentNode = this };
             node.SetPathByParent();
             return node;
@@ -83,8 +83,8 @@ namespace DBServices.PMS
 		
 		internal void ExpandSubTemplNodesRecursivelyDown(bool expand)
         {
-            this.IsExpanded = !expand;
-            foreach (PMS_TemplateNode n in this.Nodes)
+            this.IsExpanded = expand;
+            foreach (PMS_TemplateGroupNode n in this.Nodes)
                 n.ExpandSubTemplNodesRecursivelyDown(expand);
         }
 		
