@@ -144,7 +144,7 @@ namespace DBServices.UsualEntity
             get
             {
                 // Returns null, not an empty list, when the navigation collection was not loaded.
-                // Callers such as AddInTransact enumerate it without a null check.
+                // Callers such as AddInTransact and SaveInTransact handle the null case.
                 if (_PropertyValues == null && _entity.C_ShipPropertyValues.IsLoaded)
                 {
                     _PropertyValues = new ObservableCollection<ShipPropertyValue>();
@@ -243,7 +243,7 @@ namespace DBServices.UsualEntity
             base.AddInTransact(ref listUsedContext);
 
             // Only values that are set are stored. A property whose Value is null gets no row.
-            var listPropValues = PropertyValues.Where(i => i.Value != null).ToList();
+            var listPropValues = (PropertyValues ?? new ObservableCollection<ShipPropertyValue>()).Where(i => i.Value != null).ToList();
             if (listPropValues.Count > 0)
             {
                 foreach (var item in listPropValues)
