@@ -102,6 +102,7 @@ namespace DMSModule.ViewModels.DMS.Document
             if (documents == null)
             {
                 this.DocumentList = null;
+                DocumentList_CurrentChanged(this, EventArgs.Empty);
                 return;
             }
 
