@@ -188,9 +188,10 @@ namespace DMSModule.ViewModels.DMS.DocumentManagement
             PartitionList.CurrentChanged += PartitionList_CurrentChanged;
             PartitionList.Refresh();
 
-            // SelectPartitionItem returns at once for null, so after the first load no section is
-            // current and no section filter applies.
-            SelectPartitionItem(partition);
+            // SelectPartitionItem returns at once for null, so in that case the section the new
+            // view made current is applied as the filter here.
+            if (partition == null) OnCurrentPartitionChanged();
+            else SelectPartitionItem(partition);
         }
 
         private void SelectPartitionItem(global::UI.UI_Item<UI.DMS.UI_Partition> item)
