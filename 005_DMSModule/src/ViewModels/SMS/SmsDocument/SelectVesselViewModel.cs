@@ -213,12 +213,8 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
                     }
                 }
 
-                // The new view starts unfiltered; the group and type filter applies again only on
-                // the next change of either.
-                VesselList = new ListCollectionView(vesselListVM);
-
-                if (this.VesselList != null)
-                    this.SelectedInfoVM = new Shared.ViewModels.Panels.SelectedInfoViewModel<DBServices.UsualEntity.Ship>(this.VesselList.SourceCollection as ListCheckedItemViewModel<DBServices.UsualEntity.Ship>);
+                // The view is created on the UI thread in the completion handler.
+                e.Result = vesselListVM;
             }
         }
 
@@ -240,8 +236,21 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
                 else
                     ShowWaiting = false;
             }
+            else if (e.Error != null)
+            {
+                ShowWaiting = false;
+                this._selectVessel = null;
+                new UserMsg().Show(MsgError.BaseType.ErrorLoading, e.Error, true);
+            }
             else
             {
+                // The new view gets the current group and type filter at once.
+                VesselList = new ListCollectionView(e.Result as ListCheckedItemViewModel<DBServices.UsualEntity.Ship>);
+                VesselList.Filter = isInFilter;
+
+                if (this.VesselList != null)
+                    this.SelectedInfoVM = new Shared.ViewModels.Panels.SelectedInfoViewModel<DBServices.UsualEntity.Ship>(this.VesselList.SourceCollection as ListCheckedItemViewModel<DBServices.UsualEntity.Ship>);
+
                 ShowWaiting = false;
                 this._selectVessel = null;
             }
@@ -311,8 +320,8 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
         /// </summary>
         public void OnCurrentShipGroupChanged(UI_Item<Shared.UI.Vessel.UI_ShipGroup> shipGroup)
         {
-            // The choice is stored even before the list loads, but takes effect only on a later
-            // change.
+            // The choice is stored even before the list loads and takes effect when the list
+            // loads.
             _CurrentShipGroup = shipGroup;
             if (VesselList == null)
                 return;
