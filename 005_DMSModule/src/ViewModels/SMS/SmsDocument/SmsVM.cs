@@ -286,7 +286,7 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
             // The list is reloaded only when the delete succeeds. The deleted item is then absent,
             // so nothing is current.
             if (new SmsDocumentService().Delete(SmsDocumentList.CurrentItem as UI_SmsDocument))
-                SmsDocumentList_Initialize(null);            
+                Reload();            
 
             pb.Close();
         }
@@ -384,6 +384,11 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
             // are therefore what isInFilter reads.
             CurrentSearchConditionVM = new SmsDocumentSearchConditionViewModel();
             SmsDocumentsVM = new SmsDocumentsViewModel(SelectPartitionItem, CurrentSearchConditionVM);
+            SmsDocumentsVM.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(SmsDocumentsViewModel.SmsDocumentList))
+                    ActualSearchConditionVM = null;
+            };
 
             // Setting this triggers the first document load through OnModeChange. It needs
             // SmsDocumentsVM already created, otherwise the setter does nothing. The partition
