@@ -31,12 +31,12 @@ namespace HSEQModule
         /// </summary>
         private static Func<DateTime?> _GetCheckStatusDate;
         /// <summary>
-        /// Always today's date, read afresh on every get, so it never returns null and rolls over
-        /// at midnight within a session.
+        /// The registered provider's date; otherwise today's date, read afresh on every get, so it
+        /// never returns null and rolls over at midnight within a session.
         /// </summary>
         public static DateTime? CheckStatusDate
         {
-            get { return DateTime.Today; }
+            get { return GetCheckStatusDate() ?? DateTime.Today; }
         }
         /// <summary>
         /// Returns null when no delegate is registered; otherwise whatever the delegate yields,
