@@ -420,7 +420,7 @@ namespace HSEQModule.ViewModels.Inspections
         {
             if (CanEditInspectionElements == false && _NeedDoSometihingOnWindowClosing)
             {
-                if (InspectionFullModifyVM != null) 
+                if (InspectionFullModifyVM != null && CanShowFullEditPanel) 
                     return InspectionFullModifyVM.ComplateActionIfInspectionChanged();
                 else if (InspectionLimitModifyVM != null)
                     return InspectionLimitModifyVM.ComplateActionIfInspectionChanged();
