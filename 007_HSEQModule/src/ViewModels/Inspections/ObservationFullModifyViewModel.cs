@@ -77,6 +77,9 @@ namespace HSEQModule.ViewModels.Inspections
             // A new finding always lets the responsible rank be chosen.
             IsResponsibleShipEdited = true;
             _NextObservationNumber = nextObservationNumber;
+            // The base constructor built the new finding before the number was set, so it is
+            // built again with the given number.
+            Initialize_ActionAdd();
         }
         /// <summary>
         /// Constructor for EditMode
