@@ -147,6 +147,7 @@ namespace HSEQModule.ViewModels.Plan
             // inspection list and the grid are rebuilt for the new year.
             YearVM = new YearPanelViewModel(System.DateTime.Today.Year, ReloadInspectionNameList);
             InitialazeInspectionNameList();
+            LoadPlanList();
         }
 
         /// <summary>
@@ -167,6 +168,8 @@ namespace HSEQModule.ViewModels.Plan
             {
                 IsInspectionNameListEmpty = true;
                 InspectionNameList = null;
+                PlanList = null;
+                RaisePropertyChanged(() => GridTitle);
             }
             else
             {
@@ -246,6 +249,9 @@ namespace HSEQModule.ViewModels.Plan
 
         private void OnAdd()
         {
+            if (CurrentPlanForShip == null)
+                return;
+
             if (ModifyInspectionPlanVM != null) // Очищаем колекции предыдущего
                 ModifyInspectionPlanVM.ClearPlanDate_BlackOutDates();
 
