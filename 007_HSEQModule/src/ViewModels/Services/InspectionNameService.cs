@@ -141,8 +141,11 @@ namespace HSEQModule.ViewModels.Services
                 return false;
             if (wasEverExported.Value)
                 return setUnActive(inspectionName);
-            // A failed usage check returns false here, so the code goes on to a real delete.
-            if (ifInspectionOrPlanExist(inspectionName))
+            var isUsed = ifInspectionOrPlanExist(inspectionName);
+            // If the usage check failed, nothing is deleted or deactivated either.
+            if (!isUsed.HasValue)
+                return false;
+            if (isUsed.Value)
                 return setUnActive(inspectionName);
 
             return base.Delete(inspectionName);
@@ -163,16 +166,16 @@ namespace HSEQModule.ViewModels.Services
         }
 
         /// <summary>
-        /// Errors are shown and reported as "no inspection or plan exists".
+        /// Errors are shown and reported as null.
         /// </summary>
-        private bool ifInspectionOrPlanExist(UI_InspectionName inspectionName)
+        private bool? ifInspectionOrPlanExist(UI_InspectionName inspectionName)
         {
             try
             {
                 return HSEQ_InspectionName.IfInspectionOrPlanWithSameNameExist(inspectionName.Id);
             }
-            catch (UserMsgException ex) { ex.Show(); return false; }
-            catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex, true); return false; }
+            catch (UserMsgException ex) { ex.Show(); return null; }
+            catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex, true); return null; }
         }
 
         #endregion
