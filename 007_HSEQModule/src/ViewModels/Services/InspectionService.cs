@@ -570,7 +570,10 @@ namespace HSEQModule.ViewModels.Services
                 return false;
             // Use in inspections is checked before export, so an inspector that is both used and
             // exported gets only the "used" message.
-            if (ifInspectorUsedInInspections(inspector))
+            bool? used = ifInspectorUsedInInspections(inspector);
+            if (used == null)
+                return false;
+            if (used == true)
             {
                 MsgInformation.Show(ResourcesMsg.mNotDelInspectorBecauseWasUsedInInspections);
                 return false;
@@ -583,10 +586,10 @@ namespace HSEQModule.ViewModels.Services
             return Delete(inspector);
         }
         /// <summary>
-        /// If the check fails, the error is shown and false is returned, which means "not used", so
-        /// deletion then depends only on the export check.
+        /// If the check fails, the error is shown and null is returned, so nothing is deleted and no
+        /// second message appears.
         /// </summary>
-        private bool ifInspectorUsedInInspections(UI_Inspector inspector)
+        private bool? ifInspectorUsedInInspections(UI_Inspector inspector)
         {
             try
             {
@@ -600,7 +603,7 @@ namespace HSEQModule.ViewModels.Services
             {
                 new UserMsg().Show(MsgError.BaseType.ShowErrorMessage, e);
             }
-            return false;
+            return null;
         }
     }
 }
