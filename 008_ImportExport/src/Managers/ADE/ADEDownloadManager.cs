@@ -96,7 +96,7 @@ namespace ImportExport.Managers.ADE
             bool importExportManagerIsFinised = false;
             if (!e.Cancelled)
             {
-                if (e.Result != null)
+                if (e.Error == null && e.Result != null)
                 {
                     Downloading_ADEInfoVM.DataForDownload = (List<UI_DownloadingPackage>)e.Result;
                     if (Downloading_ADEInfoVM.DataForDownload != null && Downloading_ADEInfoVM.DataForDownload.Count > 0)
@@ -121,9 +121,15 @@ namespace ImportExport.Managers.ADE
                 }
                 else ConnectionStateChanged(true);
             }
-            // The end action and the cancel callback run even when the check was cancelled.
+            // The end action and the cancel callback run even when the check was cancelled; the
+            // callback waits for a download still running.
             if (_OnEndAction != null) _OnEndAction();
-            if (OnCancelAllFineshed != null) OnCancelAllFineshed(importExportManagerIsFinised);
+            if (OnCancelAllFineshed != null && !_BackgroundWorker_Downloading.IsBusy)
+            {
+                var onCancelAllFineshed = OnCancelAllFineshed;
+                OnCancelAllFineshed = null;
+                onCancelAllFineshed(importExportManagerIsFinised);
+            }
         }
 
         /// <summary>
@@ -182,7 +188,7 @@ namespace ImportExport.Managers.ADE
             bool importExportManagerIsFinised = false;
             if (!e.Cancelled)
             {
-                if ((bool)e.Result)
+                if (e.Error == null && (bool)e.Result)
                 {
                 }
                 Downloading_ADEInfoVM.IsDownloading = false;
@@ -204,7 +210,12 @@ namespace ImportExport.Managers.ADE
             }
             // With a pending cancel callback, that callback replaces the mode-specific follow-up
             // check.
-            if (OnCancelAllFineshed != null) OnCancelAllFineshed(importExportManagerIsFinised);
+            if (OnCancelAllFineshed != null)
+            {
+                var onCancelAllFineshed = OnCancelAllFineshed;
+                OnCancelAllFineshed = null;
+                onCancelAllFineshed(importExportManagerIsFinised);
+            }
             else
             {
                 if (ADESettings.AdminSettings.ImportMode == DataChangeMode.Notification)
