@@ -74,7 +74,12 @@ namespace ImportExport.Managers.ADE
             }
 
             if (_OnEndAction != null) _OnEndAction();
-            if (OnCancelAllFineshed != null) OnCancelAllFineshed(false);
+            if (OnCancelAllFineshed != null && !_BW_CheckDataForExport.IsBusy && !_BW_Export.IsBusy)
+            {
+                var onCancelAllFineshed = OnCancelAllFineshed;
+                OnCancelAllFineshed = null;
+                onCancelAllFineshed(false);
+            }
         }
 
         private void BW_Export_DoWork(object sender, DoWorkEventArgs e)
@@ -113,7 +118,7 @@ namespace ImportExport.Managers.ADE
         private void BW_Export_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             var hasReulst = false;
-            if (AccessManager.IsExportToServer_available)
+            if (AccessManager.IsExportToServer_available && !e.Cancelled && e.Error == null)
             {
                 var packages = (System.Collections.Generic.List<UI_UploadingPackage>)e.Result;
                 if (packages != null && packages.Count > 0)
@@ -134,7 +139,12 @@ namespace ImportExport.Managers.ADE
                 _OnExportExecuted();
 
             if (_OnEndAction != null) _OnEndAction();
-            if (OnCancelAllFineshed != null) OnCancelAllFineshed(hasReulst);
+            if (OnCancelAllFineshed != null && (hasReulst || !_BW_CheckDataForExport.IsBusy) && !_BW_Export.IsBusy)
+            {
+                var onCancelAllFineshed = OnCancelAllFineshed;
+                OnCancelAllFineshed = null;
+                onCancelAllFineshed(hasReulst);
+            }
         }
         #endregion
         
@@ -159,6 +169,7 @@ namespace ImportExport.Managers.ADE
                 {
                     _BW_Export.RunWorkerAsync();
                 }
+                if (!_BW_Export.IsBusy && !_BW_CheckDataForExport.IsBusy && onEndAction != null) onEndAction();
             }
             else
                 Refresh();
