@@ -55,15 +55,20 @@ namespace ImportExport.Managers.ADE
         private void _BackgroundWorker_CheckPackets_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // After a cancel, e.Result must not be read, so HasPackages keeps its previous value.
-            if (!e.Cancelled)
+            if (!e.Cancelled && e.Error == null)
             {
                 Importing_ADEInfoVM.HasPackages = (bool)e.Result;
             }
 
             // Both callbacks run whether or not the work was cancelled, so the timer's end action
-            // and a pending CancelAllAsync caller are always released.
+            // and, once no worker runs, a pending CancelAllAsync caller are always released.
             if (_OnEndAction != null) _OnEndAction();
-            if (OnCancelAllFineshed != null) OnCancelAllFineshed(false);
+            if (OnCancelAllFineshed != null && !_BackgroundWorker_CheckPackets.IsBusy && !_BW_Import.IsBusy)
+            {
+                var onCancelAllFineshed = OnCancelAllFineshed;
+                OnCancelAllFineshed = null;
+                onCancelAllFineshed(false);
+            }
         }
         #endregion
 
@@ -95,7 +100,7 @@ namespace ImportExport.Managers.ADE
         }
         private void _BW_Import_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (!e.Cancelled)
+            if (!e.Cancelled && e.Error == null)
             {
                 // Only a finished, non-cancelled import that returned true notifies the caller.
                 if ((bool)e.Result)
@@ -105,7 +110,12 @@ namespace ImportExport.Managers.ADE
             }
 
             if (_OnEndAction != null) _OnEndAction();
-            if (OnCancelAllFineshed != null) OnCancelAllFineshed(false);
+            if (OnCancelAllFineshed != null && !_BackgroundWorker_CheckPackets.IsBusy && !_BW_Import.IsBusy)
+            {
+                var onCancelAllFineshed = OnCancelAllFineshed;
+                OnCancelAllFineshed = null;
+                onCancelAllFineshed(false);
+            }
         }
         #endregion
 
@@ -115,11 +125,13 @@ namespace ImportExport.Managers.ADE
         private void CheckDataForImport(Action onEndAction)
         {
             // Stored for whichever worker completes next; a manual check passes null, so no end
-            // action runs for it.
-            _OnEndAction = onEndAction;
+            // action runs for it, and it does not drop the action of a worker still running.
+            if (onEndAction != null || (!_BackgroundWorker_CheckPackets.IsBusy && !_BW_Import.IsBusy))
+                _OnEndAction = onEndAction;
             if (AdminSettings.ImportMode == UI.DataChangeMode.Auto)
             {
                 ImportAtAutoMode();
+                if (!_BW_Import.IsBusy && !_BackgroundWorker_CheckPackets.IsBusy && onEndAction != null) onEndAction();
             }
             else
                 CheckDataForImportExecute();
@@ -154,7 +166,7 @@ namespace ImportExport.Managers.ADE
 
         /// <summary>
         /// Returns true when nothing is running, so the caller may proceed at once; otherwise it
-        /// returns false and onCancelAllFineshed is called with false when a worker completes.
+        /// returns false and onCancelAllFineshed is called once with false when no worker runs.
         /// </summary>
         internal bool CancelAllAsync(Action<bool> onCancelAllFineshed)
         {
