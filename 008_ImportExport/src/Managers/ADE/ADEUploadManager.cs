@@ -171,25 +171,30 @@ namespace ImportExport.Managers.ADE
         }
 
         /// <summary>
-        /// e.Result is read only when the run was not cancelled. On a cancelled run, reading the
-        /// result would throw.
+        /// e.Result is read only when the run was not cancelled and raised no error. Otherwise,
+        /// reading the result would throw.
         /// </summary>
         private void _BackgroundWorker_Uploading_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (!e.Cancelled)
             {
-                Uploading_ADEInfoVM.IsFailedToUpload = !((bool)e.Result);
+                Uploading_ADEInfoVM.IsFailedToUpload = e.Error != null || !((bool)e.Result);
             }
 
             Uploading_ADEInfoVM.IsUploading = false;
             Uploading_ADEInfoVM.IsCanceledUploading = false;
 
             // A non-null callback means CancelAllAsync is waiting on this worker. Unsent packages
-            // are moved out first, and then the waiter is told the run has finished.
+            // are moved out first, and then the waiter is told once no worker is still running.
             if (OnCancelAllFineshed != null)
             {
                 SavingPackagesAtFolder();
-                OnCancelAllFineshed(false);
+                if (!_BackgroundWorker_CheckForUploading.IsBusy)
+                {
+                    var onCancelAllFineshed = OnCancelAllFineshed;
+                    OnCancelAllFineshed = null;
+                    onCancelAllFineshed(false);
+                }
             }
         }
 
@@ -248,14 +253,16 @@ namespace ImportExport.Managers.ADE
         }
 
         /// <summary>
-        /// Tells a waiting CancelAllAsync that this run is done. Nothing else is done with the
-        /// result.
+        /// Tells a waiting CancelAllAsync that this run is done, if no upload is still running.
+        /// Nothing else is done with the result.
         /// </summary>
         private void _BackgroundWorker_CheckForUploading_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (OnCancelAllFineshed != null)
+            if (OnCancelAllFineshed != null && !_BackgroundWorker_Uploading.IsBusy)
             {
-                OnCancelAllFineshed(false);
+                var onCancelAllFineshed = OnCancelAllFineshed;
+                OnCancelAllFineshed = null;
+                onCancelAllFineshed(false);
             }
         }
 
