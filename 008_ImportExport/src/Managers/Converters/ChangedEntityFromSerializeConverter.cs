@@ -110,8 +110,8 @@ namespace ImportExport.Managers.Converters
 		{
 			if (actualNumberInPage > 0)
 			{
-				// If NumberProcessed is null, the lifted addition keeps it null.
-				stepStatistic.NumberProcessed = stepStatistic.NumberProcessed + actualNumberInPage;
+				// A null NumberProcessed counts as zero.
+				stepStatistic.NumberProcessed = (stepStatistic.NumberProcessed ?? 0) + actualNumberInPage;
 				eiPackage.ExecutedPercent = PackageStatistic.GetExecutedProcent(eiPackage);
 			}
 		}
