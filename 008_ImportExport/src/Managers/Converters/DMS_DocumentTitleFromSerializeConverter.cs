@@ -47,9 +47,9 @@ namespace ImportExport.Managers.Converters
 
         protected override void ModifyFields(SerializableDMS_DocumentTitle serializeEntity, DMS_DocumentTitle newEntity)
         {
-            // Titles are company-managed, so modifications are applied only in the company module;
-            // a ship never overwrites them.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Company)
+            // Titles are company-managed, so modifications from the company are applied outside the company module;
+            // the company never overwrites them from an imported package.
+            if (AppManager.CommonInfo.Module != CommonProgrammInfo.TypeModule.Company)
             {
                 newEntity.Name_rus = serializeEntity.Name_rus;
                 newEntity.Name_en = serializeEntity.Name_en;
