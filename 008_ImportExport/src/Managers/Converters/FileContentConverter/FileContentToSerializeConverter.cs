@@ -62,8 +62,8 @@ namespace ImportExport.Managers.Converters.FileContentConverter
             // The ship module exports toward the company, every other module exports toward the
             // ship.
             var exporter = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship ? 
-                DBExportManager.GetFileDataExporterToShip<DbE>() :
-                DBExportManager.GetFileDataExporterToCompany<DbE>();
+                DBExportManager.GetFileDataExporterToCompany<DbE>() :
+                DBExportManager.GetFileDataExporterToShip<DbE>();
 
             return exporter;
 
