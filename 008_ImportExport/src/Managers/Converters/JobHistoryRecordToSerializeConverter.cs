@@ -89,14 +89,14 @@ namespace ImportExport.Managers.Converters
 
             // A record whose previous postponed record is in the same batch is attached to it and
             // left out of the top level. Records with no link, or with a link outside the batch,
-            // stay top-level. If two records name the same predecessor, the later one replaces the
-            // earlier link.
+            // stay top-level. If two records name the same predecessor, the later one stays
+            // top-level.
             foreach (SerializableJobHistoryRecord record in notHierarchicallyBuiltRecords)
             {
                 SerializableJobHistoryRecord previousPostponed = null;
                 if (record.IdJobHistoryRecordPreviousPostponedOuter.HasValue)
                     previousPostponed = notHierarchicallyBuiltRecords.Find(item => item.IdOuter == record.IdJobHistoryRecordPreviousPostponedOuter && record.IdJobHistoryRecordPreviousPostponedOuter != null);
-                if (previousPostponed != null)
+                if (previousPostponed != null && previousPostponed.JobHistoryRecordAfterPostponed == null)
                     previousPostponed.JobHistoryRecordAfterPostponed = record;
                 else
                     hierarchicallyBuiltRecords.Add(record);
