@@ -207,26 +207,25 @@ namespace ImportExport.Managers.Converters
                     {
                         case UnitDateValue.days:
                             {
-                                // Period.Value and Notification.Value are read without a HasValue
-                                // check, so a legacy package with UnitDate but no Period throws
-                                // here.
-                                newEntity.CalendarPeriod.Value_inDays = (int)serializeEntity.Period.Value;
+                                // A missing Period or Notification in a legacy package with
+                                // UnitDate is read as 0.
+                                newEntity.CalendarPeriod.Value_inDays = (int)serializeEntity.Period.GetValueOrDefault();
                                 break;
                             }
                         case UnitDateValue.months:
                             {
-                                newEntity.CalendarPeriod.Value_inMonths = (int)serializeEntity.Period.Value;
+                                newEntity.CalendarPeriod.Value_inMonths = (int)serializeEntity.Period.GetValueOrDefault();
                                 break;
                             }
                         case UnitDateValue.years:
                             {
-                                newEntity.CalendarPeriod.Value_inYears = (int)serializeEntity.Period.Value;
+                                newEntity.CalendarPeriod.Value_inYears = (int)serializeEntity.Period.GetValueOrDefault();
                                 break;
                             }
                     }
                     // Legacy notification has no unit of its own; e.g. Notification 14 becomes 0 y
                     // 0 m 14 d whatever UnitDate is.
-                    newEntity.CalendarNotification.Value_inDays = (int)serializeEntity.Notification.Value;
+                    newEntity.CalendarNotification.Value_inDays = (int)serializeEntity.Notification.GetValueOrDefault();
                 }
                 else
                 {
@@ -248,9 +247,9 @@ namespace ImportExport.Managers.Converters
                 {
                     // Only the component matching UnitDate gets the period; the others are reset
                     // to 0, e.g. months with Period 3 gives (0, 3, 0).
-                    int valDays = serializeEntity.UnitDate.Value == UnitDateValue.days && serializeEntity.UnitDate != null ? (int)serializeEntity.Period.Value : 0;
-                    int valMonths = serializeEntity.UnitDate.Value == UnitDateValue.months && serializeEntity.UnitDate != null ? (int)serializeEntity.Period.Value : 0;
-                    int valYears = serializeEntity.UnitDate.Value == UnitDateValue.years && serializeEntity.UnitDate != null ? (int)serializeEntity.Period.Value : 0;
+                    int valDays = serializeEntity.UnitDate.Value == UnitDateValue.days && serializeEntity.UnitDate != null ? (int)serializeEntity.Period.GetValueOrDefault() : 0;
+                    int valMonths = serializeEntity.UnitDate.Value == UnitDateValue.months && serializeEntity.UnitDate != null ? (int)serializeEntity.Period.GetValueOrDefault() : 0;
+                    int valYears = serializeEntity.UnitDate.Value == UnitDateValue.years && serializeEntity.UnitDate != null ? (int)serializeEntity.Period.GetValueOrDefault() : 0;
 
                     if (oldCopy.Set_CalendarePeriod(valYears, valMonths, valDays))
                     {
@@ -260,7 +259,7 @@ namespace ImportExport.Managers.Converters
                         period.CalendarPeriod.Value_inDays = valDays;
                     }
 
-                    int valDaysC = (int)serializeEntity.Notification.Value;
+                    int valDaysC = (int)serializeEntity.Notification.GetValueOrDefault();
                     if (oldCopy.Set_CalendarNotification(0, 0, valDaysC))
                     {
                         isEntityModified = true;
