@@ -139,16 +139,20 @@ namespace ImportExport.Managers.Converters
         }
 
         /// <summary>
-        /// This reads the shared list directly and throws if OwnerFilesToAdd is null. The base
+        /// This reads the shared list directly and returns zero if OwnerFilesToAdd is null. The base
         /// version goes through the getter.
         /// </summary>
         public override int GetCount_Add(SerializablePackage package)
         {
+            if (package.OwnerFilesToAdd == null)
+                return 0;
             return package.OwnerFilesToAdd.Where(i => i.OwnerType == (int)OwnerType).Count();
         }
 
         public override int GetCount_Edit(SerializablePackage package)
         {
+            if (package.OwnerFilesToModify == null)
+                return 0;
             return package.OwnerFilesToModify.Where(i => i.OwnerType == (int)OwnerType).Count();
         }
 
