@@ -179,8 +179,10 @@ namespace ImportExport.ViewModels.ADE
             bool importFolderName_IsChanged = ADESettings.AdminSettings.ImportFolderName != obj.ImportFolderName;
 
             // The local machine save runs only if the service save succeeds, and its out value
-            // replaces the first one.
-            bool result = new ADESettingsService().Save(obj, out changesHaveBeenMade) && obj.SaveLocalMachineSettings(out changesHaveBeenMade);
+            // is combined with the first one.
+            bool localChangesHaveBeenMade = false;
+            bool result = new ADESettingsService().Save(obj, out changesHaveBeenMade) && obj.SaveLocalMachineSettings(out localChangesHaveBeenMade);
+            changesHaveBeenMade = changesHaveBeenMade || localChangesHaveBeenMade;
             if (result)
             {
                 // The settings are refreshed before the change notifications so that listeners
