@@ -126,6 +126,8 @@ namespace ImportExport.ViewModels.ADE
 			{
 				_IsFailedToDownload = value;
 				RaisePropertyChanged(() => IsFailedToDownload);
+				RaisePropertyChanged(() => HasVissibleElements);
+				OnHasVisibleElementsChanged();
 			}
 		}
 
