@@ -156,6 +156,8 @@ namespace ImportExport.ViewModels
         #region Command methods
         private void OnChooseFilePathCommand()
         {
+            if (_BackgroundWorker_OpenPackage.IsBusy)
+                return;
             string filePath = FileDialogManager.ChooseFileForOpening(Module.IMPORT_EXTENTION, null, "Export Packet");
             // Null means the dialog was cancelled. The current file, statistics and import state
             // then stay as they were.
