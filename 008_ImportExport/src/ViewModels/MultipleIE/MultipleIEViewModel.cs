@@ -154,7 +154,7 @@ namespace ImportExport.ViewModels.MultipleIE
             {
                 IsShipLoading = false;
                 // A null result means loading failed; the error is shown and the window closed.
-                if (e.Result == null)//ошибка в свойстве
+                if (e.Error != null || e.Result == null)//ошибка в свойстве
                 {
                     Message.MsgError.Show(UIMessager.Properties.Resources.mErLoad);
                     if (CloseView != null)
