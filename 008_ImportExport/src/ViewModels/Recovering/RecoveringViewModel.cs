@@ -207,9 +207,9 @@ namespace ImportExport.ViewModels.Recovering
         {
             if (!e.Cancelled)
             {
-                // The result is the bool from CreateRecoverPackage; an exception there would make
-                // reading Result throw here.
-                bool isSuccess = (bool)e.Result;
+                // The result is the bool from CreateRecoverPackage; an exception there is treated
+                // as a failure.
+                bool isSuccess = e.Error == null && (bool)e.Result;
                 if (isSuccess)
                 {
                     MsgInformation.Show(Resources.mCreateRecoverPackage);
