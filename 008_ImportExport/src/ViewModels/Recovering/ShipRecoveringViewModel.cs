@@ -354,8 +354,8 @@ namespace ImportExport.ViewModels.Recovering
 
             // Null package info means the file is not a readable recovery package; the previous
             // selection is kept.
-            this._RecoveryPackageInfo = PackageInfoManager.GetPackageInfo(recoveringPackagePath);
-            if (this._RecoveryPackageInfo == null)
+            SerializablePackageInfo packageInfo = PackageInfoManager.GetPackageInfo(recoveringPackagePath);
+            if (packageInfo == null)
             {
                 MsgError.Show(Resources.erRecoveringFileIsIncorrect);
             }
@@ -364,6 +364,7 @@ namespace ImportExport.ViewModels.Recovering
 
                 // A new recovery package clears the chosen reply path, since the reply's default
                 // name depends on the package.
+                this._RecoveryPackageInfo = packageInfo;
                 RecoveringAnswerPackagePath = null;
                 this.RecoveringPackagePath = recoveringPackagePath;
                 this.StartRecoveryCommand.RaiseCanExecuteChanged();
