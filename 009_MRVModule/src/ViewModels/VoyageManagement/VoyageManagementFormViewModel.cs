@@ -298,6 +298,7 @@ namespace MRVModule.ViewModels.VoyageManagement
             {
                 _CurrentSearchConditionVM.Clear();
             }
+            filter();
 
             // Period bounds are only widened, never narrowed: a voyage starting after DateTo
             // pushes DateTo to its start.
@@ -457,9 +458,9 @@ namespace MRVModule.ViewModels.VoyageManagement
             // Only an explicit No cancels; any other answer goes on with the delete.
             if (Message.MsgConfirm.Show(Properties.ResourcesMsg.mConfirmDelVoyage) == MessageBoxResult.No)
                 return;
-            // The list is reloaded only on success, and the filter is not reapplied here.
+            // The list is reloaded only on success, and the filter is reapplied.
             if (new VoyageService().DeleteAndCreateRemoveCommandForCompany(CurrentVoyage))
-                VoyageList_Initialize();
+                Reload();
         }
 
         private void OnShowChangeInfoPopup()
