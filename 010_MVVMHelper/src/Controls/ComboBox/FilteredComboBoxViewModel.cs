@@ -77,7 +77,7 @@ namespace MVVMHelper.Controls.ComboBox
                 // Typed text that no longer equals the selected item's filter property drops the
                 // selection, so a stale item is not kept.
                 if (_SelectedItem != null && _PropertyForFilter != null
-                    && _TextDisplay != _PropertyForFilter.GetValue(_SelectedItem, null).ToString())
+                    && _TextDisplay != (_PropertyForFilter.GetValue(_SelectedItem, null)?.ToString() ?? string.Empty))
                     SelectedItem = null;
 
                 // Keyboard input is reported only while nothing is selected.
@@ -231,7 +231,7 @@ namespace MVVMHelper.Controls.ComboBox
                 return string.IsNullOrWhiteSpace(TextDisplay);
 
 
-            var text = _PropertyForFilter != null ? _PropertyForFilter.GetValue(obj, null).ToString() : obj.ToString();
+            var text = _PropertyForFilter != null ? _PropertyForFilter.GetValue(obj, null)?.ToString() ?? string.Empty : obj.ToString();
             if (!string.IsNullOrWhiteSpace(TextDisplay))
             {
                 // This is a case-insensitive substring test on the trimmed text, e.g. "ab" keeps
