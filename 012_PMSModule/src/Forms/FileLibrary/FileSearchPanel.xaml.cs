@@ -172,7 +172,7 @@ namespace PMSModule.Forms.FileLibrary
         }
         private void cmdSelect_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            if (FileSelected != null) SelectFile(FileSelected);
+            if (FileSelected != null && SelectFile != null) SelectFile(FileSelected);
         }
 
         /// <summary>
