@@ -204,6 +204,9 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job.Planning
         /// </summary>
         private bool LoadResponsibleList()
         {
+            if (RankWithResponsibleItems == null)
+                return false;
+
             foreach (RankWithResponsibleItemViewModel item in RankWithResponsibleItems)
             {
                 Person responsiblePerson = null;
