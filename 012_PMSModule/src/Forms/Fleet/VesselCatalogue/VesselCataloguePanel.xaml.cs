@@ -520,6 +520,8 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue
             // it.
             var idLastSelectedNode = VesselCatalogueExpandNodeSettings.GetSelectedId(CurrentShip?.Name);
             bool isSucceded = LoadTree();
+            if (!isSucceded)
+                return false;
             if (idLastSelectedNode != null)
                 SelectNodeByID(idLastSelectedNode.Value);
             else if (defaultSelectedId != null)
