@@ -182,8 +182,8 @@ namespace PMSModule.Forms.Panels.AttachedFiles
 
         private void cmdDel_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            // Any answer other than No, such as Cancel or closing the dialog, goes on to delete.
-            if (Message.MsgConfirm.Show(ResourcesMsg.mConfirmDelFileFromList) == MessageBoxResult.No)
+            // Only a Yes answer goes on to delete; No, Cancel or closing the dialog keeps the file.
+            if (Message.MsgConfirm.Show(ResourcesMsg.mConfirmDelFileFromList) != MessageBoxResult.Yes)
                 return;
 
             DeleteFileFromList();
