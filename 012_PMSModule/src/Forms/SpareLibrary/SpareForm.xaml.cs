@@ -151,7 +151,7 @@ namespace PMSModule.Forms.SpareLibrary
             FrameworkPropertyMetadata md2 = new FrameworkPropertyMetadata(ActionMode.None);
             ActionProperty = DependencyProperty.Register("Action", typeof(ActionMode), typeof(SpareForm), md2);
 
-            FrameworkPropertyMetadata md3 = new FrameworkPropertyMetadata(null);
+            FrameworkPropertyMetadata md3 = new FrameworkPropertyMetadata(Visibility.Visible);
             VisibleInCompanyProperty = DependencyProperty.Register("VisibleInCompany", typeof(Visibility), typeof(SpareForm), md3);
         }
 
@@ -346,6 +346,7 @@ namespace PMSModule.Forms.SpareLibrary
         public bool CheckFinishUserWork()
         {
             btnCancel.Focus();
+            if (CurrentSpareLib == null) return false;
             // A true result cancels the close. In Add mode the user is asked only if something was
             // entered and the spare (and ref, if any) do not both have Ids above zero yet. In Edit
             // mode the user is asked on any change or failed validation. Closing is held back only
