@@ -107,8 +107,8 @@ namespace PMSModule.Forms.Store
         {
             // Capture the selected section before the tree is replaced below, so the same section
             // can be selected again by Id once the new tree is built.
-            if (section == null && StoreTree != null && StoreTree.CurrentSelectNode != null)
-                section = (StoreTree.CurrentSelectNode as PMS_StoreNode).Section;
+            if (section == null && StoreSelectedNode != null)
+                section = StoreSelectedNode.Section;
 
             try
             {
@@ -358,8 +358,8 @@ namespace PMSModule.Forms.Store
                 // The tree is rebuilt first because the new section's node exists only in the
                 // rebuilt tree; selecting by SectionEdited.Id relies on AddComplex having set that
                 // Id.
-                LoadStoreTree((PMS_StoreSection)null);
-                SelectNodeByID(SectionEdited.Id);
+                if (LoadStoreTree((PMS_StoreSection)null))
+                    SelectNodeByID(SectionEdited.Id);
                 Action = ActionMode.None;
             }
         }
