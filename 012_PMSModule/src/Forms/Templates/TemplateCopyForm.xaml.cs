@@ -214,6 +214,7 @@ namespace PMSModule.Forms.Templates
         private void BtnCopy_Click(object sender, RoutedEventArgs e)
         {
             // Nothing happens until a node is selected on both sides.
+            if (TemplListPanelFrom.TemplateSelected == null || TemplListPanelTo.TemplateSelected == null) return;
             if (TNodeCopyFrom == null || TNodeCopyTo == null) return;
             if (CreateCopy())
             {
@@ -246,6 +247,8 @@ namespace PMSModule.Forms.Templates
         {
             // The checkbox is not three-state, so IsChecked has a value here.
             IsCopyRecurseveSetUser = chk_IsRecurseve.IsChecked.Value;
+            if (TemplListPanelFrom.TemplateSelected != null)
+                TemplListPanelFrom_TemplateSelectedChange();
         }
         #endregion
 
