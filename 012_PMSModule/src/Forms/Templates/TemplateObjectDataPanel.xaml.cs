@@ -220,6 +220,7 @@ namespace PMSModule.Forms.Templates
             if (IsRequiedAddTemplate)
             {
                 PMS_TemplateNode node = PMS_TemplateNode.CreateRootNode();
+                AddingNode = node;
                 node.TObject.CurrentTemplate = NewTemplate;
                 EditingTObject = node.TObject;
             }
