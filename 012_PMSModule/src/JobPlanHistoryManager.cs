@@ -387,11 +387,11 @@ namespace PMSModule
         {
             try
             {
-                // LastHistoryRecord is expected to be set after this load. The returned date is
+                // LastHistoryRecord stays null after this load when the job has no history. The returned date is
                 // the execute date of the last executed, restarted or postponed record, or null
                 // when there is none.
                 job.LoadLastHistoryRecord(true);
-                if (job.LastHistoryRecord.RecordType == JobHistRecordType.Executed)
+                if (job.LastHistoryRecord != null && job.LastHistoryRecord.RecordType == JobHistRecordType.Executed)
                     job.LoadLastExecutedOrRestartedHistoryRecord(true);
                 return job.LastExecutedOrRestartedOrPosponedHistoryRecord == null ? null : (DateTime?)job.LastExecutedOrRestartedOrPosponedHistoryRecord.ExecuteDate;
             }
