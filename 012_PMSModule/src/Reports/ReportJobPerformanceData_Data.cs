@@ -49,7 +49,7 @@ namespace PMSModule.Reports
         /// <value>
         /// The logo.
         /// </value>
-        public UI_File<PMS_CompanySettingLogoFileInfo> Logo => setting.Logo;
+        public UI_File<PMS_CompanySettingLogoFileInfo> Logo => setting?.Logo;
 
         /// <summary>
         /// Gets the name of the company.
