@@ -34,7 +34,7 @@ namespace PMSModule.Reports
         /// <summary>
         /// Лго компании
         /// </summary>
-        public UI_File<PMS_CompanySettingLogoFileInfo> Logo { get { return setting.Logo; } }
+        public UI_File<PMS_CompanySettingLogoFileInfo> Logo { get { return setting != null ? setting.Logo : null; } }
 
         /// <summary>
         /// Наименование компании
@@ -126,7 +126,7 @@ namespace PMSModule.Reports
             }
 
             // The company settings may be missing; in that case the logo is not loaded, and Logo
-            // dereferences a null setting.
+            // returns null.
             setting = PMSCompanySetting.CompanySetting;
             if (setting != null)
                 setting.LoadLogo();
