@@ -111,7 +111,7 @@ namespace PMSModule.Reports.Requisitions
         {
             this.Requisition = requisition;
 
-            CurrentShip = !Shared.Module.CurrentShip.IsEmpty ? Requisition.Ship : Shared.Module.CurrentShip;
+            CurrentShip = Shared.Module.CurrentShip.IsEmpty ? Requisition.Ship : Shared.Module.CurrentShip;
 
             // Must be set before Requisition_Initialize, because the item filter reads
             // IsForSupplier.
