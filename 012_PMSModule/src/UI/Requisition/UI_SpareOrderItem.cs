@@ -343,10 +343,13 @@ namespace PMSModule.UI.Requisition
             get
             {
                 // For a saved inner-info record (Id > 0), its own change tracking decides. For a
-                // new one, created empty in SetEntity, only a non-blank superintendent comment
+                // new one, created empty in SetEntity, only a non-blank comment
                 // counts as a change, so the blank placeholder alone never marks the line dirty.
                 bool wasInnerInfoChanged = _entity.InnerInfo != null
-                    ? (_entity.InnerInfo.Id > 0 ? _entity.InnerInfo.WasPropertiesValuesChanged : !string.IsNullOrWhiteSpace(_entity.InnerInfo.SuperintendentComment))
+                    ? (_entity.InnerInfo.Id > 0 ? _entity.InnerInfo.WasPropertiesValuesChanged : 
+                        (!string.IsNullOrWhiteSpace(_entity.InnerInfo.SuperintendentComment)
+                        || !string.IsNullOrWhiteSpace(_entity.InnerInfo.ProviderComment)
+                        || !string.IsNullOrWhiteSpace(_entity.InnerInfo.PerformerCompanyComment)))
                     : false;
                 return base.WasPropertiesValuesChanged || wasInnerInfoChanged;
             }
@@ -623,6 +626,7 @@ namespace PMSModule.UI.Requisition
                 if (spareShip != null)
                 {
                     _entity.IdSpare_Ship = spareShip.Id;
+                    defineType();
                 }                
                 // в остальных случаях не надо заполнять, кроме комментариев
             }
