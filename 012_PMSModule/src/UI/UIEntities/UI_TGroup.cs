@@ -79,12 +79,12 @@ namespace PMSModule.UI.UIEntities
                 return false;
         }
         /// <summary>
-        /// The hash is reference-based while Equals is Id-based, so equal groups can land in
-        /// different hash buckets in dictionaries and sets.
+        /// The hash is Id-based like Equals, so equal groups land in the same hash bucket
+        /// in dictionaries and sets.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
 
         #region IDataErrorInfo Members
