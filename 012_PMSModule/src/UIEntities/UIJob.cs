@@ -347,9 +347,10 @@ namespace PMSModule.UIEntities
         public List<UI_JobPeriodTypeCheckedItem> PeriodTypeList { 
             get 
             {
-                // Built once from the first non-null IPeriodList. LoadPeriods raises the change
-                // notification but does not clear this cache.
+                // Built once per load from the first non-null IPeriodList. LoadPeriods clears this
+                // cache and raises the change notification.
                 if (_PeriodTypeList == null) generateJobPeriodTypeList();
+                if (_PeriodTypeList == null) return new List<UI_JobPeriodTypeCheckedItem>();
                 return new List<UI_JobPeriodTypeCheckedItem>(_PeriodTypeList.Cast<UI_JobPeriodTypeCheckedItem>()); 
             }             
         }
@@ -400,6 +401,7 @@ namespace PMSModule.UIEntities
             // Loading through _context keeps the periods tracked by the job's own context.
             // Otherwise each item comes from a separate load.
             PeriodList = loadInJobContext ? UI_TJobPeriod.GetAllForJob(this, _context) : UI_TJobPeriod.GetAllForJob(this);
+            _PeriodTypeList = null;
             // Periods is kept as the same items as PeriodList, so edits through either are seen by
             // the base entity.
             Periods = new List<PMS_TJobPeriod>(PeriodList.Cast<PMS_TJobPeriod>());
