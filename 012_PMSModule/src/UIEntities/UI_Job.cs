@@ -272,6 +272,8 @@ namespace PMSModule.UIEntities
         public void LoadPeriods(bool loadFullInfo, bool loadInJobContext)
         {
             PeriodList = UI_JobPeriod.GetAllForJob(this, loadFullInfo, loadInJobContext ? base._context : null);
+            _PeriodTypeList = null;
+            _PeriodDictionary = null;
             Periods = PeriodList.Cast<PMS_JobPeriod>().ToList();
 
             IsFullInfoOfPeriodsLoaded = loadFullInfo;
@@ -285,6 +287,8 @@ namespace PMSModule.UIEntities
         public void LoadPeriods(List<PMS_Counter> counterList)
         {
             PeriodList = UI_JobPeriod.GetAllForJobWithCounterType(this);
+            _PeriodTypeList = null;
+            _PeriodDictionary = null;
             Periods = PeriodList.Cast<PMS_JobPeriod>().ToList();
             foreach (var period in PeriodList.Where(p => !p.IsCalendarPeriod && !p.IsCounterMaket))
                 period.RefObject_Counter.Counter = counterList
@@ -468,6 +472,7 @@ namespace PMSModule.UIEntities
         {
             PeriodList = null;
             _PeriodTypeList = null;
+            _PeriodDictionary = null;
             IsFullInfoOfPeriodsLoaded = false;
 
             OnPropertyChanged(new PropertyChangedEventArgs("PeriodList"));
