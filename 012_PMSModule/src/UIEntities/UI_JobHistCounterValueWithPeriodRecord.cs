@@ -55,11 +55,12 @@ namespace PMSModule.UIEntities
         {
             get
             {
-                // The next date exists only for calendar periods with history; DateValue must then
-                // be set, as .Value is read without a check.
+                // The next date exists only for calendar periods with history whose DateValue is set.
                 if (!HasHistForPeriod || !Period.IsCalendarPeriod)
                     return null;
                 DateTime? LastDate = HistCounterValue.DateValue;
+                if (!LastDate.HasValue)
+                    return null;
                 return PMS_JobHistoryCounterRecord.CalculateNextDate(LastDate.Value, Period);
             }
         }
@@ -75,7 +76,7 @@ namespace PMSModule.UIEntities
                 // reading.
                 if (!HasHistForPeriod || Period.IsCounterMaket)
                     return null;
-                decimal? r = Period.IsCalendarPeriod ? Module.CheckStatusDate.HasValue ? (decimal?)(NextDateValue.Value - Module.CheckStatusDate.Value).Days : (decimal?)null :
+                decimal? r = Period.IsCalendarPeriod ? Module.CheckStatusDate.HasValue && NextDateValue.HasValue ? (decimal?)(NextDateValue.Value - Module.CheckStatusDate.Value).Days : (decimal?)null :
                     NextCounterValue - Period.RefObject_Counter.Counter.Value;
                 return r;
             }
