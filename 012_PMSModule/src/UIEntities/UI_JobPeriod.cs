@@ -231,7 +231,7 @@ namespace PMSModule.UIEntities
                     return r;
                 }
                 else
-                    return Period.Value.CompareTo(jp.Period);
+                    return Nullable.Compare(Period, jp.Period);
             }            
             // Objects of any other type compare as equal.
             return 0;
