@@ -230,9 +230,8 @@ namespace PMSModule.UIEntities
 
         public override int GetHashCode()
         {
-            // The hash comes from the base class and not from Id, so two plans equal by Id may
-            // still hash differently.
-            return base.GetHashCode();
+            // The hash comes from Id, so two plans equal by Id hash the same.
+            return this.Id.GetHashCode();
         }
     }
 }
