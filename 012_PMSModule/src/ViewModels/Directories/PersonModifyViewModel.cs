@@ -62,7 +62,8 @@ namespace PMSModule.ViewModels.Directories
         void RankList_Initialize()
         {
             List<Rank> _ranks = LoadRankList(_Mode);
-            RankList = new ListCollectionView(_ranks);
+            if (_ranks != null)
+                RankList = new ListCollectionView(_ranks);
         }
 
         public override void Initialize_ActionAdd()
