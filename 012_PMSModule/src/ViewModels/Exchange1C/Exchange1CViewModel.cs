@@ -24,6 +24,7 @@ namespace PMSModule.ViewModels.Exchange1C
         bool _IsFileOpening;
         bool _IsExchange1C;
         bool _closeView;
+        bool _reloadPackage;
 
         public DelegateCommand ChooseFilePathCommand { get; private set; }
         public DelegateCommand Exchange1CCommand { get; private set; }
@@ -68,8 +69,8 @@ namespace PMSModule.ViewModels.Exchange1C
             IsFileOpening = true;
             // Old package data is cleared so the view never shows data from a previous file.
             Data1C = null;
-            // RunWorkerAsync throws if the loader is still busy, so picking a file during a load
-            // fails.
+            // If the loader is still busy, the new file is loaded once the current load completes.
+            if (_BackgroundWorker_OpenPackage.IsBusy) { _reloadPackage = true; return; }
             _BackgroundWorker_OpenPackage.RunWorkerAsync();
         }
 
@@ -92,6 +93,7 @@ namespace PMSModule.ViewModels.Exchange1C
             CanExchange1C = false;
             IsFileOpening = true;
             Data1C = null;
+            if (_BackgroundWorker_OpenPackage.IsBusy) { _reloadPackage = true; return; }
             _BackgroundWorker_OpenPackage.RunWorkerAsync();
         }
 
@@ -123,6 +125,12 @@ namespace PMSModule.ViewModels.Exchange1C
         }
         void backgroundWorker_OpenPackage_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (_reloadPackage)
+            {
+                _reloadPackage = false;
+                _BackgroundWorker_OpenPackage.RunWorkerAsync();
+                return;
+            }
             IsFileOpening = false;
             if (!e.Cancelled)
             {
