@@ -289,7 +289,8 @@ namespace PMSModule.ViewModels.Fleet.Statistics
                  GoToInspectionForVesselCommand
                  );
 
-            VesselStatisticList = new ListCollectionView(PagedCollectionViewSource);
+            Application.Current.Dispatcher.Invoke(new Action(() =>
+                VesselStatisticList = new ListCollectionView(PagedCollectionViewSource)));
 
             // Each row is counted in turn; after a cancellation the loop still moves on to the
             // next vessel, and that vessel's first step, LoadCreateDateLastPackageByShip, runs
