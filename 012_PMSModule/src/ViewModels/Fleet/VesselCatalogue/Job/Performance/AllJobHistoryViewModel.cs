@@ -224,22 +224,19 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
         BackgroundWorker _backgroundWorker = null;
 
         /// <summary>
-        /// Runs off the UI thread; the period, the filter and the result list are read and set from
-        /// here.
+        /// Runs off the UI thread; the period is read here and the loaded records are passed to
+        /// the completion handler.
         /// </summary>
         void backgroundWorker_DoLoadingJobHistoryRecordList(object sender, DoWorkEventArgs e)
         {
             ShowWaiting = true;
             Exception exception;
             List<UI_JobHistoryRecord> jobHistRecords = new JobHistoryRecordService().GetJobHistoryForShipByPeriod(CurrentPeriod,true, out exception);
-            // On a load error the list is still set and the statistics reset, and the exception is
-            // passed to the completion handler as the result.
+            // On a load error the records and the exception are passed to the completion handler,
+            // which still sets the list and resets the statistics.
             if (exception != null)
             {
-                JobHistoryRecordList_Initialize(jobHistRecords);
-                ResetStatistic();
-
-                e.Result = exception;
+                e.Result = new Tuple<List<UI_JobHistoryRecord>, Exception>(jobHistRecords, exception);
             }
             else
             {
@@ -248,7 +245,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
                 if (_backgroundWorker.CancellationPending) { e.Cancel = true; }
                 else
                 {
-                    JobHistoryRecordList_Initialize(jobHistRecords);
+                    e.Result = new Tuple<List<UI_JobHistoryRecord>, Exception>(jobHistRecords, null);
                     if (exception != null) { return; }
                     if (_backgroundWorker.CancellationPending) { e.Cancel = true; } 
                 }
@@ -276,10 +273,25 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
                 ShowWaiting = false;
                 // Filtering is applied only after a successful load, which also recounts the
                 // statistics.
-                if (e.Result != null && e.Result is Exception)
-                    new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.Full, e.Result as Exception, true);
-                else if (JobHistoryRecordList != null)
-                    Filter();
+                if (e.Error != null)
+                {
+                    new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.Full, e.Error, true);
+                    return;
+                }
+                Tuple<List<UI_JobHistoryRecord>, Exception> result = e.Result as Tuple<List<UI_JobHistoryRecord>, Exception>;
+                if (result.Item2 != null)
+                {
+                    if (result.Item1 != null)
+                        JobHistoryRecordList_Initialize(result.Item1);
+                    ResetStatistic();
+                    new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.Full, result.Item2, true);
+                }
+                else
+                {
+                    JobHistoryRecordList_Initialize(result.Item1);
+                    if (JobHistoryRecordList != null)
+                        Filter();
+                }
             }
         }
 
