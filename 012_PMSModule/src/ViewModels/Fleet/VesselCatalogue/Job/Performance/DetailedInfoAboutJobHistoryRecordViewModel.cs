@@ -137,7 +137,10 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
 
             // Still null means the load returned nothing.
             if (SelectedJobHistoryRecord.JobHistoryCounterRecords == null)
+            {
+                JobHistoryCounterRecordListVM = null;
                 return false;
+            }
 
             List<JobHistoryCounterRecordBaseViewModel> counterRecords = new List<JobHistoryCounterRecordBaseViewModel>();
             if (SelectedJobHistoryRecord.JobHistoryCounterRecords != null)
