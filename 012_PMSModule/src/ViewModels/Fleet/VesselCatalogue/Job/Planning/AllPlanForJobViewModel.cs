@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Data;
+using System.Windows.Threading;
 
 namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
 {
@@ -75,6 +76,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
 
         #region Initialize
         private System.ComponentModel.BackgroundWorker _backgroundWorker = null;
+        private readonly Dispatcher _dispatcher = Dispatcher.CurrentDispatcher;
         /// <summary>
         /// InitializeVM must run first because it creates the worker. The same worker's
         /// RunWorkerAsync is handed to AutoPlanningViewModel as its reload callback.
@@ -147,7 +149,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         }
 
         /// <summary>
-        /// Runs on the worker thread and builds a new view each time. The CurrentChanged handler is
+        /// Loads on the worker thread and builds a new view on the UI thread each time. The CurrentChanged handler is
         /// attached to each new view, which is why the command states refresh after a reload.
         /// </summary>
         private bool LoadPlan()
@@ -155,8 +157,11 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
             List<UI_JobPlan> list = JobPlanHistoryManager.GetActualPlanForJobWithReserve(Job, loadResponsiblePerson);
             ViewModelBaseSolutions.Items.ListItemWithCommandsViewModel<UI_JobPlan> commandList = new ViewModelBaseSolutions.Items.ListItemWithCommandsViewModel<UI_JobPlan>(list,
                 ShowChageInfoPopupCommand);
-            PlanList = new ListCollectionView(commandList);
-            PlanList.CurrentChanged += PlanList_CurrentChanged;
+            _dispatcher.Invoke(new Action(() =>
+            {
+                PlanList = new ListCollectionView(commandList);
+                PlanList.CurrentChanged += PlanList_CurrentChanged;
+            }));
 
             return PlanList != null;
         }
