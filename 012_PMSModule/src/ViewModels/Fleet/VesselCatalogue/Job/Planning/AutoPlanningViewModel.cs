@@ -66,6 +66,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
                 // cleared rather than left earlier than the start or beyond the one-year limit.
                 if (!IsDatePeriod_ToValid() || !IsDatePeriod_NotTooLarge())
                     DatePeriod_To = null;
+                PlanCommand.RaiseCanExecuteChanged();
             }
         }
 
@@ -154,8 +155,8 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         /// <summary> Определение доступности действия нажатия на кнопку "выполнить" </summary>
         private bool CanPlanCommand()
         {
-            // DatePeriod_From is not checked here, yet OnPlanCommand reads DatePeriod_From.Value.
-            bool result = (Job != null) && Job.IsStarted && (DatePeriod_To.HasValue) && (IsDatePeriod_ToValid()) && (IsDatePeriod_NotTooLarge());
+            // OnPlanCommand reads DatePeriod_From.Value, so the start date must be set as well.
+            bool result = (Job != null) && Job.IsStarted && (DatePeriod_From.HasValue) && (DatePeriod_To.HasValue) && (IsDatePeriod_ToValid()) && (IsDatePeriod_NotTooLarge());
             return result;
         }
 
