@@ -23,6 +23,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         private Action<DateTime> _OnShowDay;
         private ListCollectionView _PlanForPeriod;
         private bool _ShowWaiting;
+        private System.Collections.IList _LoadedDays;
         #endregion
 
         #region Properties
@@ -148,7 +149,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
             var calendarDays = JobPlanHistoryManager.GenerateDaysForCalendar(CurrentPeriod);
 
             //Установка обработчиков кнопок
-            PlanForPeriod = new ListCollectionView(calendarDays);
+            _LoadedDays = calendarDays;
             // Every day button calls back with its own date, so a day panel is opened through the
             // action passed to the constructor.
             foreach (UI_PlanForDay c in calendarDays)
@@ -197,6 +198,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
             }
             else
             {
+                PlanForPeriod = new ListCollectionView(_LoadedDays);
                 // The loader's result is unboxed as bool, so the loader must always return a bool
                 // when the run was not cancelled.
                 if (!(bool)e.Result)
