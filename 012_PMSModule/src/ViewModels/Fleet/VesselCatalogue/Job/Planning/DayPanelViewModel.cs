@@ -497,7 +497,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
             ShowWaiting = false;
 
             // After a cancel PlanList stays null until a restarted load finishes.
-            if (e.Cancelled)
+            if (e.Cancelled || _backgroundWorkerRunAgainAfterCanceled)
             {
                 if (_backgroundWorkerRunAgainAfterCanceled)
                 {
