@@ -149,12 +149,13 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
 
 		void InformationForJobPlanningOnPeriodVMList_Generate()
 		{
-			// Without a base record or periods, the per-interval list becomes null, and
-			// ItemJobCounterForReportVMList keeps whatever it held from a previous load.
+			// Without a base record or periods, the per-interval list and
+			// ItemJobCounterForReportVMList both become null.
 			if (JobHistoryRecord_LastExecutedOrRestarted == null
 				|| CurrentJob.PeriodList == null)
 			{
 				InformationForJobPlanningOnPeriodVMList = null;
+				ItemJobCounterForReportVMList = null;
 				return;
 			}
 			ItemJobCounterForReportVMList = new List<ItemJobCounterForReportViewModel>();
