@@ -112,6 +112,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         public bool IsJobIntoPeriod(DateTime dateTo)
         {
             bool result = false;
+            if (_NextExecutingInformationForJobPeriodVMList == null) return result;
             foreach (NextExecutingInformationForJobPeriodViewModel item in _NextExecutingInformationForJobPeriodVMList)
             {
                 // A period with no planned date also counts as falling inside the range, so that
