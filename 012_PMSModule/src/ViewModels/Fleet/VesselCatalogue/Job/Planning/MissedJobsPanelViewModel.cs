@@ -80,7 +80,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         private void backgroundWorker_LoadPlan(object sender, DoWorkEventArgs e)
         {
             ShowWaiting = true;
-            PlanForJob = new ListCollectionView(new List<UI_PlanForJob>());
+            Application.Current.Dispatcher.Invoke(new Action(() => PlanForJob = new ListCollectionView(new List<UI_PlanForJob>())));
             List<UI_PlanForJob> list = JobPlanHistoryManager.GetMissedPlan(ResponsibleFilterConditionVM.Responsible, JobFilterAndSearchConditionVM.JobType, JobFilterAndSearchConditionVM.Partition);
             if (_backgroundWorker != null && _backgroundWorker.CancellationPending)
             {//Отменили выполнение
@@ -106,7 +106,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
                     return;
                 }
 
-                PlanForJob = new ListCollectionView(list);
+                Application.Current.Dispatcher.Invoke(new Action(() => PlanForJob = new ListCollectionView(list)));
             }
         }
 
