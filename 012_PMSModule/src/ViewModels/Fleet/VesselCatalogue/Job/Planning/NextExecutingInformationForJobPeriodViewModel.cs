@@ -255,7 +255,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
                         // status date (today if unset). Otherwise IsCounerValueInvalid is set.
                         if (ReadoutCounterValue_Current != null
                             && CounterValue_Current != null
-                            && (JobHistoryCounterRecord_LastExecutedOrRestarted.CounterValue != null && lastExecutedOrRestartedDate != null)
+                            && (JobHistoryCounterRecord_LastExecutedOrRestarted != null && JobHistoryCounterRecord_LastExecutedOrRestarted.CounterValue != null && lastExecutedOrRestartedDate != null)
                             && JobHistoryCounterRecord_LastExecutedOrRestarted.CounterValue <= CounterValue_Current
                             && lastExecutedOrRestartedDate <= (Module.CheckStatusDate ?? DateTime.Today))
                         {
