@@ -370,7 +370,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Job
             UIEntities.UI_JobPlan jobPlan = JobPlanHistoryManager.PrepareJobPlan(uiJob, false);
             // The job plan date is never earlier than the requisition's perform-to date. For
             // example, a plan on 10 March with the requisition due 15 March becomes 15 March.
-            if (jobPlan.PlanDate < ModifyTModel.PerformToDate.Value)
+            if (ModifyTModel.PerformToDate.HasValue && jobPlan.PlanDate < ModifyTModel.PerformToDate.Value)
                 jobPlan.PlanDate = ModifyTModel.PerformToDate.Value;
             // The item's due date follows the plan date after this adjustment.
             item.PerformToDate = jobPlan.PlanDate;
