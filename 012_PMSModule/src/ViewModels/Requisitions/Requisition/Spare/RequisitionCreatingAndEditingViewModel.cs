@@ -143,6 +143,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
         public RequisitionCreatingAndEditingViewModel(Action<UI_Requisition> onCommitChanges)
             : base(onCommitChanges)
         {
+            _onCommitChanges = onCommitChanges;
             // The lists must be filled before Initialize, which builds the item and file view
             // models on top of the loaded model.
             InitializeDirectories();
@@ -156,8 +157,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
         public RequisitionCreatingAndEditingViewModel(UI_Requisition requisition, Action<UI_Requisition> onCommitChanges)
             : base(requisition, onCommitChanges)
         {
-            // The add constructor does not store the callback here, so the callback used by Copy
-            // and by the company formed status stays null in that case.
+            // The callback is kept for Copy and for the company formed status.
             _onCommitChanges = onCommitChanges;
             InitializeDirectories();
             Initialize();
