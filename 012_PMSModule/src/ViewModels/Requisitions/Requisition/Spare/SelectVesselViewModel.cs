@@ -170,14 +170,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             }
             else
             {
-                var vesselList = new ListCheckedItemViewModel<Ship>(vessels, false);
-                // The view is built from a list of checkable items, all unchecked at the start,
-                // and the selected-info panel is bound to the same source collection so it follows
-                // the check marks.
-                this.VesselList = new ListCollectionView(vesselList);
-
-                if (VesselList != null)
-                    this.SelectedInfoVM = new SelectedInfoViewModel<Ship>(VesselList.SourceCollection as ListCheckedItemViewModel<Ship>);
+                e.Result = vessels;
             }
         }
         /// <summary>
@@ -201,6 +194,17 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
             }
             else
             {//удачное завершение задачи
+                if (e.Error == null)
+                {
+                    var vesselList = new ListCheckedItemViewModel<Ship>((List<Ship>)e.Result, false);
+                    // The view is built from a list of checkable items, all unchecked at the start,
+                    // and the selected-info panel is bound to the same source collection so it follows
+                    // the check marks.
+                    this.VesselList = new ListCollectionView(vesselList);
+
+                    if (VesselList != null)
+                        this.SelectedInfoVM = new SelectedInfoViewModel<Ship>(VesselList.SourceCollection as ListCheckedItemViewModel<Ship>);
+                }
                 this.ShowWaiting = false;
                 // The remembered vessel is only needed during the reload, so it is cleared once
                 // loading completes.
