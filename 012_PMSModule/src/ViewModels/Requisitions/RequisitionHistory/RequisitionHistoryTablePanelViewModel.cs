@@ -63,6 +63,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionHistory
             {
                 _RequisitionList = value;
                 RaisePropertyChanged(() => RequisitionList);
+                RequisitionList_CurrentChanged(this, EventArgs.Empty);
             }
         }
         #endregion
