@@ -117,12 +117,12 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionHistory
             {
                 // The period is set up before the list is loaded. SetPeriod raises PeriodChanged,
                 // which already reloads the table, and Initialize_RequisitionList then loads it
-                // again. The department and type lists are still null at this point, so the first
-                // load has no department or type filter.
+                // again. The department and type lists are built first, so their current items
+                // filter that load.
                 Initialize_Period();
-                Initialize_RequisitionList();
                 Initialize_RequisitionDepartmentsList();
                 Initialize_RequisitionTypeList();
+                Initialize_RequisitionList();
 
                 _IsLoaded = true;
             }
@@ -206,8 +206,8 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionHistory
 
         public void OnCurrentShipChanged()
         {
-            // A ship change always reloads for the current ship, even in all-ships mode.
-            if (RequisitionHistoryTablePanelVM != null) RequisitionHistoryTablePanelVM.ReloadForShip(Module.CurrentShip, CurrentPeriod);
+            // A ship change reloads for the current ship, except in all-ships mode.
+            if (RequisitionHistoryTablePanelVM != null && !_IsRequisitionForAllShips) RequisitionHistoryTablePanelVM.ReloadForShip(Module.CurrentShip, CurrentPeriod);
         }
         public void OnIsForAllShipsFlagChanged(bool flag)
         {
