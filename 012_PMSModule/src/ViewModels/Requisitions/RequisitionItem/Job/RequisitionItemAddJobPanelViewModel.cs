@@ -156,7 +156,6 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
             }
 
             ListCheckedItemWithCommandsViewModel<UI_Job> jobList = new ListCheckedItemWithCommandsViewModel<UI_Job>(jobListAll, false, new DelegateCommand[] { this.ViewCommand });
-            this.JobList = new System.Windows.Data.ListCollectionView(jobList);
 
             // Current counter values are read once for all jobs rather than once per job.
             List<DBServices.PMS.PMS_Counter> countersWithCurrentValue = CounterManager.GetCountersWithCurrentValueForSelectPartitionOfShip(new global::UI.UI_Item<UI.Directories.UI_Partition>(global::UI.UI_TypeItem.All, null), false).ToList();
@@ -188,6 +187,8 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
                     return;
                 }
             }
+
+            e.Result = jobList;
         }
 
         private void backgroundWorker_LoadingJobListCompleted(Object sender, RunWorkerCompletedEventArgs e)
@@ -207,15 +208,17 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
             }
             else
             {
-                if (e.Result != null)
+                if (e.Result is UIMessager.Services.UserMsgManager.UserMsgException)
                 {
                     UIMessager.Services.UserMsgManager.UserMsgException excep = e.Result as UIMessager.Services.UserMsgManager.UserMsgException;
 
                     if (excep != null)
                         excep.Show();
                 }
-                else if (this.JobList != null)
+                else if (e.Result != null)
                 {
+                    this.JobList = new System.Windows.Data.ListCollectionView(e.Result as ListCheckedItemWithCommandsViewModel<UI_Job>);
+
                     // The filter is applied only now, because filter() returns early while the
                     // worker is busy.
                     this.filter();
