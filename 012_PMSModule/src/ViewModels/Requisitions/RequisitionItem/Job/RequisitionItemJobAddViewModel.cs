@@ -152,7 +152,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
         {
             // GetChecked reads the current filtered view, so a checked job hidden by a filter is
             // not added; it returns null when no list has loaded yet.
-            List<UIEntities.UI_Job> jobList = this.RequisitionItemAddJobPanelVM.GetChecked();
+            List<UIEntities.UI_Job> jobList = this.RequisitionItemAddJobPanelVM.GetChecked() ?? new List<UIEntities.UI_Job>();
 
             foreach (UIEntities.UI_Job job in jobList)
             {
@@ -161,13 +161,11 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
                 this._AddItem(item);
             }
 
-            // Nothing is reported back when no job was checked; with jobs added but no callback
-            // given, the method returns before setting IsCloseView, so the dialog stays open.
+            // Nothing is reported back when no job was checked or no callback was given.
             if (jobList.Count > 0)
             {
-                if (this._AfterSavingChanges == null)
-                    return;
-                this._AfterSavingChanges(null);
+                if (this._AfterSavingChanges != null)
+                    this._AfterSavingChanges(null);
             }
 
             this.IsCloseView = true;
