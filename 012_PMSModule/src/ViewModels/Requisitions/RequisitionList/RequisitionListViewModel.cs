@@ -161,7 +161,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionList
 
         public void OnCurrentShipChanged()
         {
-            if (RequisitionTablePanelVM != null)
+            if (RequisitionTablePanelVM != null && !_IsRequisitionForAllShips)
                 RequisitionTablePanelVM.ReloadForShip(Module.CurrentShip);
         }
 
