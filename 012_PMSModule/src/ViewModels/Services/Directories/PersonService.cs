@@ -135,10 +135,9 @@ namespace PMSModule.ViewModels.Services.Directories
         public bool DeleteOrSetUnactive(UI_Person person, PersonMode mode)
         {
             //если режим работы списка должностных лиц FleetResponsibles, тогда нужно проверить, имеет ли должностное лицо Jobs, связанные с выбранным кораблем
-            if (mode != PersonMode.CompanyOfficers
-                    && person.HasJobs())
+            if (mode != PersonMode.CompanyOfficers)
             {
-                // Checked again through the service so an error is reported and cancels the
+                // Checked through the service so an error is reported and cancels the
                 // operation instead of being thrown.
                 bool? _isHaveJobs = this.IsPersonHasJobs(person);
                 if (_isHaveJobs == null)// ошибка при загрузке
