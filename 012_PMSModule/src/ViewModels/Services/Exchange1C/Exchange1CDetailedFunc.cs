@@ -68,9 +68,8 @@ namespace PMSModule.ViewModels.Services.Exchange1C
                 }
             }
 
-            // This calls Element(...).Value directly, so a missing "Описание" element throws
-            // instead of being skipped.
-            if (SpareXML.Element(Const1C.v8 + "Описание").Value != null)
+            // A missing "Описание" element is skipped, as in the other methods.
+            if (SpareXML.Element(Const1C.v8 + "Описание") != null)
             {
                 if (SparePMS.AdditionalInfo != SpareXML.Element(Const1C.v8 + "Описание").Value)
                     return true;
