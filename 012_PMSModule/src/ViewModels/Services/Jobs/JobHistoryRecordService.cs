@@ -179,7 +179,7 @@ namespace PMSModule.ViewModels.Services.Jobs
                     job.LoadLastHistoryRecord(true);
                     // After a postponement, the last execution or restart is also loaded, because
                     // the postponed record alone does not give the base for dating an execution.
-                    if (loadLastExecutedOrRestartedHistoryRecord && job.LastHistoryRecord.RecordType == JobHistRecordType.Postponed)
+                    if (loadLastExecutedOrRestartedHistoryRecord && job.LastHistoryRecord != null && job.LastHistoryRecord.RecordType == JobHistRecordType.Postponed)
                         job.LoadLastExecutedOrRestartedHistoryRecord(true);
                 }
                 // Placeholder counter periods (IsCounterMaket) are skipped, as they have no
