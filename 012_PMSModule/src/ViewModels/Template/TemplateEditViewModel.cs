@@ -157,7 +157,7 @@ namespace PMSModule.ViewModels.Template
             // With unsaved changes, whether the window closes is left to
             // FormActionsCompletion.Complate, which is given Save as the save step. With no
             // changes it returns true without asking.
-            if (CurrentTemplate.WasPropertiesValuesChanged)
+            if (CurrentTemplate != null && CurrentTemplate.WasPropertiesValuesChanged)
                 return FormActionsCompletion.Complate(ActionMode.Add, null, Save);
 
             return true;
