@@ -164,7 +164,10 @@ namespace ReportsHelper
             // A template change before Loaded produces nothing here; it is applied only once the
             // control has loaded.
             if (this.IsLoaded)
+            {
+                this.Document.Blocks.Clear();
                 this.GenerateContent();
+            }
         }
 
         private static void OnTemplateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
