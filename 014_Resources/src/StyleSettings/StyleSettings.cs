@@ -67,11 +67,19 @@ namespace Resources.StyleSettings
 
             // чтобы избежать ошибки "Value does not fall within the expected range",
             // инкапсулируем ресурсы внутрь Сollection
-            var urlKeys = dictionaries.Select(i => i.Source).ToList();
+            var existingDictionaries = dictionaries.ToList();
             dictionaries.Clear();
 
-            foreach (var source in urlKeys)
+            foreach (var dictionary in existingDictionaries)
             {
+                // A dictionary defined inline has no source to reload, so it is kept as it is.
+                if (dictionary.Source == null)
+                {
+                    dictionaries.Add(dictionary);
+                    continue;
+                }
+                var source = dictionary.Source;
+
                 // For an absolute pack URI only the path part is kept, so it can be reused below
                 // as a relative URI.
                 var fullPath = source.IsAbsoluteUri ? source.AbsolutePath : source.OriginalString;
