@@ -51,12 +51,14 @@ namespace UI
         }
 
         /// <summary>
-        /// Uses reference hashing, so two Equal entities usually hash differently in hashed
-        /// collections.
+        /// Hashes the ItemObject for entity entries and the Type for special entries,
+        /// matching Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            if (this.Type == UI_TypeItem.Class)
+                return ItemObject == null ? 0 : ItemObject.GetHashCode();
+            return this.Type.GetHashCode();
         }
     }
 }
