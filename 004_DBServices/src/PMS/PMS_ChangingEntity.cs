@@ -165,7 +165,7 @@ namespace DBServices.PMS
         {
             if (context == null) context = _currentContext;
             if ((ChangeInfo == null || ChangeInfo.HasProposeItemOnModify) && ProposeItemOnModify == null)
-                LoadProposeItemsOnModify(context);
+                ProposeItemOnModify = PMS_ProposeItem.GetOnModifyForEntity(Id, EntityType, context);
             if (ProposeItemOnModify != null)
                 foreach (PMS_ProposeItem item in ProposeItemOnModify)
                     item.CheckForDelete(context);
