@@ -62,6 +62,15 @@ namespace PMS.Tests.Foundation
         }
 
         [Fact]
+        public void NewChildTakesItsPathFromTheParent()
+        {
+            var n3 = Build().n3;
+            n3.SetPathByParent();
+            Assert.Equal("N1\\N2\\", n3.Path);
+            Assert.Equal("N1\\N2\\N3", n3.TitleWithPath);
+        }
+
+        [Fact]
         public void RefusedOrDisabledSelectionKeepsTheCurrentNode()
         {
             var (t, n1, n2, n3, n4, n5) = Build();

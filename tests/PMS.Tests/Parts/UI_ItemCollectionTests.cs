@@ -20,5 +20,13 @@ namespace PMS.Tests.Parts
             Assert.Equal(3, items.IndexOf(new UI_Item<string>("Cook")));
             Assert.Equal(-1, items.IndexOf(new UI_Item<string>("Bosun")));
         }
+
+        [Fact]
+        public void EqualEntriesCountOnceInAHashedSet()
+        {
+            var set = new HashSet<UI_Item<string>> { new UI_Item<string>("Cook"), new UI_Item<string>("Cook"),
+                                                     new UI_Item<string>(UI_TypeItem.All, "x"), new UI_Item<string>(UI_TypeItem.All, "y") };
+            Assert.Equal(2, set.Count);
+        }
     }
 }
