@@ -112,6 +112,7 @@ namespace DMSModule.ViewModels.DMS.DocumentTitle
             if (collection == null)
             {
                 DocumentTitleList = null;
+                DocumentTitleList_CurrentChanged(this, EventArgs.Empty);
                 return;
             }
 
