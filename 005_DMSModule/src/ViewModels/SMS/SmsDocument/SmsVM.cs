@@ -148,6 +148,7 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
             if (docs == null)
             {
                 SmsDocumentList = null;
+                SmsDocumentList_CurrentChanged(this, EventArgs.Empty);
                 return;
             }
 
