@@ -234,7 +234,10 @@ namespace MRVModule.ViewModels.VoyageManagement
             // commands treat that as nothing selected.
             VoyageList = voyageList != null ? new ListCollectionView(voyageList) : null;
             if (VoyageList == null)
+            {
+                VoyageList_CurrentChanged(VoyageList, null);
                 return;
+            }
             if (voyageCurrent != null)
                 VoyageList.MoveCurrentTo(voyageCurrent);
 
@@ -297,6 +300,7 @@ namespace MRVModule.ViewModels.VoyageManagement
             if (!isInFilter(voyage))
             {
                 _CurrentSearchConditionVM.Clear();
+                ActualSearchConditionVM = null;
             }
             filter();
 
