@@ -163,6 +163,11 @@ namespace DMSModule.ViewModels.DMS.DocumentManagement
             // Both child view models get the same search condition object, so a search edited here
             // applies to whichever list is shown.
             DocumentTitlesVM = new DocumentTitlesViewModel(TypeDocumentation, SelectPartitionItem, CurrentSearchConditionVM);
+            DocumentTitlesVM.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(DocumentTitlesViewModel.DocumentTitleList))
+                    ActualSearchConditionVM = null;
+            };
             DocumentsVM = new DocumentsViewModel(TypeDocumentation, CurrentSearchConditionVM, _GetCheckDateFunc);
 
             // Lists are loaded before the sections, so the first load has no section filter; the
