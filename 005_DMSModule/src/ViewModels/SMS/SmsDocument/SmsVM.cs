@@ -427,7 +427,12 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
             SmsPartitionList.CurrentChanged += new EventHandler(PartitionList_CurrentChanged);
             SmsPartitionList.Refresh();
 
-            SelectPartitionItem(select);
+            // SelectPartitionItem returns at once for null, so in that case the section the new
+            // view made current is applied as the filter here.
+            if (select == null)
+                OnCurrentPartitionChanged();
+            else
+                SelectPartitionItem(select);
         }
 
         private void SelectPartitionItem(UI_Item<UI_SmsPartition> item)
