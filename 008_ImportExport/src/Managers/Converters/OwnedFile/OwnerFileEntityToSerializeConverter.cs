@@ -65,7 +65,7 @@ namespace ImportExport.Managers.Converters.OwnedFile
         {
             get
             {
-                return OwnedFileHelper.GetListAdded(Package, OwnerType);
+                return Package.OwnerFilesToAdd == null ? null : OwnedFileHelper.GetListAdded(Package, OwnerType);
             }
             set
             {
@@ -77,7 +77,7 @@ namespace ImportExport.Managers.Converters.OwnedFile
         {
             get
             {
-                return OwnedFileHelper.GetListModified(Package, OwnerType);
+                return Package.OwnerFilesToModify == null ? null : OwnedFileHelper.GetListModified(Package, OwnerType);
             }
             set
             {
