@@ -70,7 +70,7 @@ namespace ImportExport.Managers.Import
             // Empty pages leave the statistic and the percentage untouched.
             if (actualNumberInPage > 0)
             {
-                stepStatistic.NumberProcessed = (stepStatistic.NumberProcessed + actualNumberInPage);
+                stepStatistic.NumberProcessed = ((stepStatistic.NumberProcessed ?? 0) + actualNumberInPage);
                 eiPackage.ExecutedPercent = PackageStatistic.GetExecutedProcent(eiPackage);
             }
         }
