@@ -35,7 +35,7 @@ namespace ImportExport.Managers
 
         void RefreshStatistic(ExportImportPackage eiPackage, ExportImportStepStatistic stepStatistic)
         {
-            stepStatistic.NumberProcessed = stepStatistic.NumberProcessed + 1;
+            stepStatistic.NumberProcessed = (stepStatistic.NumberProcessed ?? 0) + 1;
             // The percentage is recomputed after every processed item so progress stays current.
             eiPackage.ExecutedPercent = PackageStatistic.GetExecutedProcent(eiPackage);
         }
