@@ -114,9 +114,11 @@ namespace ImportExport.Managers.Converters
 		}
 		private void Convert()
 		{
-			var exporter = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship
-				? DBExportManager.GetExporterToShip<DbE>()
-				: DBExportManager.GetExporterToCompany<DbE>();
+			// A converter that exports nothing to ships runs at the company only in a recovery
+			// package, which sends the ship's own records: these are read as for the company.
+			var exporter = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship || !ExportToShip
+				? DBExportManager.GetExporterToCompany<DbE>()
+				: DBExportManager.GetExporterToShip<DbE>();
 			List<DbE> entitiesForExport;
 			// LoadNext returns null when the exporter is exhausted, so each batch is converted in
 			// turn.
@@ -129,9 +131,9 @@ namespace ImportExport.Managers.Converters
 		}
 		private bool HasDataForExport()
 		{
-			var exporter = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship
-				? DBExportManager.GetExporterToShip<DbE>()
-				: DBExportManager.GetExporterToCompany<DbE>();
+			var exporter = AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship || !ExportToShip
+				? DBExportManager.GetExporterToCompany<DbE>()
+				: DBExportManager.GetExporterToShip<DbE>();
 			return exporter.IsDataForExportExisted();
 		}
 
