@@ -181,7 +181,7 @@ namespace ImportExport.Managers.Converters
 
         void Convert()
         {
-            IExporter<DbE> Exporter = AppManager.CommonInfo.Module == TypeModule.Ship ? DBExportManager.GetExporterToShip<DbE>() : DBExportManager.GetExporterToCompany<DbE>();
+            IExporter<DbE> Exporter = AppManager.CommonInfo.Module == TypeModule.Ship || !ExportToShip ? DBExportManager.GetExporterToCompany<DbE>() : DBExportManager.GetExporterToShip<DbE>();
 
             List<DbE> entitiesForExport;
             // The exporter returns batches until it returns null. Each batch is converted and
@@ -200,9 +200,9 @@ namespace ImportExport.Managers.Converters
         private bool HasDataForExport()
         {
             IExporter<DbE> Exporter =
-                AppManager.CommonInfo.Module == TypeModule.Ship
-                    ? DBExportManager.GetExporterToShip<DbE>()
-                    : DBExportManager.GetExporterToCompany<DbE>();
+                AppManager.CommonInfo.Module == TypeModule.Ship || !ExportToShip
+                    ? DBExportManager.GetExporterToCompany<DbE>()
+                    : DBExportManager.GetExporterToShip<DbE>();
 
             return Exporter.IsDataForExportExisted();
         }
