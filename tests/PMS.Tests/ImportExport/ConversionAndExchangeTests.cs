@@ -4,7 +4,9 @@ using System.Linq;
 using BaseLib;
 using DBServices.UsualEntity;
 using ImportExport.Managers;
+using ImportExport.Managers.Converters;
 using ImportExport.Managers.Converters.OldVersionConverter;
+using ImportExport.Managers.Converters.OwnedFile;
 using ImportExport.Managers.MultipleImportExport;
 using ImportExport.Managers.Recovering;
 using ImportExport.SerializableEntities;
@@ -83,6 +85,43 @@ namespace PMS.Tests.ImportExport
                 Assert.False(RecoverManager.LastExportPackageIsRecoveryAndHasNotAnswer(5));
             }
             finally { AppManager.CommonInfo = info; }
+        }
+
+        class HistoryRecords : JobHistoryRecordToSerializeConverter
+        {
+            public List<SerializableJobHistoryRecord> Export(params SerializableJobHistoryRecord[] records)
+            {
+                Package = new SerializablePackage();
+                MoveAddedEntityLists(records.ToList());
+                FinishActions();
+                return Package.JobHistoryRecordsToAdd;
+            }
+        }
+
+        [Fact]
+        public void TwoRecordsAfterTheSamePostponedOneAreBothExported()
+        {
+            var postponed = new SerializableJobHistoryRecord { IdOuter = 1 };
+            var first = new SerializableJobHistoryRecord { IdOuter = 2, IdJobHistoryRecordPreviousPostponedOuter = 1 };
+            var second = new SerializableJobHistoryRecord { IdOuter = 3, IdJobHistoryRecordPreviousPostponedOuter = 1 };
+
+            var exported = new HistoryRecords().Export(postponed, first, second);
+
+            Assert.Equal(new[] { 1, 3 }, exported.Select(i => i.IdOuter));
+            Assert.Same(first, postponed.JobHistoryRecordAfterPostponed);
+        }
+
+        [Fact]
+        public void APackageWithoutOwnerFilesCountsNoneOfThem()
+        {
+            var package = new SerializablePackage();
+            var inspectionFiles = new HSEQ_Inspection_FileToSerializeConverter();
+            var requisitionFiles = new Requisition_FileToSerializeConverter();
+
+            Assert.Equal(0, inspectionFiles.GetCount_Add(package));
+            Assert.Equal(0, inspectionFiles.GetCount_Edit(package));
+            Assert.Equal(0, requisitionFiles.GetCount_Add(package));
+            Assert.Equal(0, requisitionFiles.GetCount_Edit(package));
         }
 
         /// <summary>Packages given as (loads, executes); the executed ones are recorded.</summary>
