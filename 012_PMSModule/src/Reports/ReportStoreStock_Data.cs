@@ -37,7 +37,7 @@ namespace PMSModule.Reports
         /// <summary>
         /// Лго компании
         /// </summary>
-        public UI_File<PMS_CompanySettingLogoFileInfo> Logo { get { return setting.Logo; } }
+        public UI_File<PMS_CompanySettingLogoFileInfo> Logo { get { return setting?.Logo; } }
 
         /// <summary>
         /// Наименование компании
