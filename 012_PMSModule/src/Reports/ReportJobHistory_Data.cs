@@ -55,7 +55,7 @@ namespace PMSModule.Reports
         private UI_CompanySetting setting;
         public UI_File<PMS_CompanySettingLogoFileInfo> Logo
         {
-            get { return setting.Logo; }
+            get { return setting?.Logo; }
         }
 
         public string CompanyName
