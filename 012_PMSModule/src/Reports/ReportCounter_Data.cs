@@ -63,10 +63,10 @@ namespace PMSModule.Reports
         #region LOGO And Company
 
         /// <summary>
-        /// Throws if no company setting was found, since setting stays null in that case.
+        /// Null if no company setting was found, since setting stays null in that case.
         /// </summary>
         public ViewModelBaseSolutions.UIEntityHelper.Files.UI_File<PMS_CompanySettingLogoFileInfo> Logo
-           => setting.Logo;
+           => setting?.Logo;
         public string CompanyName
             => AppManager.CommonInfo.CompanyName ;
         #endregion
