@@ -35,10 +35,10 @@ namespace PMSModule.Reports
 
 
         /// <summary>
-        /// This throws when no company setting could be loaded, because the constructor leaves
+        /// This is null when no company setting could be loaded, because the constructor leaves
         /// setting null in that case.
         /// </summary>
-        public UI_File<PMS_CompanySettingLogoFileInfo> Logo => setting.Logo;
+        public UI_File<PMS_CompanySettingLogoFileInfo> Logo => setting?.Logo;
 
         public string CompanyName => AppManager.CommonInfo.CompanyName;
         public DateTime DatePrint => DateTime.Today;
