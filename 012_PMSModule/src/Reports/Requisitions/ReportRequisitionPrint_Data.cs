@@ -28,7 +28,7 @@ namespace PMSModule.Reports.Requisitions
 
         public UI_File<PMS_CompanySettingLogoFileInfo> Logo
         {
-            get { return setting.Logo; }
+            get { return setting?.Logo; }
         }
 
         private bool isForSupplier;
