@@ -16,8 +16,8 @@ namespace PMSModule.Forms.Store.StoreItems
 		public bool WasIncludingDone { get; private set; }
 		private PMS_StoreSection Section
 		{
-			// Null when no node is selected.
-			get { return storeSectionP.StoreTree.CurrentSelectNode != null ? (storeSectionP.StoreTree.CurrentSelectNode as PMS_StoreNode).Section : null; }
+			// Null when no store node is selected.
+			get { return storeSectionP.StoreSelectedNode != null ? storeSectionP.StoreSelectedNode.Section : null; }
 		}
 		private int? IdSection_Source { get; set; }
 		private PMS_StoreItem CurrentStoreItem
