@@ -103,5 +103,29 @@ namespace PMS.Tests.PMSModule.Fleet
             byCounter.RefObject_Counter.IdCounterType = 5;
             Assert.False(new UI_JobHistCounterValueWithPeriodRecord(byCounter, executed).HasHistForPeriod);
         }
+
+        [Fact]
+        public void ANewCalendarReadingHasNoNextDateUntilItsDateIsEntered()
+        {
+            var byCalendar = new UI_JobPeriod();
+            byCalendar.CalendarPeriodBySelf.Value_inDays = 30;
+            var row = new UI_JobHistCounterValueWithPeriodRecord(byCalendar);
+
+            Assert.Null(row.NextDateValue);
+            row.HistCounterValue.DateValue = DateTime.Today;
+            Assert.Equal(DateTime.Today.AddDays(30), row.NextDateValue);
+        }
+
+        [Fact]
+        public void PeriodsSortWhenACalendarPeriodStandsBeforeACounterPeriod()
+        {
+            var byCalendar = new UI_JobPeriod();
+            byCalendar.CalendarPeriodBySelf.Value_inDays = 30;
+            var byCounter = new UI_JobPeriod { PeriodBySelf = 500, RefObject_Counter = new PMS_Object_Counter { IdCounterType = 3, IdCounter = 9 } };
+            var periods = new List<UI_JobPeriod> { byCalendar, byCounter };
+
+            periods.Sort();
+            Assert.Equal(new[] { byCalendar, byCounter }, periods);
+        }
     }
 }
