@@ -258,7 +258,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
         /// </summary>
         void backgroundWorker_LoadingJobHistoryRecordListCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            if (e.Cancelled || _backgroundWorkerRunAgainAfterCanceled)
             {
                 if (_backgroundWorkerRunAgainAfterCanceled)
                 {
