@@ -184,7 +184,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         {
             ShowWaiting = false;
 
-            if (e.Cancelled)
+            if (e.Cancelled || _backgroundWorkerRunAgainAfterCanceled)
             {
                 // Only a cancel made by a new reload starts the load again; a cancel from
                 // CancelWorking passes false and ends the work.
