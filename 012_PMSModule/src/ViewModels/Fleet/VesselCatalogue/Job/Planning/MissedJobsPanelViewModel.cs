@@ -117,7 +117,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         private void backgroundWorker_LoadPlanCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ShowWaiting = false;
-            if (e.Cancelled)
+            if (e.Cancelled || _backgroundWorkerRunAgainAfterCanceled)
             {
                 if (_backgroundWorkerRunAgainAfterCanceled)
                 {
