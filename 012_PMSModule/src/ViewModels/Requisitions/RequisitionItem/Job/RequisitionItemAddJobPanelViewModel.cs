@@ -193,7 +193,7 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionItem.Job
 
         private void backgroundWorker_LoadingJobListCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            if (e.Cancelled || this._backgroundWorkerRunAgainAfterCanceled)
             {
                 // A cancel with the rerun flag starts a fresh load and leaves the waiting
                 // indicator on; a plain cancel, as on closing, just hides it.
