@@ -178,7 +178,7 @@ namespace PMSModule.ViewModels.Requisitions.Requisition.Spare
         /// </summary>
         private void backgroundWorker_LoadingJobListCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            if (e.Cancelled || this._backgroundWorkerRunAgainAfterCanceled)
             {//удачное отключение задачи -> перезапустить фоновую задачу заново (если нужно)
                 // A cancel requested by a reload restarts loading once; a cancel from closing the
                 // window only hides the waiting indicator.
