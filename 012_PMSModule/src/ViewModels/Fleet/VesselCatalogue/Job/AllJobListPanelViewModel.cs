@@ -408,9 +408,12 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
         protected void SetJobList(ListItemWithCommandsViewModel<UI_Job> gridItemJobList)
         {
             // A new view is created for each load, so the CurrentChanged handler is attached again
-            // each time.
-            JobList = new ListCollectionView(gridItemJobList);
-            JobList.CurrentChanged += new EventHandler(JobList_CurrentChanged);
+            // each time. It is built on the UI thread, which the bindings use.
+            Application.Current.Dispatcher.Invoke(new Action(() =>
+            {
+                JobList = new ListCollectionView(gridItemJobList);
+                JobList.CurrentChanged += new EventHandler(JobList_CurrentChanged);
+            }));
         }
 
         /// <summary>
@@ -422,7 +425,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job
         {
             // On cancellation _selectJob is not cleared; it is recomputed when the restarted load
             // begins.
-            if (e.Cancelled)
+            if (e.Cancelled || _backgroundWorkerRunAgainAfterCanceled)
             {
                 //Если была отменена
                 if (_backgroundWorkerRunAgainAfterCanceled)
