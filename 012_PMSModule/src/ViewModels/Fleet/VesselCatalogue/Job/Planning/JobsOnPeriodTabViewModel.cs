@@ -557,10 +557,11 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning
         void NextExecutingInformationForJobPeriodVMList_Generate()
         {
             // With no last execution record or no periods there is nothing to measure from, so the
-            // period rows are cleared and the report rows keep their previous value.
+            // period rows and the report rows are cleared.
             if (JobHistoryRecord_LastExecutedOrRestarted == null || CurrentJob.PeriodList == null)
             {
                 NextExecutingInformationForJobPeriodVMList = null;
+                ItemJobCounterForReportVMList = null;
                 return;
             }
 
