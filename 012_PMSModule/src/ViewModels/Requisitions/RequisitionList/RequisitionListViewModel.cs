@@ -76,13 +76,13 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionList
         #region Lists Initializers
         public void Load()
         {
-            // Loading happens once, and later calls do nothing. The table is loaded before the
-            // filter lists exist, so it starts without department or type filters.
+            // Loading happens once, and later calls do nothing. The filter lists are built before
+            // the table, so their current items filter its first load.
             if (!_IsLoaded)
             {
-                RequisitionList_Initialize();
                 RequisitionDepartmentsList_Initialize();
                 RequisitionTypeList_Initialize();
+                RequisitionList_Initialize();
                 _IsLoaded = true;
             }
         }
