@@ -7,6 +7,8 @@ using DBServices.PMS;
 using PMSModule;
 using PMSModule.UI;
 using PMSModule.UIEntities;
+using PMSModule.UI.Job;
+using PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Planning;
 using Xunit;
 
 namespace PMS.Tests.PMSModule.Fleet
@@ -126,6 +128,20 @@ namespace PMS.Tests.PMSModule.Fleet
 
             periods.Sort();
             Assert.Equal(new[] { byCalendar, byCounter }, periods);
+        }
+
+        [Fact]
+        public void CounterPlanFromAPostponementAloneHasNoProjectedDate()
+        {
+            var counter = new PMS_Counter { CounterType = new PMS_CounterType() };
+            counter.LastLogRecord = new PMS_CounterLogRecord { Counter = counter, Value = 1450, ReadoutDate = DateTime.Today };
+            var byCounter = new UI_JobPeriod { PeriodBySelf = 500, RefObject_Counter = new PMS_Object_Counter { IdCounterType = 3, IdCounter = 9, Counter = counter } };
+            var postponed = new UI_JobHistoryCounterRecord(new PMS_JobHistoryCounterRecord { IdCounterType = 3, IdCounter = 9, CounterValue_PostponedTo = 1700 });
+
+            // Without a last execution the plan still comes from the postponement, but no date can be projected.
+            var row = new NextExecutingInformationForJobPeriodViewModel(byCounter, null, postponed, true, DateTime.Today);
+            Assert.Equal(1700, row.CounterValue_Plan);
+            Assert.Null(row.DateValue_Plan);
         }
     }
 }
