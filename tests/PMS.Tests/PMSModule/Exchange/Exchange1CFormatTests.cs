@@ -100,5 +100,17 @@ namespace PMS.Tests.PMSModule.Exchange
             spare.IsActive = false;
             Assert.False(Exchange1CDetailedFunc.NeedDel(spare, marked));
         }
+
+        [Fact]
+        public void SpareWithoutDescriptionIsComparedByItsOtherFields()
+        {
+            var spare = new PMS_SpareLib { Name = "Seal", Parameters = "10 mm", CatalogueNumber = "S-1", AdditionalInfo = "info" };
+            var record = Spare("Seal", "10 mm", "S-1", "", "info");
+            record.Element(v8 + "Описание").Remove();
+
+            Assert.False(Exchange1CDetailedFunc.CompareSpareAndXML(spare, record, Makers));
+            record.Element(v8 + "Артикул").Value = "S-2";
+            Assert.True(Exchange1CDetailedFunc.CompareSpareAndXML(spare, record, Makers));
+        }
     }
 }
