@@ -225,7 +225,7 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
         /// <param name="e"></param>
         private void backgroundWorker_LoadingJobListCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            if (e.Cancelled || this._backgroundWorkerRunAgainAfterCanceled)
             {
                 // Restarts once; the flag is cleared first so the restart itself does not repeat.
                 if (this._backgroundWorkerRunAgainAfterCanceled)
