@@ -492,7 +492,7 @@ namespace DBServices.UsualEntity
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ID.GetHashCode();
         }
     }
 
