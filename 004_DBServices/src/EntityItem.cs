@@ -19,8 +19,7 @@ namespace DBServices
             get
             {
 
-                string Name = _entity == null ? _specialItem.Value : _entity.ToString();
-                return Name;
+                return _entity == null ? _specialItem.Value : _entity.ToString();
             }
         }
         public TypeItem Type

@@ -88,8 +88,7 @@ namespace DBServices
         /// <summary>возвращает экземпляр того же типа, что и текущий, применительно к указанным параметрам, которые никогда не будут null</summary>
         public override T SelfConstructor<T>()
         {
-            T res = new PMS_FileManagedByShip() as T;
-            return res;
+            return new PMS_FileManagedByShip() as T;
         }
 
         public static byte[] GetFileData(PMS_FileInfoManagedByShip fileInfo)
