@@ -205,9 +205,9 @@ namespace BaseApplicationClasses.Helpers
 
                 AppManager.WriteLog(String.Format("Try to start update service: Port is {0}, update folder is {1}",
                                                   us_settings.Port, us_settings.UpdateFolder));
-                // Restarts the service with elevated rights; the 3 is passed through to
+                // Restarts the service with elevated rights; the method number is passed through to
                 // WindowsServiceManager unchanged.
-                Boolean result = WindowsServiceManager.RestartService_RunAsAdmin(SERVICE_NAME, 3, TaskManager.GetAssemblyLocation());
+                Boolean result = WindowsServiceManager.RestartService_RunAsAdmin(SERVICE_NAME, (int)TaskManager.AdminMethod.RestartService, TaskManager.GetAssemblyLocation());
                 return result;
             }
             catch (Exception e)
