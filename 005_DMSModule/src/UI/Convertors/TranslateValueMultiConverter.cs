@@ -9,11 +9,10 @@ namespace DMSModule.UI.Convertors
   {
     public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
     {
-      // Despite the variable name, this culture is en-US.
-      CultureInfo ci_ru = new CultureInfo("en-US");
+      CultureInfo ci_en = new CultureInfo("en-US");
       // When the UI culture compares like en-US, the second value is returned. Otherwise the first
       // is returned. A missing element gives null.
-      if (System.Threading.Thread.CurrentThread.CurrentUICulture.CompareInfo == ci_ru.CompareInfo)
+      if (System.Threading.Thread.CurrentThread.CurrentUICulture.CompareInfo == ci_en.CompareInfo)
         return values.Count() > 1 ? values[1] : null;
       else
         return values.Count() > 0 ? values[0] : null;
