@@ -197,10 +197,9 @@ namespace DMSModule.UI.DMS
     }
 
     /// <summary>
-    /// Despite the name, this only reports whether the partition contains any document titles at
-    /// all.
+    /// Whether the partition contains any document titles at all.
     /// </summary>
-    public static Boolean IsExistDocTitleWithSameNumber(UI_Partition partition)
+    public static Boolean IsAnyExistInPartition(UI_Partition partition)
     {
       return DMS_DocumentTitle.IsAnyExistInPartition(partition.Id);
     }

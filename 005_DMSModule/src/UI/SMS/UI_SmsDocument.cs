@@ -210,10 +210,10 @@ namespace DMSModule.UI.SMS
         }
 
         /// <summary>
-        /// Despite the name, this checks whether the partition contains any document at all, for
-        /// example before the partition is removed.
+        /// Whether the partition contains any document at all, for example before the partition
+        /// is removed.
         /// </summary>
-        public static bool IsExistDocWithSameNumber(UI_SmsPartition partition)
+        public static bool IsAnyExistInPartition(UI_SmsPartition partition)
         {
             return DMS_SmsDocument.IsAnyExistInPartition(partition.Id);
         }

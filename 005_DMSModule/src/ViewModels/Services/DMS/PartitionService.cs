@@ -88,7 +88,7 @@ namespace DMSModule.ViewModels.Services.DMS
         {
             try
             {
-                return UI_DocumentTitle.IsExistDocTitleWithSameNumber(partition);
+                return UI_DocumentTitle.IsAnyExistInPartition(partition);
             }
             catch (UserMsgException e)
             {

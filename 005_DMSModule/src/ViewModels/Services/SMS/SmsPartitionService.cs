@@ -86,9 +86,7 @@ namespace DMSModule.ViewModels.Services.SMS
         {
             try
             {
-                // The partition is passed to the document number check, so the result comes from
-                // UI_SmsDocument.
-                return UI_SmsDocument.IsExistDocWithSameNumber(partition);
+                return UI_SmsDocument.IsAnyExistInPartition(partition);
             }
             catch (UserMsgException e)
             {
