@@ -21,8 +21,8 @@ namespace DMSModule.ViewModels.Services.DMS
             try
             {
                 // The flag is true only for vessel documents; every other type loads with false.
-                var bdDocsTitles = DMS_Partition.GetAll(type == TypeDocumentation.VesselDocuments);
-                return UIEntityListConvertor.Convert<DMS_Partition, UI_Partition>(bdDocsTitles);
+                var bdparts = DMS_Partition.GetAll(type == TypeDocumentation.VesselDocuments);
+                return UIEntityListConvertor.Convert<DMS_Partition, UI_Partition>(bdparts);
             }
             catch (UserMsgException f)
             {
