@@ -63,11 +63,11 @@ namespace HSEQModule.UI
                         _InspectionName = new UI_InspectionName(_entity.InspectionName);
                     else
                     {
-                        var report = new HSEQ_InspectionName()
+                        var inspectionName = new HSEQ_InspectionName()
                         {
                             Id = IdInspectionName
                         };
-                        _InspectionName = new UI_InspectionName(report);
+                        _InspectionName = new UI_InspectionName(inspectionName);
                     }
                 }
 
