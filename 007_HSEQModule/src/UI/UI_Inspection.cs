@@ -309,8 +309,8 @@ namespace HSEQModule.UI
             if (_entity.ObservationList != null && ObservationList == null)
             {
                 ObservationList = new List<UI_Observation>();
-                foreach (var uiEntit in _entity.ObservationList)
-                    ObservationList.Add(new UI_Observation(uiEntit));
+                foreach (var observation in _entity.ObservationList)
+                    ObservationList.Add(new UI_Observation(observation));
             }
         }
 
