@@ -165,16 +165,16 @@ namespace HSEQModule.ViewModels.Inspections
             // below.
             PropertyManager_Initialize();
             Create_InitialObservationBeforeModify();
-            UI_Observation worksheetForProcess = new UI_Observation();
+            UI_Observation newObservation = new UI_Observation();
             // Files of the new working object are wrapped, so attachments made in the dialog are
             // tracked by state and picked up by Add.
-            ObservationFiles = new UI_CheckedItemCollection<UI_FileItem<HSEQ_ObservationFileInfo>>(worksheetForProcess.Files);
+            ObservationFiles = new UI_CheckedItemCollection<UI_FileItem<HSEQ_ObservationFileInfo>>(newObservation.Files);
             // Defaults are copied into a separate object so the baseline stays untouched for later
             // comparison.
-            _ObservationPropertyManager.CopyProperties(_ObservationBeforeModify, worksheetForProcess, false);
+            _ObservationPropertyManager.CopyProperties(_ObservationBeforeModify, newObservation, false);
             FileListManagedVM = new ManageCheckedTFileItemCollectionViewModel
                 <HSEQ_ObservationFileInfo>(ObservationFiles, true, true, true);
-            return worksheetForProcess;
+            return newObservation;
         }
         #endregion Interface method implementation
         protected override UI_Observation GetTModelForEditing()
