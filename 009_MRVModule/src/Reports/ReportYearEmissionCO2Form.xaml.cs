@@ -216,8 +216,8 @@ namespace MRVModule.Reports
             ObservableCollection<UI.Directories.UI_Report_EmissionSource> items = new ObservableCollection<UI.Directories.UI_Report_EmissionSource>();
             // The list is copied into a new collection, so assigning it raises one change notice
             // for the whole block.
-            List<UI.Directories.UI_Report_EmissionSource> items1 = new ReportService().GetForShip(SelectShip.Id, IsModuleShip);
-            foreach (var item in items1)
+            List<UI.Directories.UI_Report_EmissionSource> emissionSources = new ReportService().GetForShip(SelectShip.Id, IsModuleShip);
+            foreach (var item in emissionSources)
             {
                 items.Add(item);
             }
