@@ -407,9 +407,9 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
         {
             foreach (var item in _InitialVoyagePeriodBeforeModify.PeriodFuelTypeConstructionList)
             {
-                var item2 = new UI_FuelTypeVoyagePeriodConstruction();
-                _FuelTypeVoyagePeriodConstructionPropertyManager.CopyProperties(item, item2, false);
-                period.PeriodFuelTypeConstructionList.Add(item2);
+                var itemCopy = new UI_FuelTypeVoyagePeriodConstruction();
+                _FuelTypeVoyagePeriodConstructionPropertyManager.CopyProperties(item, itemCopy, false);
+                period.PeriodFuelTypeConstructionList.Add(itemCopy);
             }
         }
 
