@@ -64,8 +64,8 @@ namespace DMSModule.Reports
 
             if (!(PartitionList.CurrentItem is global::UI.UI_Item<UI_SmsPartition> currItem)) return;
             List<UI_SmsPartition> selectedPartition = new List<UI_SmsPartition>();
-            // Type -100 is the "all sections" entry and expands to every section.
-            if ((int)currItem.Type == -100)
+            // Type All is the "all sections" entry and expands to every section.
+            if (currItem.Type == global::UI.UI_TypeItem.All)
             {
                 selectedPartition = new SmsPartitionService().GetAll();
             }

@@ -140,9 +140,9 @@ namespace DMSModule.Reports
             // place.
             if (!(_PartitionList.CurrentItem is global::UI.UI_Item<UI_Partition> currItem)) return;
             List<UI_Partition> selectedPartition = new List<UI_Partition>();
-            // Type -100 marks the "all sections" entry, which is expanded to every section of this
+            // Type All marks the "all sections" entry, which is expanded to every section of this
             // document type.
-            if ((int)currItem.Type == -100)
+            if (currItem.Type == global::UI.UI_TypeItem.All)
             {
                 selectedPartition = new PartitionService().GetByDocumentType(_docType);
             }
