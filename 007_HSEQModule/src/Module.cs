@@ -212,10 +212,10 @@ namespace HSEQModule
         public static void ObservationView_ShowForEdit(bool isForFleet, UI_Observation observation, UI_Inspection inspection, Action<UI_Observation> onCommitChanges)
         {
             var view = new ObservationModifyView();
-            // Only under the Ship module, and only for an inspection whose raw InspectionState
-            // is not 0, does the limited view model apply. Renumbering that enum changes the
-            // choice. Thanks to &&, inspection is read only in the Ship case.
-            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship && (int)inspection.InspectionState != 0)
+            // Only under the Ship module, and only for an inspection whose InspectionState is
+            // not Edit, does the limited view model apply. Thanks to &&, inspection is read only
+            // in the Ship case.
+            if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship && inspection.InspectionState != UI_InspectionState.Edit)
                 view.DataContext = new ObservationLimitModifyViewModel(isForFleet, observation, inspection, onCommitChanges);
             else
                 view.DataContext = new ObservationFullModifyViewModel(isForFleet, observation, inspection, onCommitChanges);

@@ -348,13 +348,13 @@ namespace HSEQModule.UI
 
         public void SetInspectionState_Editing()
         {
-            _entity.InspState = 0;
+            _entity.InspState = (int)DBServices.HSEQ.InspectionState.Editing;
             InspectionState = UI_InspectionState.Edit;
         }
 
         public void SetInspectionState_ReadyForExport()
         {
-            _entity.InspState = 1;
+            _entity.InspState = (int)DBServices.HSEQ.InspectionState.ObservationClosing;
             InspectionState = UI_InspectionState.ReadyForExport;
         }
 
