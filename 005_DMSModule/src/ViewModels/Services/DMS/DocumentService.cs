@@ -42,13 +42,13 @@ namespace DMSModule.ViewModels.Services.DMS
                     // SingleOrDefault throws if two stored documents share a title; that lands in
                     // the general catch and the whole list comes back null.
                     KeyValuePair<DMS_Document, int> dictPair =
-                        dict.SingleOrDefault(d => d.Key.IdDocumentTitle == (item as UI_EntityBase<DMS_DocumentTitle>).Id);
+                        dict.SingleOrDefault(d => d.Key.IdDocumentTitle == item.Id);
 
                     UI_Document uiDoc = null;
 
                     // Document для title не найден
                     if (dictPair.Key == null)
-                        uiDoc = CreateNewDocument((item as UI_EntityBase<DMS_DocumentTitle>).Id);
+                        uiDoc = CreateNewDocument(item.Id);
                     else
                     {
                         uiDoc = new UI_Document(dictPair.Key);
@@ -100,13 +100,13 @@ namespace DMSModule.ViewModels.Services.DMS
                 foreach (UI_DocumentTitle item in docTitleList)
                 {
                     KeyValuePair<DMS_Document, int> dictPair =
-                        dict.SingleOrDefault(d => d.Key.IdDocumentTitle == (item as UI_EntityBase<DMS_DocumentTitle>).Id);
+                        dict.SingleOrDefault(d => d.Key.IdDocumentTitle == item.Id);
 
                     UI_Document uiDoc = null;
 
                     // Document для title на корабле не найден
                     if (dictPair.Key == null)
-                        uiDoc = CreateNewDocument((item as UI_EntityBase<DMS_DocumentTitle>).Id, ship.ID);
+                        uiDoc = CreateNewDocument(item.Id, ship.ID);
                     else
                     {
                         uiDoc = new UI_Document(dictPair.Key);

@@ -304,7 +304,7 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
         private void Create_InitialVoyagePeriodBeforeModify()
         {
             _InitialVoyagePeriodBeforeModify = new UI_VoyagePeriod();
-            _InitialVoyagePeriodBeforeModify.IdVoyage = ((UI_EntityBase<MRV_Voyage>)_Voyage).Id;
+            _InitialVoyagePeriodBeforeModify.IdVoyage = _Voyage.Id;
             // A new period starts where the previous one ended; with no previous period or no end
             // time it starts today at midnight.
             _InitialVoyagePeriodBeforeModify.DateTimeStart = _PreviousVoyagePeriod != null && _PreviousVoyagePeriod.DateTimeEnd.HasValue ? _PreviousVoyagePeriod.DateTimeEnd.Value : DateTime.Today;
