@@ -142,9 +142,7 @@ namespace DMSModule.ViewModels.Services.DMS
             {
                 DMS_Document doc = new DMS_Document(id);
                 
-                UI_Document uiDoc = new UI_Document(doc);
-                
-                return uiDoc;
+                return new UI_Document(doc);
             }
             catch (UserMsgException exc)
             {
@@ -167,9 +165,7 @@ namespace DMSModule.ViewModels.Services.DMS
             {
                 DMS_Document doc = DMS_Document.GetByIdWithFiles(id);
 
-                UI_Document uiDoc = new UI_Document(doc);
-
-                return uiDoc;
+                return new UI_Document(doc);
             }
             catch (UserMsgException exc)
             {
@@ -220,13 +216,11 @@ namespace DMSModule.ViewModels.Services.DMS
         {
             // New documents start active and with Id 0; ManagedActivity relies on Id 0 meaning not
             // yet saved.
-            UI_Document document = new UI_Document()
+            return new UI_Document()
             {
                 IdDocumentTitle = idDocTitle,
                 IsActive = true
             };
-
-            return document;
         }
 
         /// <summary>

@@ -40,9 +40,7 @@ namespace DMSModule.ViewModels.Services.DMS
         {
             try
             {
-                UI_File<DMS_DocumentTitleFileInfo> file = new UI_File<DMS_DocumentTitleFileInfo>(new DMS_DocumentTitleFileInfo(id));
-
-                return file;
+                return new UI_File<DMS_DocumentTitleFileInfo>(new DMS_DocumentTitleFileInfo(id));
             }
             catch (UserMsgException exc)
             {

@@ -57,9 +57,7 @@ namespace DMSModule.ViewModels.Services.DMS
         {
             try
             {
-                UI_DocumentTitle docTitle = new UI_DocumentTitle(new DMS_DocumentTitle(id));
-
-                return docTitle;
+                return new UI_DocumentTitle(new DMS_DocumentTitle(id));
             }
             catch (UserMsgException exc)
             {
