@@ -42,15 +42,13 @@ namespace HSEQModule.ViewModels.Inspections
         protected override UI_File<DBServices.HSEQ.HSEQ_InspectionFileInfo> GetFileForEditing(UI_File<DBServices.HSEQ.HSEQ_InspectionFileInfo> file)
         {
             // The file is re-read by Id, so editing works on a fresh copy.
-            UI_File<DBServices.HSEQ.HSEQ_InspectionFileInfo> retFile = InspectionFileService.GetById(file.Id);
-            return retFile;
+            return InspectionFileService.GetById(file.Id);
         }
 
         protected override List<UI_File<DBServices.HSEQ.HSEQ_InspectionFileInfo>> GetFileList()
         {
             // The second argument is passed as false when loading the list.
-            List<UI_File<DBServices.HSEQ.HSEQ_InspectionFileInfo>> list = InspectionFileService.GetFilesForInspection(_SourceInspection.Id, false);
-            return list;
+            return InspectionFileService.GetFilesForInspection(_SourceInspection.Id, false);
         }
     }
 }

@@ -226,11 +226,9 @@ namespace HSEQModule.ViewModels.Inspections
         /// <returns></returns>
         protected override UI_Inspection GetTModelForAdding()
         {
-            UI_Inspection inspection = IsForFleet ?
+            return IsForFleet ?
                 new InspectionService().CreateNewForFleet(IsCompanyModule, _defaultInspectionDate) :
                 new InspectionService().CreateNewForCompany(_defaultInspectionDate);
-
-            return inspection;
         }
         protected override UI_Inspection GetTModelForEditing()
         {

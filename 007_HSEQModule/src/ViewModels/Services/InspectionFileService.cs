@@ -39,10 +39,8 @@ namespace HSEQModule.ViewModels.Services
             try
             {
                 var filesList = HSEQ_InspectionFileInfo.GetFilesForInspection(idInspection, useForEdit);
-                var uiList = UIEntityListConvertor.Convert<HSEQ_InspectionFileInfo,
+                return UIEntityListConvertor.Convert<HSEQ_InspectionFileInfo,
                     UI_File<HSEQ_InspectionFileInfo>>(filesList);
-
-                return uiList;
             }
             catch (UserMsgException ex) { ex.Show(); return null; }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex, true); return null; }

@@ -98,9 +98,8 @@ namespace HSEQModule.ViewModels.Services
             try
             {
                 var inspectionList_DB = HSEQ_InspectionName.GetAllActiveByType(isForFlot);
-                var collection = UIEntityListConvertor.Convert<HSEQ_InspectionName,
+                return UIEntityListConvertor.Convert<HSEQ_InspectionName,
                     UI_InspectionName>(inspectionList_DB);
-                return collection;
             }
             catch (UserMsgException ex) { ex.Show(); return null; }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex, true); return null; }
@@ -121,9 +120,8 @@ namespace HSEQModule.ViewModels.Services
             try
             {
                 var inspectionList_DB = HSEQ_InspectionName.GetForPlan(year);
-                var collection = UIEntityListConvertor.Convert<HSEQ_InspectionName,
+                return UIEntityListConvertor.Convert<HSEQ_InspectionName,
                     UI_InspectionName>(inspectionList_DB);
-                return collection;
             }
             catch (UserMsgException ex) { ex.Show(); return null; }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex, true); return null; }

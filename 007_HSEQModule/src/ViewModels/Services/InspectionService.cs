@@ -436,8 +436,7 @@ namespace HSEQModule.ViewModels.Services
             try
             {
                 HSEQ_InspectionPlan uiEntityBase = new HSEQ_InspectionPlan(id);
-                UI_InspectionPlan result = new UI_InspectionPlan(uiEntityBase);
-                return result;
+                return new UI_InspectionPlan(uiEntityBase);
             }
             catch (UserMsgException ue)
             {
@@ -458,8 +457,7 @@ namespace HSEQModule.ViewModels.Services
             try
             {
                 List<HSEQ_InspectionPlan> uiEntityBase = HSEQ_InspectionPlan.GetAllForShip(inspNameId, shipId, year);
-                List<UI_InspectionPlan> uiInspections = UIEntityListConvertor.Convert<HSEQ_InspectionPlan, UI_InspectionPlan>(uiEntityBase);
-                return uiInspections;
+                return UIEntityListConvertor.Convert<HSEQ_InspectionPlan, UI_InspectionPlan>(uiEntityBase);
             }
             catch (UserMsgException ue)
             {
@@ -480,16 +478,14 @@ namespace HSEQModule.ViewModels.Services
         /// </summary>
         public UI_Inspector CreateNew()
         {
-            UI_Inspector result = new UI_Inspector();
-            return result;
+            return new UI_Inspector();
         }
         public UI_Inspector GetById(int id)
         {
             try
             {
                 HSEQ_Inspector uiEntityBase = new HSEQ_Inspector(id);
-                UI_Inspector result = new UI_Inspector(uiEntityBase);
-                return result;
+                return new UI_Inspector(uiEntityBase);
             }
             catch (UserMsgException ue)
             {
@@ -546,8 +542,7 @@ namespace HSEQModule.ViewModels.Services
             try
             {
                 List<HSEQ_Inspector> uiEntityBase = HSEQ_Inspector.GetAll();
-                List<UI_Inspector> ret = UIEntityListConvertor.Convert<HSEQ_Inspector, UI_Inspector>(uiEntityBase);
-                return ret;
+                return UIEntityListConvertor.Convert<HSEQ_Inspector, UI_Inspector>(uiEntityBase);
             }
             catch (UserMsgException ue)
             {
