@@ -32,8 +32,7 @@ namespace MRVModule.ViewModels.Services
             try
             {
                 List<MRV_VoyagePeriod> DBList = MRV_VoyagePeriod.GetMRVPeriods(dateFrom, dateTo, idShip);
-                List<UI_VoyagePeriod> UIList = UIEntityListConvertor.Convert<MRV_VoyagePeriod, UI_VoyagePeriod>(DBList);
-                return UIList;
+                return UIEntityListConvertor.Convert<MRV_VoyagePeriod, UI_VoyagePeriod>(DBList);
             }
             catch (UserMsgException ex)
             {
@@ -60,8 +59,7 @@ namespace MRVModule.ViewModels.Services
             try
             {
                 List<MRV_VoyagePeriod> DBList = MRV_VoyagePeriod.GetMRVPeriodsForVoyage(idVoyage);
-                List<UI_VoyagePeriod> UIList = UIEntityListConvertor.Convert<MRV_VoyagePeriod, UI_VoyagePeriod>(DBList);
-                return UIList;
+                return UIEntityListConvertor.Convert<MRV_VoyagePeriod, UI_VoyagePeriod>(DBList);
             }
             catch (UserMsgException ex)
             {

@@ -22,9 +22,7 @@ namespace MRVModule.ViewModels.Services
             try
             {
                 var report = DBServices.MRV.MRV_Report_EmissionSource.GetForShip(IdShip, isShip);
-                var ereport = UIEntityListConvertor.Convert<DBServices.MRV.MRV_Report_EmissionSource, UI_Report_EmissionSource>(report);
-
-                return ereport;
+                return UIEntityListConvertor.Convert<DBServices.MRV.MRV_Report_EmissionSource, UI_Report_EmissionSource>(report);
             }
             catch (UserMsgException ex)
             {

@@ -23,9 +23,7 @@ namespace MRVModule.ViewModels.Services
             try
             {
                 List<DBServices.MRV.MRV_Voyage> voyagesGet = MRV_Voyage.GetAllForShipByPeriod(ship.ID, periodToLoad.DateFrom.Value, periodToLoad.DateTo.Value);
-                List<UI_Voyage> voyages = UIEntityListConvertor.Convert<MRV_Voyage, UI_Voyage>(voyagesGet);
-
-                return voyages;
+                return UIEntityListConvertor.Convert<MRV_Voyage, UI_Voyage>(voyagesGet);
             }
             catch (UserMsgException ex)
             {
@@ -46,9 +44,7 @@ namespace MRVModule.ViewModels.Services
                 // Loads the voyage together with its periods; the true flag is part of the edit
                 // load, as the name suggests.
                 MRV_Voyage voyageGet = MRV_Voyage.GetByIdWithPeriods(id, true);
-                UI_Voyage voyage = new UI_Voyage(voyageGet);
-
-                return voyage;
+                return new UI_Voyage(voyageGet);
             }
             catch (UserMsgException ex)
             {
