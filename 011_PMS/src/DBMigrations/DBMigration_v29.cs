@@ -4,8 +4,7 @@ using DBSettings;
 namespace PMS.DBMigrations
 {
     /// <summary>
-    /// The class name and DBVersion are 29, not the 26 in the file name. Up makes no schema change,
-    /// so it only records the version.
+    /// Up makes no schema change, so it only records the version.
     /// </summary>
     class DBMigration_v29 : DBSettings.Updating.Migration.DBVersionMigration
     {
