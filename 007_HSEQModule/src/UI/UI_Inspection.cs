@@ -309,8 +309,8 @@ namespace HSEQModule.UI
             if (_entity.ObservationList != null && ObservationList == null)
             {
                 ObservationList = new List<UI_Observation>();
-                foreach (var uiEntit in _entity.ObservationList)
-                    ObservationList.Add(new UI_Observation(uiEntit));
+                foreach (var observation in _entity.ObservationList)
+                    ObservationList.Add(new UI_Observation(observation));
             }
         }
 
@@ -348,13 +348,13 @@ namespace HSEQModule.UI
 
         public void SetInspectionState_Editing()
         {
-            _entity.InspState = 0;
+            _entity.InspState = (int)DBServices.HSEQ.InspectionState.Editing;
             InspectionState = UI_InspectionState.Edit;
         }
 
         public void SetInspectionState_ReadyForExport()
         {
-            _entity.InspState = 1;
+            _entity.InspState = (int)DBServices.HSEQ.InspectionState.ObservationClosing;
             InspectionState = UI_InspectionState.ReadyForExport;
         }
 

@@ -42,13 +42,13 @@ namespace DMSModule.ViewModels.Services.DMS
                     // SingleOrDefault throws if two stored documents share a title; that lands in
                     // the general catch and the whole list comes back null.
                     KeyValuePair<DMS_Document, int> dictPair =
-                        dict.SingleOrDefault(d => d.Key.IdDocumentTitle == (item as UI_EntityBase<DMS_DocumentTitle>).Id);
+                        dict.SingleOrDefault(d => d.Key.IdDocumentTitle == item.Id);
 
                     UI_Document uiDoc = null;
 
                     // Document для title не найден
                     if (dictPair.Key == null)
-                        uiDoc = CreateNewDocument((item as UI_EntityBase<DMS_DocumentTitle>).Id);
+                        uiDoc = CreateNewDocument(item.Id);
                     else
                     {
                         uiDoc = new UI_Document(dictPair.Key);
@@ -100,13 +100,13 @@ namespace DMSModule.ViewModels.Services.DMS
                 foreach (UI_DocumentTitle item in docTitleList)
                 {
                     KeyValuePair<DMS_Document, int> dictPair =
-                        dict.SingleOrDefault(d => d.Key.IdDocumentTitle == (item as UI_EntityBase<DMS_DocumentTitle>).Id);
+                        dict.SingleOrDefault(d => d.Key.IdDocumentTitle == item.Id);
 
                     UI_Document uiDoc = null;
 
                     // Document для title на корабле не найден
                     if (dictPair.Key == null)
-                        uiDoc = CreateNewDocument((item as UI_EntityBase<DMS_DocumentTitle>).Id, ship.ID);
+                        uiDoc = CreateNewDocument(item.Id, ship.ID);
                     else
                     {
                         uiDoc = new UI_Document(dictPair.Key);
@@ -142,9 +142,7 @@ namespace DMSModule.ViewModels.Services.DMS
             {
                 DMS_Document doc = new DMS_Document(id);
                 
-                UI_Document uiDoc = new UI_Document(doc);
-                
-                return uiDoc;
+                return new UI_Document(doc);
             }
             catch (UserMsgException exc)
             {
@@ -167,9 +165,7 @@ namespace DMSModule.ViewModels.Services.DMS
             {
                 DMS_Document doc = DMS_Document.GetByIdWithFiles(id);
 
-                UI_Document uiDoc = new UI_Document(doc);
-
-                return uiDoc;
+                return new UI_Document(doc);
             }
             catch (UserMsgException exc)
             {
@@ -220,13 +216,11 @@ namespace DMSModule.ViewModels.Services.DMS
         {
             // New documents start active and with Id 0; ManagedActivity relies on Id 0 meaning not
             // yet saved.
-            UI_Document document = new UI_Document()
+            return new UI_Document()
             {
                 IdDocumentTitle = idDocTitle,
                 IsActive = true
             };
-
-            return document;
         }
 
         /// <summary>
