@@ -181,8 +181,8 @@ namespace PMSModule.UIEntities
             ObservableCollection<UI_Job> jobs = new ObservableCollection<UI_Job>();
 
             List<object> jobEntities = PMS_Job.getAllForObjectByTypeAndByResponsible(obj,
-                isLoadAllJobTypes, type != null ? (PMS_JobType)type.GetEntity() : null,
-                isLoadAllResponsibles, responsible != null ? (EntityRank)responsible.GetEntity() : null);
+                isLoadAllJobTypes, type != null ? type.GetEntity() : null,
+                isLoadAllResponsibles, responsible != null ? responsible.GetEntity() : null);
 
             foreach (var je in jobEntities)
             {
@@ -200,8 +200,8 @@ namespace PMSModule.UIEntities
         {
             ObservableCollection<UI_Job> jobs = new ObservableCollection<UI_Job>();
             List<object> jobEntities = PMS_Job.getAllStatusForObjectByTypeAndByResponsible(obj,
-              isLoadAllJobTypes, type != null ? (PMS_JobType)type.GetEntity() : null,
-              isLoadAllResponsibles, responsible != null ? (EntityRank)responsible.GetEntity() : null);
+              isLoadAllJobTypes, type != null ? type.GetEntity() : null,
+              isLoadAllResponsibles, responsible != null ? responsible.GetEntity() : null);
             foreach (var je in jobEntities)
             {
                 UI_Job job = new UI_Job(je);
@@ -233,9 +233,9 @@ namespace PMSModule.UIEntities
             ObservableCollection<UI_Job> jobs = new ObservableCollection<UI_Job>();
 
             List<object> jobEntities = PMS_Job.getStatusWithOutPlanForShipByTypeAndByResponsibleAndByPartition(shipId,
-                isLoadAllAvaiblePartitions, avaiblePartitions, partition != null ? (PMS_Partition)partition.GetEntity() : null,
-                isLoadAllJobTypes, type != null ? (PMS_JobType)type.GetEntity() : null,
-                isLoadAllResponsibles, responsible != null ? (EntityRank)responsible.GetEntity() : null);
+                isLoadAllAvaiblePartitions, avaiblePartitions, partition != null ? partition.GetEntity() : null,
+                isLoadAllJobTypes, type != null ? type.GetEntity() : null,
+                isLoadAllResponsibles, responsible != null ? responsible.GetEntity() : null);
             foreach (var je in jobEntities)
             {
                 var job = new UI_Job(je);
@@ -464,7 +464,7 @@ namespace PMSModule.UIEntities
             _PeriodTypeList = new List<UI_JobPeriodType<UI_JobPeriod>>();
             foreach (UI_JobPeriod ijobPeriod in IPeriodList)
             {
-                _PeriodTypeList.Add(new UI_JobPeriodType<UI_JobPeriod>((UI_JobPeriod)ijobPeriod));
+                _PeriodTypeList.Add(new UI_JobPeriodType<UI_JobPeriod>(ijobPeriod));
             }
         }
 

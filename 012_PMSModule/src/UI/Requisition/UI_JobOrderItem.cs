@@ -380,7 +380,7 @@ namespace PMSModule.UI.Requisition
                 {
                     // PerformToDate is required unless the line is completed.
                     case nameof(PerformToDate):
-                        if ((OrderItemStatus?)Status != OrderItemStatus.Closed)
+                        if (Status != OrderItemStatus.Closed)
                             return MVVMHelper.Validators.ValidatorVM.CheckOnNull(PerformToDate);
                         break;
                 }

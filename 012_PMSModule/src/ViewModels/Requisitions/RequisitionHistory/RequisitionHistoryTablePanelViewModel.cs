@@ -293,9 +293,9 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionHistory
             // Filters whose item Type is not Value, such as an all-items entry, are ignored. A
             // null filter is also ignored.
             if (_CurrentDepartment != null && _CurrentDepartment.Type == UI_TypeItem.Class)
-                if (req.IdRequisitionDepartment != ((UI_RequisitionDepartment)_CurrentDepartment.ItemObject).Id) return false;
+                if (req.IdRequisitionDepartment != _CurrentDepartment.ItemObject.Id) return false;
             if (_CurrentType != null && _CurrentType.Type == UI_TypeItem.Class)
-                if (req.IdRequisitionType == null || req.IdRequisitionType != ((UI_RequisitionType)_CurrentType.ItemObject).Id) return false;
+                if (req.IdRequisitionType == null || req.IdRequisitionType != _CurrentType.ItemObject.Id) return false;
             // Ship group and ship type are checked only in all-ships mode, and only for rows that
             // have a ship. Rows without a ship pass these two checks.
             if (_IsConsiderFiltersByShipGroupAndShipType && req.Ship != null)
@@ -303,12 +303,12 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionHistory
                 if (_CurrentShipGroup != null && _CurrentShipGroup.Type == UI_TypeItem.Class)
                 {
                     if (req.Ship.IdShipGroup == null 
-                        || req.Ship.IdShipGroup != ((UI_ShipGroup)_CurrentShipGroup.ItemObject).Id) return false;
+                        || req.Ship.IdShipGroup != _CurrentShipGroup.ItemObject.Id) return false;
                 }
                 if (_CurrentShipType != null && _CurrentShipType.Type == UI_TypeItem.Class)
                 {
                     if (req.Ship.IdShipType == null 
-                        || req.Ship.IdShipType != ((UI_ShipType)_CurrentShipType.ItemObject).Id) return false;
+                        || req.Ship.IdShipType != _CurrentShipType.ItemObject.Id) return false;
                 }
             }
 

@@ -297,11 +297,11 @@ namespace PMSModule.ViewModels.Requisitions.RequisitionList
             if(_IsConsiderFiltersByShipGroupAndShipType && req.Ship != null)
             {
                 if (_CurrentShipGroup != null && _CurrentShipGroup.Type == UI_TypeItem.Class &&
-                    req.Ship.IdShipGroup != ((Shared.UI.Vessel.UI_ShipGroup)_CurrentShipGroup.ItemObject).Id)
+                    req.Ship.IdShipGroup != _CurrentShipGroup.ItemObject.Id)
                     return false;
 
                 if (_CurrentShipType != null && _CurrentShipType.Type == UI_TypeItem.Class &&
-                    req.Ship.IdShipType != ((Shared.UI.Vessel.UI_ShipType)_CurrentShipType.ItemObject).Id)
+                    req.Ship.IdShipType != _CurrentShipType.ItemObject.Id)
                     return false;
             }
 

@@ -103,7 +103,7 @@ namespace PMSModule.ViewModels.Services.Jobs
         {
             // Stop records never carry counter values, so there is nothing to load and loading is
             // treated as success.
-            if ((JobHistRecordType)histRecord.RecordType == JobHistRecordType.Stopped)
+            if (histRecord.RecordType == JobHistRecordType.Stopped)
                 return true;
             try
             {
@@ -125,7 +125,7 @@ namespace PMSModule.ViewModels.Services.Jobs
         public bool LoadSparesConsumptionForJobHistoryRecord(UI_JobHistoryRecord histRecord)
         {
             // Only Execute records consume spares; other types succeed without loading.
-            if ((JobHistRecordType)histRecord.RecordType != JobHistRecordType.Executed)
+            if (histRecord.RecordType != JobHistRecordType.Executed)
                 return true;
             try
             {
@@ -146,7 +146,7 @@ namespace PMSModule.ViewModels.Services.Jobs
         public bool LoadFilesAttachedToJobHistoryRecord(UI_JobHistoryRecord histRecord)
         {
             // Only Execute records have attached files.
-            if ((JobHistRecordType)histRecord.RecordType != JobHistRecordType.Executed)
+            if (histRecord.RecordType != JobHistRecordType.Executed)
                 return true;
             try
             {
