@@ -96,7 +96,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
                 case "CounterValue":
                     // Only the counter type of record (Type 0) is checked; other record types and
                     // calendar counters pass unchecked.
-                    if (IsCalendarPeriod || Type != 0) return null;
+                    if (IsCalendarPeriod || Type != DBServices.PMS.JobHistRecordType.Executed) return null;
                     // A null CounterValue means it was never built, which happens for calendar
                     // counters, so there is nothing to validate.
                     if (CounterValue == null)return null;
@@ -112,7 +112,7 @@ namespace PMSModule.ViewModels.Fleet.VesselCatalogue.Job.Performance
                     
                 case "DateValue":
                         // A date is required only for calendar counters on records of Type 0.
-                        if (!IsCalendarPeriod || Type != 0) return null;
+                        if (!IsCalendarPeriod || Type != DBServices.PMS.JobHistRecordType.Executed) return null;
                     return MVVMHelper.Validators.ValidatorVM.CheckOnNull(DateValue);
                 default:
                     return null;
