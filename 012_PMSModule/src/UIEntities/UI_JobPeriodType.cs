@@ -1,54 +1,52 @@
+#region
+
 using System;
-using DBServices;
+using System.Data.Objects.DataClasses;
 using DBServices.Services;
+using DBServices.PMS;
+using ViewModelBaseSolutions;
+
+#endregion
 
 namespace PMSModule.UIEntities
 {
-    /// <summary>
-    /// The explicit interface members only pass through to CheckedItem's members.
-    /// </summary>
-    public class UI_JobPeriodType<TEntity> : CheckedItem<TEntity>, UI_JobPeriodTypeCheckedItem
-        where TEntity : dbEntity, UI_IJobPeriod
-    {
-        public UI_IJobPeriod Period
-        {
-            get { return _entity; }
-            // A value that is not a TEntity throws InvalidCastException.
-            set { _entity = (TEntity)value; }
-        }
+	/// <summary>
+	/// A checkable item wrapping a job period entity, whose display name comes from the counter
+	/// data.
+	/// </summary>
+	public class UI_JobPeriodType : CheckedItem<PMS_ChangingEntity>
+	{
+		public UI_IJobPeriod Period
+		{
+			get { return (UI_IJobPeriod)_entity; }
+			set { _entity = (PMS_ChangingEntity)value; }
+		}
 
-        public String PeriodName
-        {
-            get
-            {
-                // Example: type "Hours" with counter "Main engine" gives "Hours (Main engine)".
-                // Without a counter name it falls back to the type name, then to _Name.
-                return Period.CounterName != null ?
-                    $"{Period.CounterTypeName} ({Period.CounterName})" :
-                           Period.CounterTypeName != null ? Period.CounterTypeName : _Name;
-            }
-        }
+		public String PeriodName
+		{
+			get
+			{
+				// Display name order: "type (counter)" when a counter name exists, otherwise the
+				// type name, otherwise the name given to the base.
+				return Period.CounterName != null
+					? string.Format("{0} ({1})", Period.CounterTypeName, Period.CounterName)
+					: Period.CounterTypeName != null
+					  ? Period.CounterTypeName
+					  : _Name;
+			}
+		}
 
-        public UI_JobPeriodType(TEntity period) : base(period)
-        { }
+		/// <summary>
+		/// period must be a PMS_ChangingEntity, or the cast throws InvalidCastException.
+		/// </summary>
+		public UI_JobPeriodType(UI_IJobPeriod period)
+			: base((PMS_ChangingEntity)period)
+		{
+		}
 
-        public UI_JobPeriodType(TEntity period, string periodName) : base(period, periodName)
-        {}
-
-        bool UI_JobPeriodTypeCheckedItem.IsChecked
-        {
-            get { return base.IsChecked; }
-            set { base.IsChecked = value; }
-        }
-
-        bool UI_JobPeriodTypeCheckedItem.IsExist
-        {
-            get { return base.IsExist; }
-        }
-
-        CheckedState UI_JobPeriodTypeCheckedItem.State
-        {
-            get { return base.State; }
-        }
-    }
+		public UI_JobPeriodType(UI_IJobPeriod period, String periodName)
+			: base((PMS_ChangingEntity)period, periodName)
+		{
+		}
+	}
 }
