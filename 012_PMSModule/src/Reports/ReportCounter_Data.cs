@@ -209,9 +209,9 @@ namespace PMSModule.Reports
                 ObservableCollection<PMS_Counter> lstCounter;
                 // Counters are read per section for the current ship.
                 lstCounter = CounterManager.GetCountersWithCurrentValueForSelectPartitionOfShip(row, false);                
-                foreach (PMS_Counter doum in lstCounter)
+                foreach (PMS_Counter counter in lstCounter)
                 {
-                    CounterRecordItemVM = new CounterRecordItemViewModel(doum, DateFrom, DateTo);
+                    CounterRecordItemVM = new CounterRecordItemViewModel(counter, DateFrom, DateTo);
                     PartitionRecordItemVM.CounterRecordItemVM.Add(CounterRecordItemVM);
                 }
                 // Marks sections with no counters so the layout can show them as empty.
