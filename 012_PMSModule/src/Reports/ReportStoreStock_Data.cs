@@ -171,11 +171,11 @@ namespace PMSModule.Reports
             {
                 foreach (var item in storeItems)
                 {
-                    UI_StoreItem stapartUI = new UI_StoreItem(item);
+                    UI_StoreItem storeItemUI = new UI_StoreItem(item);
                     // The full section path is built before sorting, because the sort key depends
                     // on it.
-                    stapartUI.DefineSectionFullPath();
-                    storeItemsUI.Add(stapartUI);
+                    storeItemUI.DefineSectionFullPath();
+                    storeItemsUI.Add(storeItemUI);
                 }
             }
 
