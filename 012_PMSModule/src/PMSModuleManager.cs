@@ -180,8 +180,8 @@ namespace PMSModule
             {
                 // An independent module never loads the last exchange package, whatever the caller
                 // asked for.
-                bool conhemLoadLastExImPack = AppManager.CommonInfo.Module_IsIndependent ? false : loadLastExImPackageInfo;
-                entity.LoadFullChangeInfo(conhemLoadLastExImPack);
+                bool needLoadLastExImPack = AppManager.CommonInfo.Module_IsIndependent ? false : loadLastExImPackageInfo;
+                entity.LoadFullChangeInfo(needLoadLastExImPack);
                 // A load that raises no error but leaves no change info still counts as failure.
                 return entity.ChangeInfo != null;
             }
