@@ -75,7 +75,7 @@ namespace PMSModule
             return null;
         }
 
-        public static ObservableCollection<UI_StoreInventoryRecord> GetHistoryForStoreItemByPeriod2(PMS_StoreItem storeItem, Period period)
+        public static ObservableCollection<UI_StoreInventoryRecord> GetUIHistoryForStoreItemByPeriod(PMS_StoreItem storeItem, Period period)
         {
             // A null result means the error has already been shown, so it is passed straight up
             // rather than turned into an empty list.

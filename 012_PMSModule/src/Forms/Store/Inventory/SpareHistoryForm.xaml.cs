@@ -94,7 +94,7 @@ namespace PMSModule.Forms.Store.Inventory
 			// A missing item or period returns false without querying.
 			if (CurrentStoreItem == null || CurrentPeriod == null) return false;
 
-			StoreInventoryRecords = StoreInventoryManager.GetHistoryForStoreItemByPeriod2(CurrentStoreItem, CurrentPeriod);
+			StoreInventoryRecords = StoreInventoryManager.GetUIHistoryForStoreItemByPeriod(CurrentStoreItem, CurrentPeriod);
 			return StoreInventoryRecords != null;
 		}
 
