@@ -94,7 +94,7 @@ namespace PMSModule.Forms.Store.StoreTabs
         {
             // Load prepares a new filter and the location list but runs no search; it returns
             // false when the location list could not be loaded.
-            CurrentFilterCondition = new PMS_StoreItemFilterCondition() { IdLocation = -101 };
+            CurrentFilterCondition = new PMS_StoreItemFilterCondition() { IdLocation = (int)DBServices.TypeItem.None };
             return LoadLocationList();
         }
 
