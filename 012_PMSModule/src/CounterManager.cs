@@ -66,7 +66,7 @@ namespace PMSModule
 
                 //привязка удаления для шипа
                 PMSModuleManager.CreateRemovingCommandIfRequired<PMS_Object_Counter>(objCounter, obj.IdShip);
-                ((PMS_Object_Counter)objCounter).Delete();
+                objCounter.Delete();
                 return true;
             }
             catch (UserMsgException ex)

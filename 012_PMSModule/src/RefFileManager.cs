@@ -241,7 +241,7 @@ namespace PMSModule
             {
                 //для шаблонных файлов првоерка - в библиотеке есть файлы с каталогом
                 if ((refFile is PMS_IRefTemplEntityFile) &&
-                    ((PMS_IRefFile)refFile).State != EntityState.NormalOnlyEdit &&
+                    refFile.State != EntityState.NormalOnlyEdit &&
                     ((PMS_IRefTemplEntityFile)refFile).IsExistRefFilesUsedThisTRefFile())
                 {
                     //спросить про каталог

@@ -47,7 +47,7 @@ namespace PMSModule
         {
             try
             {
-                SpareList = PMS_RefSpareManager.GetAllSpareLibForOwner((IChangingEntity)SpareOwner, OnlyWithConfirmStates); //get all spareLibs except installed in PMS_TSpares
+                SpareList = PMS_RefSpareManager.GetAllSpareLibForOwner(SpareOwner, OnlyWithConfirmStates); //get all spareLibs except installed in PMS_TSpares
                 return true;
             }
             catch (UserMsgException userExc) { userExc.Show(); }

@@ -50,7 +50,7 @@ namespace PMSModule.Forms.Templates
     /// </summary>
     private PMS_Template CurrentTemplate
     {
-      get { return ((PMS_TemplateTree)((ITreeNode)ParentNodeOfSubTempl).Tree).MainTemplate; }
+      get { return ((PMS_TemplateTree)ParentNodeOfSubTempl.Tree).MainTemplate; }
     }
 
     private PMS_Template SelectedTemplate

@@ -130,7 +130,7 @@ namespace PMSModule.Forms.Templates
             ObservableCollection<UI_TJob> UITList = null;
             if (JobManager.GetTJobsForTObject(ref UITList, TemplListPanelTo.NodeSelected.TObject, false))
             {
-                TJobListCopyTo = UITList as ObservableCollection<UI_TJob>;
+                TJobListCopyTo = UITList;
                 return true;
             }
             return false;

@@ -110,7 +110,7 @@ namespace PMSModule.Forms.Templates
                 List<PMS_TGroup> groups = PMS_TGroup.GetAll();
                 groups.Insert(0, new PMS_TGroup() { Id = 0, Name = Properties.Resources.txtWithoutTGroup });
                 tree = new PMS_TemplGroupTree(PMS_Template.GetAllCurentTObjCopyTo(excludeTemplates).ToList(), groups, TemplateGroupExpandNodeSettings.Get());
-                ((ITree)tree).IsEnableSelection = true;
+                tree.IsEnableSelection = true;
             }
             catch (UserMsgException ex) { ex.Show(); }
             catch (Exception ex) { new UserMsg().Show(MsgError.BaseType.Load, ex, true); }
@@ -178,7 +178,7 @@ namespace PMSModule.Forms.Templates
                 template.LoadTemplateTree(TemplateExpandNodeSettings.Get(folder), TreeBtnPanel.IsLoadTreeWithSubTempl);
                 PMS_TemplateTree tree = template.TemplateTree;
                 tree.TreeMode = TemplTreeState;
-                ((ITree)tree).IsEnableSelection = true;
+                tree.IsEnableSelection = true;
                 tree.OnCurrentSelectNodeChanged = () => NodeSelected = tree.CurrentSelectNode as PMS_TemplateNode;
                 int? idNode = selectNode != null ? selectNode.ID : TemplateExpandNodeSettings.GetLastSelectedNodeId(folder);
                 if (!idNode.HasValue || !tree.SelectNodeByID(idNode.Value))

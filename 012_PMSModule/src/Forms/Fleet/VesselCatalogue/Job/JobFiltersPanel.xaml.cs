@@ -163,7 +163,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
         /// </summary>
         public void SelectByResponsible(int id)
         {
-            EntityItem<Person> currPerson = ResponsibleList.Where(i => i.IdItem == id).FirstOrDefault() as EntityItem<Person>;
+            EntityItem<Person> currPerson = ResponsibleList.Where(i => i.IdItem == id).FirstOrDefault();
             if (currPerson != null)
                 SelectResponsible = currPerson;
         }
