@@ -23,7 +23,7 @@ namespace PMSModule.Forms.Store.Reserve
             get { return (UI_Job)GetValue(JobProperty); }
             set { SetValue(JobProperty, value); }
         }
-        public static DependencyProperty JobProperty = DependencyProperty.Register("Job", typeof(UI_Job), typeof(ReservedSparesForJobForm), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+        public static DependencyProperty JobProperty = DependencyProperty.Register("Job", typeof(UI_Job), typeof(ReservedSparesForJobForm), new FrameworkPropertyMetadata(null));
         #endregion
         #region CurrentJobPlan
         public UI_JobPlan CurrentJobPlan
@@ -32,7 +32,7 @@ namespace PMSModule.Forms.Store.Reserve
             set { SetValue(CurrentJobPlanProperty, value); }
         }
 
-        public static DependencyProperty CurrentJobPlanProperty = DependencyProperty.Register("CurrentJobPlan", typeof(UI_JobPlan), typeof(ReservedSparesForJobForm), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+        public static DependencyProperty CurrentJobPlanProperty = DependencyProperty.Register("CurrentJobPlan", typeof(UI_JobPlan), typeof(ReservedSparesForJobForm), new FrameworkPropertyMetadata(null));
         #endregion
         #endregion
 

@@ -30,7 +30,7 @@ namespace PMSModule.Forms.Store.Reserve
             get { return (ObservableCollection<UI_ReserveForJobPlan>)GetValue(ReservesForJobPlanProperty); }
             set { SetValue(ReservesForJobPlanProperty, value); }
         }
-        public static DependencyProperty ReservesForJobPlanProperty = DependencyProperty.Register("ReservesForJobPlan", typeof(ObservableCollection<UI_ReserveForJobPlan>), typeof(ReservedSparesForJobPanel), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+        public static DependencyProperty ReservesForJobPlanProperty = DependencyProperty.Register("ReservesForJobPlan", typeof(ObservableCollection<UI_ReserveForJobPlan>), typeof(ReservedSparesForJobPanel), new FrameworkPropertyMetadata(null));
         #endregion
         #endregion
 

@@ -342,8 +342,8 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
                 );
         }
 
-        public static DependencyProperty CurrentJobProperty = DependencyProperty.Register("CurrentJob", typeof(UI_IJob), typeof(JobEditForm), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
-        public static DependencyProperty JobOwnerProperty = DependencyProperty.Register("JobOwner", typeof(PMS_IChangingEntityExpansion), typeof(JobEditForm), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+        public static DependencyProperty CurrentJobProperty = DependencyProperty.Register("CurrentJob", typeof(UI_IJob), typeof(JobEditForm), new FrameworkPropertyMetadata(null));
+        public static DependencyProperty JobOwnerProperty = DependencyProperty.Register("JobOwner", typeof(PMS_IChangingEntityExpansion), typeof(JobEditForm), new FrameworkPropertyMetadata(null));
 
         /// <summary>
         /// The default End matches neither button style, so no Save, Apply or Add button is shown
@@ -367,7 +367,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
             DependencyProperty.Register("SourceJob"
                                         , typeof(UI_IJob)
                                         , typeof(JobEditForm)
-                                        , new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+                                        , new FrameworkPropertyMetadata(null));
         public UI_IJob SourceJob
         {
             get { return (UI_IJob)GetValue(SourceJobProperty); }

@@ -11,7 +11,7 @@ namespace PMSModule.Forms.Fleet.VesselCatalogue.Job
     /// </summary>
     public partial class JobFullDataPanel : UserControl
     {
-        public static DependencyProperty CurrentJobProperty = DependencyProperty.Register("CurrentJob", typeof(UI_IJob), typeof(JobFullDataPanel), new FrameworkPropertyMetadata((PropertyChangedCallback)null));
+        public static DependencyProperty CurrentJobProperty = DependencyProperty.Register("CurrentJob", typeof(UI_IJob), typeof(JobFullDataPanel), new FrameworkPropertyMetadata(null));
 
         public System.Action ClosePopup { get; set; }
 
