@@ -49,7 +49,7 @@ namespace PMSModule
     /// Конвертация типа Сущности у предложения на подтверждение  PMS_IRequiredAcceptByCompanyInFact в строку
     /// </summary>
     [ValueConversion(typeof(PMS_IRequiredAcceptByCompanyInFact), typeof(string))]
-    public class RequiredAcceptEntityTypeConverter2 : IValueConverter
+    public class RequiredAcceptEntityTypeLabelConverter : IValueConverter
     {
         /// <summary>
         /// Shorter label with a trailing colon; object and job spares share one label, as do object
