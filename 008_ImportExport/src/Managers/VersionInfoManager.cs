@@ -163,7 +163,7 @@ namespace ImportExport.Managers
             int count = info.VersionNumberList.Count();
             int[] numbers = new int[count];
             for (int i = 0; i < count; i++)
-                numbers[i] = (int)info.VersionNumberList[i];
+                numbers[i] = info.VersionNumberList[i];
             ProgramVersion version = new ProgramVersion(numbers);
             return version;
         }
@@ -178,7 +178,7 @@ namespace ImportExport.Managers
             {
                 numbers = new int[count];
                 for (int i = 0; i < count; i++)
-                    numbers[i] = (int)info.MinVersionNumberForImportList[i];
+                    numbers[i] = info.MinVersionNumberForImportList[i];
                 ProgramVersion version = new ProgramVersion(numbers);
                 return version;
             }

@@ -427,7 +427,7 @@ namespace ImportExport.Services
             ansOb.Reason = newData.Reason;
             ansOb.Warning = newData.Warning;
             ansOb.ClosedDateShip = newData.ClosedDateShip;
-            ((IAA_AnswerObservFlotInner)ansOb).ResponsibleNameShip = newData.Responsible;
+            ansOb.ResponsibleNameShip = newData.Responsible;
         }
         #endregion
     }

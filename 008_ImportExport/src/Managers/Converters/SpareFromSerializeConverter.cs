@@ -150,8 +150,7 @@ namespace ImportExport.Managers.Converters
                 entityIsChanged = true;
                 Spare.CatalogueNumber = serializeEntity.CatalogueNumber;
             }
-            // The cast throws when the package carries no Unit value, assuming Unit is nullable.
-            if (oldCopy.Set_Unit((DBServices.UnitValue)serializeEntity.Unit))
+            if (oldCopy.Set_Unit(serializeEntity.Unit))
             {
                 entityIsChanged = true;
                 Spare.Unit = serializeEntity.Unit;

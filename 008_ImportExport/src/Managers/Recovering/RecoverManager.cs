@@ -26,7 +26,7 @@ namespace ImportExport.Managers.Recovering
         /// The name is the ship name in brackets, then today's short date, then the extension. For
         /// a ship "Alpha" this gives "EMERGENCY_RECONSTRUCTION_PACKAGE[Alpha]_&lt;date&gt;.erp".
         /// </summary>
-        internal static string GetDefaultFileName(Ship ship) => string.Format("EMERGENCY_RECONSTRUCTION_PACKAGE[{0}]_{1}{2}", ship.Name, new DateToShortDateStringConverter().Convert((object) DateTime.Today, (Type) null, (object) null, (System.Globalization.CultureInfo) null), (object) RESTORE_PACKAGE_EXTENSION);
+        internal static string GetDefaultFileName(Ship ship) => string.Format("EMERGENCY_RECONSTRUCTION_PACKAGE[{0}]_{1}{2}", ship.Name, new DateToShortDateStringConverter().Convert(DateTime.Today, null, null, null), RESTORE_PACKAGE_EXTENSION);
         /// <summary>
         /// Returns true only on a successful export. A blocked database or any other failure is
         /// logged and returns false, and results not handled by the switch also return false.
@@ -40,16 +40,16 @@ namespace ImportExport.Managers.Recovering
             AppManager.WriteLog(string.Format("Start creating of EMERGENCY_RECONSTRUCTION_PACKAGE for {0}({1})...", ship.Name, ship.Number));
             // FinishExport may change path, so the success and failure logs report the path it
             // actually wrote to.
-            switch (saver.FinishExport(ref path, true, out eipNumber, 0, (ExportImportPackage) null))
+            switch (saver.FinishExport(ref path, true, out eipNumber, 0, null))
             {
                 case ExportPackageSaver.ExpoertResult.Successfull:
-                    AppManager.WriteLog(string.Format("Creating of EMERGENCY_RECONSTRUCTION_PACKAGE for {1}({2}) is successfull (path: {0})!", (object) path, (object) ship.Name, (object) ship.Number));
+                    AppManager.WriteLog(string.Format("Creating of EMERGENCY_RECONSTRUCTION_PACKAGE for {1}({2}) is successfull (path: {0})!", path, ship.Name, ship.Number));
                     return true;
                 case ExportPackageSaver.ExpoertResult.IsBlocked:
-                    AppManager.WriteLog(string.Format("Creating of EMERGENCY_RECONSTRUCTION_PACKAGE for {0}({1}) is NOT EXECUTED, because database is blocked by somebody!", (object) ship.Name, (object) ship.Number));
+                    AppManager.WriteLog(string.Format("Creating of EMERGENCY_RECONSTRUCTION_PACKAGE for {0}({1}) is NOT EXECUTED, because database is blocked by somebody!", ship.Name, ship.Number));
                     break;
                 case ExportPackageSaver.ExpoertResult.OtherError:
-                    AppManager.WriteLog(string.Format("Creating of EMERGENCY_RECONSTRUCTION_PACKAGE for {1}({2}) is FAILED! (path: {0})", (object) path, (object) ship.Name, (object) ship.Number));
+                    AppManager.WriteLog(string.Format("Creating of EMERGENCY_RECONSTRUCTION_PACKAGE for {1}({2}) is FAILED! (path: {0})", path, ship.Name, ship.Number));
                     break;
             }
             return false;
@@ -66,7 +66,7 @@ namespace ImportExport.Managers.Recovering
                 importManager = new ImportManager(Shared.Module.CurrentShip.Number, Shared.Module.CurrentShipId, path, true);
                 return importManager.Error == ErrorTypeOnPrepareImport.None;
             }
-            importManager = (ImportManager) null;
+            importManager = null;
             return false;
         }
         /// <summary>
@@ -140,13 +140,13 @@ namespace ImportExport.Managers.Recovering
             switch (saver.FinishExport(ref path, false, out eipNumber, lastExportPackageNumber, eiPackage))
             {
                 case ExportPackageSaver.ExpoertResult.Successfull:
-                    AppManager.WriteLog(string.Format("Creating of answer for EMERGENCY_RECONSTRUCTION_PACKAGE is successfull (path: {0})!", (object) path));
+                    AppManager.WriteLog(string.Format("Creating of answer for EMERGENCY_RECONSTRUCTION_PACKAGE is successfull (path: {0})!", path));
                     return;
                 case ExportPackageSaver.ExpoertResult.IsBlocked:
                     AppManager.WriteLog("Creating of answer for EMERGENCY_RECONSTRUCTION_PACKAGE is NOT EXECUTED, because database is blocked by somebody!");
                     break;
                 case ExportPackageSaver.ExpoertResult.OtherError:
-                    AppManager.WriteLog(string.Format("Creating of answer for EMERGENCY_RECONSTRUCTION_PACKAGE is FAILED! (path: {0})", (object) path));
+                    AppManager.WriteLog(string.Format("Creating of answer for EMERGENCY_RECONSTRUCTION_PACKAGE is FAILED! (path: {0})", path));
                     break;
             }
             throw new Exception("Creating of answer for EMERGENCY_RECONSTRUCTION_PACKAGE is FAILED!");
@@ -160,7 +160,7 @@ namespace ImportExport.Managers.Recovering
             try
             {
                 ExportImportPackage exportForReferences;
-                (exportForReferences = ExportImportPackageService.CreateNewExportPackage(new int?(), (byte[]) null, 0, lastExportPackageNumber, createDate, false, new List<ExportImportStepStatistic>(), 0, false)).AddComplex(); 
+                (exportForReferences = ExportImportPackageService.CreateNewExportPackage(new int?(), null, 0, lastExportPackageNumber, createDate, false, new List<ExportImportStepStatistic>(), 0, false)).AddComplex(); 
 
                 return new int?(exportForReferences.Id);
             }
