@@ -110,14 +110,12 @@ namespace ImportExport.Managers
             SerializableVersionInfo serVersion = new SerializableVersionInfo();
             foreach (int number in version.Numbers)
             {
-                int n = number;
-                serVersion.VersionNumberList.Add(n);
+                serVersion.VersionNumberList.Add(number);
             }
 
             foreach (int number in AppManager.CommonInfo.MinVersionForImport.Numbers)
             {
-                int n = number;
-                serVersion.MinVersionNumberForImportList.Add(n);
+                serVersion.MinVersionNumberForImportList.Add(number);
             }
             return serVersion;
         }

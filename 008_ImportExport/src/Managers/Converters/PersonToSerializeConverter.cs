@@ -54,12 +54,10 @@ namespace ImportExport.Managers.Converters
         /// </summary>
         protected override void SetFields(SerializablePerson serializableEntity, Person entity)
         {
-            SerializablePerson ser = serializableEntity;
-            Person sup_ent = entity;
-            ser.IdRankOuter = sup_ent.IdRank;
-            ser.IdRank = sup_ent.PersonRank.IDOuter;
-            ser.Name = sup_ent.Name;
-            ser.IsActive = sup_ent.IsActive;
+            serializableEntity.IdRankOuter = entity.IdRank;
+            serializableEntity.IdRank = entity.PersonRank.IDOuter;
+            serializableEntity.Name = entity.Name;
+            serializableEntity.IsActive = entity.IsActive;
 
         }
     }

@@ -167,8 +167,7 @@ namespace ImportExport.Managers.Recovering
             catch (Exception ex)
             {
                 AppManager.WriteLog(ex, "Error in creating fictitious export package!");
-                int? forReferences = new int?();
-                return forReferences;
+                return null;
             }
         }
         /// <summary>
