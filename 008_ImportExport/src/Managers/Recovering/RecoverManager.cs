@@ -89,7 +89,7 @@ namespace ImportExport.Managers.Recovering
         /// </summary>
         private static bool SetUserForRecovering()
         {
-            bool flag1;
+            bool result;
             try
             {
                 UI_User defaultUser;
@@ -115,14 +115,14 @@ namespace ImportExport.Managers.Recovering
                     Shared.Module.SetUserAndAccess(defaultUser);
                     return true;
                 }
-                flag1 = false;
+                result = false;
             }
             catch (Exception ex)
             {
                 AppManager.WriteLog(ex, "Error in set default user for EMERGENCY_RECONSTRUCTION!");
-                flag1 = false;
+                result = false;
             }
-            return flag1;
+            return result;
         }
         /// <summary>
         /// Unlike the other helpers this one throws on any result other than success, so the import
@@ -177,17 +177,17 @@ namespace ImportExport.Managers.Recovering
         /// </summary>
         internal static bool LastExportPackageIsRecoveryAndHasNotAnswer(int? idShip)
         {
-            bool flag1;
+            bool result;
             try
             {
-                flag1 = AppManager.CommonInfo.Module_IsCompany && ExportImportPackageService.IsAnswerRecoveryPackageNotLoaded(idShip.Value);
+                result = AppManager.CommonInfo.Module_IsCompany && ExportImportPackageService.IsAnswerRecoveryPackageNotLoaded(idShip.Value);
             }
             catch (Exception ex)
             {
                 AppManager.WriteLog(ex, "Error in get lat import info!");
-                flag1 = false;
+                result = false;
             }
-            return flag1;
+            return result;
         }
         /// <summary>
         /// The ship-side counterpart: true only on a ship module whose last import was a recovery
@@ -195,17 +195,17 @@ namespace ImportExport.Managers.Recovering
         /// </summary>
         internal static bool LastImportPackageIsRecoveryAndWasNotFullLoaded()
         {
-            bool flag1;
+            bool result;
             try
             {
-                flag1 = AppManager.CommonInfo.Module_IsShip && ExportImportPackageService.IsLastImportPackageIsRecoveryAndWasNotFullLoaded();
+                result = AppManager.CommonInfo.Module_IsShip && ExportImportPackageService.IsLastImportPackageIsRecoveryAndWasNotFullLoaded();
             }
             catch (Exception ex)
             {
                 AppManager.WriteLog(ex, "Error in get lat import info!");
-                flag1 = false;
+                result = false;
             }
-            return flag1;
+            return result;
         }
         /// <summary>
         /// On an exception, packageNumber is set to 0 and false is returned, so 0 cannot be told
@@ -213,18 +213,18 @@ namespace ImportExport.Managers.Recovering
         /// </summary>
         internal static bool IsLastImportPackageForShipFullLoaded(int idShip, out int packageNumber)
         {
-            bool flag1;
+            bool result;
             try
             {
-                flag1 = ExportImportPackageService.IsLastImportPackageFullLoaded(new int?(idShip), out packageNumber);
+                result = ExportImportPackageService.IsLastImportPackageFullLoaded(new int?(idShip), out packageNumber);
             }
             catch (Exception ex)
             {
                 AppManager.WriteLog(ex, "Error in IsLastImportPackageForShipFullLoaded!");
                 packageNumber = 0;
-                flag1 = false;
+                result = false;
             }
-            return flag1;
+            return result;
         }
     }
 }
