@@ -189,9 +189,9 @@ namespace ImportExport.Managers.Converters
         {
             List<DbE> resList = new List<DbE>();
             DbE newEntity;
-            foreach (SerializeE serializePMS_Diesel_Generator in list)
+            foreach (SerializeE item in list)
             {
-                newEntity = FormAddedEntity(serializePMS_Diesel_Generator, true);
+                newEntity = FormAddedEntity(item, true);
                 if (newEntity != null)
                     resList.Add(newEntity);
             }
@@ -205,9 +205,9 @@ namespace ImportExport.Managers.Converters
         {
             List<DbE> resList = new List<DbE>();
             DbE newEntity;
-            foreach (SerializeE serializePMS_Diesel_GeneratorProperty in list)
+            foreach (SerializeE item in list)
             {
-                newEntity = FormModifiedEntity(serializePMS_Diesel_GeneratorProperty, true);
+                newEntity = FormModifiedEntity(item, true);
                 if (newEntity != null)
                     resList.Add(newEntity);
             }
