@@ -110,14 +110,12 @@ namespace ImportExport.Managers
             SerializableVersionInfo serVersion = new SerializableVersionInfo();
             foreach (int number in version.Numbers)
             {
-                int n = number;
-                serVersion.VersionNumberList.Add(n);
+                serVersion.VersionNumberList.Add(number);
             }
 
             foreach (int number in AppManager.CommonInfo.MinVersionForImport.Numbers)
             {
-                int n = number;
-                serVersion.MinVersionNumberForImportList.Add(n);
+                serVersion.MinVersionNumberForImportList.Add(number);
             }
             return serVersion;
         }
@@ -163,7 +161,7 @@ namespace ImportExport.Managers
             int count = info.VersionNumberList.Count();
             int[] numbers = new int[count];
             for (int i = 0; i < count; i++)
-                numbers[i] = (int)info.VersionNumberList[i];
+                numbers[i] = info.VersionNumberList[i];
             ProgramVersion version = new ProgramVersion(numbers);
             return version;
         }
@@ -178,7 +176,7 @@ namespace ImportExport.Managers
             {
                 numbers = new int[count];
                 for (int i = 0; i < count; i++)
-                    numbers[i] = (int)info.MinVersionNumberForImportList[i];
+                    numbers[i] = info.MinVersionNumberForImportList[i];
                 ProgramVersion version = new ProgramVersion(numbers);
                 return version;
             }
