@@ -94,9 +94,9 @@ namespace DBServices.DMS
                 // Ship-managed, one-way export, with the 000 check on.
                 var manager = ChangingEntitySpecificity.Manager.Ship;
                 var exportImportType = ChangingEntitySpecificity.ExportImportType.OneWay;
-                var need000check = true;
+                var isOwnedByShip = true;
 
-                return new ChangingEntitySpecificity(manager, exportImportType, need000check);
+                return new ChangingEntitySpecificity(manager, exportImportType, isOwnedByShip);
             }
         }
 

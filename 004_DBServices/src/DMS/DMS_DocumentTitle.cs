@@ -54,8 +54,8 @@ namespace DBServices.DMS
             {
                 var manager = ChangingEntitySpecificity.Manager.Company;
                 var exportimportType = ChangingEntitySpecificity.ExportImportType.OneWay;
-                bool isDocument = false;
-                return new ChangingEntitySpecificity(manager, exportimportType, isDocument);
+                bool isOwnedByShip = false;
+                return new ChangingEntitySpecificity(manager, exportimportType, isOwnedByShip);
             }
         }
         #endregion

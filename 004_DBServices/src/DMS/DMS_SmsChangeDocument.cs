@@ -138,9 +138,9 @@ namespace DBServices.DMS
             get
             {
                 var manager = ChangingEntitySpecificity.Manager.Company;
-                var ei = ChangingEntitySpecificity.ExportImportType.OneWay;
-                var isCertif = false;
-                return new ChangingEntitySpecificity(manager, ei, isCertif);
+                var exportImportType = ChangingEntitySpecificity.ExportImportType.OneWay;
+                var isOwnedByShip = false;
+                return new ChangingEntitySpecificity(manager, exportImportType, isOwnedByShip);
             }
         }
         #endregion // ChangingEntity - Info

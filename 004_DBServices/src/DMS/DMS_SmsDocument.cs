@@ -152,9 +152,9 @@ namespace DBServices.DMS
                 // never send changes back.
                 ChangingEntitySpecificity.Manager manager = ChangingEntitySpecificity.Manager.Company;
                 ChangingEntitySpecificity.ExportImportType exportImportType = ChangingEntitySpecificity.ExportImportType.OneWay;
-                bool isIdical = false;                
+                bool isOwnedByShip = false;                
 
-                return new ChangingEntitySpecificity(manager, exportImportType, isIdical);
+                return new ChangingEntitySpecificity(manager, exportImportType, isOwnedByShip);
             }
         }       
 

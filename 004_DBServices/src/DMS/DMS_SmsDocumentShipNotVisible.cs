@@ -93,12 +93,11 @@ namespace DBServices.DMS
         {
             get
             {
-                // Managed by the company, exported one way, with change info equal to the
-                // company's.
+                // Managed by the company, exported one way, owned by a particular ship.
                 var respMan = ChangingEntitySpecificity.Manager.Company;
                 var expImType = ChangingEntitySpecificity.ExportImportType.OneWay;
-                var changeInfoIsEqualCompanyChangeInfo = true;
-                var specificity = new ChangingEntitySpecificity(respMan, expImType, changeInfoIsEqualCompanyChangeInfo);
+                var isOwnedByShip = true;
+                var specificity = new ChangingEntitySpecificity(respMan, expImType, isOwnedByShip);
                 return specificity;
             }
         }

@@ -59,9 +59,9 @@ namespace DBServices.UsualEntity
             get
             {
                 var manager = ChangingEntitySpecificity.Manager.Company;
-                var IET = ChangingEntitySpecificity.ExportImportType.OneWay;
-                bool HI = false;
-                return new ChangingEntitySpecificity(manager, IET, HI);
+                var exportImportType = ChangingEntitySpecificity.ExportImportType.OneWay;
+                bool isOwnedByShip = false;
+                return new ChangingEntitySpecificity(manager, exportImportType, isOwnedByShip);
             }
         }
 

@@ -60,9 +60,9 @@ namespace DBServices.PMS.Job
             get
             {
                 var manager = ChangingEntitySpecificity.Manager.Company;
-                var ei = ChangingEntitySpecificity.ExportImportType.OneWay;
-                var isCertif = false;
-                    return new ChangingEntitySpecificity(manager, ei, isCertif);
+                var exportImportType = ChangingEntitySpecificity.ExportImportType.OneWay;
+                var isOwnedByShip = false;
+                    return new ChangingEntitySpecificity(manager, exportImportType, isOwnedByShip);
             }
         }
 
