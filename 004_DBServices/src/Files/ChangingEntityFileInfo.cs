@@ -50,11 +50,10 @@ namespace DBServices.Files
         /// </summary>
         public string FileName
         {
-            get { IC_FileInfoEntity E = _entity; return E.FileName; }
+            get { return _entity.FileName; }
             set
             {
-                IC_FileInfoEntity E = _entity; 
-                E.FileName = value;
+                _entity.FileName = value;
                 RaisePropertyChanged(() => FileName);
                 RaisePropertyChanged(() => FileFullName);
             }
@@ -64,27 +63,26 @@ namespace DBServices.Files
         /// </summary>
         public string Description
         {
-            get { IC_FileInfoEntity E = _entity; return E.Description; }
-            set { IC_FileInfoEntity E = _entity; E.Description = value;  RaisePropertyChanged(() => Description); }
+            get { return _entity.Description; }
+            set { _entity.Description = value;  RaisePropertyChanged(() => Description); }
         }
         /// <summary>
         /// Размер файла в байтах
         /// </summary>
         public int? FileSize
         {
-            get { IC_FileInfoEntity E = _entity; return E.FileSize; }
-            set { IC_FileInfoEntity E = _entity; E.FileSize = value; RaisePropertyChanged(() => FileSize); }
+            get { return _entity.FileSize; }
+            set { _entity.FileSize = value; RaisePropertyChanged(() => FileSize); }
         }
         /// <summary>
         /// Представляет расширение файла (с точкой)
         /// </summary>
         public string FileExtension
         {
-            get { IC_FileInfoEntity E = _entity; return E.FileExtension; }
+            get { return _entity.FileExtension; }
             set
             {
-                IC_FileInfoEntity E = _entity; 
-                E.FileExtension = value;
+                _entity.FileExtension = value;
                 RaisePropertyChanged(() => FileExtension);
                 RaisePropertyChanged(() => FileFullName);
             }
@@ -94,16 +92,16 @@ namespace DBServices.Files
         /// </summary>
         public int IdFile
         {
-            get { IC_FileInfoEntity E = _entity; return E.IdFile; }
-            set { IC_FileInfoEntity E = _entity; E.IdFile = value; RaisePropertyChanged(() => IdFile); }
+            get { return _entity.IdFile; }
+            set { _entity.IdFile = value; RaisePropertyChanged(() => IdFile); }
         }
         /// <summary>
         /// Id сущности ChangeInfo для информации о данных Файла
         /// </summary>
         public int IdChangeInfoFileData
         {
-            get { IC_FileInfoEntity E = _entity; return E.IdChangeInfoFileData; }
-            set { IC_FileInfoEntity E = _entity; E.IdChangeInfoFileData = value; RaisePropertyChanged(() => IdChangeInfoFileData); }
+            get { return _entity.IdChangeInfoFileData; }
+            set { _entity.IdChangeInfoFileData = value; RaisePropertyChanged(() => IdChangeInfoFileData); }
         }
 
         /// <summary>

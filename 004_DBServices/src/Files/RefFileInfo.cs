@@ -31,13 +31,11 @@ namespace DBServices.Files
         {
             get
             {
-                IC_RefFileInfoEntity entity = _entity;
-                return entity.Id;
+                return _entity.Id;
             }
             set
             {
-                IC_RefFileInfoEntity entity = _entity;
-                entity.Id = value;
+                _entity.Id = value;
             }
         }
 
@@ -45,13 +43,11 @@ namespace DBServices.Files
         {
             get
             {
-                IC_RefFileInfoEntity entity = _entity;
-                return entity.IdFileInfo;
+                return _entity.IdFileInfo;
             }
             set
             {
-                IC_RefFileInfoEntity entity = _entity;
-                entity.IdFileInfo = value;
+                _entity.IdFileInfo = value;
             }
         }
 
@@ -59,13 +55,11 @@ namespace DBServices.Files
         {
             get
             {
-                IC_RefFileInfoEntity entity = _entity;
-                return entity.IdOwner;
+                return _entity.IdOwner;
             }
             set
             {
-                IC_RefFileInfoEntity entity = _entity;
-                entity.IdOwner = value;
+                _entity.IdOwner = value;
             }
         }
         #endregion
