@@ -140,12 +140,10 @@ namespace DBServices.CrewHours
                 if (shipId.HasValue)
                     query = query.Where(item => item.IdShip == shipId);
                 // Returns null when no mode is recorded for that day.
-                var mode = query
+                return query
                     .Where(item => item.Day == day)
                     .Select(item => item.ch_Mode)
                     .FirstOrDefault();
-                
-                return mode;
             }
         }
         #endregion

@@ -97,8 +97,7 @@ namespace DBServices.DMS
                 var respMan = ChangingEntitySpecificity.Manager.Company;
                 var expImType = ChangingEntitySpecificity.ExportImportType.OneWay;
                 var isOwnedByShip = true;
-                var specificity = new ChangingEntitySpecificity(respMan, expImType, isOwnedByShip);
-                return specificity;
+                return new ChangingEntitySpecificity(respMan, expImType, isOwnedByShip);
             }
         }
 

@@ -150,8 +150,7 @@ namespace DBServices.DMS
             // Sorting is done in memory with MultipleNumberComparer because the database cannot
             // apply that comparer; it runs after the context is disposed, over already built
             // wrappers.
-            var resultsorted = result.OrderBy(i => i.Number, new MultipleNumberComparer()).ToList();
-            return resultsorted;
+            return result.OrderBy(i => i.Number, new MultipleNumberComparer()).ToList();
         }
 
         /// <summary>

@@ -95,8 +95,7 @@ namespace DBServices.Files
         /// </summary>
         internal override MainEntity GetNewMainEntityObject() 
         {
-            RefFileInfo<IC_RefFileInfoEntity> res = new RefFileInfo<IC_RefFileInfoEntity>(EntitySetName);
-            return res;
+            return new RefFileInfo<IC_RefFileInfoEntity>(EntitySetName);
         }
         #endregion
     }

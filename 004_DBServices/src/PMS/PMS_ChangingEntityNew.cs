@@ -80,13 +80,12 @@ namespace DBServices.PMS
         /// </summary>
         public PMS_ProposeItem CreateProposeOnModify()
            {
-           PMS_ProposeItem item = new PMS_ProposeItem()
+           return new PMS_ProposeItem()
                {
                Type = PMS_ProposeItem.ProposeType.OnModify,
                EntityType = EntityType,
                IdEntity = Id
                };
-           return item;
            }
 
         /// <summary>

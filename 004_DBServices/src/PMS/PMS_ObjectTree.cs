@@ -220,8 +220,7 @@ namespace DBServices.PMS
             //если не указан фильтр на подразделения, либо в списке есть подразделения, то берем множество подразделений из справочника или тех, которые присутствуют в каталоге для указанного судна
             if (partitions == null || partitions.Count > 0)
                 parts = new ObservableCollection<PMS_Partition>(isManagableMode ? PMS_Partition.GetAll(partitions) : PMS_Partition.GetUsedInCatalogForShip(ship.ID, partitions));
-            PMS_ObjectTree res = new PMS_ObjectTree(ship, isManagableMode, isShowImg, canCheck, objs, parts, expandedNodes);
-            return res;
+            return new PMS_ObjectTree(ship, isManagableMode, isShowImg, canCheck, objs, parts, expandedNodes);
         }
 
         /// <summary>возвращает список отмеченных объектов, вложенные отмеченные узлы не учитываются</summary>

@@ -168,8 +168,7 @@ namespace DBServices.PMS
                         .FirstOrDefault();
             }
 
-            var result = countRelatedItems > 0;
-            return result;
+            return countRelatedItems > 0;
         }
     }
 }

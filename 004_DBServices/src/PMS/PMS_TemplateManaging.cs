@@ -460,9 +460,7 @@ namespace DBServices.PMS
                 IsSystem = false,
             };
 
-            PMS_TemplateNode tmpTNode = new PMS_TemplateNode(null, tmpTObject);
-
-            return tmpTNode;
+            return new PMS_TemplateNode(null, tmpTObject);
         }
 
         public List<PMS_Template> GetSubTemplates()
@@ -481,8 +479,7 @@ namespace DBServices.PMS
 
             // Duplicates are removed with EntityComparer, since one template can be linked in
             // several places.
-            var resultList = result.Distinct(new EntityComparer<PMS_Template>()).Select(i => i).ToList();
-            return resultList;
+            return result.Distinct(new EntityComparer<PMS_Template>()).Select(i => i).ToList();
         }
 
         /// <summary>

@@ -66,8 +66,7 @@ namespace DBServices.TemplDBSubordination
                 // A template is reported when its code is set and its version is null, which is
                 // the state CheckFreeEntityFromCode leaves. Templates already freed have no code
                 // and are not listed.
-                List<int> ids = _context.pms_Templates.Where(i => i.templdb_Code.HasValue && !i.templdb_Version.HasValue).Select(i => i.Id).ToList();
-                return ids;
+                return _context.pms_Templates.Where(i => i.templdb_Code.HasValue && !i.templdb_Version.HasValue).Select(i => i.Id).ToList();
             }
         }
 

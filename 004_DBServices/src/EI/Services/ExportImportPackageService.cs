@@ -34,7 +34,7 @@ namespace DBServices.EI.Services
         {
             // Import packages record the current user as loader and keep the creator name and
             // version from the package itself.
-            var package = new ExportImportPackage()
+            return new ExportImportPackage()
             {
                 IsExport = false,
                 IdShip = idShip,
@@ -50,8 +50,6 @@ namespace DBServices.EI.Services
                 Statistics = statistics,
                 ExecutedPercent = IsEmptyPackage ? 100 : 0
             };
-
-            return package;
         }
 
         /// <summary>
@@ -69,7 +67,7 @@ namespace DBServices.EI.Services
                                                   List<ExportImportStepStatistic> statistics)
         {
             // Export packages stamp the current user as creator and the running program version.
-            var package = new ExportImportPackage()
+            return new ExportImportPackage()
             {
                 IsExport = true,
                 IdShip = idShip,
@@ -82,8 +80,6 @@ namespace DBServices.EI.Services
                 HasFiles = hasFiles,
                 Statistics = statistics
             };
-
-            return package;
         }
 
 

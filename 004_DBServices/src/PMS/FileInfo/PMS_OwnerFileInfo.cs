@@ -89,25 +89,21 @@ namespace DBServices.PMS.FileInfo
 
         protected internal RefFileInfo<IC_RefFileInfoEntity> createRefByEntity(IC_RefFileInfoEntity entity)
         {
-            RefFileInfo<IC_RefFileInfoEntity> result = new RefFileInfo<IC_RefFileInfoEntity>(getRefFileInfoEntitySetName(), entity);
-            return result;
+            return new RefFileInfo<IC_RefFileInfoEntity>(getRefFileInfoEntitySetName(), entity);
         }
 
         protected internal RefFileInfo<IC_RefFileInfoEntity> createRef()
         {
-            RefFileInfo<IC_RefFileInfoEntity> result = new RefFileInfo<IC_RefFileInfoEntity>(getRefFileInfoEntitySetName());
-            return result;
+            return new RefFileInfo<IC_RefFileInfoEntity>(getRefFileInfoEntitySetName());
         }
 
         protected internal override FileData<pms_File> createFileData(byte[] data)
         {
-            FileData<pms_File> result = new PMS_FileInfoData() { Data = data };
-            return result;
+            return new PMS_FileInfoData() { Data = data };
         }
         protected internal override FileData<pms_File> createFileData(int id)
         {
-            FileData<pms_File> result = new PMS_FileInfoData() { Id = id };
-            return result;
+            return new PMS_FileInfoData() { Id = id };
         }
         
         #region Data modification methods

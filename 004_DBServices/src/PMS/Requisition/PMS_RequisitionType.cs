@@ -73,11 +73,10 @@ namespace DBServices.PMS.Requisition
         {
             get
             {
-                var specificity = new ChangingEntitySpecificity(
+                return new ChangingEntitySpecificity(
                     ChangingEntitySpecificity.Manager.Company,
                     ChangingEntitySpecificity.ExportImportType.OneWay,
                     false);
-                return specificity;
             }
         }
 

@@ -18,9 +18,7 @@ namespace DBServices.EI.EntityLoaders.PMS
     {
         protected override IQueryable<pms_FileInfo> GetForExportToShip(MainContext context)
         {
-            var result = getForExport(context);
-
-            return result;
+            return getForExport(context);
         }
 
         protected override List<Expression<Func<pms_FileInfo, bool>>> GetConditionsForExportToShip(EIArgs args)
