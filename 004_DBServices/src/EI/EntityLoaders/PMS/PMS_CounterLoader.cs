@@ -38,9 +38,9 @@ namespace DBServices.EI.EntityLoaders.PMS
         protected override List<Expression<Func<pms_Counter, bool>>> GetConditionsForExportToCompany(EIArgs args)
         {
             var conditionList = base.GetConditionsForExportToCompany(args);
-            // Records in state 2 are sent ashore only while some object still links to them; a
+            // NormalOnlyEdit records are sent ashore only while some object still links to them; a
             // counter in that state with no links is held back.
-            conditionList.Add(item => item.C_ChangeInfo.State != 2 || item.pms_Object_Counters.Any()); //ships eliminate records that have counter without any  reference
+            conditionList.Add(item => item.C_ChangeInfo.State != (int)EntityState.NormalOnlyEdit || item.pms_Object_Counters.Any()); //ships eliminate records that have counter without any  reference
             return conditionList;
         }
 

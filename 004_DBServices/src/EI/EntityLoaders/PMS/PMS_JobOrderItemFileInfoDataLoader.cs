@@ -62,7 +62,7 @@ namespace DBServices.EI.EntityLoaders.PMS
             if (args.IdShip.HasValue) conditionList.Add(item => item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.pms_Requisition.IdShip == args.IdShip.Value);
 
             //Запрет экспорта заявки status = 0, которые не были показаны в дереве заявок судна
-            conditionList.Add(item => item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.pms_Requisition.Status >= 1); 
+            conditionList.Add(item => item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.pms_Requisition.Status >= (int)RequisitionStatus.Created); 
             return conditionList;
         }
         #endregion

@@ -47,7 +47,7 @@ namespace DBServices.EI.EntityLoaders.PMS
             // dereferences the requisition, so this one states the rule explicitly.
             conditions.Add(item => item.IdRequisition != null);
             // Requisitions with status below 1 stay on the ship and their items are not sent.
-            conditions.Add(item => item.pms_Requisition.Status >= 1);
+            conditions.Add(item => item.pms_Requisition.Status >= (int)RequisitionStatus.Created);
 
             return conditions;
         }

@@ -4,6 +4,7 @@ using System.Linq;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.EDM;
 using DBServices.PMS;
+using DBServices.PMS.Requisition;
 using DBServices.UsualEntity;
 using System.Data.Objects;
 using System.Linq.Expressions;
@@ -25,7 +26,7 @@ namespace DBServices.EI.EntityLoaders.PMS
             List<Expression<Func<pms_JobPlan, bool>>> conds = base.GetConditionsForExportToCompany(args);
             // A plan tied to an order item is exported only once its requisition has status 1 or
             // higher; plans with no order item always pass.
-            conds.Add(item => item.IdJobOrderItem == null || item.pms_JobOrderItem.pms_Requisition.Status >= 1);
+            conds.Add(item => item.IdJobOrderItem == null || item.pms_JobOrderItem.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conds;
         }
 

@@ -49,7 +49,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         {
             // Only the first linked requisition is checked, so a file shared by several
             // requisitions passes or fails on that one alone. Any() keeps files with no link out.
-            conditionList.Add(item => item.pms_Requisition_Files.Any() && item.pms_Requisition_Files.FirstOrDefault().pms_Requisition.Status >= 1);
+            conditionList.Add(item => item.pms_Requisition_Files.Any() && item.pms_Requisition_Files.FirstOrDefault().pms_Requisition.Status >= (int)RequisitionStatus.Created);
 
             return conditionList;
         }

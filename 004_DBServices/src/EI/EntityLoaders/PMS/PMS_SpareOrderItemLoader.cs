@@ -33,7 +33,7 @@ namespace DBServices.EI.EntityLoaders.PMS
             // Items outside a requisition are never exported, in either direction.
             conds.Add(item => item.IdRequisition != null);
             // A requisition below status 1 keeps its items local in both directions.
-            conds.Add(item => item.pms_Requisition.Status >= 1);
+            conds.Add(item => item.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conds;
         }
 
@@ -46,7 +46,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         {
             List<Expression<Func<pms_SpareOrderItem, bool>>> conds = base.GetConditionsForExportToCompany(args);
             conds.Add(item => item.IdRequisition != null);
-            conds.Add(item => item.pms_Requisition.Status >= 1);
+            conds.Add(item => item.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conds;
         }
 
