@@ -27,9 +27,8 @@ namespace DBServices.PMS
         { 
             get 
             {
-                // Supplies the template entity as the one secondary entity to merge with this one;
-                // the cast throws if TEntity is not a PMS_ChangingEntity.
-                return new List<PMS_ChangingEntity>() { (PMS_ChangingEntity)TEntity };
+                // Supplies the template entity as the one secondary entity to merge with this one.
+                return new List<PMS_ChangingEntity>() { TEntity };
             } 
         }
 

@@ -428,7 +428,7 @@ namespace DBServices.PMS
             MainContext fileContext = MainEntity.CreateCurrentContext();
             List<PMS_Object_File> files = PMS_Object_File.GetAllForObject(this, true, true, fileContext);
             foreach (PMS_Object_File file in files)
-                tObj.Files.Add((PMS_IRefFile)file.CreateTRefFileForTOwnerBaseOnCurrentRefInTransact(tObj, updateChangeInfoForEntity, setChangeInfoForEntity, ref listUsedContext));
+                tObj.Files.Add(file.CreateTRefFileForTOwnerBaseOnCurrentRefInTransact(tObj, updateChangeInfoForEntity, setChangeInfoForEntity, ref listUsedContext));
             if (files.Count > 0)
             {
                 fileContext.SaveChanges(SaveOptions.DetectChangesBeforeSave);

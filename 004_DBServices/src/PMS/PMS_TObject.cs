@@ -605,7 +605,7 @@ namespace DBServices.PMS
               if (this.TObjectChildren != null)
               {
                 foreach (PMS_TObject tObj in TObjectChildren)
-                  copyTObj.TObjectChildren.Add((PMS_TObject)tObj.CreateCopy(WithJobsAndSpares, true));
+                  copyTObj.TObjectChildren.Add(tObj.CreateCopy(WithJobsAndSpares, true));
               }
             }
             else copyTObj.TObjectChildren = null;

@@ -28,8 +28,8 @@ namespace DBServices.TemplDBSubordination
             foreach (var tobj in tobjects)
             {
                 if (!onlyCheck)
-                    ((ITemplDBSubordinateByCode)tobj).templdb_Code = null;
-                ((ITemplDBSubordinateByCode)tobj).templdb_Version = null;
+                    tobj.templdb_Code = null;
+                tobj.templdb_Version = null;
             }
             if (_context != null)
                 _context.SaveChanges();

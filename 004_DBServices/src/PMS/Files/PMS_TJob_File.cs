@@ -94,7 +94,7 @@ namespace DBServices.PMS
                 var query = context.pms_TJob_Files.Include(ChangeInfoRecord.EntityName).Include(PMS_FileLibInfo.EntityName);
                 if (loadWithFileInfo) query = query.Include(PMS_FileLibInfo.EntityName + "." + ChangeInfoRecord.EntityName);
                 return new ObservableCollection<PMS_IRefFile>(query.Where(item => item.IdTJob == id).ToList()
-                    .Select(item => (PMS_TJob_File)new PMS_TJob_File(item) { Owner = owner }));
+                    .Select(item => new PMS_TJob_File(item) { Owner = owner }));
             }
         }
 

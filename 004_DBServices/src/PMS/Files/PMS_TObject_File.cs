@@ -94,7 +94,7 @@ namespace DBServices.PMS
                 var query = context.pms_TObject_Files.Include(ChangeInfoRecord.EntityName).Include(PMS_FileLibInfo.EntityName);
                 if (loadWithFileInfo) query = query.Include(PMS_FileLibInfo.EntityName + "." + ChangeInfoRecord.EntityName);
                 return new ObservableCollection<PMS_IRefFile>(query.Where(item => item.IdTObject == id).ToList()
-                    .Select(item => (PMS_TObject_File)new PMS_TObject_File(item) { Owner = owner }));
+                    .Select(item => new PMS_TObject_File(item) { Owner = owner }));
             }
         }
 

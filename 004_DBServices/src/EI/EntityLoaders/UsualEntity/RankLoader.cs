@@ -25,7 +25,7 @@ namespace DBServices.EI.EntityLoaders.UsualEntity
         /// </summary>
         protected override IQueryable<C_Rank> GetForExportToShip(MainContext context)
         {
-            return ((ObjectQuery<C_Rank>)context.C_Ranks.Include(ChangeInfoRecord.EntityName))
+            return context.C_Ranks.Include(ChangeInfoRecord.EntityName)
                                               .Where(item=>item.IsResponsible == true);
         }
 
