@@ -157,18 +157,18 @@ namespace DBServices.PMS
 
         public bool IsUsedInSpareLib()
         {
-            var countRelatedItems = 0;
+            var idRelatedItem = 0;
 
             using (var context = CreateCurrentContext())
             {
                 // This takes the id of the first matching spare lib, not a count; no match gives
                 // 0, so the check below relies on ids being positive.
-                countRelatedItems =
+                idRelatedItem =
                     context.pms_SpareLibs.Where(item => item.IdManufacturerCatalog == Id).Select(item => item.Id)
                         .FirstOrDefault();
             }
 
-            return countRelatedItems > 0;
+            return idRelatedItem > 0;
         }
     }
 }

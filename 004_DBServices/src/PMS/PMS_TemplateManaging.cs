@@ -414,17 +414,17 @@ namespace DBServices.PMS
                     // Проверка для NodeSource: 
                     // перемещаемый узел, родительский узел и все его подузлы включая вложенные должны быть недоступны для выделения
 
-                    var NodeToCheck_Issue = new List<ITreeNode>();
+                    var NodeToCheck = new List<ITreeNode>();
 
-                    NodeToCheck_Issue.Add((Tree as PMS_TemplateTree).TNodeSourceMoving);
+                    NodeToCheck.Add((Tree as PMS_TemplateTree).TNodeSourceMoving);
                     // The current parent is excluded as well, since moving a node there would
                     // leave it where it is.
-                    NodeToCheck_Issue.Add((Tree as PMS_TemplateTree).TNodeSourceMoving.ParentNode);
+                    NodeToCheck.Add((Tree as PMS_TemplateTree).TNodeSourceMoving.ParentNode);
 
-                    NodeToCheck_Issue = NodeToCheck_Issue.Concat((Tree as PMS_TemplateTree).TNodeSourceMoving.AllSubNodes).ToList();
+                    NodeToCheck = NodeToCheck.Concat((Tree as PMS_TemplateTree).TNodeSourceMoving.AllSubNodes).ToList();
                     // Comparison is by ID, so a link and an object sharing an id number would both
                     // be excluded.
-                    return NodeToCheck_Issue.Where(item => item.ID == this.ID).FirstOrDefault() == null;
+                    return NodeToCheck.Where(item => item.ID == this.ID).FirstOrDefault() == null;
 
                 default:
                     return false;
@@ -473,8 +473,8 @@ namespace DBServices.PMS
             List<ITreeNode> nodes = this.Nodes.ToList();
             foreach (var item in nodes)
             {
-                PMS_TemplateNode item2 = (PMS_TemplateNode)item;
-                foreach (PMS_Template item3 in item2.GetSubTemplates()) result.Add(item3);
+                PMS_TemplateNode node = (PMS_TemplateNode)item;
+                foreach (PMS_Template subTemplate in node.GetSubTemplates()) result.Add(subTemplate);
             }
 
             // Duplicates are removed with EntityComparer, since one template can be linked in

@@ -35,9 +35,9 @@ namespace DBServices.EI.Export
             ChangeInfoFileDataList.AddRange(changeInfoRecords);
         }
 
-        internal void CollectExportInfo(IFileDataExportInfo exportInfoList)
+        internal void CollectExportInfo(IFileDataExportInfo exportInfo)
         {
-            FileDataExportInfoList.Add(exportInfoList);
+            FileDataExportInfoList.Add(exportInfo);
         }
     }
 }

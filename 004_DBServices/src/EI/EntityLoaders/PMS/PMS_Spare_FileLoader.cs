@@ -97,12 +97,12 @@ namespace DBServices.EI.EntityLoaders.PMS
         /// </summary>
         public override List<ChangeInfoRecord> CollectChangeInfoOfExportedEntity(DBServices.PMS.PMS_Spare_File exportedEntity)
         {
-            var changeAfType = base.CollectChangeInfoOfExportedEntity(exportedEntity);
+            var changeInfoList = base.CollectChangeInfoOfExportedEntity(exportedEntity);
 
             if (AppManager.CommonInfo.Module == CommonProgrammInfo.TypeModule.Ship)
-                changeAfType.Add(ChangingEntityManager.CreateChangeInfoImitator(exportedEntity.SpareLib_File));
+                changeInfoList.Add(ChangingEntityManager.CreateChangeInfoImitator(exportedEntity.SpareLib_File));
             
-            return changeAfType;
+            return changeInfoList;
         }
     }
 }
