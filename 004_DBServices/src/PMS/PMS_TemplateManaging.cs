@@ -479,7 +479,7 @@ namespace DBServices.PMS
 
             // Duplicates are removed with EntityComparer, since one template can be linked in
             // several places.
-            return result.Distinct(new EntityComparer<PMS_Template>()).Select(i => i).ToList();
+            return result.Distinct(new EntityComparer<PMS_Template>()).ToList();
         }
 
         /// <summary>

@@ -56,7 +56,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         private static List<Expression<Func<pms_FileInfo, bool>>> GetConditionsByRequistion(EIArgs args, List<Expression<Func<pms_FileInfo, bool>>> conditionList)
         {
             //pms_JobOrderItem_File property of Reference pms_FileInfo
-            conditionList.Add(item => item.pms_JobOrderItem_Files.Any() != false && item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.IdRequisition != null);
+            conditionList.Add(item => item.pms_JobOrderItem_Files.Any() && item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.IdRequisition != null);
 
             // The owning ship is taken from the requisition of the first linked item.
             if (args.IdShip.HasValue) conditionList.Add(item => item.pms_JobOrderItem_Files.FirstOrDefault().pms_JobOrderItem.pms_Requisition.IdShip == args.IdShip.Value);
