@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.Linq;
-using T = System.Transactions;
 using DBServices.EDM;
 using DBServices.PMS.FileInfo;
-using BN = System.Globalization.NumberStyles;
 
 namespace DBServices.PMS.Requisition
 {
