@@ -166,7 +166,6 @@ namespace DBServices.PMS.Requisition
         public PMS_Job Job
         {
             get {
-                int id = IdJob;
                 // The wrapper is rebuilt from the loaded reference on every read, which replaces
                 // any value assigned through the setter.
                 if (_entity.pms_JobReference.IsLoaded) _Job = new PMS_Job(_entity.pms_Job);

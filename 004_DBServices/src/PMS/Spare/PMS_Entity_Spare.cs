@@ -200,7 +200,7 @@ namespace DBServices.PMS
         {
             ExecuteInTransaction(list =>
             {
-                PMS_TEntity_Spare tSpare = CreateTRefSpareForTOwnerBaseOnCurrentRefInTransact(tOwner, updateChangeInfoForEntity, setChangeInfoForEntity, ref list);
+                CreateTRefSpareForTOwnerBaseOnCurrentRefInTransact(tOwner, updateChangeInfoForEntity, setChangeInfoForEntity, ref list);
                 if (GetContext() == null) AttachEntityToNewContext();
                 SaveInTransact(ref list);
             });
