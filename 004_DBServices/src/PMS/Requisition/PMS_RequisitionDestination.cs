@@ -234,13 +234,13 @@ namespace DBServices.PMS.Requisition
         /// </summary>
         public bool IsUsedInReq()
         {
-            int count = 0;
+            int id = 0;
             using (MainContext context = MainEntity.CreateCurrentContext())
-                count = context.pms_Requisitions
+                id = context.pms_Requisitions
                     .Where(item => item.IdRequisitionDestination == this.Id)
                     .Select(item => item.Id)
                     .FirstOrDefault();
-            return count > 0;
+            return id > 0;
         }
 
         #endregion
