@@ -340,17 +340,17 @@ namespace DBServices.PMS.Requisition
 
                 // With useForEdit the wrapper shares the caller's context so it can be saved
                 // later. Without it, the wrapper is built from the detached entity.
-                var spareShip = useForEdit ? new PMS_SpareOrderItem(entity, context) : new PMS_SpareOrderItem(entity);
+                var spareOrderItem = useForEdit ? new PMS_SpareOrderItem(entity, context) : new PMS_SpareOrderItem(entity);
 
-                spareShip.FilesCount = item.FilesCount;
+                spareOrderItem.FilesCount = item.FilesCount;
 
                 if (needLoadInnerInfo && item.InnerInfo != null)
-                    spareShip.InnerInfo = useForEdit ? new PMS_SpareOrderItem_InnerInfo(item.InnerInfo, context) : new PMS_SpareOrderItem_InnerInfo(item.InnerInfo);
+                    spareOrderItem.InnerInfo = useForEdit ? new PMS_SpareOrderItem_InnerInfo(item.InnerInfo, context) : new PMS_SpareOrderItem_InnerInfo(item.InnerInfo);
 
                 if (needloadInventoryInfo && item.InventoryInfo != null)
-                    spareShip.InventoryRecord = new PMS_StoreInventoryRecord(item.InventoryInfo);
+                    spareOrderItem.InventoryRecord = new PMS_StoreInventoryRecord(item.InventoryInfo);
 
-                list.Add(spareShip);
+                list.Add(spareOrderItem);
             }
 
             return list;
