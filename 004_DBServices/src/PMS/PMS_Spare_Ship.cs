@@ -281,10 +281,10 @@ namespace DBServices.PMS
         {
             using (var context = CreateCurrentContext())
             {
-                var ship_Spare_NotNeededQueries = context.pms_Spare_Ships.Where(item => item.IdSpareLib == spare.Id) as IQueryable<pms_Spare_Ship>;
+                var query = context.pms_Spare_Ships.Where(item => item.IdSpareLib == spare.Id) as IQueryable<pms_Spare_Ship>;
                 if (IdShip.HasValue)
-                    ship_Spare_NotNeededQueries = ship_Spare_NotNeededQueries.Where(item => item.IdShip == IdShip);
-                var ship_Spare = ship_Spare_NotNeededQueries.FirstOrDefault();
+                    query = query.Where(item => item.IdShip == IdShip);
+                var ship_Spare = query.FirstOrDefault();
                 return ship_Spare == null ? null : new PMS_Spare_Ship(ship_Spare);
             }
         }
@@ -293,11 +293,11 @@ namespace DBServices.PMS
         {
             using (var context = CreateCurrentContext())
             {
-                var ship_Spare_NotNeededQueries = context.pms_Spare_Ships.Where(item => item.IdSpareLib == spare.Id) as IQueryable<pms_Spare_Ship>;
+                var query = context.pms_Spare_Ships.Where(item => item.IdSpareLib == spare.Id) as IQueryable<pms_Spare_Ship>;
                 if (IdShip.HasValue)
-                    ship_Spare_NotNeededQueries = ship_Spare_NotNeededQueries.Where(item => item.IdShip == IdShip);
+                    query = query.Where(item => item.IdShip == IdShip);
                 // Returns 0 when nothing matches, because FirstOrDefault on int gives 0.
-                return ship_Spare_NotNeededQueries.Select(item => item.Id).FirstOrDefault();
+                return query.Select(item => item.Id).FirstOrDefault();
             }
         }
 
