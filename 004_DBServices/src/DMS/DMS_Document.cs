@@ -198,16 +198,16 @@ namespace DBServices.DMS
 
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
-                var pdmEntCol = context.dms_Documents.AsQueryable();
+                var query = context.dms_Documents.AsQueryable();
                 // The branch is needed because a null IdShip means company documents; comparing
                 // with null inside one predicate would not be handled the same way.
                 if (idShip != null)
-                    pdmEntCol = pdmEntCol.Where(item => item.IdShip == idShip);
+                    query = query.Where(item => item.IdShip == idShip);
                 else
-                    pdmEntCol = pdmEntCol.Where(item => item.IdShip == null);
+                    query = query.Where(item => item.IdShip == null);
 
                 // The file count is computed in the query, one row per document.
-                var docs = pdmEntCol.Select(i => new { docEntity = i, filesCount = i.dms_Document_Files.Count });
+                var docs = query.Select(i => new { docEntity = i, filesCount = i.dms_Document_Files.Count });
 
                 foreach (var d in docs)
                 {
@@ -241,29 +241,29 @@ namespace DBServices.DMS
         {
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
-                var pdmEntCol = context.dms_Documents.AsQueryable();
+                var query = context.dms_Documents.AsQueryable();
                 if (idShip != null)
-                    pdmEntCol = pdmEntCol.Where(item => item.IdShip == idShip);
+                    query = query.Where(item => item.IdShip == idShip);
                 else
-                    pdmEntCol = pdmEntCol.Where(item => item.IdShip == null);
+                    query = query.Where(item => item.IdShip == null);
 
                 // Null expiry dates never count, because the comparison is false for them. Only
                 // active documents are counted, and the cutoff is strict.
-                return pdmEntCol.Where(i => i.ExpUntilDate < currentDate).Where(i => i.IsActive).Count();
+                return query.Where(i => i.ExpUntilDate < currentDate).Where(i => i.IsActive).Count();
             }
         }
         public static int GetOvedueByConfirmDateCount(DateTime currentDate, int? idShip)
         {
             using (MainContext context = MainEntity.CreateCurrentContext())
             {
-                var pdmEntCol = context.dms_Documents.AsQueryable();
+                var query = context.dms_Documents.AsQueryable();
                 if (idShip != null)
-                    pdmEntCol = pdmEntCol.Where(item => item.IdShip == idShip);
+                    query = query.Where(item => item.IdShip == idShip);
                 else
-                    pdmEntCol = pdmEntCol.Where(item => item.IdShip == null);
+                    query = query.Where(item => item.IdShip == null);
 
                 // Same rules as the expiry count, applied to the confirmation date.
-                return pdmEntCol.Where(i => i.ConfirmUntilDate < currentDate).Where(i => i.IsActive).Count();
+                return query.Where(i => i.ConfirmUntilDate < currentDate).Where(i => i.IsActive).Count();
             }
         }
 

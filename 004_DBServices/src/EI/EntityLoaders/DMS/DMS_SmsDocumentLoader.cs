@@ -25,11 +25,11 @@ namespace DBServices.EI.EntityLoaders.DMS
         }
         protected override IQueryable<dms_smsDocument> GetAllForLoadingByIdOrIDOuter(MainContext context, bool loadWithReferences)
         {
-            ObjectQuery<dms_smsDocument> oldEntCol = context.dms_smsDocuments;
+            ObjectQuery<dms_smsDocument> query = context.dms_smsDocuments;
             if (loadWithReferences)
-                oldEntCol = oldEntCol.Include(ChangeInfoRecord.EntityName);
+                query = query.Include(ChangeInfoRecord.EntityName);
 
-            return oldEntCol;
+            return query;
         }
         protected override DMS_SmsDocument CreateEntity(dms_smsDocument c_entity)
         {
