@@ -24,7 +24,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         protected override List<Expression<Func<pms_JobPlan, bool>>> GetConditionsForExportToCompany(EIArgs args)
         {
             List<Expression<Func<pms_JobPlan, bool>>> conds = base.GetConditionsForExportToCompany(args);
-            // A plan tied to an order item is exported only once its requisition has status 1 or
+            // A plan tied to an order item is exported only once its requisition is Created or
             // higher; plans with no order item always pass.
             conds.Add(item => item.IdJobOrderItem == null || item.pms_JobOrderItem.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conds;

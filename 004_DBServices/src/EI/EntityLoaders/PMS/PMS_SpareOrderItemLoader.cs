@@ -32,7 +32,7 @@ namespace DBServices.EI.EntityLoaders.PMS
                 conds.Add(item => item.pms_Requisition.IdShip == args.IdShip.Value);
             // Items outside a requisition are never exported, in either direction.
             conds.Add(item => item.IdRequisition != null);
-            // A requisition below status 1 keeps its items local in both directions.
+            // A requisition not yet Created keeps its items local in both directions.
             conds.Add(item => item.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conds;
         }
