@@ -4,6 +4,7 @@ using System.Linq;
 using DBServices.EI.EntityLoaders.ILoaders;
 using DBServices.EDM;
 using DBServices.PMS;
+using DBServices.PMS.Requisition;
 using DBServices.UsualEntity;
 using System.Data.Objects;
 using System.Linq.Expressions;
@@ -23,9 +24,9 @@ namespace DBServices.EI.EntityLoaders.PMS
         protected override List<Expression<Func<pms_JobPlan, bool>>> GetConditionsForExportToCompany(EIArgs args)
         {
             List<Expression<Func<pms_JobPlan, bool>>> conds = base.GetConditionsForExportToCompany(args);
-            // A plan tied to an order item is exported only once its requisition has status 1 or
+            // A plan tied to an order item is exported only once its requisition is Created or
             // higher; plans with no order item always pass.
-            conds.Add(item => item.IdJobOrderItem == null || item.pms_JobOrderItem.pms_Requisition.Status >= 1);
+            conds.Add(item => item.IdJobOrderItem == null || item.pms_JobOrderItem.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conds;
         }
 

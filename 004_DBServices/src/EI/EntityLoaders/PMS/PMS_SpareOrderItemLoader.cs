@@ -32,8 +32,8 @@ namespace DBServices.EI.EntityLoaders.PMS
                 conds.Add(item => item.pms_Requisition.IdShip == args.IdShip.Value);
             // Items outside a requisition are never exported, in either direction.
             conds.Add(item => item.IdRequisition != null);
-            // A requisition below status 1 keeps its items local in both directions.
-            conds.Add(item => item.pms_Requisition.Status >= 1);
+            // A requisition not yet Created keeps its items local in both directions.
+            conds.Add(item => item.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conds;
         }
 
@@ -46,7 +46,7 @@ namespace DBServices.EI.EntityLoaders.PMS
         {
             List<Expression<Func<pms_SpareOrderItem, bool>>> conds = base.GetConditionsForExportToCompany(args);
             conds.Add(item => item.IdRequisition != null);
-            conds.Add(item => item.pms_Requisition.Status >= 1);
+            conds.Add(item => item.pms_Requisition.Status >= (int)RequisitionStatus.Created);
             return conds;
         }
 
