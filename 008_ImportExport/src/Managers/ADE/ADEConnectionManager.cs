@@ -32,6 +32,17 @@ namespace ImportExport.Managers.ADE
             GlobalIEManager.ConnectionStateChanged(result);
         }
 
+        /// <summary>
+        /// Calls the waiting cancel callback once: it is cleared first, so a later completion
+        /// does not call it again.
+        /// </summary>
+        protected void CallOnCancelAllFineshed(Boolean result)
+        {
+            var onCancelAllFineshed = OnCancelAllFineshed;
+            OnCancelAllFineshed = null;
+            onCancelAllFineshed(result);
+        }
+
         #endregion
     }
 }

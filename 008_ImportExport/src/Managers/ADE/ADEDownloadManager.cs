@@ -125,11 +125,7 @@ namespace ImportExport.Managers.ADE
             // callback waits for a download still running.
             if (_OnEndAction != null) _OnEndAction();
             if (OnCancelAllFineshed != null && !_BackgroundWorker_Downloading.IsBusy)
-            {
-                var onCancelAllFineshed = OnCancelAllFineshed;
-                OnCancelAllFineshed = null;
-                onCancelAllFineshed(importExportManagerIsFinised);
-            }
+                CallOnCancelAllFineshed(importExportManagerIsFinised);
         }
 
         /// <summary>
@@ -211,11 +207,7 @@ namespace ImportExport.Managers.ADE
             // With a pending cancel callback, that callback replaces the mode-specific follow-up
             // check.
             if (OnCancelAllFineshed != null)
-            {
-                var onCancelAllFineshed = OnCancelAllFineshed;
-                OnCancelAllFineshed = null;
-                onCancelAllFineshed(importExportManagerIsFinised);
-            }
+                CallOnCancelAllFineshed(importExportManagerIsFinised);
             else
             {
                 if (ADESettings.AdminSettings.ImportMode == DataChangeMode.Notification)

@@ -75,11 +75,7 @@ namespace ImportExport.Managers.ADE
 
             if (_OnEndAction != null) _OnEndAction();
             if (OnCancelAllFineshed != null && !_BW_CheckDataForExport.IsBusy && !_BW_Export.IsBusy)
-            {
-                var onCancelAllFineshed = OnCancelAllFineshed;
-                OnCancelAllFineshed = null;
-                onCancelAllFineshed(false);
-            }
+                CallOnCancelAllFineshed(false);
         }
 
         private void BW_Export_DoWork(object sender, DoWorkEventArgs e)
@@ -140,11 +136,7 @@ namespace ImportExport.Managers.ADE
 
             if (_OnEndAction != null) _OnEndAction();
             if (OnCancelAllFineshed != null && (hasReulst || !_BW_CheckDataForExport.IsBusy) && !_BW_Export.IsBusy)
-            {
-                var onCancelAllFineshed = OnCancelAllFineshed;
-                OnCancelAllFineshed = null;
-                onCancelAllFineshed(hasReulst);
-            }
+                CallOnCancelAllFineshed(hasReulst);
         }
         #endregion
         

@@ -64,11 +64,7 @@ namespace ImportExport.Managers.ADE
             // and, once no worker runs, a pending CancelAllAsync caller are always released.
             if (_OnEndAction != null) _OnEndAction();
             if (OnCancelAllFineshed != null && !_BackgroundWorker_CheckPackets.IsBusy && !_BW_Import.IsBusy)
-            {
-                var onCancelAllFineshed = OnCancelAllFineshed;
-                OnCancelAllFineshed = null;
-                onCancelAllFineshed(false);
-            }
+                CallOnCancelAllFineshed(false);
         }
         #endregion
 
@@ -111,11 +107,7 @@ namespace ImportExport.Managers.ADE
 
             if (_OnEndAction != null) _OnEndAction();
             if (OnCancelAllFineshed != null && !_BackgroundWorker_CheckPackets.IsBusy && !_BW_Import.IsBusy)
-            {
-                var onCancelAllFineshed = OnCancelAllFineshed;
-                OnCancelAllFineshed = null;
-                onCancelAllFineshed(false);
-            }
+                CallOnCancelAllFineshed(false);
         }
         #endregion
 

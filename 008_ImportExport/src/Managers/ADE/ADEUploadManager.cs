@@ -190,11 +190,7 @@ namespace ImportExport.Managers.ADE
             {
                 SavingPackagesAtFolder();
                 if (!_BackgroundWorker_CheckForUploading.IsBusy)
-                {
-                    var onCancelAllFineshed = OnCancelAllFineshed;
-                    OnCancelAllFineshed = null;
-                    onCancelAllFineshed(false);
-                }
+                    CallOnCancelAllFineshed(false);
             }
         }
 
@@ -259,11 +255,7 @@ namespace ImportExport.Managers.ADE
         private void _BackgroundWorker_CheckForUploading_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (OnCancelAllFineshed != null && !_BackgroundWorker_Uploading.IsBusy)
-            {
-                var onCancelAllFineshed = OnCancelAllFineshed;
-                OnCancelAllFineshed = null;
-                onCancelAllFineshed(false);
-            }
+                CallOnCancelAllFineshed(false);
         }
 
         private void CancelCheckForUploadingWorking()
