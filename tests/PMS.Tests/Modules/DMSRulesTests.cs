@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using DMSModule.UI.DMS;
+using DMSModule.UI.SMS;
 using Xunit;
 
 namespace PMS.Tests.Modules
@@ -64,6 +65,20 @@ namespace PMS.Tests.Modules
             Assert.NotNull(title["Notification"]);
             title.Notification = null;
             Assert.Null(title["Notification"]);
+        }
+
+        [Fact]
+        public void RevisionsOfOneSmsDocument_AreFoundAndRemovedEachByItself()
+        {
+            var first = new UI_SmsChangeDocument { IdSmsDocument = 7, VersionNumber = "1" };
+            var second = new UI_SmsChangeDocument { IdSmsDocument = 7, VersionNumber = "2" };
+            first.GetEntity().Id = 1;
+            second.GetEntity().Id = 2;
+            var changes = new List<UI_SmsChangeDocument> { first, second };
+
+            Assert.Equal(1, changes.IndexOf(second));
+            changes.Remove(second);
+            Assert.Same(first, changes.Single());
         }
     }
 }

@@ -135,14 +135,14 @@ namespace DMSModule.UI.SMS
         }
 
         /// <summary>
-        /// Revisions are equal when they belong to the same safety-management document id, so two
-        /// revisions of one document compare equal.
+        /// Revisions are equal when they are the same stored revision (same Id), as in the base
+        /// class, so two revisions of one document stay apart.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (obj is UI_SmsChangeDocument)
             {
-                return IdSmsDocument.Equals((obj as UI_SmsChangeDocument).IdSmsDocument);
+                return base.Equals(obj);
             }
 
             return false;
