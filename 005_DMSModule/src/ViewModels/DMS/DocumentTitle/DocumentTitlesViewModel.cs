@@ -217,9 +217,8 @@ namespace DMSModule.ViewModels.DMS.DocumentTitle
             _SearchCondition.Clear();
 
             // If the saved heading lies in a section other than the one shown, the panel switches
-            // to All so the heading stays visible; _CurrentPartition must be set here or this
-            // throws.
-            if (_CurrentPartition.Type == UI_TypeItem.Class && docTitle.IdPartition != _CurrentPartition.ItemObject.Id)
+            // to All so the heading stays visible; with no section set the list shows all already.
+            if (_CurrentPartition != null && _CurrentPartition.Type == UI_TypeItem.Class && docTitle.IdPartition != _CurrentPartition.ItemObject.Id)
                 if (_setCurrentPartitionItem != null)
                 {
                     _setCurrentPartitionItem(new UI_Item<UI_Partition>(UI_TypeItem.All, null));

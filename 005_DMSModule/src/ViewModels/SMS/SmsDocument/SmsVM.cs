@@ -248,7 +248,7 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
             // If the document now belongs to another section, the partition selection is reset to
             // All and the form's default partition is cleared. Otherwise the partition
             // filter would hide the document.
-            if (_CurrentPartition.Type == UI_TypeItem.Class && doc.IdSmsPartition != _CurrentPartition.ItemObject.Id)
+            if (_CurrentPartition != null && _CurrentPartition.Type == UI_TypeItem.Class && doc.IdSmsPartition != _CurrentPartition.ItemObject.Id)
                 if (_setCurrentPartitionItem != null)
                 {
                     _setCurrentPartitionItem(new UI_Item<UI_SmsPartition>(UI_TypeItem.All, null));
