@@ -233,9 +233,9 @@ namespace DMSModule.ViewModels.DMS.DocumentTitle
         /// </summary>
         private void OnAddNew()
         {
-            // _CurrentPartition must be set before Add; its section becomes the default section of
-            // the new heading.
-            ModifyDocumentTitleVM.Initialize_ActionAdd(_CurrentPartition.ItemObject);
+            // The current section becomes the default section of the new heading; with no section
+            // set, as with All, there is none.
+            ModifyDocumentTitleVM.Initialize_ActionAdd(_CurrentPartition?.ItemObject);
         }
 
         /// <summary>

@@ -268,7 +268,7 @@ namespace DMSModule.ViewModels.SMS.SmsDocument
         private void OnAddNew()
         {
             // The section selected in the tree becomes the new document's default section.
-            ModifySmsDocumentVM.Initialize_ActionAdd(_CurrentPartition.ItemObject);            
+            ModifySmsDocumentVM.Initialize_ActionAdd(_CurrentPartition?.ItemObject);            
         }
 
         private void OnEdit()
