@@ -53,11 +53,10 @@ namespace PMSModule.ViewModels.Template
             UI_TGroup watchGroup = templategroup == null ? CurrentTemplateGroup : templategroup;
             List<UI_TGroup> list = TGroupManager.GetTGroupList();
             TemplateGroupsList = new ListCollectionView(list);
-            // A new non-empty ListCollectionView already has its first item current, before the
-            // handler below is attached. So the handler is run once by hand to sync the commands
+            // A new ListCollectionView already has its first item current (none when empty), before
+            // the handler below is attached. So the handler is run once by hand to sync the commands
             // and TemplateGroupModifyVM.
-            if (CurrentTemplateGroup != null)
-                TemplateGroupsList_CurrentChanged(TemplateGroupsList, null);
+            TemplateGroupsList_CurrentChanged(TemplateGroupsList, null);
             TemplateGroupsList.CurrentChanged += TemplateGroupsList_CurrentChanged;
             // Reselects that group in the reloaded list. If the view does not find it, it has no
             // current item.
