@@ -235,13 +235,12 @@ namespace PMSModule
         /// </summary>
         public static bool DeleteFile(PMS_IRefFile refFile)
         {
-            // The catalogue question is asked only for template files already in the database that
-            // other files reference. Added or Edited ones go to the plain confirm branch.
+            // The catalogue question is asked for template files that other files reference; other
+            // files go to the plain confirm branch.
             try
             {
                 //для шаблонных файлов првоерка - в библиотеке есть файлы с каталогом
                 if ((refFile is PMS_IRefTemplEntityFile) &&
-                    refFile.State != EntityState.NormalOnlyEdit &&
                     ((PMS_IRefTemplEntityFile)refFile).IsExistRefFilesUsedThisTRefFile())
                 {
                     //спросить про каталог
