@@ -75,7 +75,7 @@ namespace Resources.Validators
             _errorText = null;
             _showError = false;
 
-                // A null method is allowed; Validate then always returns true without touching the
+                // A null method is allowed; Validate then always returns false without touching the
                 // error state.
                 HasError = method;
         }
@@ -83,13 +83,13 @@ namespace Resources.Validators
         /// <summary>
         /// Проверка валидности данных.
         /// </summary>
-        /// <returns>Если <c>true</c> - ошибок нет.</returns>
+        /// <returns>Если <c>true</c> - есть ошибки.</returns>
         [SuppressMessage("ReSharper", "EventExceptionNotDocumented")]
         public bool Validate()
         {
             // отсутствие метода означает, что ошибок в принципе быть не может
             if (HasError == null)
-                return true;
+                return false;
 
             // The checking method fills the out parameter, so its text replaces the previous one
             // on every run.

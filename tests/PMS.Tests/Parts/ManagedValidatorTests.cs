@@ -21,5 +21,11 @@ namespace PMS.Tests.Parts
             Assert.False(validator.ShowError);
             Assert.Null(validator.ErrorText);
         }
+
+        [Fact]
+        public void AValidatorWithoutACheckFindsNoError()
+        {
+            Assert.False(new ManagedValidator(null).Validate());
+        }
     }
 }
