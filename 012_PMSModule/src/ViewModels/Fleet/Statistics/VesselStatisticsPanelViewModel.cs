@@ -220,6 +220,7 @@ namespace PMSModule.ViewModels.Fleet.Statistics
             _backgroundWorkerForSingleShip = new BackgroundWorker();
             _backgroundWorkerForSingleShip.WorkerSupportsCancellation = true;
             _backgroundWorkerForSingleShip.DoWork += backgroundWorkerForSingleShip_DoWork;
+            _backgroundWorkerForSingleShip.RunWorkerCompleted += (sender, e) => { if (e.Error != null) new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.Full, e.Error, true); };
         }
 
         public void LoadData()
@@ -370,6 +371,8 @@ namespace PMSModule.ViewModels.Fleet.Statistics
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             ShowWaiting = false;
+            if (e.Error != null)
+                new UserMsg().Show(UIMessager.Services.Message.MsgError.BaseType.Full, e.Error, true);
         }
 
         /// <summary>
