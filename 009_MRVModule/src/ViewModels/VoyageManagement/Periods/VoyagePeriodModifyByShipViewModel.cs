@@ -280,14 +280,16 @@ namespace MRVModule.ViewModels.VoyageManagement.Periods
         }
 
         /// <summary>
-        /// Only whole numbers are stored: a value such as 12.5 fails int parsing and leaves
-        /// DurationInHours unchanged, as does null.
+        /// Only whole hours are stored: a value such as 12.5 (12:30) is rounded to 13, and an
+        /// emptied field clears DurationInHours.
         /// </summary>
         private void PeriodDuration_ValueChanged(decimal? value)
         {
             if (ModifyTModel != null)
             {
-                if (int.TryParse(value.ToString(), out int valueInt))
+                if (!value.HasValue)
+                    ModifyTModel.DurationInHours = null;
+                else if (int.TryParse(Math.Round(value.Value, MidpointRounding.AwayFromZero).ToString(), out int valueInt))
                     ModifyTModel.DurationInHours = valueInt;
             }
         }
