@@ -111,6 +111,27 @@ namespace PMS.Tests.ImportExport
             Assert.Same(first, postponed.JobHistoryRecordAfterPostponed);
         }
 
+        class OldHistoryRecords : JobHistoryRecordFromSerializeConverter
+        {
+            public OldHistoryRecords(SerializablePackage package)
+                : base(package, null, null, new VersionInfoManager(new ProgramVersion(2, 1, 5))) { }
+            public void Start() { StartActions_Added(); }
+        }
+
+        [Fact]
+        public void AnOldPackagesFollowUpLeavesOnlyItselfAmongRecordsWithoutOuterId()
+        {
+            var postponed = new SerializableJobHistoryRecord { IdJob = 1, RecordType = DBServices.PMS.JobHistRecordType.Postponed };
+            var executed = new SerializableJobHistoryRecord { IdJob = 1, RecordType = DBServices.PMS.JobHistRecordType.Executed };
+            var otherJob = new SerializableJobHistoryRecord { IdJob = 2, RecordType = DBServices.PMS.JobHistRecordType.Executed };
+            var package = new SerializablePackage { JobHistoryRecordsToAdd = new List<SerializableJobHistoryRecord> { postponed, executed, otherJob } };
+
+            new OldHistoryRecords(package).Start();
+
+            Assert.Equal(new[] { postponed, otherJob }, package.JobHistoryRecordsToAdd);
+            Assert.Same(executed, postponed.JobHistoryRecordAfterPostponed);
+        }
+
         [Fact]
         public void APackageWithoutOwnerFilesCountsNoneOfThem()
         {

@@ -237,10 +237,8 @@ namespace ImportExport.Managers.Converters
                     {
                         prec.JobHistoryRecordAfterPostponed = record;
                         // Folds the follow-up record into its predecessor's chain and drops it
-                        // from the top-level list, so it is imported once, as a child. RemoveAll
-                        // matches on IdOuter, so every record sharing that outer id is removed
-                        // too.
-                        list.RemoveAll(item => item.IdOuter == record.IdOuter);
+                        // from the top-level list, so it is imported once, as a child.
+                        list.Remove(record);
                     }
                 }
             }
