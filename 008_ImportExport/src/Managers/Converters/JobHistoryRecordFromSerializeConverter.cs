@@ -307,7 +307,7 @@ namespace ImportExport.Managers.Converters
                         counterRecord.IdCounterType = counterType.Id;
                     counterRecord.CounterValue_OnEnter = counterRecord.CounterValue;
 
-                    LastJobHistoryKeeper.CounterValueRecord counterValueRec = lastJobHistRecord.GetCounterValue(counterRecord.IdCounter);
+                    LastJobHistoryKeeper.CounterValueRecord counterValueRec = lastJobHistRecord == null ? null : lastJobHistRecord.GetCounterValue(counterRecord.IdCounter);
                     if (counterValueRec != null)
                     {
                         // After a postponement the plan is the postponed-to counter value.
@@ -325,14 +325,15 @@ namespace ImportExport.Managers.Converters
                 else
                 {
                     // A record without a counter is the calendar counter. Its entry date is the
-                    // record's creation date.
+                    // record's creation date; with no earlier record of the job the plan stays
+                    // empty.
                     counterRecord.DateValue_OnEnter = serializeJobHistoryRecord.ChangeInfo.CreateDate;
-                    if (lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
+                    if (lastJobHistRecord != null && lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
                     {
                         DateTime? realPostponedTo = lastJobHistRecord.GetDateCounterValue().DateValue_PostponedTo;
                         counterRecord.DateValue_Plan = realPostponedTo;
                     }
-                    else
+                    else if (lastJobHistRecord != null)
                     {
                         DateTime? createDate = lastJobHistRecord.GetDateCounterValue().DateValue;
                         if (createDate != null)
