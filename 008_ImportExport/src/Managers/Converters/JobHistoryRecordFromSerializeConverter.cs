@@ -362,7 +362,7 @@ namespace ImportExport.Managers.Converters
             dateCounterRecord_Postponed.DateValue_PostponedTo = serializeJobHistoryRecord.PostponedDate;
             dateCounterRecord_Postponed.DateValue_OnEnter = serializeJobHistoryRecord.ChangeInfo.CreateDate;
 
-            LastJobHistoryKeeper.CounterValueRecord lastCounterValueRec = lastJobHistRecordExecuted.GetDateCounterValue();
+            LastJobHistoryKeeper.CounterValueRecord lastCounterValueRec = lastJobHistRecordExecuted == null ? null : lastJobHistRecordExecuted.GetDateCounterValue();
             if (lastCounterValueRec != null)
             {
                 dateCounterRecord_Postponed.CalendarPeriod.Value_inYears = lastCounterValueRec.Period_Year;
@@ -385,7 +385,7 @@ namespace ImportExport.Managers.Converters
             // A previous postponement takes precedence and overrides any plan computed from the
             // executed record above. Consecutive postponements therefore keep planning against the
             // earlier postponed-to date.
-            if (lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
+            if (lastJobHistRecord != null && lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
             {
                 DateTime? oldPostponedTo = lastJobHistRecord.GetDateCounterValue().DateValue_PostponedTo;
                 dateCounterRecord_Postponed.DateValue_Plan = oldPostponedTo;
