@@ -237,10 +237,8 @@ namespace ImportExport.Managers.Converters
                     {
                         prec.JobHistoryRecordAfterPostponed = record;
                         // Folds the follow-up record into its predecessor's chain and drops it
-                        // from the top-level list, so it is imported once, as a child. RemoveAll
-                        // matches on IdOuter, so every record sharing that outer id is removed
-                        // too.
-                        list.RemoveAll(item => item.IdOuter == record.IdOuter);
+                        // from the top-level list, so it is imported once, as a child.
+                        list.Remove(record);
                     }
                 }
             }
@@ -309,7 +307,7 @@ namespace ImportExport.Managers.Converters
                         counterRecord.IdCounterType = counterType.Id;
                     counterRecord.CounterValue_OnEnter = counterRecord.CounterValue;
 
-                    LastJobHistoryKeeper.CounterValueRecord counterValueRec = lastJobHistRecord.GetCounterValue(counterRecord.IdCounter);
+                    LastJobHistoryKeeper.CounterValueRecord counterValueRec = lastJobHistRecord == null ? null : lastJobHistRecord.GetCounterValue(counterRecord.IdCounter);
                     if (counterValueRec != null)
                     {
                         // After a postponement the plan is the postponed-to counter value.
@@ -327,14 +325,15 @@ namespace ImportExport.Managers.Converters
                 else
                 {
                     // A record without a counter is the calendar counter. Its entry date is the
-                    // record's creation date.
+                    // record's creation date; with no earlier record of the job the plan stays
+                    // empty.
                     counterRecord.DateValue_OnEnter = serializeJobHistoryRecord.ChangeInfo.CreateDate;
-                    if (lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
+                    if (lastJobHistRecord != null && lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
                     {
                         DateTime? realPostponedTo = lastJobHistRecord.GetDateCounterValue().DateValue_PostponedTo;
                         counterRecord.DateValue_Plan = realPostponedTo;
                     }
-                    else
+                    else if (lastJobHistRecord != null)
                     {
                         DateTime? createDate = lastJobHistRecord.GetDateCounterValue().DateValue;
                         if (createDate != null)
@@ -363,7 +362,7 @@ namespace ImportExport.Managers.Converters
             dateCounterRecord_Postponed.DateValue_PostponedTo = serializeJobHistoryRecord.PostponedDate;
             dateCounterRecord_Postponed.DateValue_OnEnter = serializeJobHistoryRecord.ChangeInfo.CreateDate;
 
-            LastJobHistoryKeeper.CounterValueRecord lastCounterValueRec = lastJobHistRecordExecuted.GetDateCounterValue();
+            LastJobHistoryKeeper.CounterValueRecord lastCounterValueRec = lastJobHistRecordExecuted == null ? null : lastJobHistRecordExecuted.GetDateCounterValue();
             if (lastCounterValueRec != null)
             {
                 dateCounterRecord_Postponed.CalendarPeriod.Value_inYears = lastCounterValueRec.Period_Year;
@@ -386,7 +385,7 @@ namespace ImportExport.Managers.Converters
             // A previous postponement takes precedence and overrides any plan computed from the
             // executed record above. Consecutive postponements therefore keep planning against the
             // earlier postponed-to date.
-            if (lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
+            if (lastJobHistRecord != null && lastJobHistRecord.RecordType == JobHistRecordType.Postponed)
             {
                 DateTime? oldPostponedTo = lastJobHistRecord.GetDateCounterValue().DateValue_PostponedTo;
                 dateCounterRecord_Postponed.DateValue_Plan = oldPostponedTo;
