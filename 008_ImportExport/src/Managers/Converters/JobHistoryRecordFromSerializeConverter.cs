@@ -307,7 +307,7 @@ namespace ImportExport.Managers.Converters
                         counterRecord.IdCounterType = counterType.Id;
                     counterRecord.CounterValue_OnEnter = counterRecord.CounterValue;
 
-                    LastJobHistoryKeeper.CounterValueRecord counterValueRec = lastJobHistRecord == null ? null : lastJobHistRecord.GetCounterValue(counterRecord.IdCounter);
+                    LastJobHistoryKeeper.CounterValueRecord counterValueRec = lastJobHistRecord?.GetCounterValue(counterRecord.IdCounter);
                     if (counterValueRec != null)
                     {
                         // After a postponement the plan is the postponed-to counter value.
@@ -362,7 +362,7 @@ namespace ImportExport.Managers.Converters
             dateCounterRecord_Postponed.DateValue_PostponedTo = serializeJobHistoryRecord.PostponedDate;
             dateCounterRecord_Postponed.DateValue_OnEnter = serializeJobHistoryRecord.ChangeInfo.CreateDate;
 
-            LastJobHistoryKeeper.CounterValueRecord lastCounterValueRec = lastJobHistRecordExecuted == null ? null : lastJobHistRecordExecuted.GetDateCounterValue();
+            LastJobHistoryKeeper.CounterValueRecord lastCounterValueRec = lastJobHistRecordExecuted?.GetDateCounterValue();
             if (lastCounterValueRec != null)
             {
                 dateCounterRecord_Postponed.CalendarPeriod.Value_inYears = lastCounterValueRec.Period_Year;
